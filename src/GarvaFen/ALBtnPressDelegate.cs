@@ -1,0 +1,8 @@
+namespace GarvaFen
+{
+
+	/// <summary>
+	/// A parameterless callback for a press action.
+	/// </summary>
+	public delegate void _onPressAction();
+}

@@ -1,0 +1,18 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+using SLGGame.RefData;
+using FixedPointMath;
+using TrueSync;
+
+namespace SLGBattle
+{
+    [Unique]
+    [LogicAttribute]
+    public class AutoFightComponent : IComponent
+    {
+        /// <summary>
+        /// Unique flag with no Event attribute. Toggling it notifies no listener.
+        /// </summary>
+        public bool IsAutoFight;
+    }
+}

@@ -1,0 +1,11 @@
+namespace SLGBattle
+{
+    /// <summary>
+    /// SKILL is the implicit zero, so an unset command reads as a skill.
+    /// </summary>
+    public enum CommandType
+    {
+        SKILL,
+        MOVE
+    }
+}

@@ -1,0 +1,12 @@
+namespace SLGBattle
+{
+
+    /// <summary>
+    /// Attacker is the implicit zero, so a default-initialized Comp means the attacking side.
+    /// </summary>
+    public enum Comp
+    {
+        Attacker,
+        Defender
+    }
+}

@@ -1,0 +1,10 @@
+
+namespace SLGBattle
+{
+    public enum PlayerSkillState
+    {
+        None,
+        PlayerSkillStart,
+        PlayerSkillOver,
+    }
+}

@@ -1,0 +1,9 @@
+namespace SLGBattle.View
+{
+
+    public struct HurtTipFont
+    {
+        public EWCGSpecialHurtTipType HurtTipType;
+        public string Details;
+    }
+}

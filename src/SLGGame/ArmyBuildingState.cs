@@ -1,0 +1,12 @@
+namespace SLGGame
+{
+    /// <summary>
+    /// None is zero, so an unset state means neither recruiting nor curing.
+    /// </summary>
+    public enum ArmyBuildingState
+    {
+        None = 0,
+        Recruit,
+        Cure,
+    };
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Child element with no asset path of its own. Its parent container creates it.
+	/// </summary>
+	public class GUIMonoActivityItem : _AALBasicUIWndMono
+	{
+	}
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Describes the asset location of the activity ranking window.
+	/// </summary>
+	public class GUIMonoActivityRanking : _AALBasicUIWndMono
+	{
+		/// <summary>
+		/// 界面资源路径
+		/// </summary>
+		public static string assetPath
+		{
+			get
+			{
+				// Same ui/ui_game bundle. Win_ActivityRanking picks the prefab.
+				return "ui/ui_game";
+			}
+		}
+
+		/// <summary>
+		/// 界面资源对象名
+		/// </summary>
+		public static string objName
+		{
+			get
+			{
+				return "Win_ActivityRanking";
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.UI;
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Grid cell with no asset path of its own. The ranking grid places it.
+	/// </summary>
+	public class GUIMonoActivityRankingItem : _TALUGUIMonoGridItem
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Grid entry for one halo, used by GUIMonoTeamHaloGrid.
+	/// </summary>
+	public class GUIMonoHaloItem : _TALUGUIMonoGridItem
+	{
+		public GUIMonoHaloItem()
+		{
+		}
+	}
+}

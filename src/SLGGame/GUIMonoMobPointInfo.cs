@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// Mob point window with no asset location of its own.
+    /// </summary>
+    public class GUIMonoMobPointInfo : GarvaFen._AALBasicUIWndMono
+    {
+
+    }
+}

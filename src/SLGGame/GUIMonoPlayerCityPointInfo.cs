@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// Player city point window with no asset location of its own.
+    /// </summary>
+    public class GUIMonoPlayerCityPointInfo : GarvaFen._AALBasicUIWndMono
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// A single cell of the radar grid.
+    /// </summary>
+    public class GUIMonoRadarGridItem : GarvaFen._TALUGUIMonoGridItem { }
+
+}

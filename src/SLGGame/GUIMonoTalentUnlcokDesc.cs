@@ -1,0 +1,15 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+namespace SLGGame
+{
+    /// <summary>
+    /// Window with no behaviour of its own beyond its base class.
+    /// </summary>
+    public class GUIMonoTalentUnlcokDesc : _AALBasicUIWndMono
+    {
+        public GUIMonoTalentUnlcokDesc()
+        {
+        }
+    }
+}

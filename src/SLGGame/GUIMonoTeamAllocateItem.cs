@@ -1,0 +1,15 @@
+using GarvaFen;
+using UnityEngine;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Entry in team allocation with no behaviour of its own.
+	/// </summary>
+	public class GUIMonoTeamAllocateItem : _AALBasicUIWndMono
+	{
+		public GUIMonoTeamAllocateItem()
+		{
+		}
+	}
+}

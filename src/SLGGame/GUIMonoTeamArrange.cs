@@ -1,0 +1,25 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Window prefab Win_TeamArrange, loaded from ui/ui_game.
+	/// </summary>
+	public class GUIMonoTeamArrange : _AALBasicUIWndMono
+	{
+		public static string assetPath
+		{
+			get { return "ui/ui_game"; }
+		}
+		
+		public static string objName
+		{
+			get { return "Win_TeamArrange"; }
+		}
+		public GUIMonoTeamArrange()
+		{
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// Team detail entry with no behaviour of its own.
+    /// </summary>
+    public class GUIMonoTeamDetailItem : _AALBasicUIWndMono
+    {
+        public GUIMonoTeamDetailItem()
+        {
+        }
+    }
+}

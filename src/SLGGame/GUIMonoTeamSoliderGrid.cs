@@ -1,0 +1,12 @@
+namespace SLGGame
+{
+    /// <summary>
+    /// Container that holds GUIMonoSoliderQueryItem entries.
+    /// </summary>
+    public class GUIMonoTeamSoliderGrid : GarvaFen._TALUGUIMonoContainerWnd<GUIMonoSoliderQueryItem>
+    {
+        public GUIMonoTeamSoliderGrid()
+        {
+        }
+    }
+}

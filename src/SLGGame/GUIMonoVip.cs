@@ -1,0 +1,24 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+namespace SLGGame
+{
+    /// <summary>
+    /// Window prefab Win_Vip, loaded from ui/ui_game.
+    /// </summary>
+    public class GUIMonoVip : _AALBasicUIWndMono
+    {
+        public static string assetPath
+        {
+            get { return "ui/ui_game"; }
+        }
+
+        public static string objName
+        {
+            get { return "Win_Vip"; }
+        }
+        public GUIMonoVip()
+        {
+        }
+    }
+}

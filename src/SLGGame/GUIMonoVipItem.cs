@@ -1,0 +1,15 @@
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+namespace SLGGame
+{
+    /// <summary>
+    /// List entry in the VIP window with no behaviour of its own.
+    /// </summary>
+    public class GUIMonoVipItem : _AALBasicUIWndMono
+    {
+        public GUIMonoVipItem()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// World city point window with no asset location of its own.
+    /// </summary>
+    public class GUIMonoWorldCityPointInfo : GarvaFen._AALBasicUIWndMono
+    {
+
+    }
+}

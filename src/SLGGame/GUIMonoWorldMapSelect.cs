@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// World map selection window with no asset location of its own.
+    /// </summary>
+    public class GUIMonoWorldMapSelect : GarvaFen._AALBasicUIWndMono
+    {
+
+    }
+}

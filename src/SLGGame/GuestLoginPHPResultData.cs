@@ -1,0 +1,8 @@
+namespace SLGGame
+{
+    public class GuestLoginPHPResultData
+    {
+        public int state;
+        public string msg;
+    }
+}

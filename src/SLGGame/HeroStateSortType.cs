@@ -1,0 +1,12 @@
+namespace SLGGame
+{
+	/// <summary>
+	/// ALL is zero.
+	/// </summary>
+	public enum HeroStateSortType
+	{
+		ALL=0,
+		Battle,
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace SLGGame
+{
+    public interface IJob
+    {
+        void Deal();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SLGGame.Lua
+{
+    [System.Serializable]
+    public class Injection
+    {
+        public string name;
+    }
+}

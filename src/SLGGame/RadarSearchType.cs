@@ -1,0 +1,12 @@
+namespace SLGGame
+{
+	public enum RadarSearchType
+	{
+		/// <summary>
+		/// Monster is the implicit zero.
+		/// </summary>
+		Monster,
+		Resource,
+		Player,
+	};
+}

@@ -1,0 +1,11 @@
+namespace SLGGame
+{
+	public enum RadarSortType
+	{
+		/// <summary>
+		/// Native is the implicit zero.
+		/// </summary>
+		Native,
+		Inverted,
+	};
+}

@@ -1,0 +1,20 @@
+using GarvaFen;
+using SLGGame.RefData;
+using Theme;
+using UnityEngine;
+using WCGP.Tools;
+using XLua;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// Marked Hotfix so XLua can replace its methods at runtime.
+    /// </summary>
+    [Hotfix]
+    public class SlgUIMgrDebugger : MonoBehaviour
+    {
+        void Awake()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SLGGame
+{
+    /// <summary>
+    /// Mono with no members of its own.
+    /// </summary>
+    public class WCGGGUIMonoSpecialHurtTipInfo : GarvaFen._AALBasicUIWndMono
+    {
+    }
+}
