@@ -1,0 +1,74 @@
+// Stand-in for UnityEngine.Input: no touches, no keys, the mouse at rest (the engine is not rebuilt; see README).
+namespace UnityEngine
+{
+    public static class Input
+    {
+        public static bool multiTouchEnabled { get; set; } = true;
+        public static bool touchSupported { get { return true; } }
+        public static bool mousePresent { get { return false; } }
+        public static int touchCount { get { return 0; } }
+        public static Touch[] touches { get { return new Touch[0]; } }
+        public static Vector3 mousePosition { get; internal set; }
+        public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
+        public static Vector3 acceleration { get { return Vector3.zero; } }
+        public static bool anyKey { get { return false; } }
+        public static bool anyKeyDown { get { return false; } }
+        public static string inputString { get { return ""; } }
+        public static bool simulateMouseWithTouches { get; set; } = true;
+
+        public static Touch GetTouch(int _index)
+        {
+            throw new System.ArgumentException("Index out of bounds.");
+        }
+
+        public static bool GetMouseButton(int _button) { return false; }
+        public static bool GetMouseButtonDown(int _button) { return false; }
+        public static bool GetMouseButtonUp(int _button) { return false; }
+        public static bool GetKey(KeyCode _key) { return false; }
+        public static bool GetKey(string _name) { return false; }
+        public static bool GetKeyDown(KeyCode _key) { return false; }
+        public static bool GetKeyDown(string _name) { return false; }
+        public static bool GetKeyUp(KeyCode _key) { return false; }
+        public static bool GetKeyUp(string _name) { return false; }
+        public static bool GetButton(string _name) { return false; }
+        public static bool GetButtonDown(string _name) { return false; }
+        public static bool GetButtonUp(string _name) { return false; }
+        public static float GetAxis(string _name) { return 0f; }
+        public static float GetAxisRaw(string _name) { return 0f; }
+    }
+
+    public struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 rawPosition { get; set; }
+        public Vector2 deltaPosition { get; set; }
+        public float deltaTime { get; set; }
+        public int tapCount { get; set; }
+        public TouchPhase phase { get; set; }
+        public float pressure { get; set; }
+        public TouchType type { get; set; }
+    }
+
+    public enum TouchPhase
+    {
+        Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4
+    }
+
+    public enum TouchType
+    {
+        Direct = 0, Indirect = 1, Stylus = 2
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32,
+        Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53, Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57,
+        A = 97, B = 98, C = 99, D = 100, E = 101, F = 102, G = 103, H = 104, I = 105, J = 106, K = 107, L = 108, M = 109,
+        N = 110, O = 111, P = 112, Q = 113, R = 114, S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122,
+        Delete = 127, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Insert = 277, Home = 278, End = 279,
+        PageUp = 280, PageDown = 281, F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286, F6 = 287, F7 = 288, F8 = 289, F9 = 290,
+        F10 = 291, F11 = 292, F12 = 293, RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307,
+        LeftAlt = 308, Menu = 319, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
+    }
+}
