@@ -99,7 +99,7 @@ namespace UnityEngine
                     bool engine = t.Assembly == _g_engine;
                     foreach (FieldInfo f in t.GetFields(FIELDS))
                     {
-                        if (f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.Name.Contains("k__BackingField") && !engine) continue;
+                        if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false) || f.Name.Contains("k__BackingField") && !engine) continue;
                         if (!engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
                         if (!serializable(f.FieldType)) continue;
                         l.Add(f);
