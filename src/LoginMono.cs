@@ -1,4 +1,3 @@
-using MobilePreBuild;
 using UnityEngine;
 using XLua;
 

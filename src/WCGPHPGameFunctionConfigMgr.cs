@@ -6,7 +6,6 @@ using System.Net;
 using System.Text;
 using UnityEngine;
 using UnityEngine.Networking;
-using WCGLib;
 /// <summary>
 /// Holds the feature on/off switches read from the backend. A feature is treated as enabled unless
 /// the list holds an entry for it with "st" other than 1.

@@ -2,7 +2,6 @@ using SLGGame;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using WCGLib;
 /// <summary>
 /// One store product. Prices from the payment SDK override the backend's show_price once they
 /// arrive.

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Networking;
-using WCGLib;
 /// <summary>
 /// Downloads the store catalogue, retrying up to 3 times one second apart. It then fetches the
 /// localized price of each product from the SDK, one product per callback chain.

@@ -1,4 +1,3 @@
-using com.melsadex.ServerBase.util;
 using LitJson;
 using SLGGame;
 using UnityEngine;

@@ -4,7 +4,6 @@ using Entitas.CodeGeneration.Attributes;
 using System;
 using System.Collections.Generic;
 using SLGGame.RefData;
-using FixedPointMath;
 using TrueSync;
 
 namespace SLGBattle

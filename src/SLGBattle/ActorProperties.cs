@@ -1,12 +1,9 @@
 using System;
 using SLGGame.RefData;
-using libx;
-using BehaviorDesigner.Runtime.Tasks.Basic.UnityTime;
 using SLGGame;
 using UnityEngine;
 using static UnityEngine.GraphicsBuffer;
 using System.Security.Policy;
-using Thinksquirrel.CShrp;
 using TrueSync;
 
 namespace SLGBattle

@@ -1,7 +1,6 @@
 using Entitas;
 using JetBrains.Annotations;
 using Entitas.CodeGeneration.Attributes;
-using FixedPointMath;
 using TrueSync;
 
 namespace SLGBattle

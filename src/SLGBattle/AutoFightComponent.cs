@@ -1,7 +1,6 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
 using SLGGame.RefData;
-using FixedPointMath;
 using TrueSync;
 
 namespace SLGBattle

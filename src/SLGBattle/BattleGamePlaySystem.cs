@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Entitas;
 using SLGGame;
 using SLGGame.RefData;
-using Services;
 using TrueSync;
 
 namespace SLGBattle

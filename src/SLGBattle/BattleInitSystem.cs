@@ -1,5 +1,4 @@
 using Entitas;
-using FixMath.NET;
 using SLGGame;
 using SLGGame.RefData;
 using System;

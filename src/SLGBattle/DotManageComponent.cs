@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
-using FixedPointMath;
 using SLGGame.RefData;
 using TrueSync;
 

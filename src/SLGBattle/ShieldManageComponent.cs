@@ -2,7 +2,6 @@ using Entitas;
 using JetBrains.Annotations;
 using Entitas.CodeGeneration.Attributes;
 using System.Collections.Generic;
-using FixedPointMath;
 using TrueSync;
 
 namespace SLGBattle

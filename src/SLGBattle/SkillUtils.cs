@@ -4,8 +4,6 @@ using TrueSync;
 using SLGBattle;
 using SLGGame;
 using SLGGame.RefData;
-using SLGShare;
-using Services;
 
 namespace SLGBattle
 {

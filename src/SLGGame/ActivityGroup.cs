@@ -1,5 +1,3 @@
-using ClientConst.activity;
-using DML.Config;
 using GC2GS;
 using GC2GS.p028_ActivityOp;
 using SLGGame.RefData;

@@ -1,4 +1,3 @@
-using DML.Config;
 using GC2GS.p028_ActivityOp;
 using SLGGame.RefData;
 using System.Collections.Generic;

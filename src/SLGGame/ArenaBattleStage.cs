@@ -1,4 +1,3 @@
-using DataTable;
 using DG.Tweening;
 using SLGBattle;
 using SLGGame.RefData;

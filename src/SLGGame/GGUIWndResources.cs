@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FixMath;
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;

@@ -1,7 +1,6 @@
 using GarvaFen;
 using DG.Tweening;
 using DG.Tweening.Plugins.Options;
-using FixedPoint;
 using SLGGame.RefData;
 using System;
 using System.Text.RegularExpressions;

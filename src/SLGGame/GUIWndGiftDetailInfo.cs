@@ -3,7 +3,6 @@ using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
 using GameFramework;
-using SLGGame.ProtoCS;
 using SLGGame.RefData;
 
 namespace SLGGame

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GarvaFen;
-using Reinstate.Core;
-using StageUtil;
 
 namespace SLGGame
 {

@@ -2,7 +2,6 @@ using System;
 using GarvaFen;
 using DG.Tweening;
 using GC2GS;
-using RenderHeads.Media.AVProVideo;
 using SLGGame.RefData;
 using UnityEngine;
 using UnityEngine.UI;

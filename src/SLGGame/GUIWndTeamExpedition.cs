@@ -1,4 +1,3 @@
-using FixedPoint;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -4,18 +4,10 @@ using UnityEngine.UI;
 using System;
 
 
-using ALGameFramework;
-using ALGameFramework.AssetManage;
 using GarvaFen;
 using GC2GS;
-using GC2CA;
-using GC2DS;
-using proto_db;
-using proto_public;
-using proto_gr;
 using GCGame;
 using SLGGame;
-using SLGPackage;
 using SLGGame.RefData;
 
 namespace SLGGame

@@ -1,5 +1,3 @@
-using FixedMathSharp;
-using Graph;
 using UnityEngine;
 using XLua;
 

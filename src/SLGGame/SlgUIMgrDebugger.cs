@@ -1,8 +1,6 @@
 using GarvaFen;
 using SLGGame.RefData;
-using Theme;
 using UnityEngine;
-using WCGP.Tools;
 using XLua;
 
 namespace SLGGame

@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using UnityEngine;
 using System.Security.Cryptography;
 using ALBasicProtocolPack;
-using Networking;
 
 namespace SLGGame
 {

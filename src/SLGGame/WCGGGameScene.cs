@@ -1,7 +1,6 @@
 using System;
 using GarvaFen;
 using UnityEngine;
-using WCGGame;
 using UnityEngine.UI;
 using ActivityModel = ALSOModel.ActivityModel;
 

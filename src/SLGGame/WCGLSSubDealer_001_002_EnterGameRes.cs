@@ -1,6 +1,5 @@
 using ALBasicProtocolPack;
 using UnityEngine;
-using WCG;
 using WCGLS2GC.p001_BasicOp;
 
 namespace SLGGame

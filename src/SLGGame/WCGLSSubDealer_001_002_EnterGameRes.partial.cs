@@ -1,7 +1,6 @@
 using ALBasicProtocolPack;
 using UnityEngine;
 using GarvaFen;
-using WCG;
 using WCGLS2GC.p001_BasicOp;
 
 namespace SLGGame

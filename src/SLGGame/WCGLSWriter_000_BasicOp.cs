@@ -1,6 +1,5 @@
 using System.Net.Sockets;
 using GarvaFen;
-using cloud_commandpb;
 
 
 namespace SLGGame {

@@ -5,8 +5,6 @@ using System.Diagnostics;
 using GarvaFen;
 using Debug = UnityEngine.Debug;
 using Object = System.Object;
-using ALEventWheel;
-using EventWheel;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

@@ -1,13 +1,10 @@
-using ALLoader;
 using GarvaFen;
-using GC.GAME_CONST;
 using GC2GS;
 using SLGGame.RefData;
 using UnityEngine;
 using UnityEngine.Profiling;
 
 using GC2GS.p003_CharacterOp;
-using WCQ.Effect;
 
 namespace SLGGame
 {

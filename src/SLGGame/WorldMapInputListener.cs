@@ -1,5 +1,4 @@
 using GarvaFen;
-using GC.GAME_CONST;
 using GC2GS;
 using SLGGame.RefData;
 using UnityEngine;

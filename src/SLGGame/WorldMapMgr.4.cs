@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GarvaFen;
-using FixedPointMath;
 using GC2GS;
 using GC2GS.p005_WorldCityOp;
 using SLGGame.RefData;

@@ -3,7 +3,6 @@ namespace SLGGame
     using System;
     using System.Collections.Generic;
     using UnityEngine;
-    using ProtoCs;
     using GarvaFen;
 
 public partial class WorldMapMgr : Singleton<WorldMapMgr>

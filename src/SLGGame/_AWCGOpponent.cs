@@ -1,6 +1,4 @@
-using DataTable;
 using DG.Tweening;
-using libx;
 using SLGGame.RefData;
 using System;
 using System.Collections.Generic;

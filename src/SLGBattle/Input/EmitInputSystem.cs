@@ -1,6 +1,5 @@
 using Entitas;
 using UnityEngine;
-using GameDefine;
 using SLGBattle;
 
 namespace SLGBattle.Input {

@@ -5,7 +5,6 @@ namespace SLGBattle.View
 	using TrueSync;
 	using System.Collections.Generic;
 	using System;
-	using SLGGame.Sdk;
 	using Entitas;
 	using GarvaFen;
 	using UnityEngine;

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Entitas;
-using FixMath.NET;
 using SLGGame;
 using SLGGame.RefData;
 using System.Collections.Generic;

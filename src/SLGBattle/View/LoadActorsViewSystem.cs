@@ -1,5 +1,4 @@
 using Entitas;
-using Source;
 
 namespace SLGBattle.View
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using Entitas;
-using FixMath.NET;
 using UnityEngine;
 
 namespace SLGBattle.View

@@ -1,4 +1,3 @@
-using HW.Game.Core.Reference;
 
 namespace WCGP.Unity
 {
