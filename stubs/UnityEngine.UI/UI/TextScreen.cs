@@ -1,0 +1,140 @@
+// Stand-in only (not Unity API): the active UI shown as text, and clicks/typing by path, for the host and tests.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public static class TextScreen
+    {
+        public static string Render()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (Transform root in roots()) render(root, root.name, sb);
+            return sb.ToString();
+        }
+
+        public static bool Click(string path)
+        {
+            Component target = find(path, c => (c is Button || c is Toggle) && ((Selectable)c).IsInteractable());
+            GameObject go = target != null ? target.gameObject : null;
+            if (go == null)
+            {
+                Component other = find(path, c => c is IPointerClickHandler && !(c is Selectable));
+                go = other != null ? other.gameObject : null;
+            }
+            if (go == null) return false;
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = go;
+            data.rawPointerPress = go;
+            data.eligibleForClick = true;
+            data.clickCount = 1;
+            data.clickTime = Time.unscaledTime;
+            ExecuteEvents.Execute(go, data, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.Execute(go, data, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
+            return true;
+        }
+
+        public static bool Type(string path, string text)
+        {
+            InputField input = (InputField)find(path, c => c is InputField && ((InputField)c).IsInteractable() && !((InputField)c).readOnly);
+            if (input == null) return false;
+            input.ActivateInputField();
+            input.text = text;
+            input.DeactivateInputField();
+            return true;
+        }
+
+        private static IEnumerable<Transform> roots()
+        {
+            foreach (GameObject go in Engine.rootObjects()) yield return go.transform;
+        }
+
+        private static bool shown(Transform _t)
+        {
+            if (!_t.gameObject.activeInHierarchy) return false;
+            CanvasGroup g = _t.GetComponent<CanvasGroup>();
+            return g == null || !g.enabled || g.alpha > 0f;
+        }
+
+        private static void render(Transform _t, string _path, StringBuilder _sb)
+        {
+            if (!shown(_t)) return;
+            foreach (Component c in _t.GetComponents<Component>())
+            {
+                Behaviour b = c as Behaviour;
+                if (b == null || !b.enabled) continue;
+                string line = describe(c);
+                if (line != null) _sb.Append(_path).Append(line).Append('\n');
+            }
+            for (int i = 0; i < _t.childCount; i++)
+            {
+                Transform child = _t.GetChild(i);
+                render(child, _path + "/" + child.name, _sb);
+            }
+        }
+
+        private static string oneLine(string _s) { return _s.Replace("\r\n", "\n").Replace("\n", " | "); }
+
+        private static string describe(Component _c)
+        {
+            Text txt = _c as Text;
+            if (txt != null)
+            {
+                InputField owner = txt.GetComponentInParent<InputField>();
+                if (owner != null && (owner.textComponentRaw == txt || owner.placeholder == txt)) return null;
+                string s = txt.shownText;
+                return s.Trim().Length == 0 ? null : ": " + oneLine(s);
+            }
+            Selectable sel = _c as Selectable;
+            if (sel == null) return null;
+            string off = sel.IsInteractable() ? "" : " (disabled)";
+            if (sel is Button) return " [button" + off + "]";
+            if (sel is Toggle) return " [toggle " + (((Toggle)sel).isOn ? "on" : "off") + off + "]";
+            if (sel is Slider) return " [slider " + ((Slider)sel).value.ToString(CultureInfo.InvariantCulture) + off + "]";
+            if (sel is InputField) return " [input" + off + "]: " + oneLine(((InputField)sel).text);
+            return null;
+        }
+
+        private delegate bool Match(Component c);
+
+        private static Component find(string _path, Match _match)
+        {
+            if (string.IsNullOrEmpty(_path)) return null;
+            string want = _path.Trim('/');
+            Component suffixHit = null;
+            foreach (Transform root in roots())
+            {
+                Component exact = search(root, root.name, want, _match, ref suffixHit);
+                if (exact != null) return exact;
+            }
+            return suffixHit;
+        }
+
+        private static Component search(Transform _t, string _path, string _want, Match _match, ref Component _suffixHit)
+        {
+            if (!shown(_t)) return null;
+            bool exact = _path == _want;
+            if (exact || _path.EndsWith("/" + _want))
+            {
+                foreach (Component c in _t.GetComponents<Component>())
+                {
+                    Behaviour b = c as Behaviour;
+                    if (b == null || !b.isActiveAndEnabled || !_match(c)) continue;
+                    if (exact) return c;
+                    if (_suffixHit == null) _suffixHit = c;
+                    break;
+                }
+            }
+            for (int i = 0; i < _t.childCount; i++)
+            {
+                Transform child = _t.GetChild(i);
+                Component hit = search(child, _path + "/" + child.name, _want, _match, ref _suffixHit);
+                if (hit != null) return hit;
+            }
+            return null;
+        }
+    }
+}
