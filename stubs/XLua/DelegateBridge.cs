@@ -1,5 +1,6 @@
 // Stand-in for XLua.DelegateBridge: holds the Lua function set by xlua.hotfix; each __Gen_Delegate_ImpN calls it with the patched method's arguments.
 using System;
+using UnityEngine;
 
 namespace XLua
 {
@@ -33,6 +34,9 @@ namespace XLua
         public bool __Gen_Delegate_Imp356(object p0, int p1) { return call<bool>(p0, p1); }
         public bool __Gen_Delegate_Imp357(object p0, long p1) { return call<bool>(p0, p1); }
         public void __Gen_Delegate_Imp358(object p0, bool p1) { call(p0, p1); }
+        public void __Gen_Delegate_Imp359(object p0, Vector2 p1) { call(p0, p1); }
+        public Vector2 __Gen_Delegate_Imp459(object p0, Vector2 p1) { return call<Vector2>(p0, p1); }
+        public Vector2 __Gen_Delegate_Imp1373(object p0, Vector2 p1, bool p2) { return call<Vector2>(p0, p1, p2); }
         public void __Gen_Delegate_Imp1375(object p0, object p1, string p2) { call(p0, p1, p2); }
         public bool __Gen_Delegate_Imp1376(object p0, object p1) { return call<bool>(p0, p1); }
         public void __Gen_Delegate_Imp1382(object p0, object p1) { call(p0, p1); }
