@@ -1,2 +1,8 @@
-// Stand-in for the DG.Tweening.Plugins.Options namespace, which src names in a using line only.
-namespace DG.Tweening.Plugins.Options { }
+// Stand-in for DG.Tweening.Plugins.Options, which src names in a using line only; a namespace reaches another assembly only through a type.
+namespace DG.Tweening.Plugins.Options
+{
+    public struct FloatOptions
+    {
+        public bool snapping;
+    }
+}
