@@ -18,7 +18,7 @@ namespace TrueSync
         public static readonly FP MinValue = new FP(long.MinValue);
         public static readonly FP Epsilon = new FP(1L);
         public static readonly FP Pi = new FP(13493037705L);
-        public static readonly FP Ln2 = new FP(2977044472L);
+        private static readonly FP Ln2 = new FP(2977044472L);
 
         private FP(long _raw)
         {
@@ -64,10 +64,6 @@ namespace TrueSync
         public static explicit operator double(FP _v) { return (double)_v._serializedValue / ONE; }
 
         public static FP Abs(FP _v) { return _v._serializedValue < 0 ? -_v : _v; }
-        public static FP Floor(FP _v) { return new FP(_v._serializedValue & ~(ONE - 1)); }
-        public static FP Ceiling(FP _v) { return (_v._serializedValue & (ONE - 1)) != 0 ? Floor(_v) + One : _v; }
-        public static FP Round(FP _v) { return Floor(_v + Half); }
-        public static int Sign(FP _v) { return Math.Sign(_v._serializedValue); }
 
         public static FP Sqrt(FP _v)
         {

@@ -3,16 +3,11 @@ namespace TrueSync
 {
     public static class TSMath
     {
-        public static FP Pi = FP.Pi;
         public static FP Abs(FP _v) { return FP.Abs(_v); }
         public static FP Min(FP _a, FP _b) { return _a < _b ? _a : _b; }
         public static FP Max(FP _a, FP _b) { return _a > _b ? _a : _b; }
         public static FP Clamp(FP _v, FP _min, FP _max) { return _v < _min ? _min : (_v > _max ? _max : _v); }
         public static FP Sqrt(FP _v) { return FP.Sqrt(_v); }
         public static FP Pow(FP _b, FP _e) { return FP.Pow(_b, _e); }
-        public static FP Floor(FP _v) { return FP.Floor(_v); }
-        public static FP Ceiling(FP _v) { return FP.Ceiling(_v); }
-        public static FP Round(FP _v) { return FP.Round(_v); }
-        public static int Sign(FP _v) { return FP.Sign(_v); }
     }
 }

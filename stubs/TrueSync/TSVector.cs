@@ -11,9 +11,6 @@ namespace TrueSync
         public FP z;
 
         public static readonly TSVector zero = new TSVector(0, 0, 0);
-        public static readonly TSVector one = new TSVector(1, 1, 1);
-        public static readonly TSVector up = new TSVector(0, 1, 0);
-        public static readonly TSVector forward = new TSVector(0, 0, 1);
 
         public TSVector(FP _x, FP _y, FP _z)
         {
@@ -36,8 +33,6 @@ namespace TrueSync
         // The 2D value lies on the ground plane (x, z), as the battle code builds its positions.
         public TSVector2 ToTSVector2() { return new TSVector2(x, z); }
 
-        public static FP Dot(TSVector _a, TSVector _b) { return _a.x * _b.x + _a.y * _b.y + _a.z * _b.z; }
-        public static TSVector Cross(TSVector _a, TSVector _b) { return new TSVector(_a.y * _b.z - _a.z * _b.y, _a.z * _b.x - _a.x * _b.z, _a.x * _b.y - _a.y * _b.x); }
         public static FP Distance(TSVector _a, TSVector _b) { return (_a - _b).magnitude; }
 
         public static TSVector Normalize(TSVector _v)

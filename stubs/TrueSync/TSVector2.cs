@@ -10,15 +10,8 @@ namespace TrueSync
         public FP y;
 
         public static readonly TSVector2 zero = new TSVector2(0, 0);
-        public static readonly TSVector2 one = new TSVector2(1, 1);
 
         public TSVector2(FP _x, FP _y)
-        {
-            x = _x;
-            y = _y;
-        }
-
-        public void Set(FP _x, FP _y)
         {
             x = _x;
             y = _y;
@@ -28,19 +21,12 @@ namespace TrueSync
         public FP magnitude { get { return FP.Sqrt(sqrMagnitude); } }
         public TSVector2 normalized { get { return Normalize(this); } }
 
-        public static FP Dot(TSVector2 _a, TSVector2 _b) { return _a.x * _b.x + _a.y * _b.y; }
         public static FP Distance(TSVector2 _a, TSVector2 _b) { return (_a - _b).magnitude; }
 
         public static TSVector2 Normalize(TSVector2 _v)
         {
             FP len = _v.magnitude;
             return len == FP.Zero ? zero : new TSVector2(_v.x / len, _v.y / len);
-        }
-
-        public static TSVector2 Lerp(TSVector2 _from, TSVector2 _to, FP _t)
-        {
-            _t = TSMath.Clamp(_t, FP.Zero, FP.One);
-            return _from + (_to - _from) * _t;
         }
 
         public static TSVector2 operator +(TSVector2 _a, TSVector2 _b) { return new TSVector2(_a.x + _b.x, _a.y + _b.y); }
