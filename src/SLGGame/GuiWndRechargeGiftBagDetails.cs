@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using GarvaFen;
-using WCGPHP;
 namespace SLGGame
 {
     public partial class GuiWndRechargeGiftBagDetails : SLGBasicUIWnd<GuiWndRechargeGiftBagDetails, GuiMonoRechargeGiftBagDetails>
