@@ -1,4 +1,4 @@
-// Stand-in for XLua.LuaEnv: one Lua state, run by NLua (real Lua 5.4), with xLua's loaders and xlua.hotfix.
+// Stand-in for XLua.LuaEnv: one Lua state, run by NLua (real Lua 5.4), with xLua's loaders, the CS table and xlua.hotfix.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,7 +14,22 @@ namespace XLua
         public delegate byte[] CustomLoader(ref string filepath);
 
         private const string _g_initScript = @"
-local search, hotfix = ...
+local search, hotfix, assemblyOf = ...
+local function namespace(prefix)
+    return setmetatable({}, { __index = function(t, k)
+        local full = prefix and (prefix .. '.' .. k) or k
+        local asm, v = assemblyOf(full)
+        if asm then
+            luanet.load_assembly(asm)
+            v = luanet.import_type(full)
+        else
+            v = namespace(full)
+        end
+        rawset(t, k, v)
+        return v
+    end })
+end
+CS = namespace(nil)
 table.insert(package.searchers, 2, function(name)
     local f = search(name)
     if f then return f, name end
@@ -50,8 +65,9 @@ return fid";
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
             NLua.LuaFunction search = _m_lua.RegisterFunction("__xlua_search", this, typeof(LuaEnv).GetMethod("searchLoaders", flags));
             NLua.LuaFunction hotfix = _m_lua.RegisterFunction("__xlua_hotfix", this, typeof(LuaEnv).GetMethod("hotfix", flags));
-            _m_lua.DoString("__xlua_search = nil __xlua_hotfix = nil");
-            _m_funcId = (NLua.LuaFunction)_m_lua.LoadString(_g_initScript, "xlua_init").Call(search, hotfix)[0];
+            NLua.LuaFunction assemblyOf = _m_lua.RegisterFunction("__xlua_asm", this, typeof(LuaEnv).GetMethod("assemblyOf", flags));
+            _m_lua.DoString("__xlua_search = nil __xlua_hotfix = nil __xlua_asm = nil");
+            _m_funcId = (NLua.LuaFunction)_m_lua.LoadString(_g_initScript, "xlua_init").Call(search, hotfix, assemblyOf)[0];
             _m_global = new LuaTable((NLua.LuaTable)_m_lua.DoString("return _G")[0], this);
         }
 
@@ -162,6 +178,13 @@ return fid";
             {
                 throw new LuaException("xlua.hotfix: no hotfix point for " + _field + " in " + type.FullName);
             }
+        }
+
+        // CS.A.B.C reaches the C# type A.B.C: this names the assembly that holds it, or null for a namespace.
+        private string assemblyOf(string _fullName)
+        {
+            Type t = findType(_fullName);
+            return t == null ? null : t.Assembly.GetName().Name;
         }
 
         private static Type findType(string _name)
