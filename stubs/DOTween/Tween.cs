@@ -21,11 +21,8 @@ namespace DG.Tweening
         internal bool _m_complete;
         internal bool _m_killed;
 
-        public bool active { get { return !_m_killed; } }
-
         public bool IsActive() { return !_m_killed; }
         public bool IsComplete() { return _m_complete; }
-        public float Elapsed() { return Math.Max(0f, _m_elapsed - delay); }
 
         protected abstract bool targetGone();
         protected abstract void begin();
