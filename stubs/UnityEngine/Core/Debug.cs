@@ -88,13 +88,16 @@ namespace UnityEngine
             string s = _args == null || _args.Length == 0 ? _format : string.Format(_format, _args);
             string prefix = _logType == LogType.Log ? "" : "[" + _logType + "] ";
             Console.WriteLine(prefix + Debug.oneLine(s));
+            Application.raiseLog(s, "", _logType);
         }
 
         public void LogException(Exception _exception, Object _context)
         {
-            Console.WriteLine("[Exception] " + _exception.GetType().Name + ": " + Debug.oneLine(_exception.Message));
             string st = _exception.StackTrace;
-            if (!string.IsNullOrEmpty(st)) Console.WriteLine(Debug.oneLine(st.TrimStart()));
+            string where = string.IsNullOrEmpty(st) ? "" : " (" + Debug.oneLine(st.TrimStart()).Replace(" ...", "") + ")";
+            string msg = _exception.GetType().Name + ": " + Debug.oneLine(_exception.Message);
+            Console.WriteLine("[Exception] " + msg + where);
+            Application.raiseLog(msg, st ?? "", LogType.Exception);
         }
     }
 

@@ -18,12 +18,14 @@ namespace UnityEngine
         static readonly List<Object> _g_destroyQueue = new List<Object>();
         static readonly List<KeyValuePair<float, Object>> _g_delayed = new List<KeyValuePair<float, Object>>();
         static readonly Queue<Action> _g_mainQueue = new Queue<Action>();
-        static readonly Dictionary<string, MethodInfo> _g_methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, bool), MethodInfo> _g_methods = new Dictionary<(Type, string, bool), MethodInfo>();
         static int _g_pending;
         static string _g_dataPath;
         static string _g_persistentPath;
 
         public static readonly List<Exception> Exceptions = new List<Exception>();
+
+        public static bool QuitRequested { get; private set; }
 
         class Invocation
         {
@@ -110,6 +112,7 @@ namespace UnityEngine
             _g_delayed.Clear();
             lock (_g_mainQueue) _g_mainQueue.Clear();
             Exceptions.Clear();
+            QuitRequested = false;
             Time.reset();
             Resources.reset();
             PlayerPrefs.reload();
@@ -384,7 +387,7 @@ namespace UnityEngine
 
         static MethodInfo findLifecycle(Type _t, string _name)
         {
-            string key = _t.AssemblyQualifiedName + "|" + _name + "|0";
+            var key = (_t, _name, true);
             lock (_g_methods)
             {
                 if (_g_methods.TryGetValue(key, out MethodInfo m)) return m;
@@ -401,7 +404,7 @@ namespace UnityEngine
 
         internal static MethodInfo findMethod(Type _t, string _name)
         {
-            string key = _t.AssemblyQualifiedName + "|" + _name + "|*";
+            var key = (_t, _name, false);
             lock (_g_methods)
             {
                 if (_g_methods.TryGetValue(key, out MethodInfo m)) return m;
@@ -651,6 +654,8 @@ namespace UnityEngine
 
         internal static void quit()
         {
+            if (QuitRequested) return;
+            QuitRequested = true;
             foreach (MonoBehaviour mb in behaviours())
             {
                 if (mb._m_awoken && !mb._m_destroyed) call(mb, "OnApplicationQuit");

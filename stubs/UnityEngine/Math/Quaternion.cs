@@ -120,7 +120,7 @@ namespace UnityEngine
         {
             _a %= 360f;
             if (_a < 0f) _a += 360f;
-            return _a >= 359.9999f ? 0f : _a;
+            return _a >= 359.9999f || _a == 0f ? 0f : _a;
         }
 
         public static Quaternion LookRotation(Vector3 _forward)

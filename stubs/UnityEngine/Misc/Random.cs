@@ -1,13 +1,24 @@
 // Stand-in for UnityEngine.Random (the engine is not rebuilt; see README).
+using System;
+
 namespace UnityEngine
 {
     public static class Random
     {
-        static System.Random _g_rng = new System.Random();
+
+        static int _g_seed = Environment.TickCount;
+        static System.Random _g_rng = new System.Random(_g_seed);
 
         public static void InitState(int _seed)
         {
+            _g_seed = _seed;
             _g_rng = new System.Random(_seed);
+        }
+
+        public static int seed
+        {
+            get { return _g_seed; }
+            set { InitState(value); }
         }
 
         public static float value
