@@ -5,7 +5,6 @@ namespace UnityEngine
 {
     public static class Random
     {
-
         static int _g_seed = Environment.TickCount;
         static System.Random _g_rng = new System.Random(_g_seed);
 
