@@ -42,6 +42,11 @@ namespace UnityEngine
 
         public void SetParent(Transform _parent, bool _worldPositionStays)
         {
+            setParent(_parent, _worldPositionStays, true);
+        }
+
+        internal void setParent(Transform _parent, bool _worldPositionStays, bool _refresh)
+        {
             if (_parent == _m_parent) return;
             for (Transform p = _parent; p != null; p = p._m_parent)
             {
@@ -65,7 +70,7 @@ namespace UnityEngine
                 _m_localScale = new Vector3(div(scale.x, ps.x), div(scale.y, ps.y), div(scale.z, ps.z));
             }
             hasChanged = true;
-            Engine.refresh(_m_go);
+            if (_refresh) Engine.refresh(_m_go);
         }
 
         static float div(float _a, float _b)

@@ -33,7 +33,7 @@ namespace UnityEngine
             root.name = srcGo.name + "(Clone)";
             if (_parent != null)
             {
-                root._m_transform.SetParent(_parent, _worldStays);
+                root._m_transform.setParent(_parent, _worldStays, false);
             }
             if (_pos.HasValue) root._m_transform.position = _pos.Value;
             if (_rot.HasValue) root._m_transform.rotation = _rot.Value;
