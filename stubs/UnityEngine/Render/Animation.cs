@@ -9,8 +9,32 @@ namespace UnityEngine
         public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
     }
 
+    public sealed class AnimationEvent
+    {
+        public string functionName { get; set; } = "";
+        public float time { get; set; }
+        public int intParameter { get; set; }
+        public float floatParameter { get; set; }
+        public string stringParameter { get; set; } = "";
+        public Object objectReferenceParameter { get; set; }
+        public SendMessageOptions messageOptions { get; set; }
+    }
+
     public class AnimationClip : Object
     {
+        readonly List<AnimationEvent> _m_events = new List<AnimationEvent>();
+
+        public AnimationEvent[] events
+        {
+            get { return _m_events.ToArray(); }
+            set { _m_events.Clear(); _m_events.AddRange(value); }
+        }
+
+        public void AddEvent(AnimationEvent _evt)
+        {
+            _m_events.Add(_evt);
+        }
+
         public float length { get; set; } = 1f;
         public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }

@@ -318,3 +318,22 @@ namespace UnityEngine
         FullRect = 0, Tight = 1
     }
 }
+
+namespace UnityEngine
+{
+    public sealed class ShaderVariantCollection : Object
+    {
+        public int shaderCount { get { return 0; } }
+        public int variantCount { get { return 0; } }
+        public bool isWarmedUp { get; private set; }
+
+        public void WarmUp()
+        {
+            isWarmedUp = true;
+        }
+
+        public void Clear()
+        {
+        }
+    }
+}
