@@ -27,6 +27,10 @@ namespace UnityEngine
 
         public static bool QuitRequested { get; private set; }
 
+        public static bool Paced { get; set; }
+
+        static System.Diagnostics.Stopwatch _g_clock;
+
         class Invocation
         {
             public MonoBehaviour owner;
@@ -70,7 +74,8 @@ namespace UnityEngine
 
         public static void Tick(float _dt)
         {
-            waitForPending(_dt);
+            if (Paced) pace(_dt);
+            else waitForPending(_dt);
             Time.advance(_dt);
             runMainQueue();
             foreach (MonoBehaviour mb in behaviours())
@@ -113,6 +118,7 @@ namespace UnityEngine
             lock (_g_mainQueue) _g_mainQueue.Clear();
             Exceptions.Clear();
             QuitRequested = false;
+            _g_clock = null;
             Time.reset();
             Resources.reset();
             PlayerPrefs.reload();
@@ -153,6 +159,12 @@ namespace UnityEngine
         internal static void endPending(Action _onMain)
         {
             post(() => { Interlocked.Decrement(ref _g_pending); _onMain(); });
+        }
+
+        static void pace(float _dt)
+        {
+            if (_g_clock == null) _g_clock = System.Diagnostics.Stopwatch.StartNew();
+            while (_g_clock.Elapsed.TotalSeconds < Time.unscaledTime + _dt) Thread.Sleep(1);
         }
 
         static void waitForPending(float _dt)
