@@ -20,6 +20,7 @@ namespace UnityEngine
         static readonly Queue<Action> _g_mainQueue = new Queue<Action>();
         static readonly Dictionary<(Type, string, bool), MethodInfo> _g_methods = new Dictionary<(Type, string, bool), MethodInfo>();
         static int _g_pending;
+        static int _g_generation;
         static string _g_dataPath;
         static string _g_persistentPath;
 
@@ -116,6 +117,8 @@ namespace UnityEngine
             _g_destroyQueue.Clear();
             _g_delayed.Clear();
             lock (_g_mainQueue) _g_mainQueue.Clear();
+            _g_generation++;
+            _g_pending = 0;
             Exceptions.Clear();
             QuitRequested = false;
             _g_clock = null;
@@ -151,14 +154,20 @@ namespace UnityEngine
             }
         }
 
-        internal static void beginPending()
+        internal static int beginPending()
         {
             Interlocked.Increment(ref _g_pending);
+            return _g_generation;
         }
 
-        internal static void endPending(Action _onMain)
+        internal static void endPending(int _generation, Action _onMain)
         {
-            post(() => { Interlocked.Decrement(ref _g_pending); _onMain(); });
+            post(() =>
+            {
+                if (_generation != _g_generation) return;
+                Interlocked.Decrement(ref _g_pending);
+                _onMain();
+            });
         }
 
         static void pace(float _dt)

@@ -197,9 +197,9 @@ namespace UnityEngine.Networking
             _m_op = new UnityWebRequestAsyncOperation(this);
             _m_cancel = new CancellationTokenSource();
             if (timeout > 0) _m_cancel.CancelAfter(TimeSpan.FromSeconds(timeout));
-            Engine.beginPending();
+            int gen = Engine.beginPending();
             CancellationToken tk = _m_cancel.Token;
-            Task.Run(() => run(tk));
+            Task.Run(() => run(tk, gen));
             return _m_op;
         }
 
@@ -214,7 +214,7 @@ namespace UnityEngine.Networking
             _m_cancel?.Cancel();
         }
 
-        async Task run(CancellationToken _tk)
+        async Task run(CancellationToken _tk, int _generation)
         {
             string err = null;
             long code = 0;
@@ -284,7 +284,7 @@ namespace UnityEngine.Networking
                 res = Result.ConnectionError;
                 err = e.Message;
             }
-            Engine.endPending(() =>
+            Engine.endPending(_generation, () =>
             {
                 error = err;
                 responseCode = code;
