@@ -37,7 +37,7 @@ namespace UnityEngine.EventSystems
         public GameObject firstSelectedGameObject;
         public GameObject currentSelectedGameObject { get { return _m_selected; } }
         public bool alreadySelecting { get { return _m_selecting; } }
-        public BaseInputModule currentInputModule { get { return GetComponent<BaseInputModule>(); } }
+        public BaseInputModule currentInputModule { get { return UIFind.get<BaseInputModule>(this); } }
 
         protected override void OnEnable() { if (!_g_systems.Contains(this)) _g_systems.Add(this); }
         protected override void OnDisable() { _g_systems.Remove(this); }
@@ -117,7 +117,7 @@ namespace UnityEngine.EventSystems
         {
             List<T> list = new List<T>();
             if (_go == null || !_go.activeInHierarchy) return list;
-            foreach (Component c in _go.GetComponents<Component>())
+            foreach (Component c in UIFind.all(_go))
             {
                 if (!(c is T)) continue;
                 Behaviour b = c as Behaviour;

@@ -5,6 +5,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : UIBehaviour
     {
         private Color _m_color = Color.white;
@@ -17,7 +18,7 @@ namespace UnityEngine.UI
         public virtual Material materialForRendering { get { return material; } }
         public virtual Texture mainTexture { get { return null; } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
-        public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
+        public Canvas canvas { get { return UIFind.inParent<Canvas>(transform); } }
         public int depth { get { return transform.GetSiblingIndex(); } }
 
         public virtual void SetAllDirty() { }
@@ -92,7 +93,7 @@ namespace UnityEngine.UI
         public enum OriginHorizontal { Left, Right }
         public enum OriginVertical { Bottom, Top }
 
-        private Sprite _m_overrideSprite;
+        [NonSerialized] private Sprite _m_overrideSprite;
         private float _m_fillAmount = 1f;
 
         public Sprite sprite { get; set; }
@@ -115,14 +116,16 @@ namespace UnityEngine.UI
         public override Texture mainTexture { get { return texture; } }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class Mask : UIBehaviour
     {
         public bool showMaskGraphic { get; set; } = true;
         public RectTransform rectTransform { get { return transform as RectTransform; } }
-        public Graphic graphic { get { return GetComponent<Graphic>(); } }
+        public Graphic graphic { get { return UIFind.get<Graphic>(this); } }
         public virtual bool MaskEnabled() { return IsActive() && graphic != null; }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class RectMask2D : UIBehaviour
     {
         public RectTransform rectTransform { get { return transform as RectTransform; } }
@@ -130,7 +133,7 @@ namespace UnityEngine.UI
 
     public abstract class BaseMeshEffect : UIBehaviour
     {
-        protected Graphic graphic { get { return GetComponent<Graphic>(); } }
+        protected Graphic graphic { get { return UIFind.get<Graphic>(this); } }
     }
 
     public class Shadow : BaseMeshEffect

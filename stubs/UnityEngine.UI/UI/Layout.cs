@@ -6,6 +6,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public class ScrollRect : UIBehaviour
     {
         public enum MovementType { Unrestricted, Elastic, Clamped }
@@ -16,8 +17,13 @@ namespace UnityEngine.UI
 
         private Vector2 _m_normalized = new Vector2(0f, 1f);
 
-        public RectTransform content { get; set; }
-        public RectTransform viewport { get; set; }
+        private RectTransform _m_content;
+        private RectTransform _m_viewport;
+        private Scrollbar _m_horizontalScrollbar;
+        private Scrollbar _m_verticalScrollbar;
+
+        public RectTransform content { get { return _m_content; } set { _m_content = value; } }
+        public RectTransform viewport { get { return _m_viewport; } set { _m_viewport = value; } }
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
         public MovementType movementType { get; set; } = MovementType.Elastic;
@@ -25,8 +31,8 @@ namespace UnityEngine.UI
         public bool inertia { get; set; } = true;
         public float decelerationRate { get; set; } = 0.135f;
         public float scrollSensitivity { get; set; } = 1f;
-        public Scrollbar horizontalScrollbar { get; set; }
-        public Scrollbar verticalScrollbar { get; set; }
+        public Scrollbar horizontalScrollbar { get { return _m_horizontalScrollbar; } set { _m_horizontalScrollbar = value; } }
+        public Scrollbar verticalScrollbar { get { return _m_verticalScrollbar; } set { _m_verticalScrollbar = value; } }
         public ScrollbarVisibility horizontalScrollbarVisibility { get; set; }
         public ScrollbarVisibility verticalScrollbarVisibility { get; set; }
         public Vector2 velocity { get; set; }
@@ -70,6 +76,7 @@ namespace UnityEngine.UI
         }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public abstract class LayoutGroup : UIBehaviour
     {
         public RectTransform rectTransform { get { return transform as RectTransform; } }
@@ -107,6 +114,7 @@ namespace UnityEngine.UI
         public int constraintCount { get { return _m_constraintCount; } set { _m_constraintCount = Math.Max(1, value); } }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class LayoutElement : UIBehaviour
     {
         public bool ignoreLayout { get; set; }
@@ -119,6 +127,7 @@ namespace UnityEngine.UI
         public int layoutPriority { get; set; } = 1;
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class ContentSizeFitter : UIBehaviour
     {
         public enum FitMode { Unconstrained, MinSize, PreferredSize }
@@ -132,6 +141,7 @@ namespace UnityEngine.UI
         public static void MarkLayoutForRebuild(RectTransform rect) { }
     }
 
+    [RequireComponent(typeof(Canvas))]
     public class CanvasScaler : UIBehaviour
     {
         public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
@@ -145,6 +155,7 @@ namespace UnityEngine.UI
         public float matchWidthOrHeight { get; set; }
     }
 
+    [RequireComponent(typeof(Canvas))]
     public class GraphicRaycaster : BaseRaycaster
     {
         public enum BlockingObjects { None, TwoD, ThreeD, All }
@@ -156,7 +167,7 @@ namespace UnityEngine.UI
         {
             get
             {
-                Canvas c = GetComponent<Canvas>();
+                Canvas c = UIFind.get<Canvas>(this);
                 return c == null || c.renderMode == RenderMode.ScreenSpaceOverlay ? null : c.worldCamera;
             }
         }

@@ -7,16 +7,17 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public class Selectable : UIBehaviour
     {
         public enum Transition { None, ColorTint, SpriteSwap, Animation }
 
         private bool _m_interactable = true;
-        private Graphic _m_targetGraphic;
+        [NonSerialized] private Graphic _m_targetGraphic;
 
         public bool interactable { get { return _m_interactable; } set { _m_interactable = value; } }
         public Transition transition { get; set; } = Transition.ColorTint;
-        public Graphic targetGraphic { get { return _m_targetGraphic != null ? _m_targetGraphic : GetComponent<Graphic>(); } set { _m_targetGraphic = value; } }
+        public Graphic targetGraphic { get { return _m_targetGraphic != null ? _m_targetGraphic : UIFind.get<Graphic>(this); } set { _m_targetGraphic = value; } }
         public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
 
         public virtual bool IsInteractable()
@@ -24,7 +25,7 @@ namespace UnityEngine.UI
             if (!_m_interactable) return false;
             for (Transform t = transform; t != null; t = t.parent)
             {
-                CanvasGroup g = t.GetComponent<CanvasGroup>();
+                CanvasGroup g = UIFind.get<CanvasGroup>(t);
                 if (g != null && g.enabled)
                 {
                     if (!g.interactable) return false;
@@ -88,6 +89,16 @@ namespace UnityEngine.UI
                 _m_group = value;
                 if (_m_group != null && IsActive()) _m_group.RegisterToggle(this);
                 if (_m_group != null && _m_isOn && IsActive()) _m_group.NotifyToggleOn(this);
+            }
+        }
+
+        protected override void Awake()
+        {
+            if (_m_group != null && _m_group.gameObject._m_isBlank && _m_group.transform.parent == transform && _m_group.name == "_m_group")
+            {
+                _m_group.transform.SetParent(null, false);
+                DestroyImmediate(_m_group.gameObject);
+                _m_group = null;
             }
         }
 
@@ -183,7 +194,8 @@ namespace UnityEngine.UI
         private Direction _m_direction;
 
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
-        public RectTransform handleRect { get; set; }
+        private RectTransform _m_handleRect;
+        public RectTransform handleRect { get { return _m_handleRect; } set { _m_handleRect = value; } }
         public RectTransform fillRect { get { return _m_fillRect; } set { _m_fillRect = value; updateVisuals(); } }
         public Direction direction { get { return _m_direction; } set { _m_direction = value; updateVisuals(); } }
         public float minValue { get { return _m_min; } set { _m_min = value; set(_m_value, true); updateVisuals(); } }
@@ -243,7 +255,8 @@ namespace UnityEngine.UI
         private float _m_value;
         private float _m_size = 0.2f;
 
-        public RectTransform handleRect { get; set; }
+        private RectTransform _m_handleRect;
+        public RectTransform handleRect { get { return _m_handleRect; } set { _m_handleRect = value; } }
         public Direction direction { get; set; }
         public int numberOfSteps { get; set; }
         public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
@@ -290,7 +303,8 @@ namespace UnityEngine.UI
 
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public Graphic placeholder { get; set; }
+        private Graphic _m_placeholder;
+        public Graphic placeholder { get { return _m_placeholder; } set { _m_placeholder = value; updateLabel(); } }
         public ContentType contentType { get; set; }
         public InputType inputType { get; set; }
         public LineType lineType { get; set; }

@@ -49,20 +49,23 @@ namespace UnityEngine.UI
 
         private static IEnumerable<Transform> roots()
         {
-            foreach (GameObject go in Engine.rootObjects()) yield return go.transform;
+            foreach (GameObject go in Engine.sceneObjects())
+            {
+                if (go != null && go.transform.parent == null) yield return go.transform;
+            }
         }
 
         private static bool shown(Transform _t)
         {
             if (!_t.gameObject.activeInHierarchy) return false;
-            CanvasGroup g = _t.GetComponent<CanvasGroup>();
+            CanvasGroup g = UIFind.get<CanvasGroup>(_t);
             return g == null || !g.enabled || g.alpha > 0f;
         }
 
         private static void render(Transform _t, string _path, StringBuilder _sb)
         {
             if (!shown(_t)) return;
-            foreach (Component c in _t.GetComponents<Component>())
+            foreach (Component c in UIFind.all(_t.gameObject))
             {
                 Behaviour b = c as Behaviour;
                 if (b == null || !b.enabled) continue;
@@ -83,7 +86,7 @@ namespace UnityEngine.UI
             Text txt = _c as Text;
             if (txt != null)
             {
-                InputField owner = txt.GetComponentInParent<InputField>();
+                InputField owner = UIFind.inParent<InputField>(txt.transform);
                 if (owner != null && (owner.textComponentRaw == txt || owner.placeholder == txt)) return null;
                 string s = txt.shownText;
                 return s.Trim().Length == 0 ? null : ": " + oneLine(s);
@@ -119,7 +122,7 @@ namespace UnityEngine.UI
             bool exact = _path == _want;
             if (exact || _path.EndsWith("/" + _want))
             {
-                foreach (Component c in _t.GetComponents<Component>())
+                foreach (Component c in UIFind.all(_t.gameObject))
                 {
                     Behaviour b = c as Behaviour;
                     if (b == null || !b.isActiveAndEnabled || !_match(c)) continue;
