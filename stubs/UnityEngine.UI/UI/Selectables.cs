@@ -352,11 +352,19 @@ namespace UnityEngine.UI
             if (_notify) onValueChanged.Invoke(_m_text);
         }
 
+        internal string displayText
+        {
+            get
+            {
+                bool password = contentType == ContentType.Password || inputType == InputType.Password;
+                return password ? new string(asteriskChar, _m_text.Length) : _m_text;
+            }
+        }
+
         private void updateLabel()
         {
             if (_m_textComponent == null) return;
-            bool password = contentType == ContentType.Password || inputType == InputType.Password;
-            _m_textComponent.text = password ? new string(asteriskChar, _m_text.Length) : _m_text;
+            _m_textComponent.text = displayText;
             if (placeholder != null) placeholder.enabled = _m_text.Length == 0;
         }
 

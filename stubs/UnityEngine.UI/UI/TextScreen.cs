@@ -68,7 +68,7 @@ namespace UnityEngine.UI
             foreach (Component c in UIFind.all(_t.gameObject))
             {
                 Behaviour b = c as Behaviour;
-                if (b == null || !b.enabled) continue;
+                if (b == null || !b.enabled && !(b is Selectable)) continue;
                 string line = describe(c);
                 if (line != null) _sb.Append(_path).Append(line).Append('\n');
             }
@@ -93,12 +93,16 @@ namespace UnityEngine.UI
             }
             Selectable sel = _c as Selectable;
             if (sel == null) return null;
-            string off = sel.IsInteractable() ? "" : " (disabled)";
+            string off = sel.enabled && sel.IsInteractable() ? "" : " (disabled)";
             if (sel is Button) return " [button" + off + "]";
             if (sel is Toggle) return " [toggle " + (((Toggle)sel).isOn ? "on" : "off") + off + "]";
             if (sel is Slider) return " [slider " + ((Slider)sel).value.ToString(CultureInfo.InvariantCulture) + off + "]";
-            if (sel is InputField) return " [input" + off + "]: " + oneLine(((InputField)sel).text);
-            return null;
+            InputField input = sel as InputField;
+            if (input == null) return null;
+            string shownText = input.displayText;
+            Text hint = input.placeholder as Text;
+            if (shownText.Length == 0 && hint != null && hint.enabled && hint.text.Length > 0) return " [input" + off + "]:  (hint: " + oneLine(hint.shownText) + ")";
+            return " [input" + off + "]: " + oneLine(shownText);
         }
 
         private delegate bool Match(Component c);
