@@ -19,7 +19,7 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         private static readonly List<EventSystem> _g_systems = new List<EventSystem>();
-        private GameObject _m_selected;
+        [NonSerialized] private GameObject _m_selected;
         private bool _m_selecting;
 
         public static EventSystem current

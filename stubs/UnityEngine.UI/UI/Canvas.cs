@@ -7,7 +7,7 @@ namespace UnityEngine
     public sealed class Canvas : Behaviour
     {
         public RenderMode renderMode { get; set; }
-        private Camera _m_worldCamera;
+        [System.NonSerialized] private Camera _m_worldCamera;
         public Camera worldCamera { get { return _m_worldCamera; } set { _m_worldCamera = value; } }
         public float planeDistance { get; set; } = 100f;
         public float scaleFactor { get; set; } = 1f;
