@@ -49,23 +49,26 @@ namespace UnityEngine.UI
 
         private static IEnumerable<Transform> roots()
         {
-            foreach (GameObject go in Engine.rootObjects()) yield return go.transform;
+            foreach (GameObject go in Engine.sceneObjects())
+            {
+                if (go != null && go.transform.parent == null) yield return go.transform;
+            }
         }
 
         private static bool shown(Transform _t)
         {
             if (!_t.gameObject.activeInHierarchy) return false;
-            CanvasGroup g = _t.GetComponent<CanvasGroup>();
+            CanvasGroup g = UIFind.get<CanvasGroup>(_t);
             return g == null || !g.enabled || g.alpha > 0f;
         }
 
         private static void render(Transform _t, string _path, StringBuilder _sb)
         {
             if (!shown(_t)) return;
-            foreach (Component c in _t.GetComponents<Component>())
+            foreach (Component c in UIFind.all(_t.gameObject))
             {
                 Behaviour b = c as Behaviour;
-                if (b == null || !b.enabled) continue;
+                if (b == null || !b.enabled && !(b is Selectable)) continue;
                 string line = describe(c);
                 if (line != null) _sb.Append(_path).Append(line).Append('\n');
             }
@@ -83,19 +86,23 @@ namespace UnityEngine.UI
             Text txt = _c as Text;
             if (txt != null)
             {
-                InputField owner = txt.GetComponentInParent<InputField>();
+                InputField owner = UIFind.inParent<InputField>(txt.transform);
                 if (owner != null && (owner.textComponentRaw == txt || owner.placeholder == txt)) return null;
                 string s = txt.shownText;
                 return s.Trim().Length == 0 ? null : ": " + oneLine(s);
             }
             Selectable sel = _c as Selectable;
             if (sel == null) return null;
-            string off = sel.IsInteractable() ? "" : " (disabled)";
+            string off = sel.enabled && sel.IsInteractable() ? "" : " (disabled)";
             if (sel is Button) return " [button" + off + "]";
             if (sel is Toggle) return " [toggle " + (((Toggle)sel).isOn ? "on" : "off") + off + "]";
             if (sel is Slider) return " [slider " + ((Slider)sel).value.ToString(CultureInfo.InvariantCulture) + off + "]";
-            if (sel is InputField) return " [input" + off + "]: " + oneLine(((InputField)sel).text);
-            return null;
+            InputField input = sel as InputField;
+            if (input == null) return null;
+            string shownText = input.displayText;
+            Text hint = input.placeholder as Text;
+            if (shownText.Length == 0 && hint != null && hint.enabled && hint.text.Length > 0) return " [input" + off + "]:  (hint: " + oneLine(hint.shownText) + ")";
+            return " [input" + off + "]: " + oneLine(shownText);
         }
 
         private delegate bool Match(Component c);
@@ -119,7 +126,7 @@ namespace UnityEngine.UI
             bool exact = _path == _want;
             if (exact || _path.EndsWith("/" + _want))
             {
-                foreach (Component c in _t.GetComponents<Component>())
+                foreach (Component c in UIFind.all(_t.gameObject))
                 {
                     Behaviour b = c as Behaviour;
                     if (b == null || !b.isActiveAndEnabled || !_match(c)) continue;
