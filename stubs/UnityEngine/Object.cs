@@ -33,9 +33,7 @@ namespace UnityEngine
 
         public override bool Equals(object _other)
         {
-            Object o = _other as Object;
-            if (o == null && _other != null) return false;
-            return this == o;
+            return ReferenceEquals(this, _other) || (_other == null && _m_destroyed);
         }
 
         public override int GetHashCode()

@@ -45,6 +45,11 @@ namespace UnityEngine
             return Engine.addComponent(_go, _type, c => fill(c, _go, _depth));
         }
 
+        internal static void fillScene(Component _c, GameObject _go)
+        {
+            fill(_c, _go, 0);
+        }
+
         static void fill(object _target, GameObject _go, int _depth)
         {
             foreach (FieldInfo f in Cloner.serializedFields(_target.GetType()))

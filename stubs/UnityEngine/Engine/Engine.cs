@@ -105,6 +105,12 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) Tick(_dt);
         }
 
+        // Adds a component as a scene file would hold it: its serialized fields left empty are filled with blank objects.
+        public static Component AddSceneComponent(GameObject _go, Type _type)
+        {
+            return addComponent(_go, _type, c => Blank.fillScene(c, _go));
+        }
+
         public static void Reset()
         {
             foreach (GameObject go in _g_objects.ToArray())

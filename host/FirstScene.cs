@@ -1,0 +1,49 @@
+// The first scene's objects, as the engine's scene file would hold them: the main camera with the game's
+// start (WCGMainCameraMono), the UI and exhibition cameras, the canvas and LoginMono.
+using System;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static class FirstScene
+    {
+        public static GameObject build(Assembly _game)
+        {
+            GameObject uiCamera = new GameObject("UICamera", typeof(Camera));
+            GameObject canvas = new GameObject("Canvas", typeof(Canvas), typeof(CanvasScaler));
+            canvas.transform.SetParent(uiCamera.transform, false);
+            GameObject tutorialCamera = new GameObject("TutorialExhibitionCamera", typeof(Camera));
+            GameObject heroCamera = new GameObject("HeroExhibitionCamera", typeof(Camera));
+            GameObject main = new GameObject("Main Camera", typeof(Camera));
+            main.tag = "MainCamera";
+            Component start = add(main, _game, "SLGGame.WCGMainCameraMono");
+            set(start, "uiCamera", uiCamera.GetComponent<Camera>());
+            set(start, "canvasScaler", canvas.GetComponent<CanvasScaler>());
+            set(start, "tutorialExhibitionCamera", tutorialCamera);
+            set(start, "heroExhibitionCamera", heroCamera);
+            add(new GameObject("LoginMono"), _game, "LoginMono");
+            return main;
+        }
+
+        static Component add(GameObject _go, Assembly _game, string _typeName)
+        {
+            Type t = _game.GetType(_typeName);
+            if (t == null)
+            {
+                Console.WriteLine(_typeName + " is not in the build yet");
+                return null;
+            }
+            return Engine.AddSceneComponent(_go, t);
+        }
+
+        static void set(Component _c, string _field, object _value)
+        {
+            FieldInfo f = _c == null ? null : _c.GetType().GetField(_field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f == null) return;
+            if (_value is GameObject go && f.FieldType != typeof(GameObject)) _value = go.GetComponent(f.FieldType);
+            f.SetValue(_c, _value);
+        }
+    }
+}

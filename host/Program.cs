@@ -1,0 +1,53 @@
+// The host plays the engine's part: it builds the first scene, starts the server stand-ins, runs frames,
+// prints the screen as text and takes typed commands (wait SECONDS, screen, click PATH, type PATH TEXT, quit).
+using System;
+using System.Globalization;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static class Program
+    {
+        public static int Main(string[] _args)
+        {
+            Assembly game = Assembly.Load("Game");
+            Engine.RunInitializeOnLoadMethods(game);
+            FirstScene.build(game);
+            Engine.Run(3f);
+            Console.WriteLine(TextScreen.Render());
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0) continue;
+                string[] parts = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                switch (parts[0])
+                {
+                    case "wait":
+                        Engine.Run(parts.Length > 1 ? float.Parse(parts[1], CultureInfo.InvariantCulture) : 1f);
+                        break;
+                    case "screen":
+                        Console.WriteLine(TextScreen.Render());
+                        break;
+                    case "click":
+                        if (parts.Length < 2 || !TextScreen.Click(line.Substring(6).Trim())) Console.WriteLine("no such button: " + line);
+                        Engine.Tick(1f / 30f);
+                        break;
+                    case "type":
+                        if (parts.Length < 3 || !TextScreen.Type(parts[1], parts[2])) Console.WriteLine("no such field: " + line);
+                        Engine.Tick(1f / 30f);
+                        break;
+                    case "quit":
+                        return 0;
+                    default:
+                        Console.WriteLine("commands: wait SECONDS, screen, click PATH, type PATH TEXT, quit");
+                        break;
+                }
+            }
+            Console.WriteLine(TextScreen.Render());
+            return 0;
+        }
+    }
+}
