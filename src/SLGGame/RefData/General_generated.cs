@@ -117,7 +117,7 @@ public partial struct General : IFlatbufferObject
   public static void AddActivityAppResearchPicture(FlatBufferBuilder builder, Offset<StructGuildFlag> ActivityAppResearchPictureOffset) { builder.AddStruct(365, ActivityAppResearchPictureOffset.Value, 0); }
   public static void AddActivityAstResearchPicture(FlatBufferBuilder builder, Offset<StructGuildFlag> ActivityAstResearchPictureOffset) { builder.AddStruct(366, ActivityAstResearchPictureOffset.Value, 0); }
   public static Offset<General> EndGeneral(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<General>(o);
   }
   public static void FinishGeneralBuffer(FlatBufferBuilder builder, Offset<General> offset) { builder.Finish(offset.Value); }

@@ -10,7 +10,7 @@ public struct StructHeroHpCondition : IFlatbufferObject
 {
   private Struct __p;
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Struct(_i, _bb); }
   public StructHeroHpCondition __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public float Condition { get { return __p.bb.GetFloat(__p.bb_pos + 0); } }
