@@ -6,5 +6,5 @@ cd "$(dirname "$0")"
 outdir=${1:-.}
 for j in *.json; do
   t=${j%.json}
-  flatc -b -o "$outdir" "$t.fbs" "$j"
+  flatc --no-warnings -b -o "$outdir" "$t.fbs" "$j"
 done

@@ -6,7 +6,7 @@ set -e
 cd "$(dirname "$0")"
 FIRST="General StructGuildFlag StructHeroHpCondition EnumAttribute EnumArmyKindType EnumAppType EnumAppAttribute EnumActivityType EnumActivitySumary EnumAITriggerType EnumAltarType EnumArtifactAccess EnumBarracksType EnumActorType EnumActorCampType"
 out=$(mktemp -d)
-for f in *.fbs; do flatc --csharp -o "$out" "$f"; done
+for f in *.fbs; do flatc --no-warnings --csharp -o "$out" "$f"; done
 for f in "$out"/SLGGame/RefData/*.cs; do
   n=$(basename "$f" .cs)
   case " $FIRST " in *" $n "*) continue;; esac

@@ -20,16 +20,28 @@ public struct ActivityRankRewardDoc : IFlatbufferObject
   public ActivityRankRewardDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RankMin { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RankMax { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int NormalRewadId { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.ActivityRankRewardDoc> CreateActivityRankRewardDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int RankMin = 0,
+      int RankMax = 0,
+      int NormalRewadId = 0) {
+    builder.StartTable(4);
+    ActivityRankRewardDoc.AddNormalRewadId(builder, NormalRewadId);
+    ActivityRankRewardDoc.AddRankMax(builder, RankMax);
+    ActivityRankRewardDoc.AddRankMin(builder, RankMin);
     ActivityRankRewardDoc.AddId(builder, Id);
     return ActivityRankRewardDoc.EndActivityRankRewardDoc(builder);
   }
 
-  public static void StartActivityRankRewardDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartActivityRankRewardDoc(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddRankMin(FlatBufferBuilder builder, int RankMin) { builder.AddInt(1, RankMin, 0); }
+  public static void AddRankMax(FlatBufferBuilder builder, int RankMax) { builder.AddInt(2, RankMax, 0); }
+  public static void AddNormalRewadId(FlatBufferBuilder builder, int NormalRewadId) { builder.AddInt(3, NormalRewadId, 0); }
   public static Offset<SLGGame.RefData.ActivityRankRewardDoc> EndActivityRankRewardDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ActivityRankRewardDoc>(o);

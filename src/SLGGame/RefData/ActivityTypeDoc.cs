@@ -20,16 +20,24 @@ public struct ActivityTypeDoc : IFlatbufferObject
   public ActivityTypeDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumActivityType ActivityType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumActivityType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumActivityType.None; } }
+  public int SortWeight { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.ActivityTypeDoc> CreateActivityTypeDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumActivityType ActivityType = SLGGame.RefData.EnumActivityType.None,
+      int SortWeight = 0) {
+    builder.StartTable(3);
+    ActivityTypeDoc.AddSortWeight(builder, SortWeight);
     ActivityTypeDoc.AddId(builder, Id);
+    ActivityTypeDoc.AddActivityType(builder, ActivityType);
     return ActivityTypeDoc.EndActivityTypeDoc(builder);
   }
 
-  public static void StartActivityTypeDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartActivityTypeDoc(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddActivityType(FlatBufferBuilder builder, SLGGame.RefData.EnumActivityType ActivityType) { builder.AddSbyte(1, (sbyte)ActivityType, 0); }
+  public static void AddSortWeight(FlatBufferBuilder builder, int SortWeight) { builder.AddInt(2, SortWeight, 0); }
   public static Offset<SLGGame.RefData.ActivityTypeDoc> EndActivityTypeDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ActivityTypeDoc>(o);

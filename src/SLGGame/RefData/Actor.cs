@@ -20,16 +20,63 @@ public struct Actor : IFlatbufferObject
   public Actor __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameArray() { return __p.__vector_as_array<byte>(6); }
+  public SLGGame.RefData.EnumActorType ActorType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumActorType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumActorType.None; } }
+  public SLGGame.RefData.EnumActorCampType ActorCampType { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumActorCampType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumActorCampType.None; } }
+  public SLGGame.RefData.EnumArmyKindType ArmyKindtype { get { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.EnumArmyKindType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumArmyKindType.None; } }
+  public int ArmyType { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ArmyNum { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public sbyte HeroAttackType { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetSbyte(o + __p.bb_pos) : (sbyte)0; } }
+  public SLGGame.RefData.EnumHeroQuality HeroQuality { get { int o = __p.__offset(20); return o != 0 ? (SLGGame.RefData.EnumHeroQuality)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumHeroQuality.None; } }
+  public SLGGame.RefData.StructGuildFlag? Icon { get { int o = __p.__offset(22); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(o + __p.bb_pos, __p.bb) : null; } }
+  public int NewModel { get { int o = __p.__offset(24); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumHeroModelType ModelType { get { int o = __p.__offset(26); return o != 0 ? (SLGGame.RefData.EnumHeroModelType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumHeroModelType.None; } }
+  public int AttackInterval { get { int o = __p.__offset(28); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int AttackActorTypeList(int j) { int o = __p.__offset(30); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int AttackActorTypeListLength { get { int o = __p.__offset(30); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetAttackActorTypeListBytes() { return __p.__vector_as_span<int>(30, 4); }
+#else
+  public ArraySegment<byte>? GetAttackActorTypeListBytes() { return __p.__vector_as_arraysegment(30); }
+#endif
+  public int[] GetAttackActorTypeListArray() { return __p.__vector_as_array<int>(30); }
+  public float SilhouetteTime { get { int o = __p.__offset(32); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public float HeadHeight { get { int o = __p.__offset(34); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public float CenterHeight { get { int o = __p.__offset(36); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public float FootHeight { get { int o = __p.__offset(38); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public int BloodPosY { get { int o = __p.__offset(40); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
-  public static Offset<SLGGame.RefData.Actor> CreateActor(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
-    Actor.AddId(builder, Id);
-    return Actor.EndActor(builder);
-  }
-
-  public static void StartActor(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartActor(FlatBufferBuilder builder) { builder.StartTable(19); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
+  public static void AddActorType(FlatBufferBuilder builder, SLGGame.RefData.EnumActorType ActorType) { builder.AddSbyte(2, (sbyte)ActorType, 0); }
+  public static void AddActorCampType(FlatBufferBuilder builder, SLGGame.RefData.EnumActorCampType ActorCampType) { builder.AddSbyte(3, (sbyte)ActorCampType, 0); }
+  public static void AddArmyKindtype(FlatBufferBuilder builder, SLGGame.RefData.EnumArmyKindType ArmyKindtype) { builder.AddSbyte(4, (sbyte)ArmyKindtype, 0); }
+  public static void AddArmyType(FlatBufferBuilder builder, int ArmyType) { builder.AddInt(5, ArmyType, 0); }
+  public static void AddArmyNum(FlatBufferBuilder builder, int ArmyNum) { builder.AddInt(6, ArmyNum, 0); }
+  public static void AddHeroAttackType(FlatBufferBuilder builder, sbyte HeroAttackType) { builder.AddSbyte(7, HeroAttackType, 0); }
+  public static void AddHeroQuality(FlatBufferBuilder builder, SLGGame.RefData.EnumHeroQuality HeroQuality) { builder.AddSbyte(8, (sbyte)HeroQuality, 0); }
+  public static void AddIcon(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructGuildFlag> IconOffset) { builder.AddStruct(9, IconOffset.Value, 0); }
+  public static void AddNewModel(FlatBufferBuilder builder, int NewModel) { builder.AddInt(10, NewModel, 0); }
+  public static void AddModelType(FlatBufferBuilder builder, SLGGame.RefData.EnumHeroModelType ModelType) { builder.AddSbyte(11, (sbyte)ModelType, 0); }
+  public static void AddAttackInterval(FlatBufferBuilder builder, int AttackInterval) { builder.AddInt(12, AttackInterval, 0); }
+  public static void AddAttackActorTypeList(FlatBufferBuilder builder, VectorOffset AttackActorTypeListOffset) { builder.AddOffset(13, AttackActorTypeListOffset.Value, 0); }
+  public static VectorOffset CreateAttackActorTypeListVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateAttackActorTypeListVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateAttackActorTypeListVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateAttackActorTypeListVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartAttackActorTypeListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddSilhouetteTime(FlatBufferBuilder builder, float SilhouetteTime) { builder.AddFloat(14, SilhouetteTime, 0.0f); }
+  public static void AddHeadHeight(FlatBufferBuilder builder, float HeadHeight) { builder.AddFloat(15, HeadHeight, 0.0f); }
+  public static void AddCenterHeight(FlatBufferBuilder builder, float CenterHeight) { builder.AddFloat(16, CenterHeight, 0.0f); }
+  public static void AddFootHeight(FlatBufferBuilder builder, float FootHeight) { builder.AddFloat(17, FootHeight, 0.0f); }
+  public static void AddBloodPosY(FlatBufferBuilder builder, int BloodPosY) { builder.AddInt(18, BloodPosY, 0); }
   public static Offset<SLGGame.RefData.Actor> EndActor(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Actor>(o);

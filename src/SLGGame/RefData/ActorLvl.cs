@@ -20,16 +20,51 @@ public struct ActorLvl : IFlatbufferObject
   public ActorLvl __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int AiId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int DefenceAiId { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int AttackSkillId { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int BirthSkillId { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int DeathSkillId { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int AttackGetAngerSkillId { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ActiveSkillId(int j) { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int ActiveSkillIdLength { get { int o = __p.__offset(18); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetActiveSkillIdBytes() { return __p.__vector_as_span<int>(18, 4); }
+#else
+  public ArraySegment<byte>? GetActiveSkillIdBytes() { return __p.__vector_as_arraysegment(18); }
+#endif
+  public int[] GetActiveSkillIdArray() { return __p.__vector_as_array<int>(18); }
+  public SLGGame.RefData.StructSkillInfo? SkillInfoList(int j) { int o = __p.__offset(20); return o != 0 ? (SLGGame.RefData.StructSkillInfo?)(new SLGGame.RefData.StructSkillInfo()).__assign(__p.__vector(o) + j * 4, __p.bb) : null; }
+  public int SkillInfoListLength { get { int o = __p.__offset(20); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructGuildFlag? Model { get { int o = __p.__offset(22); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(o + __p.bb_pos, __p.bb) : null; } }
+  public int ModelScale { get { int o = __p.__offset(24); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public float ModelShowPosX { get { int o = __p.__offset(26); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public float ModelShowPosY { get { int o = __p.__offset(28); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public float ModelShowScale { get { int o = __p.__offset(30); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public int SoldierWeight { get { int o = __p.__offset(32); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
-  public static Offset<SLGGame.RefData.ActorLvl> CreateActorLvl(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
-    ActorLvl.AddId(builder, Id);
-    return ActorLvl.EndActorLvl(builder);
-  }
-
-  public static void StartActorLvl(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartActorLvl(FlatBufferBuilder builder) { builder.StartTable(15); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddAiId(FlatBufferBuilder builder, int AiId) { builder.AddInt(1, AiId, 0); }
+  public static void AddDefenceAiId(FlatBufferBuilder builder, int DefenceAiId) { builder.AddInt(2, DefenceAiId, 0); }
+  public static void AddAttackSkillId(FlatBufferBuilder builder, int AttackSkillId) { builder.AddInt(3, AttackSkillId, 0); }
+  public static void AddBirthSkillId(FlatBufferBuilder builder, int BirthSkillId) { builder.AddInt(4, BirthSkillId, 0); }
+  public static void AddDeathSkillId(FlatBufferBuilder builder, int DeathSkillId) { builder.AddInt(5, DeathSkillId, 0); }
+  public static void AddAttackGetAngerSkillId(FlatBufferBuilder builder, int AttackGetAngerSkillId) { builder.AddInt(6, AttackGetAngerSkillId, 0); }
+  public static void AddActiveSkillId(FlatBufferBuilder builder, VectorOffset ActiveSkillIdOffset) { builder.AddOffset(7, ActiveSkillIdOffset.Value, 0); }
+  public static VectorOffset CreateActiveSkillIdVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateActiveSkillIdVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateActiveSkillIdVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateActiveSkillIdVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartActiveSkillIdVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddSkillInfoList(FlatBufferBuilder builder, VectorOffset SkillInfoListOffset) { builder.AddOffset(8, SkillInfoListOffset.Value, 0); }
+  public static void StartSkillInfoListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddModel(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructGuildFlag> ModelOffset) { builder.AddStruct(9, ModelOffset.Value, 0); }
+  public static void AddModelScale(FlatBufferBuilder builder, int ModelScale) { builder.AddInt(10, ModelScale, 0); }
+  public static void AddModelShowPosX(FlatBufferBuilder builder, float ModelShowPosX) { builder.AddFloat(11, ModelShowPosX, 0.0f); }
+  public static void AddModelShowPosY(FlatBufferBuilder builder, float ModelShowPosY) { builder.AddFloat(12, ModelShowPosY, 0.0f); }
+  public static void AddModelShowScale(FlatBufferBuilder builder, float ModelShowScale) { builder.AddFloat(13, ModelShowScale, 0.0f); }
+  public static void AddSoldierWeight(FlatBufferBuilder builder, int SoldierWeight) { builder.AddInt(14, SoldierWeight, 0); }
   public static Offset<SLGGame.RefData.ActorLvl> EndActorLvl(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ActorLvl>(o);

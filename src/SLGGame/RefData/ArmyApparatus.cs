@@ -20,16 +20,90 @@ public struct ArmyApparatus : IFlatbufferObject
   public ArmyApparatus __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Appname { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetAppnameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetAppnameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetAppnameArray() { return __p.__vector_as_array<byte>(6); }
+  public SLGGame.RefData.EnumAppType AppType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumAppType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumAppType.None; } }
+  public int AppLv { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ActorId { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Score { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int CostTime { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructCostType? CostType(int j) { int o = __p.__offset(18); return o != 0 ? (SLGGame.RefData.StructCostType?)(new SLGGame.RefData.StructCostType()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int CostTypeLength { get { int o = __p.__offset(18); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructAppAttribute? AppAttribute(int j) { int o = __p.__offset(20); return o != 0 ? (SLGGame.RefData.StructAppAttribute?)(new SLGGame.RefData.StructAppAttribute()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int AppAttributeLength { get { int o = __p.__offset(20); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int RequireApp(int j) { int o = __p.__offset(22); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int RequireAppLength { get { int o = __p.__offset(22); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetRequireAppBytes() { return __p.__vector_as_span<int>(22, 4); }
+#else
+  public ArraySegment<byte>? GetRequireAppBytes() { return __p.__vector_as_arraysegment(22); }
+#endif
+  public int[] GetRequireAppArray() { return __p.__vector_as_array<int>(22); }
+  public SLGGame.RefData.EnumBuildingType RequireBuilding(int j) { int o = __p.__offset(24); return o != 0 ? (SLGGame.RefData.EnumBuildingType)__p.bb.GetSbyte(__p.__vector(o) + j * 1) : (SLGGame.RefData.EnumBuildingType)0; }
+  public int RequireBuildingLength { get { int o = __p.__offset(24); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<SLGGame.RefData.EnumBuildingType> GetRequireBuildingBytes() { return __p.__vector_as_span<SLGGame.RefData.EnumBuildingType>(24, 1); }
+#else
+  public ArraySegment<byte>? GetRequireBuildingBytes() { return __p.__vector_as_arraysegment(24); }
+#endif
+  public SLGGame.RefData.EnumBuildingType[] GetRequireBuildingArray() { int o = __p.__offset(24); if (o == 0) return null; int p = __p.__vector(o); int l = __p.__vector_len(o); SLGGame.RefData.EnumBuildingType[] a = new SLGGame.RefData.EnumBuildingType[l]; for (int i = 0; i < l; i++) { a[i] = (SLGGame.RefData.EnumBuildingType)__p.bb.GetSbyte(p + i * 1); } return a; }
 
   public static Offset<SLGGame.RefData.ArmyApparatus> CreateArmyApparatus(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset AppnameOffset = default(StringOffset),
+      SLGGame.RefData.EnumAppType AppType = SLGGame.RefData.EnumAppType.None,
+      int AppLv = 0,
+      int ActorId = 0,
+      int Score = 0,
+      int CostTime = 0,
+      VectorOffset CostTypeOffset = default(VectorOffset),
+      VectorOffset AppAttributeOffset = default(VectorOffset),
+      VectorOffset RequireAppOffset = default(VectorOffset),
+      VectorOffset RequireBuildingOffset = default(VectorOffset)) {
+    builder.StartTable(11);
+    ArmyApparatus.AddRequireBuilding(builder, RequireBuildingOffset);
+    ArmyApparatus.AddRequireApp(builder, RequireAppOffset);
+    ArmyApparatus.AddAppAttribute(builder, AppAttributeOffset);
+    ArmyApparatus.AddCostType(builder, CostTypeOffset);
+    ArmyApparatus.AddCostTime(builder, CostTime);
+    ArmyApparatus.AddScore(builder, Score);
+    ArmyApparatus.AddActorId(builder, ActorId);
+    ArmyApparatus.AddAppLv(builder, AppLv);
+    ArmyApparatus.AddAppname(builder, AppnameOffset);
     ArmyApparatus.AddId(builder, Id);
+    ArmyApparatus.AddAppType(builder, AppType);
     return ArmyApparatus.EndArmyApparatus(builder);
   }
 
-  public static void StartArmyApparatus(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartArmyApparatus(FlatBufferBuilder builder) { builder.StartTable(11); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddAppname(FlatBufferBuilder builder, StringOffset AppnameOffset) { builder.AddOffset(1, AppnameOffset.Value, 0); }
+  public static void AddAppType(FlatBufferBuilder builder, SLGGame.RefData.EnumAppType AppType) { builder.AddSbyte(2, (sbyte)AppType, 0); }
+  public static void AddAppLv(FlatBufferBuilder builder, int AppLv) { builder.AddInt(3, AppLv, 0); }
+  public static void AddActorId(FlatBufferBuilder builder, int ActorId) { builder.AddInt(4, ActorId, 0); }
+  public static void AddScore(FlatBufferBuilder builder, int Score) { builder.AddInt(5, Score, 0); }
+  public static void AddCostTime(FlatBufferBuilder builder, int CostTime) { builder.AddInt(6, CostTime, 0); }
+  public static void AddCostType(FlatBufferBuilder builder, VectorOffset CostTypeOffset) { builder.AddOffset(7, CostTypeOffset.Value, 0); }
+  public static void StartCostTypeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddAppAttribute(FlatBufferBuilder builder, VectorOffset AppAttributeOffset) { builder.AddOffset(8, AppAttributeOffset.Value, 0); }
+  public static void StartAppAttributeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddRequireApp(FlatBufferBuilder builder, VectorOffset RequireAppOffset) { builder.AddOffset(9, RequireAppOffset.Value, 0); }
+  public static VectorOffset CreateRequireAppVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateRequireAppVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireAppVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireAppVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartRequireAppVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddRequireBuilding(FlatBufferBuilder builder, VectorOffset RequireBuildingOffset) { builder.AddOffset(10, RequireBuildingOffset.Value, 0); }
+  public static VectorOffset CreateRequireBuildingVector(FlatBufferBuilder builder, SLGGame.RefData.EnumBuildingType[] data) { builder.StartVector(1, data.Length, 1); for (int i = data.Length - 1; i >= 0; i--) builder.AddSbyte((sbyte)data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateRequireBuildingVectorBlock(FlatBufferBuilder builder, SLGGame.RefData.EnumBuildingType[] data) { builder.StartVector(1, data.Length, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireBuildingVectorBlock(FlatBufferBuilder builder, ArraySegment<SLGGame.RefData.EnumBuildingType> data) { builder.StartVector(1, data.Count, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireBuildingVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<SLGGame.RefData.EnumBuildingType>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartRequireBuildingVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(1, numElems, 1); }
   public static Offset<SLGGame.RefData.ArmyApparatus> EndArmyApparatus(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ArmyApparatus>(o);

@@ -20,16 +20,30 @@ public struct ArtFont : IFlatbufferObject
   public ArtFont __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Des { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetDesBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetDesBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetDesArray() { return __p.__vector_as_array<byte>(6); }
+  public int Index { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.ArtFont> CreateArtFont(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset DesOffset = default(StringOffset),
+      int Index = 0) {
+    builder.StartTable(3);
+    ArtFont.AddIndex(builder, Index);
+    ArtFont.AddDes(builder, DesOffset);
     ArtFont.AddId(builder, Id);
     return ArtFont.EndArtFont(builder);
   }
 
-  public static void StartArtFont(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartArtFont(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddDes(FlatBufferBuilder builder, StringOffset DesOffset) { builder.AddOffset(1, DesOffset.Value, 0); }
+  public static void AddIndex(FlatBufferBuilder builder, int Index) { builder.AddInt(2, Index, 0); }
   public static Offset<SLGGame.RefData.ArtFont> EndArtFont(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ArtFont>(o);

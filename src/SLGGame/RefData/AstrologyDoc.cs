@@ -20,16 +20,17 @@ public struct AstrologyDoc : IFlatbufferObject
   public AstrologyDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int PassiveType { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SkillLv { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructCommonResource? AstrologySfx { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.StructCommonResource?)(new SLGGame.RefData.StructCommonResource()).__assign(o + __p.bb_pos, __p.bb) : null; } }
+  public float SfxPlayTime { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
 
-  public static Offset<SLGGame.RefData.AstrologyDoc> CreateAstrologyDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
-    AstrologyDoc.AddId(builder, Id);
-    return AstrologyDoc.EndAstrologyDoc(builder);
-  }
-
-  public static void StartAstrologyDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartAstrologyDoc(FlatBufferBuilder builder) { builder.StartTable(5); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddPassiveType(FlatBufferBuilder builder, int PassiveType) { builder.AddInt(1, PassiveType, 0); }
+  public static void AddSkillLv(FlatBufferBuilder builder, int SkillLv) { builder.AddInt(2, SkillLv, 0); }
+  public static void AddAstrologySfx(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructCommonResource> AstrologySfxOffset) { builder.AddStruct(3, AstrologySfxOffset.Value, 0); }
+  public static void AddSfxPlayTime(FlatBufferBuilder builder, float SfxPlayTime) { builder.AddFloat(4, SfxPlayTime, 0.0f); }
   public static Offset<SLGGame.RefData.AstrologyDoc> EndAstrologyDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.AstrologyDoc>(o);

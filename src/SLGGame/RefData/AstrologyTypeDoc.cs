@@ -20,16 +20,36 @@ public struct AstrologyTypeDoc : IFlatbufferObject
   public AstrologyTypeDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string AstrologyName { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetAstrologyNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetAstrologyNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetAstrologyNameArray() { return __p.__vector_as_array<byte>(6); }
+  public SLGGame.RefData.StructGuildFlag? AstrologyIcon(int j) { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int AstrologyIconLength { get { int o = __p.__offset(8); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int SkillReleaseTime { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.AstrologyTypeDoc> CreateAstrologyTypeDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset AstrologyNameOffset = default(StringOffset),
+      VectorOffset AstrologyIconOffset = default(VectorOffset),
+      int SkillReleaseTime = 0) {
+    builder.StartTable(4);
+    AstrologyTypeDoc.AddSkillReleaseTime(builder, SkillReleaseTime);
+    AstrologyTypeDoc.AddAstrologyIcon(builder, AstrologyIconOffset);
+    AstrologyTypeDoc.AddAstrologyName(builder, AstrologyNameOffset);
     AstrologyTypeDoc.AddId(builder, Id);
     return AstrologyTypeDoc.EndAstrologyTypeDoc(builder);
   }
 
-  public static void StartAstrologyTypeDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartAstrologyTypeDoc(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddAstrologyName(FlatBufferBuilder builder, StringOffset AstrologyNameOffset) { builder.AddOffset(1, AstrologyNameOffset.Value, 0); }
+  public static void AddAstrologyIcon(FlatBufferBuilder builder, VectorOffset AstrologyIconOffset) { builder.AddOffset(2, AstrologyIconOffset.Value, 0); }
+  public static void StartAstrologyIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddSkillReleaseTime(FlatBufferBuilder builder, int SkillReleaseTime) { builder.AddInt(3, SkillReleaseTime, 0); }
   public static Offset<SLGGame.RefData.AstrologyTypeDoc> EndAstrologyTypeDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.AstrologyTypeDoc>(o);

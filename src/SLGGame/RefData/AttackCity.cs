@@ -20,16 +20,52 @@ public struct AttackCity : IFlatbufferObject
   public AttackCity __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int CastlePosition(int j) { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int CastlePositionLength { get { int o = __p.__offset(6); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetCastlePositionBytes() { return __p.__vector_as_span<int>(6, 4); }
+#else
+  public ArraySegment<byte>? GetCastlePositionBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public int[] GetCastlePositionArray() { return __p.__vector_as_array<int>(6); }
+  public int SiegePosition(int j) { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int SiegePositionLength { get { int o = __p.__offset(8); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetSiegePositionBytes() { return __p.__vector_as_span<int>(8, 4); }
+#else
+  public ArraySegment<byte>? GetSiegePositionBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public int[] GetSiegePositionArray() { return __p.__vector_as_array<int>(8); }
+  public float AttackDelay { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
 
   public static Offset<SLGGame.RefData.AttackCity> CreateAttackCity(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      VectorOffset CastlePositionOffset = default(VectorOffset),
+      VectorOffset SiegePositionOffset = default(VectorOffset),
+      float AttackDelay = 0.0f) {
+    builder.StartTable(4);
+    AttackCity.AddAttackDelay(builder, AttackDelay);
+    AttackCity.AddSiegePosition(builder, SiegePositionOffset);
+    AttackCity.AddCastlePosition(builder, CastlePositionOffset);
     AttackCity.AddId(builder, Id);
     return AttackCity.EndAttackCity(builder);
   }
 
-  public static void StartAttackCity(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartAttackCity(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddCastlePosition(FlatBufferBuilder builder, VectorOffset CastlePositionOffset) { builder.AddOffset(1, CastlePositionOffset.Value, 0); }
+  public static VectorOffset CreateCastlePositionVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateCastlePositionVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateCastlePositionVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateCastlePositionVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartCastlePositionVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddSiegePosition(FlatBufferBuilder builder, VectorOffset SiegePositionOffset) { builder.AddOffset(2, SiegePositionOffset.Value, 0); }
+  public static VectorOffset CreateSiegePositionVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateSiegePositionVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateSiegePositionVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateSiegePositionVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartSiegePositionVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddAttackDelay(FlatBufferBuilder builder, float AttackDelay) { builder.AddFloat(3, AttackDelay, 0.0f); }
   public static Offset<SLGGame.RefData.AttackCity> EndAttackCity(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.AttackCity>(o);

@@ -20,16 +20,30 @@ public struct Audio : IFlatbufferObject
   public Audio __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructGuildFlag? AudioIndex(int j) { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int AudioIndexLength { get { int o = __p.__offset(6); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int MaxCacheCount { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int MinCacheCount { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.Audio> CreateAudio(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      VectorOffset AudioIndexOffset = default(VectorOffset),
+      int MaxCacheCount = 0,
+      int MinCacheCount = 0) {
+    builder.StartTable(4);
+    Audio.AddMinCacheCount(builder, MinCacheCount);
+    Audio.AddMaxCacheCount(builder, MaxCacheCount);
+    Audio.AddAudioIndex(builder, AudioIndexOffset);
     Audio.AddId(builder, Id);
     return Audio.EndAudio(builder);
   }
 
-  public static void StartAudio(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartAudio(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddAudioIndex(FlatBufferBuilder builder, VectorOffset AudioIndexOffset) { builder.AddOffset(1, AudioIndexOffset.Value, 0); }
+  public static void StartAudioIndexVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddMaxCacheCount(FlatBufferBuilder builder, int MaxCacheCount) { builder.AddInt(2, MaxCacheCount, 0); }
+  public static void AddMinCacheCount(FlatBufferBuilder builder, int MinCacheCount) { builder.AddInt(3, MinCacheCount, 0); }
   public static Offset<SLGGame.RefData.Audio> EndAudio(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Audio>(o);

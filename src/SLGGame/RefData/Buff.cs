@@ -20,16 +20,94 @@ public struct Buff : IFlatbufferObject
   public Buff __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumBuffType BuffType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumBuffType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumBuffType.NONE; } }
+  public SLGGame.RefData.EnumBuffAdditionType BuffAdditionType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumBuffAdditionType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumBuffAdditionType.None; } }
+  public SLGGame.RefData.EnumBuffEffectType BuffEffectType { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumBuffEffectType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumBuffEffectType.NONE; } }
+  public SLGGame.RefData.EnumBuffSuperpositionRule BuffSuperpositionRule { get { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.EnumBuffSuperpositionRule)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumBuffSuperpositionRule.NONE; } }
+  public int GroupLevel { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumShieldValueType ShieldValueType { get { int o = __p.__offset(16); return o != 0 ? (SLGGame.RefData.EnumShieldValueType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumShieldValueType.None; } }
+  public SLGGame.RefData.StructAttribute? Property(int j) { int o = __p.__offset(18); return o != 0 ? (SLGGame.RefData.StructAttribute?)(new SLGGame.RefData.StructAttribute()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int PropertyLength { get { int o = __p.__offset(18); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int IntervalEffect { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int IntervalCheckTime { get { int o = __p.__offset(22); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int MaxIntervalCount { get { int o = __p.__offset(24); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumBuffEffectType ImmunityControl(int j) { int o = __p.__offset(26); return o != 0 ? (SLGGame.RefData.EnumBuffEffectType)__p.bb.GetSbyte(__p.__vector(o) + j * 1) : (SLGGame.RefData.EnumBuffEffectType)0; }
+  public int ImmunityControlLength { get { int o = __p.__offset(26); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<SLGGame.RefData.EnumBuffEffectType> GetImmunityControlBytes() { return __p.__vector_as_span<SLGGame.RefData.EnumBuffEffectType>(26, 1); }
+#else
+  public ArraySegment<byte>? GetImmunityControlBytes() { return __p.__vector_as_arraysegment(26); }
+#endif
+  public SLGGame.RefData.EnumBuffEffectType[] GetImmunityControlArray() { int o = __p.__offset(26); if (o == 0) return null; int p = __p.__vector(o); int l = __p.__vector_len(o); SLGGame.RefData.EnumBuffEffectType[] a = new SLGGame.RefData.EnumBuffEffectType[l]; for (int i = 0; i < l; i++) { a[i] = (SLGGame.RefData.EnumBuffEffectType)__p.bb.GetSbyte(p + i * 1); } return a; }
+  public int SfxId { get { int o = __p.__offset(28); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int BuffIcon(int j) { int o = __p.__offset(30); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int BuffIconLength { get { int o = __p.__offset(30); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetBuffIconBytes() { return __p.__vector_as_span<int>(30, 4); }
+#else
+  public ArraySegment<byte>? GetBuffIconBytes() { return __p.__vector_as_arraysegment(30); }
+#endif
+  public int[] GetBuffIconArray() { return __p.__vector_as_array<int>(30); }
 
   public static Offset<SLGGame.RefData.Buff> CreateBuff(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumBuffType BuffType = SLGGame.RefData.EnumBuffType.NONE,
+      SLGGame.RefData.EnumBuffAdditionType BuffAdditionType = SLGGame.RefData.EnumBuffAdditionType.None,
+      SLGGame.RefData.EnumBuffEffectType BuffEffectType = SLGGame.RefData.EnumBuffEffectType.NONE,
+      SLGGame.RefData.EnumBuffSuperpositionRule BuffSuperpositionRule = SLGGame.RefData.EnumBuffSuperpositionRule.NONE,
+      int GroupLevel = 0,
+      SLGGame.RefData.EnumShieldValueType ShieldValueType = SLGGame.RefData.EnumShieldValueType.None,
+      VectorOffset PropertyOffset = default(VectorOffset),
+      int IntervalEffect = 0,
+      int IntervalCheckTime = 0,
+      int MaxIntervalCount = 0,
+      VectorOffset ImmunityControlOffset = default(VectorOffset),
+      int SfxId = 0,
+      VectorOffset BuffIconOffset = default(VectorOffset)) {
+    builder.StartTable(14);
+    Buff.AddBuffIcon(builder, BuffIconOffset);
+    Buff.AddSfxId(builder, SfxId);
+    Buff.AddImmunityControl(builder, ImmunityControlOffset);
+    Buff.AddMaxIntervalCount(builder, MaxIntervalCount);
+    Buff.AddIntervalCheckTime(builder, IntervalCheckTime);
+    Buff.AddIntervalEffect(builder, IntervalEffect);
+    Buff.AddProperty(builder, PropertyOffset);
+    Buff.AddGroupLevel(builder, GroupLevel);
     Buff.AddId(builder, Id);
+    Buff.AddShieldValueType(builder, ShieldValueType);
+    Buff.AddBuffSuperpositionRule(builder, BuffSuperpositionRule);
+    Buff.AddBuffEffectType(builder, BuffEffectType);
+    Buff.AddBuffAdditionType(builder, BuffAdditionType);
+    Buff.AddBuffType(builder, BuffType);
     return Buff.EndBuff(builder);
   }
 
-  public static void StartBuff(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartBuff(FlatBufferBuilder builder) { builder.StartTable(14); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddBuffType(FlatBufferBuilder builder, SLGGame.RefData.EnumBuffType BuffType) { builder.AddSbyte(1, (sbyte)BuffType, 0); }
+  public static void AddBuffAdditionType(FlatBufferBuilder builder, SLGGame.RefData.EnumBuffAdditionType BuffAdditionType) { builder.AddSbyte(2, (sbyte)BuffAdditionType, 0); }
+  public static void AddBuffEffectType(FlatBufferBuilder builder, SLGGame.RefData.EnumBuffEffectType BuffEffectType) { builder.AddSbyte(3, (sbyte)BuffEffectType, 0); }
+  public static void AddBuffSuperpositionRule(FlatBufferBuilder builder, SLGGame.RefData.EnumBuffSuperpositionRule BuffSuperpositionRule) { builder.AddSbyte(4, (sbyte)BuffSuperpositionRule, 0); }
+  public static void AddGroupLevel(FlatBufferBuilder builder, int GroupLevel) { builder.AddInt(5, GroupLevel, 0); }
+  public static void AddShieldValueType(FlatBufferBuilder builder, SLGGame.RefData.EnumShieldValueType ShieldValueType) { builder.AddSbyte(6, (sbyte)ShieldValueType, 0); }
+  public static void AddProperty(FlatBufferBuilder builder, VectorOffset PropertyOffset) { builder.AddOffset(7, PropertyOffset.Value, 0); }
+  public static void StartPropertyVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddIntervalEffect(FlatBufferBuilder builder, int IntervalEffect) { builder.AddInt(8, IntervalEffect, 0); }
+  public static void AddIntervalCheckTime(FlatBufferBuilder builder, int IntervalCheckTime) { builder.AddInt(9, IntervalCheckTime, 0); }
+  public static void AddMaxIntervalCount(FlatBufferBuilder builder, int MaxIntervalCount) { builder.AddInt(10, MaxIntervalCount, 0); }
+  public static void AddImmunityControl(FlatBufferBuilder builder, VectorOffset ImmunityControlOffset) { builder.AddOffset(11, ImmunityControlOffset.Value, 0); }
+  public static VectorOffset CreateImmunityControlVector(FlatBufferBuilder builder, SLGGame.RefData.EnumBuffEffectType[] data) { builder.StartVector(1, data.Length, 1); for (int i = data.Length - 1; i >= 0; i--) builder.AddSbyte((sbyte)data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateImmunityControlVectorBlock(FlatBufferBuilder builder, SLGGame.RefData.EnumBuffEffectType[] data) { builder.StartVector(1, data.Length, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateImmunityControlVectorBlock(FlatBufferBuilder builder, ArraySegment<SLGGame.RefData.EnumBuffEffectType> data) { builder.StartVector(1, data.Count, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateImmunityControlVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<SLGGame.RefData.EnumBuffEffectType>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartImmunityControlVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(1, numElems, 1); }
+  public static void AddSfxId(FlatBufferBuilder builder, int SfxId) { builder.AddInt(12, SfxId, 0); }
+  public static void AddBuffIcon(FlatBufferBuilder builder, VectorOffset BuffIconOffset) { builder.AddOffset(13, BuffIconOffset.Value, 0); }
+  public static VectorOffset CreateBuffIconVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateBuffIconVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateBuffIconVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateBuffIconVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartBuffIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.Buff> EndBuff(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Buff>(o);

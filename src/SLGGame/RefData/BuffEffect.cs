@@ -20,16 +20,32 @@ public struct BuffEffect : IFlatbufferObject
   public BuffEffect __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int PlayerBuff(int j) { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int PlayerBuffLength { get { int o = __p.__offset(6); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetPlayerBuffBytes() { return __p.__vector_as_span<int>(6, 4); }
+#else
+  public ArraySegment<byte>? GetPlayerBuffBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public int[] GetPlayerBuffArray() { return __p.__vector_as_array<int>(6); }
 
   public static Offset<SLGGame.RefData.BuffEffect> CreateBuffEffect(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      VectorOffset PlayerBuffOffset = default(VectorOffset)) {
+    builder.StartTable(2);
+    BuffEffect.AddPlayerBuff(builder, PlayerBuffOffset);
     BuffEffect.AddId(builder, Id);
     return BuffEffect.EndBuffEffect(builder);
   }
 
-  public static void StartBuffEffect(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartBuffEffect(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddPlayerBuff(FlatBufferBuilder builder, VectorOffset PlayerBuffOffset) { builder.AddOffset(1, PlayerBuffOffset.Value, 0); }
+  public static VectorOffset CreatePlayerBuffVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreatePlayerBuffVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreatePlayerBuffVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreatePlayerBuffVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartPlayerBuffVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.BuffEffect> EndBuffEffect(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.BuffEffect>(o);

@@ -20,16 +20,22 @@ public struct BuildingCastle : IFlatbufferObject
   public BuildingCastle __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructGuildFlag? Icon(int j) { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int IconLength { get { int o = __p.__offset(6); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.BuildingCastle> CreateBuildingCastle(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      VectorOffset IconOffset = default(VectorOffset)) {
+    builder.StartTable(2);
+    BuildingCastle.AddIcon(builder, IconOffset);
     BuildingCastle.AddId(builder, Id);
     return BuildingCastle.EndBuildingCastle(builder);
   }
 
-  public static void StartBuildingCastle(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartBuildingCastle(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddIcon(FlatBufferBuilder builder, VectorOffset IconOffset) { builder.AddOffset(1, IconOffset.Value, 0); }
+  public static void StartIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.BuildingCastle> EndBuildingCastle(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.BuildingCastle>(o);

@@ -20,16 +20,62 @@ public struct BuildingInfo : IFlatbufferObject
   public BuildingInfo __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string BuildingName { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetBuildingNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetBuildingNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetBuildingNameArray() { return __p.__vector_as_array<byte>(6); }
+  public SLGGame.RefData.EnumBuildingType BuildingType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumBuildingType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumBuildingType.None; } }
+  public SLGGame.RefData.EnumBuildAttributeType BuildAttributeType { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumBuildAttributeType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumBuildAttributeType.None; } }
+  public bool BuildAble { get { int o = __p.__offset(12); return o != 0 ? 0!=__p.bb.Get(o + __p.bb_pos) : (bool)false; } }
+  public bool MoveAble { get { int o = __p.__offset(14); return o != 0 ? 0!=__p.bb.Get(o + __p.bb_pos) : (bool)false; } }
+  public SLGGame.RefData.EnumRequireType RequireType { get { int o = __p.__offset(16); return o != 0 ? (SLGGame.RefData.EnumRequireType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumRequireType.None; } }
+  public int RequireValue(int j) { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int RequireValueLength { get { int o = __p.__offset(18); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetRequireValueBytes() { return __p.__vector_as_span<int>(18, 4); }
+#else
+  public ArraySegment<byte>? GetRequireValueBytes() { return __p.__vector_as_arraysegment(18); }
+#endif
+  public int[] GetRequireValueArray() { return __p.__vector_as_array<int>(18); }
 
   public static Offset<SLGGame.RefData.BuildingInfo> CreateBuildingInfo(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset BuildingNameOffset = default(StringOffset),
+      SLGGame.RefData.EnumBuildingType BuildingType = SLGGame.RefData.EnumBuildingType.None,
+      SLGGame.RefData.EnumBuildAttributeType BuildAttributeType = SLGGame.RefData.EnumBuildAttributeType.None,
+      bool BuildAble = false,
+      bool MoveAble = false,
+      SLGGame.RefData.EnumRequireType RequireType = SLGGame.RefData.EnumRequireType.None,
+      VectorOffset RequireValueOffset = default(VectorOffset)) {
+    builder.StartTable(8);
+    BuildingInfo.AddRequireValue(builder, RequireValueOffset);
+    BuildingInfo.AddBuildingName(builder, BuildingNameOffset);
     BuildingInfo.AddId(builder, Id);
+    BuildingInfo.AddRequireType(builder, RequireType);
+    BuildingInfo.AddMoveAble(builder, MoveAble);
+    BuildingInfo.AddBuildAble(builder, BuildAble);
+    BuildingInfo.AddBuildAttributeType(builder, BuildAttributeType);
+    BuildingInfo.AddBuildingType(builder, BuildingType);
     return BuildingInfo.EndBuildingInfo(builder);
   }
 
-  public static void StartBuildingInfo(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartBuildingInfo(FlatBufferBuilder builder) { builder.StartTable(8); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddBuildingName(FlatBufferBuilder builder, StringOffset BuildingNameOffset) { builder.AddOffset(1, BuildingNameOffset.Value, 0); }
+  public static void AddBuildingType(FlatBufferBuilder builder, SLGGame.RefData.EnumBuildingType BuildingType) { builder.AddSbyte(2, (sbyte)BuildingType, 0); }
+  public static void AddBuildAttributeType(FlatBufferBuilder builder, SLGGame.RefData.EnumBuildAttributeType BuildAttributeType) { builder.AddSbyte(3, (sbyte)BuildAttributeType, 0); }
+  public static void AddBuildAble(FlatBufferBuilder builder, bool BuildAble) { builder.AddBool(4, BuildAble, false); }
+  public static void AddMoveAble(FlatBufferBuilder builder, bool MoveAble) { builder.AddBool(5, MoveAble, false); }
+  public static void AddRequireType(FlatBufferBuilder builder, SLGGame.RefData.EnumRequireType RequireType) { builder.AddSbyte(6, (sbyte)RequireType, 0); }
+  public static void AddRequireValue(FlatBufferBuilder builder, VectorOffset RequireValueOffset) { builder.AddOffset(7, RequireValueOffset.Value, 0); }
+  public static VectorOffset CreateRequireValueVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateRequireValueVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireValueVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireValueVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartRequireValueVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.BuildingInfo> EndBuildingInfo(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.BuildingInfo>(o);

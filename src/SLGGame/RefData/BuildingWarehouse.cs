@@ -20,16 +20,20 @@ public struct BuildingWarehouse : IFlatbufferObject
   public BuildingWarehouse __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Capacity { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.BuildingWarehouse> CreateBuildingWarehouse(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int Capacity = 0) {
+    builder.StartTable(2);
+    BuildingWarehouse.AddCapacity(builder, Capacity);
     BuildingWarehouse.AddId(builder, Id);
     return BuildingWarehouse.EndBuildingWarehouse(builder);
   }
 
-  public static void StartBuildingWarehouse(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartBuildingWarehouse(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddCapacity(FlatBufferBuilder builder, int Capacity) { builder.AddInt(1, Capacity, 0); }
   public static Offset<SLGGame.RefData.BuildingWarehouse> EndBuildingWarehouse(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.BuildingWarehouse>(o);

@@ -20,16 +20,64 @@ public struct Bullet : IFlatbufferObject
   public Bullet __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumBulletType BulletType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumBulletType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumBulletType.None; } }
+  public int Speed { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SfxId(int j) { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int SfxIdLength { get { int o = __p.__offset(10); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetSfxIdBytes() { return __p.__vector_as_span<int>(10, 4); }
+#else
+  public ArraySegment<byte>? GetSfxIdBytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public int[] GetSfxIdArray() { return __p.__vector_as_array<int>(10); }
+  public int HitSfxId { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ActiveEffectDelayTime { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ActiveEffectList(int j) { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int ActiveEffectListLength { get { int o = __p.__offset(16); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetActiveEffectListBytes() { return __p.__vector_as_span<int>(16, 4); }
+#else
+  public ArraySegment<byte>? GetActiveEffectListBytes() { return __p.__vector_as_arraysegment(16); }
+#endif
+  public int[] GetActiveEffectListArray() { return __p.__vector_as_array<int>(16); }
 
   public static Offset<SLGGame.RefData.Bullet> CreateBullet(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumBulletType BulletType = SLGGame.RefData.EnumBulletType.None,
+      int Speed = 0,
+      VectorOffset SfxIdOffset = default(VectorOffset),
+      int HitSfxId = 0,
+      int ActiveEffectDelayTime = 0,
+      VectorOffset ActiveEffectListOffset = default(VectorOffset)) {
+    builder.StartTable(7);
+    Bullet.AddActiveEffectList(builder, ActiveEffectListOffset);
+    Bullet.AddActiveEffectDelayTime(builder, ActiveEffectDelayTime);
+    Bullet.AddHitSfxId(builder, HitSfxId);
+    Bullet.AddSfxId(builder, SfxIdOffset);
+    Bullet.AddSpeed(builder, Speed);
     Bullet.AddId(builder, Id);
+    Bullet.AddBulletType(builder, BulletType);
     return Bullet.EndBullet(builder);
   }
 
-  public static void StartBullet(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartBullet(FlatBufferBuilder builder) { builder.StartTable(7); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddBulletType(FlatBufferBuilder builder, SLGGame.RefData.EnumBulletType BulletType) { builder.AddSbyte(1, (sbyte)BulletType, 0); }
+  public static void AddSpeed(FlatBufferBuilder builder, int Speed) { builder.AddInt(2, Speed, 0); }
+  public static void AddSfxId(FlatBufferBuilder builder, VectorOffset SfxIdOffset) { builder.AddOffset(3, SfxIdOffset.Value, 0); }
+  public static VectorOffset CreateSfxIdVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateSfxIdVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateSfxIdVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateSfxIdVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartSfxIdVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddHitSfxId(FlatBufferBuilder builder, int HitSfxId) { builder.AddInt(4, HitSfxId, 0); }
+  public static void AddActiveEffectDelayTime(FlatBufferBuilder builder, int ActiveEffectDelayTime) { builder.AddInt(5, ActiveEffectDelayTime, 0); }
+  public static void AddActiveEffectList(FlatBufferBuilder builder, VectorOffset ActiveEffectListOffset) { builder.AddOffset(6, ActiveEffectListOffset.Value, 0); }
+  public static VectorOffset CreateActiveEffectListVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateActiveEffectListVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateActiveEffectListVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateActiveEffectListVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartActiveEffectListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.Bullet> EndBullet(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Bullet>(o);

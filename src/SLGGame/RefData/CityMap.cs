@@ -20,16 +20,23 @@ public struct CityMap : IFlatbufferObject
   public CityMap __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameArray() { return __p.__vector_as_array<byte>(6); }
+  public int PlayerLevel { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RankId { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructVector3? CameraPos { get { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.StructVector3?)(new SLGGame.RefData.StructVector3()).__assign(o + __p.bb_pos, __p.bb) : null; } }
 
-  public static Offset<SLGGame.RefData.CityMap> CreateCityMap(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
-    CityMap.AddId(builder, Id);
-    return CityMap.EndCityMap(builder);
-  }
-
-  public static void StartCityMap(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartCityMap(FlatBufferBuilder builder) { builder.StartTable(5); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
+  public static void AddPlayerLevel(FlatBufferBuilder builder, int PlayerLevel) { builder.AddInt(2, PlayerLevel, 0); }
+  public static void AddRankId(FlatBufferBuilder builder, int RankId) { builder.AddInt(3, RankId, 0); }
+  public static void AddCameraPos(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructVector3> CameraPosOffset) { builder.AddStruct(4, CameraPosOffset.Value, 0); }
   public static Offset<SLGGame.RefData.CityMap> EndCityMap(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.CityMap>(o);

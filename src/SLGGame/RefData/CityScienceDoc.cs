@@ -20,16 +20,24 @@ public struct CityScienceDoc : IFlatbufferObject
   public CityScienceDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ScienceValue { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SciencePlusType { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.CityScienceDoc> CreateCityScienceDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int ScienceValue = 0,
+      int SciencePlusType = 0) {
+    builder.StartTable(3);
+    CityScienceDoc.AddSciencePlusType(builder, SciencePlusType);
+    CityScienceDoc.AddScienceValue(builder, ScienceValue);
     CityScienceDoc.AddId(builder, Id);
     return CityScienceDoc.EndCityScienceDoc(builder);
   }
 
-  public static void StartCityScienceDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartCityScienceDoc(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddScienceValue(FlatBufferBuilder builder, int ScienceValue) { builder.AddInt(1, ScienceValue, 0); }
+  public static void AddSciencePlusType(FlatBufferBuilder builder, int SciencePlusType) { builder.AddInt(2, SciencePlusType, 0); }
   public static Offset<SLGGame.RefData.CityScienceDoc> EndCityScienceDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.CityScienceDoc>(o);

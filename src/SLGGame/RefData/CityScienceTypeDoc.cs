@@ -20,16 +20,42 @@ public struct CityScienceTypeDoc : IFlatbufferObject
   public CityScienceTypeDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string ScienceName { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetScienceNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetScienceNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetScienceNameArray() { return __p.__vector_as_array<byte>(6); }
+  public string ScienceIntroduce { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetScienceIntroduceBytes() { return __p.__vector_as_span<byte>(8, 1); }
+#else
+  public ArraySegment<byte>? GetScienceIntroduceBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public byte[] GetScienceIntroduceArray() { return __p.__vector_as_array<byte>(8); }
+  public SLGGame.RefData.StructGuildFlag? ScienceIcon(int j) { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int ScienceIconLength { get { int o = __p.__offset(10); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.CityScienceTypeDoc> CreateCityScienceTypeDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset ScienceNameOffset = default(StringOffset),
+      StringOffset ScienceIntroduceOffset = default(StringOffset),
+      VectorOffset ScienceIconOffset = default(VectorOffset)) {
+    builder.StartTable(4);
+    CityScienceTypeDoc.AddScienceIcon(builder, ScienceIconOffset);
+    CityScienceTypeDoc.AddScienceIntroduce(builder, ScienceIntroduceOffset);
+    CityScienceTypeDoc.AddScienceName(builder, ScienceNameOffset);
     CityScienceTypeDoc.AddId(builder, Id);
     return CityScienceTypeDoc.EndCityScienceTypeDoc(builder);
   }
 
-  public static void StartCityScienceTypeDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartCityScienceTypeDoc(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddScienceName(FlatBufferBuilder builder, StringOffset ScienceNameOffset) { builder.AddOffset(1, ScienceNameOffset.Value, 0); }
+  public static void AddScienceIntroduce(FlatBufferBuilder builder, StringOffset ScienceIntroduceOffset) { builder.AddOffset(2, ScienceIntroduceOffset.Value, 0); }
+  public static void AddScienceIcon(FlatBufferBuilder builder, VectorOffset ScienceIconOffset) { builder.AddOffset(3, ScienceIconOffset.Value, 0); }
+  public static void StartScienceIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.CityScienceTypeDoc> EndCityScienceTypeDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.CityScienceTypeDoc>(o);

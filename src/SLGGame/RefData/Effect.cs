@@ -20,16 +20,128 @@ public struct Effect : IFlatbufferObject
   public Effect __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumETRelationType RelationType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumETRelationType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumETRelationType.None; } }
+  public SLGGame.RefData.EnumRangeType RangeType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumRangeType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumRangeType.None; } }
+  public SLGGame.RefData.EnumRangePos RangePos { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumRangePos)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumRangePos.None; } }
+  public int EffectTargetCount { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public bool WithoutTarget { get { int o = __p.__offset(14); return o != 0 ? 0!=__p.bb.Get(o + __p.bb_pos) : (bool)false; } }
+  public SLGGame.RefData.StructSkillEffectTarInfo? TarInfoList(int j) { int o = __p.__offset(16); return o != 0 ? (SLGGame.RefData.StructSkillEffectTarInfo?)(new SLGGame.RefData.StructSkillEffectTarInfo()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int TarInfoListLength { get { int o = __p.__offset(16); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int EffectDelayTime { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int EffectTriggerProbability(int j) { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int EffectTriggerProbabilityLength { get { int o = __p.__offset(20); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetEffectTriggerProbabilityBytes() { return __p.__vector_as_span<int>(20, 4); }
+#else
+  public ArraySegment<byte>? GetEffectTriggerProbabilityBytes() { return __p.__vector_as_arraysegment(20); }
+#endif
+  public int[] GetEffectTriggerProbabilityArray() { return __p.__vector_as_array<int>(20); }
+  public string EffectInfoList { get { int o = __p.__offset(22); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetEffectInfoListBytes() { return __p.__vector_as_span<byte>(22, 1); }
+#else
+  public ArraySegment<byte>? GetEffectInfoListBytes() { return __p.__vector_as_arraysegment(22); }
+#endif
+  public byte[] GetEffectInfoListArray() { return __p.__vector_as_array<byte>(22); }
+  public SLGGame.RefData.EnumArmyKindType DmgFixSoldierType(int j) { int o = __p.__offset(24); return o != 0 ? (SLGGame.RefData.EnumArmyKindType)__p.bb.GetSbyte(__p.__vector(o) + j * 1) : (SLGGame.RefData.EnumArmyKindType)0; }
+  public int DmgFixSoldierTypeLength { get { int o = __p.__offset(24); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<SLGGame.RefData.EnumArmyKindType> GetDmgFixSoldierTypeBytes() { return __p.__vector_as_span<SLGGame.RefData.EnumArmyKindType>(24, 1); }
+#else
+  public ArraySegment<byte>? GetDmgFixSoldierTypeBytes() { return __p.__vector_as_arraysegment(24); }
+#endif
+  public SLGGame.RefData.EnumArmyKindType[] GetDmgFixSoldierTypeArray() { int o = __p.__offset(24); if (o == 0) return null; int p = __p.__vector(o); int l = __p.__vector_len(o); SLGGame.RefData.EnumArmyKindType[] a = new SLGGame.RefData.EnumArmyKindType[l]; for (int i = 0; i < l; i++) { a[i] = (SLGGame.RefData.EnumArmyKindType)__p.bb.GetSbyte(p + i * 1); } return a; }
+  public float DmgFixSoldierValue { get { int o = __p.__offset(26); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public SLGGame.RefData.EnumBuffEffectType DmgFixStateType(int j) { int o = __p.__offset(28); return o != 0 ? (SLGGame.RefData.EnumBuffEffectType)__p.bb.GetSbyte(__p.__vector(o) + j * 1) : (SLGGame.RefData.EnumBuffEffectType)0; }
+  public int DmgFixStateTypeLength { get { int o = __p.__offset(28); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<SLGGame.RefData.EnumBuffEffectType> GetDmgFixStateTypeBytes() { return __p.__vector_as_span<SLGGame.RefData.EnumBuffEffectType>(28, 1); }
+#else
+  public ArraySegment<byte>? GetDmgFixStateTypeBytes() { return __p.__vector_as_arraysegment(28); }
+#endif
+  public SLGGame.RefData.EnumBuffEffectType[] GetDmgFixStateTypeArray() { int o = __p.__offset(28); if (o == 0) return null; int p = __p.__vector(o); int l = __p.__vector_len(o); SLGGame.RefData.EnumBuffEffectType[] a = new SLGGame.RefData.EnumBuffEffectType[l]; for (int i = 0; i < l; i++) { a[i] = (SLGGame.RefData.EnumBuffEffectType)__p.bb.GetSbyte(p + i * 1); } return a; }
+  public float DmgFixStateValue { get { int o = __p.__offset(30); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public SLGGame.RefData.EnumImmuneEffectType DmgFixImmuneStateType(int j) { int o = __p.__offset(32); return o != 0 ? (SLGGame.RefData.EnumImmuneEffectType)__p.bb.GetSbyte(__p.__vector(o) + j * 1) : (SLGGame.RefData.EnumImmuneEffectType)0; }
+  public int DmgFixImmuneStateTypeLength { get { int o = __p.__offset(32); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<SLGGame.RefData.EnumImmuneEffectType> GetDmgFixImmuneStateTypeBytes() { return __p.__vector_as_span<SLGGame.RefData.EnumImmuneEffectType>(32, 1); }
+#else
+  public ArraySegment<byte>? GetDmgFixImmuneStateTypeBytes() { return __p.__vector_as_arraysegment(32); }
+#endif
+  public SLGGame.RefData.EnumImmuneEffectType[] GetDmgFixImmuneStateTypeArray() { int o = __p.__offset(32); if (o == 0) return null; int p = __p.__vector(o); int l = __p.__vector_len(o); SLGGame.RefData.EnumImmuneEffectType[] a = new SLGGame.RefData.EnumImmuneEffectType[l]; for (int i = 0; i < l; i++) { a[i] = (SLGGame.RefData.EnumImmuneEffectType)__p.bb.GetSbyte(p + i * 1); } return a; }
 
   public static Offset<SLGGame.RefData.Effect> CreateEffect(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumETRelationType RelationType = SLGGame.RefData.EnumETRelationType.None,
+      SLGGame.RefData.EnumRangeType RangeType = SLGGame.RefData.EnumRangeType.None,
+      SLGGame.RefData.EnumRangePos RangePos = SLGGame.RefData.EnumRangePos.None,
+      int EffectTargetCount = 0,
+      bool WithoutTarget = false,
+      VectorOffset TarInfoListOffset = default(VectorOffset),
+      int EffectDelayTime = 0,
+      VectorOffset EffectTriggerProbabilityOffset = default(VectorOffset),
+      StringOffset EffectInfoListOffset = default(StringOffset),
+      VectorOffset DmgFixSoldierTypeOffset = default(VectorOffset),
+      float DmgFixSoldierValue = 0.0f,
+      VectorOffset DmgFixStateTypeOffset = default(VectorOffset),
+      float DmgFixStateValue = 0.0f,
+      VectorOffset DmgFixImmuneStateTypeOffset = default(VectorOffset)) {
+    builder.StartTable(15);
+    Effect.AddDmgFixImmuneStateType(builder, DmgFixImmuneStateTypeOffset);
+    Effect.AddDmgFixStateValue(builder, DmgFixStateValue);
+    Effect.AddDmgFixStateType(builder, DmgFixStateTypeOffset);
+    Effect.AddDmgFixSoldierValue(builder, DmgFixSoldierValue);
+    Effect.AddDmgFixSoldierType(builder, DmgFixSoldierTypeOffset);
+    Effect.AddEffectInfoList(builder, EffectInfoListOffset);
+    Effect.AddEffectTriggerProbability(builder, EffectTriggerProbabilityOffset);
+    Effect.AddEffectDelayTime(builder, EffectDelayTime);
+    Effect.AddTarInfoList(builder, TarInfoListOffset);
+    Effect.AddEffectTargetCount(builder, EffectTargetCount);
     Effect.AddId(builder, Id);
+    Effect.AddWithoutTarget(builder, WithoutTarget);
+    Effect.AddRangePos(builder, RangePos);
+    Effect.AddRangeType(builder, RangeType);
+    Effect.AddRelationType(builder, RelationType);
     return Effect.EndEffect(builder);
   }
 
-  public static void StartEffect(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartEffect(FlatBufferBuilder builder) { builder.StartTable(15); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddRelationType(FlatBufferBuilder builder, SLGGame.RefData.EnumETRelationType RelationType) { builder.AddSbyte(1, (sbyte)RelationType, 0); }
+  public static void AddRangeType(FlatBufferBuilder builder, SLGGame.RefData.EnumRangeType RangeType) { builder.AddSbyte(2, (sbyte)RangeType, 0); }
+  public static void AddRangePos(FlatBufferBuilder builder, SLGGame.RefData.EnumRangePos RangePos) { builder.AddSbyte(3, (sbyte)RangePos, 0); }
+  public static void AddEffectTargetCount(FlatBufferBuilder builder, int EffectTargetCount) { builder.AddInt(4, EffectTargetCount, 0); }
+  public static void AddWithoutTarget(FlatBufferBuilder builder, bool WithoutTarget) { builder.AddBool(5, WithoutTarget, false); }
+  public static void AddTarInfoList(FlatBufferBuilder builder, VectorOffset TarInfoListOffset) { builder.AddOffset(6, TarInfoListOffset.Value, 0); }
+  public static void StartTarInfoListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddEffectDelayTime(FlatBufferBuilder builder, int EffectDelayTime) { builder.AddInt(7, EffectDelayTime, 0); }
+  public static void AddEffectTriggerProbability(FlatBufferBuilder builder, VectorOffset EffectTriggerProbabilityOffset) { builder.AddOffset(8, EffectTriggerProbabilityOffset.Value, 0); }
+  public static VectorOffset CreateEffectTriggerProbabilityVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateEffectTriggerProbabilityVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateEffectTriggerProbabilityVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateEffectTriggerProbabilityVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartEffectTriggerProbabilityVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddEffectInfoList(FlatBufferBuilder builder, StringOffset EffectInfoListOffset) { builder.AddOffset(9, EffectInfoListOffset.Value, 0); }
+  public static void AddDmgFixSoldierType(FlatBufferBuilder builder, VectorOffset DmgFixSoldierTypeOffset) { builder.AddOffset(10, DmgFixSoldierTypeOffset.Value, 0); }
+  public static VectorOffset CreateDmgFixSoldierTypeVector(FlatBufferBuilder builder, SLGGame.RefData.EnumArmyKindType[] data) { builder.StartVector(1, data.Length, 1); for (int i = data.Length - 1; i >= 0; i--) builder.AddSbyte((sbyte)data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateDmgFixSoldierTypeVectorBlock(FlatBufferBuilder builder, SLGGame.RefData.EnumArmyKindType[] data) { builder.StartVector(1, data.Length, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateDmgFixSoldierTypeVectorBlock(FlatBufferBuilder builder, ArraySegment<SLGGame.RefData.EnumArmyKindType> data) { builder.StartVector(1, data.Count, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateDmgFixSoldierTypeVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<SLGGame.RefData.EnumArmyKindType>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartDmgFixSoldierTypeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(1, numElems, 1); }
+  public static void AddDmgFixSoldierValue(FlatBufferBuilder builder, float DmgFixSoldierValue) { builder.AddFloat(11, DmgFixSoldierValue, 0.0f); }
+  public static void AddDmgFixStateType(FlatBufferBuilder builder, VectorOffset DmgFixStateTypeOffset) { builder.AddOffset(12, DmgFixStateTypeOffset.Value, 0); }
+  public static VectorOffset CreateDmgFixStateTypeVector(FlatBufferBuilder builder, SLGGame.RefData.EnumBuffEffectType[] data) { builder.StartVector(1, data.Length, 1); for (int i = data.Length - 1; i >= 0; i--) builder.AddSbyte((sbyte)data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateDmgFixStateTypeVectorBlock(FlatBufferBuilder builder, SLGGame.RefData.EnumBuffEffectType[] data) { builder.StartVector(1, data.Length, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateDmgFixStateTypeVectorBlock(FlatBufferBuilder builder, ArraySegment<SLGGame.RefData.EnumBuffEffectType> data) { builder.StartVector(1, data.Count, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateDmgFixStateTypeVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<SLGGame.RefData.EnumBuffEffectType>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartDmgFixStateTypeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(1, numElems, 1); }
+  public static void AddDmgFixStateValue(FlatBufferBuilder builder, float DmgFixStateValue) { builder.AddFloat(13, DmgFixStateValue, 0.0f); }
+  public static void AddDmgFixImmuneStateType(FlatBufferBuilder builder, VectorOffset DmgFixImmuneStateTypeOffset) { builder.AddOffset(14, DmgFixImmuneStateTypeOffset.Value, 0); }
+  public static VectorOffset CreateDmgFixImmuneStateTypeVector(FlatBufferBuilder builder, SLGGame.RefData.EnumImmuneEffectType[] data) { builder.StartVector(1, data.Length, 1); for (int i = data.Length - 1; i >= 0; i--) builder.AddSbyte((sbyte)data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateDmgFixImmuneStateTypeVectorBlock(FlatBufferBuilder builder, SLGGame.RefData.EnumImmuneEffectType[] data) { builder.StartVector(1, data.Length, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateDmgFixImmuneStateTypeVectorBlock(FlatBufferBuilder builder, ArraySegment<SLGGame.RefData.EnumImmuneEffectType> data) { builder.StartVector(1, data.Count, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateDmgFixImmuneStateTypeVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<SLGGame.RefData.EnumImmuneEffectType>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartDmgFixImmuneStateTypeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(1, numElems, 1); }
   public static Offset<SLGGame.RefData.Effect> EndEffect(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Effect>(o);

@@ -20,16 +20,20 @@ public struct GiftBundle : IFlatbufferObject
   public GiftBundle __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RewardId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.GiftBundle> CreateGiftBundle(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int RewardId = 0) {
+    builder.StartTable(2);
+    GiftBundle.AddRewardId(builder, RewardId);
     GiftBundle.AddId(builder, Id);
     return GiftBundle.EndGiftBundle(builder);
   }
 
-  public static void StartGiftBundle(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGiftBundle(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddRewardId(FlatBufferBuilder builder, int RewardId) { builder.AddInt(1, RewardId, 0); }
   public static Offset<SLGGame.RefData.GiftBundle> EndGiftBundle(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GiftBundle>(o);

@@ -20,16 +20,92 @@ public struct GiftDoc : IFlatbufferObject
   public GiftDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameArray() { return __p.__vector_as_array<byte>(6); }
+  public string Des { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetDesBytes() { return __p.__vector_as_span<byte>(8, 1); }
+#else
+  public ArraySegment<byte>? GetDesBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public byte[] GetDesArray() { return __p.__vector_as_array<byte>(8); }
+  public SLGGame.RefData.EnumGiftType Type { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumGiftType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumGiftType.None; } }
+  public int DiamondNum { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public float Discount { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public bool IsRight { get { int o = __p.__offset(16); return o != 0 ? 0!=__p.bb.Get(o + __p.bb_pos) : (bool)false; } }
+  public string LabelTips { get { int o = __p.__offset(18); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetLabelTipsBytes() { return __p.__vector_as_span<byte>(18, 1); }
+#else
+  public ArraySegment<byte>? GetLabelTipsBytes() { return __p.__vector_as_arraysegment(18); }
+#endif
+  public byte[] GetLabelTipsArray() { return __p.__vector_as_array<byte>(18); }
+  public SLGGame.RefData.StructItemInfo? Item(int j) { int o = __p.__offset(20); return o != 0 ? (SLGGame.RefData.StructItemInfo?)(new SLGGame.RefData.StructItemInfo()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int ItemLength { get { int o = __p.__offset(20); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructItemInfo? GuildReward(int j) { int o = __p.__offset(22); return o != 0 ? (SLGGame.RefData.StructItemInfo?)(new SLGGame.RefData.StructItemInfo()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int GuildRewardLength { get { int o = __p.__offset(22); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructGuildFlag? Background(int j) { int o = __p.__offset(24); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int BackgroundLength { get { int o = __p.__offset(24); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructGuildFlag? DiscountLabel(int j) { int o = __p.__offset(26); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int DiscountLabelLength { get { int o = __p.__offset(26); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructGuildFlag? PromotionLabel(int j) { int o = __p.__offset(28); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int PromotionLabelLength { get { int o = __p.__offset(28); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.GiftDoc> CreateGiftDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameOffset = default(StringOffset),
+      StringOffset DesOffset = default(StringOffset),
+      SLGGame.RefData.EnumGiftType Type = SLGGame.RefData.EnumGiftType.None,
+      int DiamondNum = 0,
+      float Discount = 0.0f,
+      bool IsRight = false,
+      StringOffset LabelTipsOffset = default(StringOffset),
+      VectorOffset ItemOffset = default(VectorOffset),
+      VectorOffset GuildRewardOffset = default(VectorOffset),
+      VectorOffset BackgroundOffset = default(VectorOffset),
+      VectorOffset DiscountLabelOffset = default(VectorOffset),
+      VectorOffset PromotionLabelOffset = default(VectorOffset)) {
+    builder.StartTable(13);
+    GiftDoc.AddPromotionLabel(builder, PromotionLabelOffset);
+    GiftDoc.AddDiscountLabel(builder, DiscountLabelOffset);
+    GiftDoc.AddBackground(builder, BackgroundOffset);
+    GiftDoc.AddGuildReward(builder, GuildRewardOffset);
+    GiftDoc.AddItem(builder, ItemOffset);
+    GiftDoc.AddLabelTips(builder, LabelTipsOffset);
+    GiftDoc.AddDiscount(builder, Discount);
+    GiftDoc.AddDiamondNum(builder, DiamondNum);
+    GiftDoc.AddDes(builder, DesOffset);
+    GiftDoc.AddName(builder, NameOffset);
     GiftDoc.AddId(builder, Id);
+    GiftDoc.AddIsRight(builder, IsRight);
+    GiftDoc.AddType(builder, Type);
     return GiftDoc.EndGiftDoc(builder);
   }
 
-  public static void StartGiftDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGiftDoc(FlatBufferBuilder builder) { builder.StartTable(13); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
+  public static void AddDes(FlatBufferBuilder builder, StringOffset DesOffset) { builder.AddOffset(2, DesOffset.Value, 0); }
+  public static void AddType(FlatBufferBuilder builder, SLGGame.RefData.EnumGiftType Type) { builder.AddSbyte(3, (sbyte)Type, 0); }
+  public static void AddDiamondNum(FlatBufferBuilder builder, int DiamondNum) { builder.AddInt(4, DiamondNum, 0); }
+  public static void AddDiscount(FlatBufferBuilder builder, float Discount) { builder.AddFloat(5, Discount, 0.0f); }
+  public static void AddIsRight(FlatBufferBuilder builder, bool IsRight) { builder.AddBool(6, IsRight, false); }
+  public static void AddLabelTips(FlatBufferBuilder builder, StringOffset LabelTipsOffset) { builder.AddOffset(7, LabelTipsOffset.Value, 0); }
+  public static void AddItem(FlatBufferBuilder builder, VectorOffset ItemOffset) { builder.AddOffset(8, ItemOffset.Value, 0); }
+  public static void StartItemVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddGuildReward(FlatBufferBuilder builder, VectorOffset GuildRewardOffset) { builder.AddOffset(9, GuildRewardOffset.Value, 0); }
+  public static void StartGuildRewardVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddBackground(FlatBufferBuilder builder, VectorOffset BackgroundOffset) { builder.AddOffset(10, BackgroundOffset.Value, 0); }
+  public static void StartBackgroundVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddDiscountLabel(FlatBufferBuilder builder, VectorOffset DiscountLabelOffset) { builder.AddOffset(11, DiscountLabelOffset.Value, 0); }
+  public static void StartDiscountLabelVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddPromotionLabel(FlatBufferBuilder builder, VectorOffset PromotionLabelOffset) { builder.AddOffset(12, PromotionLabelOffset.Value, 0); }
+  public static void StartPromotionLabelVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.GiftDoc> EndGiftDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GiftDoc>(o);

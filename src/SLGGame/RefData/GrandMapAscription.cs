@@ -20,16 +20,20 @@ public struct GrandMapAscription : IFlatbufferObject
   public GrandMapAscription __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int CountyId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.GrandMapAscription> CreateGrandMapAscription(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int CountyId = 0) {
+    builder.StartTable(2);
+    GrandMapAscription.AddCountyId(builder, CountyId);
     GrandMapAscription.AddId(builder, Id);
     return GrandMapAscription.EndGrandMapAscription(builder);
   }
 
-  public static void StartGrandMapAscription(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGrandMapAscription(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddCountyId(FlatBufferBuilder builder, int CountyId) { builder.AddInt(1, CountyId, 0); }
   public static Offset<SLGGame.RefData.GrandMapAscription> EndGrandMapAscription(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GrandMapAscription>(o);

@@ -20,16 +20,60 @@ public struct GrandMapCity : IFlatbufferObject
   public GrandMapCity __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameArray() { return __p.__vector_as_array<byte>(6); }
+  public SLGGame.RefData.EnumCityType CityType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumCityType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumCityType.None; } }
+  public int DefaultLevel { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int PosX { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int PosY { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int OffsetX { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int OffsetY { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Occupy { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructGuildFlag? SpriteName(int j) { int o = __p.__offset(22); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int SpriteNameLength { get { int o = __p.__offset(22); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.GrandMapCity> CreateGrandMapCity(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameOffset = default(StringOffset),
+      SLGGame.RefData.EnumCityType CityType = SLGGame.RefData.EnumCityType.None,
+      int DefaultLevel = 0,
+      int PosX = 0,
+      int PosY = 0,
+      int OffsetX = 0,
+      int OffsetY = 0,
+      int Occupy = 0,
+      VectorOffset SpriteNameOffset = default(VectorOffset)) {
+    builder.StartTable(10);
+    GrandMapCity.AddSpriteName(builder, SpriteNameOffset);
+    GrandMapCity.AddOccupy(builder, Occupy);
+    GrandMapCity.AddOffsetY(builder, OffsetY);
+    GrandMapCity.AddOffsetX(builder, OffsetX);
+    GrandMapCity.AddPosY(builder, PosY);
+    GrandMapCity.AddPosX(builder, PosX);
+    GrandMapCity.AddDefaultLevel(builder, DefaultLevel);
+    GrandMapCity.AddName(builder, NameOffset);
     GrandMapCity.AddId(builder, Id);
+    GrandMapCity.AddCityType(builder, CityType);
     return GrandMapCity.EndGrandMapCity(builder);
   }
 
-  public static void StartGrandMapCity(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGrandMapCity(FlatBufferBuilder builder) { builder.StartTable(10); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
+  public static void AddCityType(FlatBufferBuilder builder, SLGGame.RefData.EnumCityType CityType) { builder.AddSbyte(2, (sbyte)CityType, 0); }
+  public static void AddDefaultLevel(FlatBufferBuilder builder, int DefaultLevel) { builder.AddInt(3, DefaultLevel, 0); }
+  public static void AddPosX(FlatBufferBuilder builder, int PosX) { builder.AddInt(4, PosX, 0); }
+  public static void AddPosY(FlatBufferBuilder builder, int PosY) { builder.AddInt(5, PosY, 0); }
+  public static void AddOffsetX(FlatBufferBuilder builder, int OffsetX) { builder.AddInt(6, OffsetX, 0); }
+  public static void AddOffsetY(FlatBufferBuilder builder, int OffsetY) { builder.AddInt(7, OffsetY, 0); }
+  public static void AddOccupy(FlatBufferBuilder builder, int Occupy) { builder.AddInt(8, Occupy, 0); }
+  public static void AddSpriteName(FlatBufferBuilder builder, VectorOffset SpriteNameOffset) { builder.AddOffset(9, SpriteNameOffset.Value, 0); }
+  public static void StartSpriteNameVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.GrandMapCity> EndGrandMapCity(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GrandMapCity>(o);

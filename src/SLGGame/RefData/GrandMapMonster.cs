@@ -20,16 +20,72 @@ public struct GrandMapMonster : IFlatbufferObject
   public GrandMapMonster __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string NameKey { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameKeyBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameKeyBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameKeyArray() { return __p.__vector_as_array<byte>(6); }
+  public string Des { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetDesBytes() { return __p.__vector_as_span<byte>(8, 1); }
+#else
+  public ArraySegment<byte>? GetDesBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public byte[] GetDesArray() { return __p.__vector_as_array<byte>(8); }
+  public int Level { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumMonsterRank Rank { get { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.EnumMonsterRank)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumMonsterRank.None; } }
+  public int RecommendPower { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RewardId { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int FirstItemId { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int FirstDropNum { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructGuildFlag? Icon(int j) { int o = __p.__offset(22); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int IconLength { get { int o = __p.__offset(22); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructGuildFlag? Sprite(int j) { int o = __p.__offset(24); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int SpriteLength { get { int o = __p.__offset(24); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.GrandMapMonster> CreateGrandMapMonster(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameKeyOffset = default(StringOffset),
+      StringOffset DesOffset = default(StringOffset),
+      int Level = 0,
+      SLGGame.RefData.EnumMonsterRank Rank = SLGGame.RefData.EnumMonsterRank.None,
+      int RecommendPower = 0,
+      int RewardId = 0,
+      int FirstItemId = 0,
+      int FirstDropNum = 0,
+      VectorOffset IconOffset = default(VectorOffset),
+      VectorOffset SpriteOffset = default(VectorOffset)) {
+    builder.StartTable(11);
+    GrandMapMonster.AddSprite(builder, SpriteOffset);
+    GrandMapMonster.AddIcon(builder, IconOffset);
+    GrandMapMonster.AddFirstDropNum(builder, FirstDropNum);
+    GrandMapMonster.AddFirstItemId(builder, FirstItemId);
+    GrandMapMonster.AddRewardId(builder, RewardId);
+    GrandMapMonster.AddRecommendPower(builder, RecommendPower);
+    GrandMapMonster.AddLevel(builder, Level);
+    GrandMapMonster.AddDes(builder, DesOffset);
+    GrandMapMonster.AddNameKey(builder, NameKeyOffset);
     GrandMapMonster.AddId(builder, Id);
+    GrandMapMonster.AddRank(builder, Rank);
     return GrandMapMonster.EndGrandMapMonster(builder);
   }
 
-  public static void StartGrandMapMonster(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGrandMapMonster(FlatBufferBuilder builder) { builder.StartTable(11); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddNameKey(FlatBufferBuilder builder, StringOffset NameKeyOffset) { builder.AddOffset(1, NameKeyOffset.Value, 0); }
+  public static void AddDes(FlatBufferBuilder builder, StringOffset DesOffset) { builder.AddOffset(2, DesOffset.Value, 0); }
+  public static void AddLevel(FlatBufferBuilder builder, int Level) { builder.AddInt(3, Level, 0); }
+  public static void AddRank(FlatBufferBuilder builder, SLGGame.RefData.EnumMonsterRank Rank) { builder.AddSbyte(4, (sbyte)Rank, 0); }
+  public static void AddRecommendPower(FlatBufferBuilder builder, int RecommendPower) { builder.AddInt(5, RecommendPower, 0); }
+  public static void AddRewardId(FlatBufferBuilder builder, int RewardId) { builder.AddInt(6, RewardId, 0); }
+  public static void AddFirstItemId(FlatBufferBuilder builder, int FirstItemId) { builder.AddInt(7, FirstItemId, 0); }
+  public static void AddFirstDropNum(FlatBufferBuilder builder, int FirstDropNum) { builder.AddInt(8, FirstDropNum, 0); }
+  public static void AddIcon(FlatBufferBuilder builder, VectorOffset IconOffset) { builder.AddOffset(9, IconOffset.Value, 0); }
+  public static void StartIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddSprite(FlatBufferBuilder builder, VectorOffset SpriteOffset) { builder.AddOffset(10, SpriteOffset.Value, 0); }
+  public static void StartSpriteVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.GrandMapMonster> EndGrandMapMonster(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GrandMapMonster>(o);

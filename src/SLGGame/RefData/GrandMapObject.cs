@@ -20,16 +20,70 @@ public struct GrandMapObject : IFlatbufferObject
   public GrandMapObject __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameArray() { return __p.__vector_as_array<byte>(6); }
+  public SLGGame.RefData.EnumMapElement MapElement { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumMapElement)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumMapElement.None; } }
+  public SLGGame.RefData.EnumMapObjectElement MapObjectElement { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumMapObjectElement)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumMapObjectElement.None; } }
+  public int Level { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public bool IsPlace { get { int o = __p.__offset(14); return o != 0 ? 0!=__p.bb.Get(o + __p.bb_pos) : (bool)false; } }
+  public int Occupy { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int OffsetX { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int OffsetY { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RelateId { get { int o = __p.__offset(22); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructGuildFlag? SpriteName(int j) { int o = __p.__offset(24); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int SpriteNameLength { get { int o = __p.__offset(24); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructGuildFlag? Sprite(int j) { int o = __p.__offset(26); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int SpriteLength { get { int o = __p.__offset(26); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.GrandMapObject> CreateGrandMapObject(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameOffset = default(StringOffset),
+      SLGGame.RefData.EnumMapElement MapElement = SLGGame.RefData.EnumMapElement.None,
+      SLGGame.RefData.EnumMapObjectElement MapObjectElement = SLGGame.RefData.EnumMapObjectElement.None,
+      int Level = 0,
+      bool IsPlace = false,
+      int Occupy = 0,
+      int OffsetX = 0,
+      int OffsetY = 0,
+      int RelateId = 0,
+      VectorOffset SpriteNameOffset = default(VectorOffset),
+      VectorOffset SpriteOffset = default(VectorOffset)) {
+    builder.StartTable(12);
+    GrandMapObject.AddSprite(builder, SpriteOffset);
+    GrandMapObject.AddSpriteName(builder, SpriteNameOffset);
+    GrandMapObject.AddRelateId(builder, RelateId);
+    GrandMapObject.AddOffsetY(builder, OffsetY);
+    GrandMapObject.AddOffsetX(builder, OffsetX);
+    GrandMapObject.AddOccupy(builder, Occupy);
+    GrandMapObject.AddLevel(builder, Level);
+    GrandMapObject.AddName(builder, NameOffset);
     GrandMapObject.AddId(builder, Id);
+    GrandMapObject.AddIsPlace(builder, IsPlace);
+    GrandMapObject.AddMapObjectElement(builder, MapObjectElement);
+    GrandMapObject.AddMapElement(builder, MapElement);
     return GrandMapObject.EndGrandMapObject(builder);
   }
 
-  public static void StartGrandMapObject(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGrandMapObject(FlatBufferBuilder builder) { builder.StartTable(12); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
+  public static void AddMapElement(FlatBufferBuilder builder, SLGGame.RefData.EnumMapElement MapElement) { builder.AddSbyte(2, (sbyte)MapElement, 0); }
+  public static void AddMapObjectElement(FlatBufferBuilder builder, SLGGame.RefData.EnumMapObjectElement MapObjectElement) { builder.AddSbyte(3, (sbyte)MapObjectElement, 0); }
+  public static void AddLevel(FlatBufferBuilder builder, int Level) { builder.AddInt(4, Level, 0); }
+  public static void AddIsPlace(FlatBufferBuilder builder, bool IsPlace) { builder.AddBool(5, IsPlace, false); }
+  public static void AddOccupy(FlatBufferBuilder builder, int Occupy) { builder.AddInt(6, Occupy, 0); }
+  public static void AddOffsetX(FlatBufferBuilder builder, int OffsetX) { builder.AddInt(7, OffsetX, 0); }
+  public static void AddOffsetY(FlatBufferBuilder builder, int OffsetY) { builder.AddInt(8, OffsetY, 0); }
+  public static void AddRelateId(FlatBufferBuilder builder, int RelateId) { builder.AddInt(9, RelateId, 0); }
+  public static void AddSpriteName(FlatBufferBuilder builder, VectorOffset SpriteNameOffset) { builder.AddOffset(10, SpriteNameOffset.Value, 0); }
+  public static void StartSpriteNameVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddSprite(FlatBufferBuilder builder, VectorOffset SpriteOffset) { builder.AddOffset(11, SpriteOffset.Value, 0); }
+  public static void StartSpriteVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.GrandMapObject> EndGrandMapObject(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GrandMapObject>(o);

@@ -20,16 +20,58 @@ public struct GrandMapResource : IFlatbufferObject
   public GrandMapResource __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumMapObjectElement Type { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumMapObjectElement)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumMapObjectElement.None; } }
+  public int Level { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Des { get { int o = __p.__offset(10); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetDesBytes() { return __p.__vector_as_span<byte>(10, 1); }
+#else
+  public ArraySegment<byte>? GetDesBytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public byte[] GetDesArray() { return __p.__vector_as_array<byte>(10); }
+  public int ResouceType { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RewardId { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public float Speed { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public SLGGame.RefData.StructGuildFlag? Icon(int j) { int o = __p.__offset(18); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int IconLength { get { int o = __p.__offset(18); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructGuildFlag? SpriteName(int j) { int o = __p.__offset(20); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int SpriteNameLength { get { int o = __p.__offset(20); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.GrandMapResource> CreateGrandMapResource(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumMapObjectElement Type = SLGGame.RefData.EnumMapObjectElement.None,
+      int Level = 0,
+      StringOffset DesOffset = default(StringOffset),
+      int ResouceType = 0,
+      int RewardId = 0,
+      float Speed = 0.0f,
+      VectorOffset IconOffset = default(VectorOffset),
+      VectorOffset SpriteNameOffset = default(VectorOffset)) {
+    builder.StartTable(9);
+    GrandMapResource.AddSpriteName(builder, SpriteNameOffset);
+    GrandMapResource.AddIcon(builder, IconOffset);
+    GrandMapResource.AddSpeed(builder, Speed);
+    GrandMapResource.AddRewardId(builder, RewardId);
+    GrandMapResource.AddResouceType(builder, ResouceType);
+    GrandMapResource.AddDes(builder, DesOffset);
+    GrandMapResource.AddLevel(builder, Level);
     GrandMapResource.AddId(builder, Id);
+    GrandMapResource.AddType(builder, Type);
     return GrandMapResource.EndGrandMapResource(builder);
   }
 
-  public static void StartGrandMapResource(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGrandMapResource(FlatBufferBuilder builder) { builder.StartTable(9); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddType(FlatBufferBuilder builder, SLGGame.RefData.EnumMapObjectElement Type) { builder.AddSbyte(1, (sbyte)Type, 0); }
+  public static void AddLevel(FlatBufferBuilder builder, int Level) { builder.AddInt(2, Level, 0); }
+  public static void AddDes(FlatBufferBuilder builder, StringOffset DesOffset) { builder.AddOffset(3, DesOffset.Value, 0); }
+  public static void AddResouceType(FlatBufferBuilder builder, int ResouceType) { builder.AddInt(4, ResouceType, 0); }
+  public static void AddRewardId(FlatBufferBuilder builder, int RewardId) { builder.AddInt(5, RewardId, 0); }
+  public static void AddSpeed(FlatBufferBuilder builder, float Speed) { builder.AddFloat(6, Speed, 0.0f); }
+  public static void AddIcon(FlatBufferBuilder builder, VectorOffset IconOffset) { builder.AddOffset(7, IconOffset.Value, 0); }
+  public static void StartIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddSpriteName(FlatBufferBuilder builder, VectorOffset SpriteNameOffset) { builder.AddOffset(8, SpriteNameOffset.Value, 0); }
+  public static void StartSpriteNameVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.GrandMapResource> EndGrandMapResource(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GrandMapResource>(o);

@@ -20,16 +20,26 @@ public struct GrandMapSurface : IFlatbufferObject
   public GrandMapSurface __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameArray() { return __p.__vector_as_array<byte>(6); }
 
   public static Offset<SLGGame.RefData.GrandMapSurface> CreateGrandMapSurface(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameOffset = default(StringOffset)) {
+    builder.StartTable(2);
+    GrandMapSurface.AddName(builder, NameOffset);
     GrandMapSurface.AddId(builder, Id);
     return GrandMapSurface.EndGrandMapSurface(builder);
   }
 
-  public static void StartGrandMapSurface(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGrandMapSurface(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
   public static Offset<SLGGame.RefData.GrandMapSurface> EndGrandMapSurface(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GrandMapSurface>(o);

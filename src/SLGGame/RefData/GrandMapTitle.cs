@@ -20,16 +20,26 @@ public struct GrandMapTitle : IFlatbufferObject
   public GrandMapTitle __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string NameKey { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameKeyBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameKeyBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameKeyArray() { return __p.__vector_as_array<byte>(6); }
 
   public static Offset<SLGGame.RefData.GrandMapTitle> CreateGrandMapTitle(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameKeyOffset = default(StringOffset)) {
+    builder.StartTable(2);
+    GrandMapTitle.AddNameKey(builder, NameKeyOffset);
     GrandMapTitle.AddId(builder, Id);
     return GrandMapTitle.EndGrandMapTitle(builder);
   }
 
-  public static void StartGrandMapTitle(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGrandMapTitle(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddNameKey(FlatBufferBuilder builder, StringOffset NameKeyOffset) { builder.AddOffset(1, NameKeyOffset.Value, 0); }
   public static Offset<SLGGame.RefData.GrandMapTitle> EndGrandMapTitle(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GrandMapTitle>(o);

@@ -20,16 +20,40 @@ public struct GuildDonate : IFlatbufferObject
   public GuildDonate __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructItemInfo? DonateCost(int j) { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.StructItemInfo?)(new SLGGame.RefData.StructItemInfo()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int DonateCostLength { get { int o = __p.__offset(6); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructItemInfo? DonateReward(int j) { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.StructItemInfo?)(new SLGGame.RefData.StructItemInfo()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int DonateRewardLength { get { int o = __p.__offset(8); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int GuildExp { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int GuildLiveness { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int GuildContribution { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.GuildDonate> CreateGuildDonate(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      VectorOffset DonateCostOffset = default(VectorOffset),
+      VectorOffset DonateRewardOffset = default(VectorOffset),
+      int GuildExp = 0,
+      int GuildLiveness = 0,
+      int GuildContribution = 0) {
+    builder.StartTable(6);
+    GuildDonate.AddGuildContribution(builder, GuildContribution);
+    GuildDonate.AddGuildLiveness(builder, GuildLiveness);
+    GuildDonate.AddGuildExp(builder, GuildExp);
+    GuildDonate.AddDonateReward(builder, DonateRewardOffset);
+    GuildDonate.AddDonateCost(builder, DonateCostOffset);
     GuildDonate.AddId(builder, Id);
     return GuildDonate.EndGuildDonate(builder);
   }
 
-  public static void StartGuildDonate(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGuildDonate(FlatBufferBuilder builder) { builder.StartTable(6); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddDonateCost(FlatBufferBuilder builder, VectorOffset DonateCostOffset) { builder.AddOffset(1, DonateCostOffset.Value, 0); }
+  public static void StartDonateCostVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddDonateReward(FlatBufferBuilder builder, VectorOffset DonateRewardOffset) { builder.AddOffset(2, DonateRewardOffset.Value, 0); }
+  public static void StartDonateRewardVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddGuildExp(FlatBufferBuilder builder, int GuildExp) { builder.AddInt(3, GuildExp, 0); }
+  public static void AddGuildLiveness(FlatBufferBuilder builder, int GuildLiveness) { builder.AddInt(4, GuildLiveness, 0); }
+  public static void AddGuildContribution(FlatBufferBuilder builder, int GuildContribution) { builder.AddInt(5, GuildContribution, 0); }
   public static Offset<SLGGame.RefData.GuildDonate> EndGuildDonate(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GuildDonate>(o);

@@ -20,16 +20,20 @@ public struct GuildLevel : IFlatbufferObject
   public GuildLevel __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Member { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.GuildLevel> CreateGuildLevel(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int Member = 0) {
+    builder.StartTable(2);
+    GuildLevel.AddMember(builder, Member);
     GuildLevel.AddId(builder, Id);
     return GuildLevel.EndGuildLevel(builder);
   }
 
-  public static void StartGuildLevel(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartGuildLevel(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddMember(FlatBufferBuilder builder, int Member) { builder.AddInt(1, Member, 0); }
   public static Offset<SLGGame.RefData.GuildLevel> EndGuildLevel(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GuildLevel>(o);

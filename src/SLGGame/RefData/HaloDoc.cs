@@ -20,16 +20,31 @@ public struct HaloDoc : IFlatbufferObject
   public HaloDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string HaloName { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetHaloNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetHaloNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetHaloNameArray() { return __p.__vector_as_array<byte>(6); }
+  public string HaloIntroduce { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetHaloIntroduceBytes() { return __p.__vector_as_span<byte>(8, 1); }
+#else
+  public ArraySegment<byte>? GetHaloIntroduceBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public byte[] GetHaloIntroduceArray() { return __p.__vector_as_array<byte>(8); }
+  public SLGGame.RefData.StructGuildFlag? HaloIcon { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(o + __p.bb_pos, __p.bb) : null; } }
+  public SLGGame.RefData.StructAttribute? HaloAttribute(int j) { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.StructAttribute?)(new SLGGame.RefData.StructAttribute()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int HaloAttributeLength { get { int o = __p.__offset(12); return o != 0 ? __p.__vector_len(o) : 0; } }
 
-  public static Offset<SLGGame.RefData.HaloDoc> CreateHaloDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
-    HaloDoc.AddId(builder, Id);
-    return HaloDoc.EndHaloDoc(builder);
-  }
-
-  public static void StartHaloDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartHaloDoc(FlatBufferBuilder builder) { builder.StartTable(5); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddHaloName(FlatBufferBuilder builder, StringOffset HaloNameOffset) { builder.AddOffset(1, HaloNameOffset.Value, 0); }
+  public static void AddHaloIntroduce(FlatBufferBuilder builder, StringOffset HaloIntroduceOffset) { builder.AddOffset(2, HaloIntroduceOffset.Value, 0); }
+  public static void AddHaloIcon(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructGuildFlag> HaloIconOffset) { builder.AddStruct(3, HaloIconOffset.Value, 0); }
+  public static void AddHaloAttribute(FlatBufferBuilder builder, VectorOffset HaloAttributeOffset) { builder.AddOffset(4, HaloAttributeOffset.Value, 0); }
+  public static void StartHaloAttributeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.HaloDoc> EndHaloDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.HaloDoc>(o);

@@ -20,16 +20,54 @@ public struct Item : IFlatbufferObject
   public Item __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string NameKey { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameKeyBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameKeyBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameKeyArray() { return __p.__vector_as_array<byte>(6); }
+  public string Des { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetDesBytes() { return __p.__vector_as_span<byte>(8, 1); }
+#else
+  public ArraySegment<byte>? GetDesBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public byte[] GetDesArray() { return __p.__vector_as_array<byte>(8); }
+  public SLGGame.RefData.EnumItemType ItemType { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumItemType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumItemType.None; } }
+  public SLGGame.RefData.EnumQuality Quality { get { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.EnumQuality)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumQuality.None; } }
+  public int DiamondPrice { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructGuildFlag? Icon(int j) { int o = __p.__offset(16); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int IconLength { get { int o = __p.__offset(16); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.Item> CreateItem(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameKeyOffset = default(StringOffset),
+      StringOffset DesOffset = default(StringOffset),
+      SLGGame.RefData.EnumItemType ItemType = SLGGame.RefData.EnumItemType.None,
+      SLGGame.RefData.EnumQuality Quality = SLGGame.RefData.EnumQuality.None,
+      int DiamondPrice = 0,
+      VectorOffset IconOffset = default(VectorOffset)) {
+    builder.StartTable(7);
+    Item.AddIcon(builder, IconOffset);
+    Item.AddDiamondPrice(builder, DiamondPrice);
+    Item.AddDes(builder, DesOffset);
+    Item.AddNameKey(builder, NameKeyOffset);
     Item.AddId(builder, Id);
+    Item.AddQuality(builder, Quality);
+    Item.AddItemType(builder, ItemType);
     return Item.EndItem(builder);
   }
 
-  public static void StartItem(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartItem(FlatBufferBuilder builder) { builder.StartTable(7); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddNameKey(FlatBufferBuilder builder, StringOffset NameKeyOffset) { builder.AddOffset(1, NameKeyOffset.Value, 0); }
+  public static void AddDes(FlatBufferBuilder builder, StringOffset DesOffset) { builder.AddOffset(2, DesOffset.Value, 0); }
+  public static void AddItemType(FlatBufferBuilder builder, SLGGame.RefData.EnumItemType ItemType) { builder.AddSbyte(3, (sbyte)ItemType, 0); }
+  public static void AddQuality(FlatBufferBuilder builder, SLGGame.RefData.EnumQuality Quality) { builder.AddSbyte(4, (sbyte)Quality, 0); }
+  public static void AddDiamondPrice(FlatBufferBuilder builder, int DiamondPrice) { builder.AddInt(5, DiamondPrice, 0); }
+  public static void AddIcon(FlatBufferBuilder builder, VectorOffset IconOffset) { builder.AddOffset(6, IconOffset.Value, 0); }
+  public static void StartIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.Item> EndItem(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Item>(o);

@@ -20,16 +20,78 @@ public struct LevelDoc : IFlatbufferObject
   public LevelDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameArray() { return __p.__vector_as_array<byte>(6); }
+  public int LevelNum { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumDungeonsType DungeonsType { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumDungeonsType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumDungeonsType.None; } }
+  public int SceneChapterId { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int PreLevelID(int j) { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int PreLevelIDLength { get { int o = __p.__offset(14); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetPreLevelIDBytes() { return __p.__vector_as_span<int>(14, 4); }
+#else
+  public ArraySegment<byte>? GetPreLevelIDBytes() { return __p.__vector_as_arraysegment(14); }
+#endif
+  public int[] GetPreLevelIDArray() { return __p.__vector_as_array<int>(14); }
+  public int MonsterIdsList(int j) { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int MonsterIdsListLength { get { int o = __p.__offset(16); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetMonsterIdsListBytes() { return __p.__vector_as_span<int>(16, 4); }
+#else
+  public ArraySegment<byte>? GetMonsterIdsListBytes() { return __p.__vector_as_arraysegment(16); }
+#endif
+  public int[] GetMonsterIdsListArray() { return __p.__vector_as_array<int>(16); }
+  public int WallId { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int TowerId { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.LevelDoc> CreateLevelDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameOffset = default(StringOffset),
+      int LevelNum = 0,
+      SLGGame.RefData.EnumDungeonsType DungeonsType = SLGGame.RefData.EnumDungeonsType.None,
+      int SceneChapterId = 0,
+      VectorOffset PreLevelIDOffset = default(VectorOffset),
+      VectorOffset MonsterIdsListOffset = default(VectorOffset),
+      int WallId = 0,
+      int TowerId = 0) {
+    builder.StartTable(9);
+    LevelDoc.AddTowerId(builder, TowerId);
+    LevelDoc.AddWallId(builder, WallId);
+    LevelDoc.AddMonsterIdsList(builder, MonsterIdsListOffset);
+    LevelDoc.AddPreLevelID(builder, PreLevelIDOffset);
+    LevelDoc.AddSceneChapterId(builder, SceneChapterId);
+    LevelDoc.AddLevelNum(builder, LevelNum);
+    LevelDoc.AddName(builder, NameOffset);
     LevelDoc.AddId(builder, Id);
+    LevelDoc.AddDungeonsType(builder, DungeonsType);
     return LevelDoc.EndLevelDoc(builder);
   }
 
-  public static void StartLevelDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartLevelDoc(FlatBufferBuilder builder) { builder.StartTable(9); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
+  public static void AddLevelNum(FlatBufferBuilder builder, int LevelNum) { builder.AddInt(2, LevelNum, 0); }
+  public static void AddDungeonsType(FlatBufferBuilder builder, SLGGame.RefData.EnumDungeonsType DungeonsType) { builder.AddSbyte(3, (sbyte)DungeonsType, 0); }
+  public static void AddSceneChapterId(FlatBufferBuilder builder, int SceneChapterId) { builder.AddInt(4, SceneChapterId, 0); }
+  public static void AddPreLevelID(FlatBufferBuilder builder, VectorOffset PreLevelIDOffset) { builder.AddOffset(5, PreLevelIDOffset.Value, 0); }
+  public static VectorOffset CreatePreLevelIDVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreatePreLevelIDVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreatePreLevelIDVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreatePreLevelIDVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartPreLevelIDVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddMonsterIdsList(FlatBufferBuilder builder, VectorOffset MonsterIdsListOffset) { builder.AddOffset(6, MonsterIdsListOffset.Value, 0); }
+  public static VectorOffset CreateMonsterIdsListVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateMonsterIdsListVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateMonsterIdsListVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateMonsterIdsListVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartMonsterIdsListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddWallId(FlatBufferBuilder builder, int WallId) { builder.AddInt(7, WallId, 0); }
+  public static void AddTowerId(FlatBufferBuilder builder, int TowerId) { builder.AddInt(8, TowerId, 0); }
   public static Offset<SLGGame.RefData.LevelDoc> EndLevelDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.LevelDoc>(o);

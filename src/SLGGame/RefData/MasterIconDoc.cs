@@ -20,16 +20,13 @@ public struct MasterIconDoc : IFlatbufferObject
   public MasterIconDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int HeroId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructGuildFlag? MasterIcon { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(o + __p.bb_pos, __p.bb) : null; } }
 
-  public static Offset<SLGGame.RefData.MasterIconDoc> CreateMasterIconDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
-    MasterIconDoc.AddId(builder, Id);
-    return MasterIconDoc.EndMasterIconDoc(builder);
-  }
-
-  public static void StartMasterIconDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartMasterIconDoc(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddHeroId(FlatBufferBuilder builder, int HeroId) { builder.AddInt(1, HeroId, 0); }
+  public static void AddMasterIcon(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructGuildFlag> MasterIconOffset) { builder.AddStruct(2, MasterIconOffset.Value, 0); }
   public static Offset<SLGGame.RefData.MasterIconDoc> EndMasterIconDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.MasterIconDoc>(o);

@@ -20,16 +20,26 @@ public struct MilitaryRankDoc : IFlatbufferObject
   public MilitaryRankDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string RankName { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetRankNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetRankNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetRankNameArray() { return __p.__vector_as_array<byte>(6); }
 
   public static Offset<SLGGame.RefData.MilitaryRankDoc> CreateMilitaryRankDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset RankNameOffset = default(StringOffset)) {
+    builder.StartTable(2);
+    MilitaryRankDoc.AddRankName(builder, RankNameOffset);
     MilitaryRankDoc.AddId(builder, Id);
     return MilitaryRankDoc.EndMilitaryRankDoc(builder);
   }
 
-  public static void StartMilitaryRankDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartMilitaryRankDoc(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddRankName(FlatBufferBuilder builder, StringOffset RankNameOffset) { builder.AddOffset(1, RankNameOffset.Value, 0); }
   public static Offset<SLGGame.RefData.MilitaryRankDoc> EndMilitaryRankDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.MilitaryRankDoc>(o);

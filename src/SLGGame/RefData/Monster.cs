@@ -20,16 +20,152 @@ public struct Monster : IFlatbufferObject
   public Monster __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ActorId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ArmyActorId { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ActiveSkillId { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int MoveSpeed { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int AtkSpeed { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Anger { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Strength { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Intellect { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Physique { get { int o = __p.__offset(22); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Troops { get { int o = __p.__offset(24); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int HeroPhyAtk { get { int o = __p.__offset(26); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int HeroMagAtk { get { int o = __p.__offset(28); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int HeroPhyDef { get { int o = __p.__offset(30); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int HeroMagDef { get { int o = __p.__offset(32); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int DodgeValue { get { int o = __p.__offset(34); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int CritValue { get { int o = __p.__offset(36); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int PercisionValue { get { int o = __p.__offset(38); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int CritResistValue { get { int o = __p.__offset(40); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int CritDamagePer { get { int o = __p.__offset(42); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int PhysDmgBounus { get { int o = __p.__offset(44); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int PhysDmgReduction { get { int o = __p.__offset(46); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int MagicDmgBounus { get { int o = __p.__offset(48); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int MagicDmgReduction { get { int o = __p.__offset(50); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int NormalAtkDmgBounus { get { int o = __p.__offset(52); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int NormalAtkDmgReduction { get { int o = __p.__offset(54); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SkillDmgBounus { get { int o = __p.__offset(56); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SkillDmgReduction { get { int o = __p.__offset(58); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int FinalDmgBounus { get { int o = __p.__offset(60); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int FinalDmgReduction { get { int o = __p.__offset(62); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SoldierPhyAtk { get { int o = __p.__offset(64); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SoldierMagAtk { get { int o = __p.__offset(66); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SoldierPhyDef { get { int o = __p.__offset(68); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SoldierMagDef { get { int o = __p.__offset(70); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SoldierHp { get { int o = __p.__offset(72); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.Monster> CreateMonster(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int ActorId = 0,
+      int ArmyActorId = 0,
+      int ActiveSkillId = 0,
+      int MoveSpeed = 0,
+      int AtkSpeed = 0,
+      int Anger = 0,
+      int Strength = 0,
+      int Intellect = 0,
+      int Physique = 0,
+      int Troops = 0,
+      int HeroPhyAtk = 0,
+      int HeroMagAtk = 0,
+      int HeroPhyDef = 0,
+      int HeroMagDef = 0,
+      int DodgeValue = 0,
+      int CritValue = 0,
+      int PercisionValue = 0,
+      int CritResistValue = 0,
+      int CritDamagePer = 0,
+      int PhysDmgBounus = 0,
+      int PhysDmgReduction = 0,
+      int MagicDmgBounus = 0,
+      int MagicDmgReduction = 0,
+      int NormalAtkDmgBounus = 0,
+      int NormalAtkDmgReduction = 0,
+      int SkillDmgBounus = 0,
+      int SkillDmgReduction = 0,
+      int FinalDmgBounus = 0,
+      int FinalDmgReduction = 0,
+      int SoldierPhyAtk = 0,
+      int SoldierMagAtk = 0,
+      int SoldierPhyDef = 0,
+      int SoldierMagDef = 0,
+      int SoldierHp = 0) {
+    builder.StartTable(35);
+    Monster.AddSoldierHp(builder, SoldierHp);
+    Monster.AddSoldierMagDef(builder, SoldierMagDef);
+    Monster.AddSoldierPhyDef(builder, SoldierPhyDef);
+    Monster.AddSoldierMagAtk(builder, SoldierMagAtk);
+    Monster.AddSoldierPhyAtk(builder, SoldierPhyAtk);
+    Monster.AddFinalDmgReduction(builder, FinalDmgReduction);
+    Monster.AddFinalDmgBounus(builder, FinalDmgBounus);
+    Monster.AddSkillDmgReduction(builder, SkillDmgReduction);
+    Monster.AddSkillDmgBounus(builder, SkillDmgBounus);
+    Monster.AddNormalAtkDmgReduction(builder, NormalAtkDmgReduction);
+    Monster.AddNormalAtkDmgBounus(builder, NormalAtkDmgBounus);
+    Monster.AddMagicDmgReduction(builder, MagicDmgReduction);
+    Monster.AddMagicDmgBounus(builder, MagicDmgBounus);
+    Monster.AddPhysDmgReduction(builder, PhysDmgReduction);
+    Monster.AddPhysDmgBounus(builder, PhysDmgBounus);
+    Monster.AddCritDamagePer(builder, CritDamagePer);
+    Monster.AddCritResistValue(builder, CritResistValue);
+    Monster.AddPercisionValue(builder, PercisionValue);
+    Monster.AddCritValue(builder, CritValue);
+    Monster.AddDodgeValue(builder, DodgeValue);
+    Monster.AddHeroMagDef(builder, HeroMagDef);
+    Monster.AddHeroPhyDef(builder, HeroPhyDef);
+    Monster.AddHeroMagAtk(builder, HeroMagAtk);
+    Monster.AddHeroPhyAtk(builder, HeroPhyAtk);
+    Monster.AddTroops(builder, Troops);
+    Monster.AddPhysique(builder, Physique);
+    Monster.AddIntellect(builder, Intellect);
+    Monster.AddStrength(builder, Strength);
+    Monster.AddAnger(builder, Anger);
+    Monster.AddAtkSpeed(builder, AtkSpeed);
+    Monster.AddMoveSpeed(builder, MoveSpeed);
+    Monster.AddActiveSkillId(builder, ActiveSkillId);
+    Monster.AddArmyActorId(builder, ArmyActorId);
+    Monster.AddActorId(builder, ActorId);
     Monster.AddId(builder, Id);
     return Monster.EndMonster(builder);
   }
 
-  public static void StartMonster(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartMonster(FlatBufferBuilder builder) { builder.StartTable(35); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddActorId(FlatBufferBuilder builder, int ActorId) { builder.AddInt(1, ActorId, 0); }
+  public static void AddArmyActorId(FlatBufferBuilder builder, int ArmyActorId) { builder.AddInt(2, ArmyActorId, 0); }
+  public static void AddActiveSkillId(FlatBufferBuilder builder, int ActiveSkillId) { builder.AddInt(3, ActiveSkillId, 0); }
+  public static void AddMoveSpeed(FlatBufferBuilder builder, int MoveSpeed) { builder.AddInt(4, MoveSpeed, 0); }
+  public static void AddAtkSpeed(FlatBufferBuilder builder, int AtkSpeed) { builder.AddInt(5, AtkSpeed, 0); }
+  public static void AddAnger(FlatBufferBuilder builder, int Anger) { builder.AddInt(6, Anger, 0); }
+  public static void AddStrength(FlatBufferBuilder builder, int Strength) { builder.AddInt(7, Strength, 0); }
+  public static void AddIntellect(FlatBufferBuilder builder, int Intellect) { builder.AddInt(8, Intellect, 0); }
+  public static void AddPhysique(FlatBufferBuilder builder, int Physique) { builder.AddInt(9, Physique, 0); }
+  public static void AddTroops(FlatBufferBuilder builder, int Troops) { builder.AddInt(10, Troops, 0); }
+  public static void AddHeroPhyAtk(FlatBufferBuilder builder, int HeroPhyAtk) { builder.AddInt(11, HeroPhyAtk, 0); }
+  public static void AddHeroMagAtk(FlatBufferBuilder builder, int HeroMagAtk) { builder.AddInt(12, HeroMagAtk, 0); }
+  public static void AddHeroPhyDef(FlatBufferBuilder builder, int HeroPhyDef) { builder.AddInt(13, HeroPhyDef, 0); }
+  public static void AddHeroMagDef(FlatBufferBuilder builder, int HeroMagDef) { builder.AddInt(14, HeroMagDef, 0); }
+  public static void AddDodgeValue(FlatBufferBuilder builder, int DodgeValue) { builder.AddInt(15, DodgeValue, 0); }
+  public static void AddCritValue(FlatBufferBuilder builder, int CritValue) { builder.AddInt(16, CritValue, 0); }
+  public static void AddPercisionValue(FlatBufferBuilder builder, int PercisionValue) { builder.AddInt(17, PercisionValue, 0); }
+  public static void AddCritResistValue(FlatBufferBuilder builder, int CritResistValue) { builder.AddInt(18, CritResistValue, 0); }
+  public static void AddCritDamagePer(FlatBufferBuilder builder, int CritDamagePer) { builder.AddInt(19, CritDamagePer, 0); }
+  public static void AddPhysDmgBounus(FlatBufferBuilder builder, int PhysDmgBounus) { builder.AddInt(20, PhysDmgBounus, 0); }
+  public static void AddPhysDmgReduction(FlatBufferBuilder builder, int PhysDmgReduction) { builder.AddInt(21, PhysDmgReduction, 0); }
+  public static void AddMagicDmgBounus(FlatBufferBuilder builder, int MagicDmgBounus) { builder.AddInt(22, MagicDmgBounus, 0); }
+  public static void AddMagicDmgReduction(FlatBufferBuilder builder, int MagicDmgReduction) { builder.AddInt(23, MagicDmgReduction, 0); }
+  public static void AddNormalAtkDmgBounus(FlatBufferBuilder builder, int NormalAtkDmgBounus) { builder.AddInt(24, NormalAtkDmgBounus, 0); }
+  public static void AddNormalAtkDmgReduction(FlatBufferBuilder builder, int NormalAtkDmgReduction) { builder.AddInt(25, NormalAtkDmgReduction, 0); }
+  public static void AddSkillDmgBounus(FlatBufferBuilder builder, int SkillDmgBounus) { builder.AddInt(26, SkillDmgBounus, 0); }
+  public static void AddSkillDmgReduction(FlatBufferBuilder builder, int SkillDmgReduction) { builder.AddInt(27, SkillDmgReduction, 0); }
+  public static void AddFinalDmgBounus(FlatBufferBuilder builder, int FinalDmgBounus) { builder.AddInt(28, FinalDmgBounus, 0); }
+  public static void AddFinalDmgReduction(FlatBufferBuilder builder, int FinalDmgReduction) { builder.AddInt(29, FinalDmgReduction, 0); }
+  public static void AddSoldierPhyAtk(FlatBufferBuilder builder, int SoldierPhyAtk) { builder.AddInt(30, SoldierPhyAtk, 0); }
+  public static void AddSoldierMagAtk(FlatBufferBuilder builder, int SoldierMagAtk) { builder.AddInt(31, SoldierMagAtk, 0); }
+  public static void AddSoldierPhyDef(FlatBufferBuilder builder, int SoldierPhyDef) { builder.AddInt(32, SoldierPhyDef, 0); }
+  public static void AddSoldierMagDef(FlatBufferBuilder builder, int SoldierMagDef) { builder.AddInt(33, SoldierMagDef, 0); }
+  public static void AddSoldierHp(FlatBufferBuilder builder, int SoldierHp) { builder.AddInt(34, SoldierHp, 0); }
   public static Offset<SLGGame.RefData.Monster> EndMonster(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Monster>(o);

@@ -20,16 +20,56 @@ public struct MonsterTeam : IFlatbufferObject
   public MonsterTeam __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int MonsterId(int j) { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int MonsterIdLength { get { int o = __p.__offset(6); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetMonsterIdBytes() { return __p.__vector_as_span<int>(6, 4); }
+#else
+  public ArraySegment<byte>? GetMonsterIdBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public int[] GetMonsterIdArray() { return __p.__vector_as_array<int>(6); }
+  public int Ordnance { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int OrdnanceLevel { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int FirstSkillType { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int FirstSkillLevel { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SecondSkillType { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SecondSkillLevel { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.MonsterTeam> CreateMonsterTeam(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      VectorOffset MonsterIdOffset = default(VectorOffset),
+      int Ordnance = 0,
+      int OrdnanceLevel = 0,
+      int FirstSkillType = 0,
+      int FirstSkillLevel = 0,
+      int SecondSkillType = 0,
+      int SecondSkillLevel = 0) {
+    builder.StartTable(8);
+    MonsterTeam.AddSecondSkillLevel(builder, SecondSkillLevel);
+    MonsterTeam.AddSecondSkillType(builder, SecondSkillType);
+    MonsterTeam.AddFirstSkillLevel(builder, FirstSkillLevel);
+    MonsterTeam.AddFirstSkillType(builder, FirstSkillType);
+    MonsterTeam.AddOrdnanceLevel(builder, OrdnanceLevel);
+    MonsterTeam.AddOrdnance(builder, Ordnance);
+    MonsterTeam.AddMonsterId(builder, MonsterIdOffset);
     MonsterTeam.AddId(builder, Id);
     return MonsterTeam.EndMonsterTeam(builder);
   }
 
-  public static void StartMonsterTeam(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartMonsterTeam(FlatBufferBuilder builder) { builder.StartTable(8); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddMonsterId(FlatBufferBuilder builder, VectorOffset MonsterIdOffset) { builder.AddOffset(1, MonsterIdOffset.Value, 0); }
+  public static VectorOffset CreateMonsterIdVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateMonsterIdVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateMonsterIdVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateMonsterIdVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartMonsterIdVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddOrdnance(FlatBufferBuilder builder, int Ordnance) { builder.AddInt(2, Ordnance, 0); }
+  public static void AddOrdnanceLevel(FlatBufferBuilder builder, int OrdnanceLevel) { builder.AddInt(3, OrdnanceLevel, 0); }
+  public static void AddFirstSkillType(FlatBufferBuilder builder, int FirstSkillType) { builder.AddInt(4, FirstSkillType, 0); }
+  public static void AddFirstSkillLevel(FlatBufferBuilder builder, int FirstSkillLevel) { builder.AddInt(5, FirstSkillLevel, 0); }
+  public static void AddSecondSkillType(FlatBufferBuilder builder, int SecondSkillType) { builder.AddInt(6, SecondSkillType, 0); }
+  public static void AddSecondSkillLevel(FlatBufferBuilder builder, int SecondSkillLevel) { builder.AddInt(7, SecondSkillLevel, 0); }
   public static Offset<SLGGame.RefData.MonsterTeam> EndMonsterTeam(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.MonsterTeam>(o);

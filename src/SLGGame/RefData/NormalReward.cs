@@ -20,16 +20,22 @@ public struct NormalReward : IFlatbufferObject
   public NormalReward __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructItemInfo? Reward(int j) { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.StructItemInfo?)(new SLGGame.RefData.StructItemInfo()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int RewardLength { get { int o = __p.__offset(6); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.NormalReward> CreateNormalReward(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      VectorOffset RewardOffset = default(VectorOffset)) {
+    builder.StartTable(2);
+    NormalReward.AddReward(builder, RewardOffset);
     NormalReward.AddId(builder, Id);
     return NormalReward.EndNormalReward(builder);
   }
 
-  public static void StartNormalReward(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartNormalReward(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddReward(FlatBufferBuilder builder, VectorOffset RewardOffset) { builder.AddOffset(1, RewardOffset.Value, 0); }
+  public static void StartRewardVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.NormalReward> EndNormalReward(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.NormalReward>(o);

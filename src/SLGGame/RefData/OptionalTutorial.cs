@@ -20,16 +20,74 @@ public struct OptionalTutorial : IFlatbufferObject
   public OptionalTutorial __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string ConditionGroupObj { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetConditionGroupObjBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetConditionGroupObjBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetConditionGroupObjArray() { return __p.__vector_as_array<byte>(6); }
+  public string TriggerNode { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetTriggerNodeBytes() { return __p.__vector_as_span<byte>(8, 1); }
+#else
+  public ArraySegment<byte>? GetTriggerNodeBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public byte[] GetTriggerNodeArray() { return __p.__vector_as_array<byte>(8); }
+  public int IsDisenable { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int EndId { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string TipKey { get { int o = __p.__offset(14); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetTipKeyBytes() { return __p.__vector_as_span<byte>(14, 1); }
+#else
+  public ArraySegment<byte>? GetTipKeyBytes() { return __p.__vector_as_arraysegment(14); }
+#endif
+  public byte[] GetTipKeyArray() { return __p.__vector_as_array<byte>(14); }
+  public string MonoName { get { int o = __p.__offset(16); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetMonoNameBytes() { return __p.__vector_as_span<byte>(16, 1); }
+#else
+  public ArraySegment<byte>? GetMonoNameBytes() { return __p.__vector_as_arraysegment(16); }
+#endif
+  public byte[] GetMonoNameArray() { return __p.__vector_as_array<byte>(16); }
+  public string Path { get { int o = __p.__offset(18); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetPathBytes() { return __p.__vector_as_span<byte>(18, 1); }
+#else
+  public ArraySegment<byte>? GetPathBytes() { return __p.__vector_as_arraysegment(18); }
+#endif
+  public byte[] GetPathArray() { return __p.__vector_as_array<byte>(18); }
 
   public static Offset<SLGGame.RefData.OptionalTutorial> CreateOptionalTutorial(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset ConditionGroupObjOffset = default(StringOffset),
+      StringOffset TriggerNodeOffset = default(StringOffset),
+      int IsDisenable = 0,
+      int EndId = 0,
+      StringOffset TipKeyOffset = default(StringOffset),
+      StringOffset MonoNameOffset = default(StringOffset),
+      StringOffset PathOffset = default(StringOffset)) {
+    builder.StartTable(8);
+    OptionalTutorial.AddPath(builder, PathOffset);
+    OptionalTutorial.AddMonoName(builder, MonoNameOffset);
+    OptionalTutorial.AddTipKey(builder, TipKeyOffset);
+    OptionalTutorial.AddEndId(builder, EndId);
+    OptionalTutorial.AddIsDisenable(builder, IsDisenable);
+    OptionalTutorial.AddTriggerNode(builder, TriggerNodeOffset);
+    OptionalTutorial.AddConditionGroupObj(builder, ConditionGroupObjOffset);
     OptionalTutorial.AddId(builder, Id);
     return OptionalTutorial.EndOptionalTutorial(builder);
   }
 
-  public static void StartOptionalTutorial(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartOptionalTutorial(FlatBufferBuilder builder) { builder.StartTable(8); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddConditionGroupObj(FlatBufferBuilder builder, StringOffset ConditionGroupObjOffset) { builder.AddOffset(1, ConditionGroupObjOffset.Value, 0); }
+  public static void AddTriggerNode(FlatBufferBuilder builder, StringOffset TriggerNodeOffset) { builder.AddOffset(2, TriggerNodeOffset.Value, 0); }
+  public static void AddIsDisenable(FlatBufferBuilder builder, int IsDisenable) { builder.AddInt(3, IsDisenable, 0); }
+  public static void AddEndId(FlatBufferBuilder builder, int EndId) { builder.AddInt(4, EndId, 0); }
+  public static void AddTipKey(FlatBufferBuilder builder, StringOffset TipKeyOffset) { builder.AddOffset(5, TipKeyOffset.Value, 0); }
+  public static void AddMonoName(FlatBufferBuilder builder, StringOffset MonoNameOffset) { builder.AddOffset(6, MonoNameOffset.Value, 0); }
+  public static void AddPath(FlatBufferBuilder builder, StringOffset PathOffset) { builder.AddOffset(7, PathOffset.Value, 0); }
   public static Offset<SLGGame.RefData.OptionalTutorial> EndOptionalTutorial(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.OptionalTutorial>(o);

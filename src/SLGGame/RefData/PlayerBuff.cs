@@ -20,16 +20,24 @@ public struct PlayerBuff : IFlatbufferObject
   public PlayerBuff __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumPassiveEffectType BuffType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumPassiveEffectType)__p.bb.GetInt(o + __p.bb_pos) : SLGGame.RefData.EnumPassiveEffectType.None; } }
+  public int BuffValue { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.PlayerBuff> CreatePlayerBuff(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumPassiveEffectType BuffType = SLGGame.RefData.EnumPassiveEffectType.None,
+      int BuffValue = 0) {
+    builder.StartTable(3);
+    PlayerBuff.AddBuffValue(builder, BuffValue);
+    PlayerBuff.AddBuffType(builder, BuffType);
     PlayerBuff.AddId(builder, Id);
     return PlayerBuff.EndPlayerBuff(builder);
   }
 
-  public static void StartPlayerBuff(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartPlayerBuff(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddBuffType(FlatBufferBuilder builder, SLGGame.RefData.EnumPassiveEffectType BuffType) { builder.AddInt(1, (int)BuffType, 0); }
+  public static void AddBuffValue(FlatBufferBuilder builder, int BuffValue) { builder.AddInt(2, BuffValue, 0); }
   public static Offset<SLGGame.RefData.PlayerBuff> EndPlayerBuff(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.PlayerBuff>(o);

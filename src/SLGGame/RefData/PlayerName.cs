@@ -20,16 +20,36 @@ public struct PlayerName : IFlatbufferObject
   public PlayerName __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name1 { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetName1Bytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetName1Bytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetName1Array() { return __p.__vector_as_array<byte>(6); }
+  public string Name3 { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetName3Bytes() { return __p.__vector_as_span<byte>(8, 1); }
+#else
+  public ArraySegment<byte>? GetName3Bytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public byte[] GetName3Array() { return __p.__vector_as_array<byte>(8); }
 
   public static Offset<SLGGame.RefData.PlayerName> CreatePlayerName(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset Name1Offset = default(StringOffset),
+      StringOffset Name3Offset = default(StringOffset)) {
+    builder.StartTable(3);
+    PlayerName.AddName3(builder, Name3Offset);
+    PlayerName.AddName1(builder, Name1Offset);
     PlayerName.AddId(builder, Id);
     return PlayerName.EndPlayerName(builder);
   }
 
-  public static void StartPlayerName(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartPlayerName(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName1(FlatBufferBuilder builder, StringOffset Name1Offset) { builder.AddOffset(1, Name1Offset.Value, 0); }
+  public static void AddName3(FlatBufferBuilder builder, StringOffset Name3Offset) { builder.AddOffset(2, Name3Offset.Value, 0); }
   public static Offset<SLGGame.RefData.PlayerName> EndPlayerName(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.PlayerName>(o);

@@ -20,16 +20,24 @@ public struct ResBundle : IFlatbufferObject
   public ResBundle __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumItemType ItemType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumItemType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumItemType.None; } }
+  public int Quantity { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.ResBundle> CreateResBundle(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumItemType ItemType = SLGGame.RefData.EnumItemType.None,
+      int Quantity = 0) {
+    builder.StartTable(3);
+    ResBundle.AddQuantity(builder, Quantity);
     ResBundle.AddId(builder, Id);
+    ResBundle.AddItemType(builder, ItemType);
     return ResBundle.EndResBundle(builder);
   }
 
-  public static void StartResBundle(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartResBundle(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddItemType(FlatBufferBuilder builder, SLGGame.RefData.EnumItemType ItemType) { builder.AddSbyte(1, (sbyte)ItemType, 0); }
+  public static void AddQuantity(FlatBufferBuilder builder, int Quantity) { builder.AddInt(2, Quantity, 0); }
   public static Offset<SLGGame.RefData.ResBundle> EndResBundle(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ResBundle>(o);

@@ -20,16 +20,28 @@ public struct Reward : IFlatbufferObject
   public Reward __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructRewardItem? RewardItem(int j) { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.StructRewardItem?)(new SLGGame.RefData.StructRewardItem()).__assign(__p.__vector(o) + j * 12, __p.bb) : null; }
+  public int RewardItemLength { get { int o = __p.__offset(6); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructRewardNum? RewardNum(int j) { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.StructRewardNum?)(new SLGGame.RefData.StructRewardNum()).__assign(__p.__vector(o) + j * 4, __p.bb) : null; }
+  public int RewardNumLength { get { int o = __p.__offset(8); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.Reward> CreateReward(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      VectorOffset RewardItemOffset = default(VectorOffset),
+      VectorOffset RewardNumOffset = default(VectorOffset)) {
+    builder.StartTable(3);
+    Reward.AddRewardNum(builder, RewardNumOffset);
+    Reward.AddRewardItem(builder, RewardItemOffset);
     Reward.AddId(builder, Id);
     return Reward.EndReward(builder);
   }
 
-  public static void StartReward(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartReward(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddRewardItem(FlatBufferBuilder builder, VectorOffset RewardItemOffset) { builder.AddOffset(1, RewardItemOffset.Value, 0); }
+  public static void StartRewardItemVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(12, numElems, 4); }
+  public static void AddRewardNum(FlatBufferBuilder builder, VectorOffset RewardNumOffset) { builder.AddOffset(2, RewardNumOffset.Value, 0); }
+  public static void StartRewardNumVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.Reward> EndReward(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Reward>(o);

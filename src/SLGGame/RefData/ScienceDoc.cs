@@ -20,16 +20,24 @@ public struct ScienceDoc : IFlatbufferObject
   public ScienceDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ScienceId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ScienceLv { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.ScienceDoc> CreateScienceDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int ScienceId = 0,
+      int ScienceLv = 0) {
+    builder.StartTable(3);
+    ScienceDoc.AddScienceLv(builder, ScienceLv);
+    ScienceDoc.AddScienceId(builder, ScienceId);
     ScienceDoc.AddId(builder, Id);
     return ScienceDoc.EndScienceDoc(builder);
   }
 
-  public static void StartScienceDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartScienceDoc(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddScienceId(FlatBufferBuilder builder, int ScienceId) { builder.AddInt(1, ScienceId, 0); }
+  public static void AddScienceLv(FlatBufferBuilder builder, int ScienceLv) { builder.AddInt(2, ScienceLv, 0); }
   public static Offset<SLGGame.RefData.ScienceDoc> EndScienceDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ScienceDoc>(o);

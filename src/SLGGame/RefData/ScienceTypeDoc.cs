@@ -20,16 +20,26 @@ public struct ScienceTypeDoc : IFlatbufferObject
   public ScienceTypeDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string ScienceName { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetScienceNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetScienceNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetScienceNameArray() { return __p.__vector_as_array<byte>(6); }
 
   public static Offset<SLGGame.RefData.ScienceTypeDoc> CreateScienceTypeDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset ScienceNameOffset = default(StringOffset)) {
+    builder.StartTable(2);
+    ScienceTypeDoc.AddScienceName(builder, ScienceNameOffset);
     ScienceTypeDoc.AddId(builder, Id);
     return ScienceTypeDoc.EndScienceTypeDoc(builder);
   }
 
-  public static void StartScienceTypeDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartScienceTypeDoc(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddScienceName(FlatBufferBuilder builder, StringOffset ScienceNameOffset) { builder.AddOffset(1, ScienceNameOffset.Value, 0); }
   public static Offset<SLGGame.RefData.ScienceTypeDoc> EndScienceTypeDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ScienceTypeDoc>(o);

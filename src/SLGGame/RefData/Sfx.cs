@@ -20,16 +20,29 @@ public struct Sfx : IFlatbufferObject
   public Sfx __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructCommonResource? SfxIndex { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.StructCommonResource?)(new SLGGame.RefData.StructCommonResource()).__assign(o + __p.bb_pos, __p.bb) : null; } }
+  public SLGGame.RefData.EnumHeroModelType SfxType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumHeroModelType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumHeroModelType.None; } }
+  public SLGGame.RefData.EnumPlayPos PlayPos { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumPlayPos)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumPlayPos.None; } }
+  public SLGGame.RefData.EnumSfxRangePosType PlayRangePos { get { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.EnumSfxRangePosType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumSfxRangePosType.None; } }
+  public bool FollowActorRotate { get { int o = __p.__offset(14); return o != 0 ? 0!=__p.bb.Get(o + __p.bb_pos) : (bool)false; } }
+  public bool BreakActorPos { get { int o = __p.__offset(16); return o != 0 ? 0!=__p.bb.Get(o + __p.bb_pos) : (bool)false; } }
+  public float Duration { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
+  public int AudioId { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int MaxCacheCount { get { int o = __p.__offset(22); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int MinCacheCount { get { int o = __p.__offset(24); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
-  public static Offset<SLGGame.RefData.Sfx> CreateSfx(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
-    Sfx.AddId(builder, Id);
-    return Sfx.EndSfx(builder);
-  }
-
-  public static void StartSfx(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartSfx(FlatBufferBuilder builder) { builder.StartTable(11); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddSfxIndex(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructCommonResource> SfxIndexOffset) { builder.AddStruct(1, SfxIndexOffset.Value, 0); }
+  public static void AddSfxType(FlatBufferBuilder builder, SLGGame.RefData.EnumHeroModelType SfxType) { builder.AddSbyte(2, (sbyte)SfxType, 0); }
+  public static void AddPlayPos(FlatBufferBuilder builder, SLGGame.RefData.EnumPlayPos PlayPos) { builder.AddSbyte(3, (sbyte)PlayPos, 0); }
+  public static void AddPlayRangePos(FlatBufferBuilder builder, SLGGame.RefData.EnumSfxRangePosType PlayRangePos) { builder.AddSbyte(4, (sbyte)PlayRangePos, 0); }
+  public static void AddFollowActorRotate(FlatBufferBuilder builder, bool FollowActorRotate) { builder.AddBool(5, FollowActorRotate, false); }
+  public static void AddBreakActorPos(FlatBufferBuilder builder, bool BreakActorPos) { builder.AddBool(6, BreakActorPos, false); }
+  public static void AddDuration(FlatBufferBuilder builder, float Duration) { builder.AddFloat(7, Duration, 0.0f); }
+  public static void AddAudioId(FlatBufferBuilder builder, int AudioId) { builder.AddInt(8, AudioId, 0); }
+  public static void AddMaxCacheCount(FlatBufferBuilder builder, int MaxCacheCount) { builder.AddInt(9, MaxCacheCount, 0); }
+  public static void AddMinCacheCount(FlatBufferBuilder builder, int MinCacheCount) { builder.AddInt(10, MinCacheCount, 0); }
   public static Offset<SLGGame.RefData.Sfx> EndSfx(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Sfx>(o);

@@ -20,16 +20,30 @@ public struct Shop : IFlatbufferObject
   public Shop __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameArray() { return __p.__vector_as_array<byte>(6); }
+  public SLGGame.RefData.EnumShopType ShopType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumShopType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumShopType.None; } }
 
   public static Offset<SLGGame.RefData.Shop> CreateShop(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameOffset = default(StringOffset),
+      SLGGame.RefData.EnumShopType ShopType = SLGGame.RefData.EnumShopType.None) {
+    builder.StartTable(3);
+    Shop.AddName(builder, NameOffset);
     Shop.AddId(builder, Id);
+    Shop.AddShopType(builder, ShopType);
     return Shop.EndShop(builder);
   }
 
-  public static void StartShop(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartShop(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
+  public static void AddShopType(FlatBufferBuilder builder, SLGGame.RefData.EnumShopType ShopType) { builder.AddSbyte(2, (sbyte)ShopType, 0); }
   public static Offset<SLGGame.RefData.Shop> EndShop(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Shop>(o);

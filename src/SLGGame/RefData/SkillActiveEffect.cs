@@ -20,16 +20,72 @@ public struct SkillActiveEffect : IFlatbufferObject
   public SkillActiveEffect __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int BulletId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ActiveEffectDelayTime { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ActiveEffectList(int j) { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int ActiveEffectListLength { get { int o = __p.__offset(10); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetActiveEffectListBytes() { return __p.__vector_as_span<int>(10, 4); }
+#else
+  public ArraySegment<byte>? GetActiveEffectListBytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public int[] GetActiveEffectListArray() { return __p.__vector_as_array<int>(10); }
+  public int SelfSfxId(int j) { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int SelfSfxIdLength { get { int o = __p.__offset(12); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetSelfSfxIdBytes() { return __p.__vector_as_span<int>(12, 4); }
+#else
+  public ArraySegment<byte>? GetSelfSfxIdBytes() { return __p.__vector_as_arraysegment(12); }
+#endif
+  public int[] GetSelfSfxIdArray() { return __p.__vector_as_array<int>(12); }
+  public int TargetSfxId(int j) { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int TargetSfxIdLength { get { int o = __p.__offset(14); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetTargetSfxIdBytes() { return __p.__vector_as_span<int>(14, 4); }
+#else
+  public ArraySegment<byte>? GetTargetSfxIdBytes() { return __p.__vector_as_arraysegment(14); }
+#endif
+  public int[] GetTargetSfxIdArray() { return __p.__vector_as_array<int>(14); }
 
   public static Offset<SLGGame.RefData.SkillActiveEffect> CreateSkillActiveEffect(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int BulletId = 0,
+      int ActiveEffectDelayTime = 0,
+      VectorOffset ActiveEffectListOffset = default(VectorOffset),
+      VectorOffset SelfSfxIdOffset = default(VectorOffset),
+      VectorOffset TargetSfxIdOffset = default(VectorOffset)) {
+    builder.StartTable(6);
+    SkillActiveEffect.AddTargetSfxId(builder, TargetSfxIdOffset);
+    SkillActiveEffect.AddSelfSfxId(builder, SelfSfxIdOffset);
+    SkillActiveEffect.AddActiveEffectList(builder, ActiveEffectListOffset);
+    SkillActiveEffect.AddActiveEffectDelayTime(builder, ActiveEffectDelayTime);
+    SkillActiveEffect.AddBulletId(builder, BulletId);
     SkillActiveEffect.AddId(builder, Id);
     return SkillActiveEffect.EndSkillActiveEffect(builder);
   }
 
-  public static void StartSkillActiveEffect(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartSkillActiveEffect(FlatBufferBuilder builder) { builder.StartTable(6); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddBulletId(FlatBufferBuilder builder, int BulletId) { builder.AddInt(1, BulletId, 0); }
+  public static void AddActiveEffectDelayTime(FlatBufferBuilder builder, int ActiveEffectDelayTime) { builder.AddInt(2, ActiveEffectDelayTime, 0); }
+  public static void AddActiveEffectList(FlatBufferBuilder builder, VectorOffset ActiveEffectListOffset) { builder.AddOffset(3, ActiveEffectListOffset.Value, 0); }
+  public static VectorOffset CreateActiveEffectListVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateActiveEffectListVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateActiveEffectListVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateActiveEffectListVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartActiveEffectListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddSelfSfxId(FlatBufferBuilder builder, VectorOffset SelfSfxIdOffset) { builder.AddOffset(4, SelfSfxIdOffset.Value, 0); }
+  public static VectorOffset CreateSelfSfxIdVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateSelfSfxIdVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateSelfSfxIdVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateSelfSfxIdVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartSelfSfxIdVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddTargetSfxId(FlatBufferBuilder builder, VectorOffset TargetSfxIdOffset) { builder.AddOffset(5, TargetSfxIdOffset.Value, 0); }
+  public static VectorOffset CreateTargetSfxIdVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateTargetSfxIdVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateTargetSfxIdVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateTargetSfxIdVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartTargetSfxIdVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.SkillActiveEffect> EndSkillActiveEffect(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.SkillActiveEffect>(o);

@@ -20,16 +20,20 @@ public struct SkillActiveEffectGroup : IFlatbufferObject
   public SkillActiveEffectGroup __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int TriggerTime { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.SkillActiveEffectGroup> CreateSkillActiveEffectGroup(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int TriggerTime = 0) {
+    builder.StartTable(2);
+    SkillActiveEffectGroup.AddTriggerTime(builder, TriggerTime);
     SkillActiveEffectGroup.AddId(builder, Id);
     return SkillActiveEffectGroup.EndSkillActiveEffectGroup(builder);
   }
 
-  public static void StartSkillActiveEffectGroup(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartSkillActiveEffectGroup(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddTriggerTime(FlatBufferBuilder builder, int TriggerTime) { builder.AddInt(1, TriggerTime, 0); }
   public static Offset<SLGGame.RefData.SkillActiveEffectGroup> EndSkillActiveEffectGroup(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.SkillActiveEffectGroup>(o);

@@ -20,16 +20,96 @@ public struct SkillLevel : IFlatbufferObject
   public SkillLevel __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Name { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetNameArray() { return __p.__vector_as_array<byte>(6); }
+  public int Level { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Desc { get { int o = __p.__offset(10); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetDescBytes() { return __p.__vector_as_span<byte>(10, 1); }
+#else
+  public ArraySegment<byte>? GetDescBytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public byte[] GetDescArray() { return __p.__vector_as_array<byte>(10); }
+  public int DescArgs(int j) { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int DescArgsLength { get { int o = __p.__offset(12); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetDescArgsBytes() { return __p.__vector_as_span<int>(12, 4); }
+#else
+  public ArraySegment<byte>? GetDescArgsBytes() { return __p.__vector_as_arraysegment(12); }
+#endif
+  public int[] GetDescArgsArray() { return __p.__vector_as_array<int>(12); }
+  public SLGGame.RefData.StructGuildFlag? Icon(int j) { int o = __p.__offset(14); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int IconLength { get { int o = __p.__offset(14); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public string ActionName { get { int o = __p.__offset(16); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetActionNameBytes() { return __p.__vector_as_span<byte>(16, 1); }
+#else
+  public ArraySegment<byte>? GetActionNameBytes() { return __p.__vector_as_arraysegment(16); }
+#endif
+  public byte[] GetActionNameArray() { return __p.__vector_as_array<byte>(16); }
+  public int ActionTime { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int CastDistance { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int IntoSkillTriggerEffect(int j) { int o = __p.__offset(22); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int IntoSkillTriggerEffectLength { get { int o = __p.__offset(22); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetIntoSkillTriggerEffectBytes() { return __p.__vector_as_span<int>(22, 4); }
+#else
+  public ArraySegment<byte>? GetIntoSkillTriggerEffectBytes() { return __p.__vector_as_arraysegment(22); }
+#endif
+  public int[] GetIntoSkillTriggerEffectArray() { return __p.__vector_as_array<int>(22); }
 
   public static Offset<SLGGame.RefData.SkillLevel> CreateSkillLevel(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset NameOffset = default(StringOffset),
+      int Level = 0,
+      StringOffset DescOffset = default(StringOffset),
+      VectorOffset DescArgsOffset = default(VectorOffset),
+      VectorOffset IconOffset = default(VectorOffset),
+      StringOffset ActionNameOffset = default(StringOffset),
+      int ActionTime = 0,
+      int CastDistance = 0,
+      VectorOffset IntoSkillTriggerEffectOffset = default(VectorOffset)) {
+    builder.StartTable(10);
+    SkillLevel.AddIntoSkillTriggerEffect(builder, IntoSkillTriggerEffectOffset);
+    SkillLevel.AddCastDistance(builder, CastDistance);
+    SkillLevel.AddActionTime(builder, ActionTime);
+    SkillLevel.AddActionName(builder, ActionNameOffset);
+    SkillLevel.AddIcon(builder, IconOffset);
+    SkillLevel.AddDescArgs(builder, DescArgsOffset);
+    SkillLevel.AddDesc(builder, DescOffset);
+    SkillLevel.AddLevel(builder, Level);
+    SkillLevel.AddName(builder, NameOffset);
     SkillLevel.AddId(builder, Id);
     return SkillLevel.EndSkillLevel(builder);
   }
 
-  public static void StartSkillLevel(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartSkillLevel(FlatBufferBuilder builder) { builder.StartTable(10); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
+  public static void AddLevel(FlatBufferBuilder builder, int Level) { builder.AddInt(2, Level, 0); }
+  public static void AddDesc(FlatBufferBuilder builder, StringOffset DescOffset) { builder.AddOffset(3, DescOffset.Value, 0); }
+  public static void AddDescArgs(FlatBufferBuilder builder, VectorOffset DescArgsOffset) { builder.AddOffset(4, DescArgsOffset.Value, 0); }
+  public static VectorOffset CreateDescArgsVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateDescArgsVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateDescArgsVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateDescArgsVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartDescArgsVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddIcon(FlatBufferBuilder builder, VectorOffset IconOffset) { builder.AddOffset(5, IconOffset.Value, 0); }
+  public static void StartIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddActionName(FlatBufferBuilder builder, StringOffset ActionNameOffset) { builder.AddOffset(6, ActionNameOffset.Value, 0); }
+  public static void AddActionTime(FlatBufferBuilder builder, int ActionTime) { builder.AddInt(7, ActionTime, 0); }
+  public static void AddCastDistance(FlatBufferBuilder builder, int CastDistance) { builder.AddInt(8, CastDistance, 0); }
+  public static void AddIntoSkillTriggerEffect(FlatBufferBuilder builder, VectorOffset IntoSkillTriggerEffectOffset) { builder.AddOffset(9, IntoSkillTriggerEffectOffset.Value, 0); }
+  public static VectorOffset CreateIntoSkillTriggerEffectVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateIntoSkillTriggerEffectVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateIntoSkillTriggerEffectVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateIntoSkillTriggerEffectVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartIntoSkillTriggerEffectVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.SkillLevel> EndSkillLevel(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.SkillLevel>(o);

@@ -20,16 +20,52 @@ public struct SkillTriggerEffect : IFlatbufferObject
   public SkillTriggerEffect __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int TriggerEffectDelayTime { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int TriggerEffectList(int j) { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int TriggerEffectListLength { get { int o = __p.__offset(8); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetTriggerEffectListBytes() { return __p.__vector_as_span<int>(8, 4); }
+#else
+  public ArraySegment<byte>? GetTriggerEffectListBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public int[] GetTriggerEffectListArray() { return __p.__vector_as_array<int>(8); }
+  public int PlaySfxIdList(int j) { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int PlaySfxIdListLength { get { int o = __p.__offset(10); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetPlaySfxIdListBytes() { return __p.__vector_as_span<int>(10, 4); }
+#else
+  public ArraySegment<byte>? GetPlaySfxIdListBytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public int[] GetPlaySfxIdListArray() { return __p.__vector_as_array<int>(10); }
 
   public static Offset<SLGGame.RefData.SkillTriggerEffect> CreateSkillTriggerEffect(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int TriggerEffectDelayTime = 0,
+      VectorOffset TriggerEffectListOffset = default(VectorOffset),
+      VectorOffset PlaySfxIdListOffset = default(VectorOffset)) {
+    builder.StartTable(4);
+    SkillTriggerEffect.AddPlaySfxIdList(builder, PlaySfxIdListOffset);
+    SkillTriggerEffect.AddTriggerEffectList(builder, TriggerEffectListOffset);
+    SkillTriggerEffect.AddTriggerEffectDelayTime(builder, TriggerEffectDelayTime);
     SkillTriggerEffect.AddId(builder, Id);
     return SkillTriggerEffect.EndSkillTriggerEffect(builder);
   }
 
-  public static void StartSkillTriggerEffect(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartSkillTriggerEffect(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddTriggerEffectDelayTime(FlatBufferBuilder builder, int TriggerEffectDelayTime) { builder.AddInt(1, TriggerEffectDelayTime, 0); }
+  public static void AddTriggerEffectList(FlatBufferBuilder builder, VectorOffset TriggerEffectListOffset) { builder.AddOffset(2, TriggerEffectListOffset.Value, 0); }
+  public static VectorOffset CreateTriggerEffectListVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateTriggerEffectListVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateTriggerEffectListVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateTriggerEffectListVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartTriggerEffectListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddPlaySfxIdList(FlatBufferBuilder builder, VectorOffset PlaySfxIdListOffset) { builder.AddOffset(3, PlaySfxIdListOffset.Value, 0); }
+  public static VectorOffset CreatePlaySfxIdListVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreatePlaySfxIdListVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreatePlaySfxIdListVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreatePlaySfxIdListVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartPlaySfxIdListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.SkillTriggerEffect> EndSkillTriggerEffect(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.SkillTriggerEffect>(o);

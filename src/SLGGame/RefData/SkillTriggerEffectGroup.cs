@@ -20,16 +20,20 @@ public struct SkillTriggerEffectGroup : IFlatbufferObject
   public SkillTriggerEffectGroup __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumSkillTriggerType TriggerType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumSkillTriggerType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumSkillTriggerType.None; } }
 
   public static Offset<SLGGame.RefData.SkillTriggerEffectGroup> CreateSkillTriggerEffectGroup(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumSkillTriggerType TriggerType = SLGGame.RefData.EnumSkillTriggerType.None) {
+    builder.StartTable(2);
     SkillTriggerEffectGroup.AddId(builder, Id);
+    SkillTriggerEffectGroup.AddTriggerType(builder, TriggerType);
     return SkillTriggerEffectGroup.EndSkillTriggerEffectGroup(builder);
   }
 
-  public static void StartSkillTriggerEffectGroup(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartSkillTriggerEffectGroup(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddTriggerType(FlatBufferBuilder builder, SLGGame.RefData.EnumSkillTriggerType TriggerType) { builder.AddSbyte(1, (sbyte)TriggerType, 0); }
   public static Offset<SLGGame.RefData.SkillTriggerEffectGroup> EndSkillTriggerEffectGroup(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.SkillTriggerEffectGroup>(o);

@@ -20,16 +20,34 @@ public struct SoliderDoc : IFlatbufferObject
   public SoliderDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int LevelScienceId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RecruitSpeed { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ProductPram { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructItemCost? CruitCost(int j) { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.StructItemCost?)(new SLGGame.RefData.StructItemCost()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int CruitCostLength { get { int o = __p.__offset(12); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.SoliderDoc> CreateSoliderDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int LevelScienceId = 0,
+      int RecruitSpeed = 0,
+      int ProductPram = 0,
+      VectorOffset CruitCostOffset = default(VectorOffset)) {
+    builder.StartTable(5);
+    SoliderDoc.AddCruitCost(builder, CruitCostOffset);
+    SoliderDoc.AddProductPram(builder, ProductPram);
+    SoliderDoc.AddRecruitSpeed(builder, RecruitSpeed);
+    SoliderDoc.AddLevelScienceId(builder, LevelScienceId);
     SoliderDoc.AddId(builder, Id);
     return SoliderDoc.EndSoliderDoc(builder);
   }
 
-  public static void StartSoliderDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartSoliderDoc(FlatBufferBuilder builder) { builder.StartTable(5); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddLevelScienceId(FlatBufferBuilder builder, int LevelScienceId) { builder.AddInt(1, LevelScienceId, 0); }
+  public static void AddRecruitSpeed(FlatBufferBuilder builder, int RecruitSpeed) { builder.AddInt(2, RecruitSpeed, 0); }
+  public static void AddProductPram(FlatBufferBuilder builder, int ProductPram) { builder.AddInt(3, ProductPram, 0); }
+  public static void AddCruitCost(FlatBufferBuilder builder, VectorOffset CruitCostOffset) { builder.AddOffset(4, CruitCostOffset.Value, 0); }
+  public static void StartCruitCostVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.SoliderDoc> EndSoliderDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.SoliderDoc>(o);

@@ -20,16 +20,20 @@ public struct SpeedUp : IFlatbufferObject
   public SpeedUp __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Time { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.SpeedUp> CreateSpeedUp(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int Time = 0) {
+    builder.StartTable(2);
+    SpeedUp.AddTime(builder, Time);
     SpeedUp.AddId(builder, Id);
     return SpeedUp.EndSpeedUp(builder);
   }
 
-  public static void StartSpeedUp(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartSpeedUp(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddTime(FlatBufferBuilder builder, int Time) { builder.AddInt(1, Time, 0); }
   public static Offset<SLGGame.RefData.SpeedUp> EndSpeedUp(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.SpeedUp>(o);

@@ -17,11 +17,13 @@ public struct StructRewardItem : IFlatbufferObject
   public StructRewardItem __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int ItemList { get { return __p.bb.GetInt(__p.bb_pos + 0); } }
-  public int ItemNum { get { return __p.bb.GetInt(__p.bb_pos + 4); } }
+  public int ItemNumMin { get { return __p.bb.GetInt(__p.bb_pos + 4); } }
+  public int ItemNumMax { get { return __p.bb.GetInt(__p.bb_pos + 8); } }
 
-  public static Offset<SLGGame.RefData.StructRewardItem> CreateStructRewardItem(FlatBufferBuilder builder, int ItemList, int ItemNum) {
-    builder.Prep(4, 8);
-    builder.PutInt(ItemNum);
+  public static Offset<SLGGame.RefData.StructRewardItem> CreateStructRewardItem(FlatBufferBuilder builder, int ItemList, int ItemNumMin, int ItemNumMax) {
+    builder.Prep(4, 12);
+    builder.PutInt(ItemNumMax);
+    builder.PutInt(ItemNumMin);
     builder.PutInt(ItemList);
     return new Offset<SLGGame.RefData.StructRewardItem>(builder.Offset);
   }

@@ -20,16 +20,20 @@ public struct TaskListDoc : IFlatbufferObject
   public TaskListDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumTagType TaskMainType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumTagType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumTagType.None; } }
 
   public static Offset<SLGGame.RefData.TaskListDoc> CreateTaskListDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumTagType TaskMainType = SLGGame.RefData.EnumTagType.None) {
+    builder.StartTable(2);
     TaskListDoc.AddId(builder, Id);
+    TaskListDoc.AddTaskMainType(builder, TaskMainType);
     return TaskListDoc.EndTaskListDoc(builder);
   }
 
-  public static void StartTaskListDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartTaskListDoc(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddTaskMainType(FlatBufferBuilder builder, SLGGame.RefData.EnumTagType TaskMainType) { builder.AddSbyte(1, (sbyte)TaskMainType, 0); }
   public static Offset<SLGGame.RefData.TaskListDoc> EndTaskListDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.TaskListDoc>(o);

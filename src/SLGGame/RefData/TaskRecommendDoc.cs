@@ -20,16 +20,20 @@ public struct TaskRecommendDoc : IFlatbufferObject
   public TaskRecommendDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int TaskId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.TaskRecommendDoc> CreateTaskRecommendDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int TaskId = 0) {
+    builder.StartTable(2);
+    TaskRecommendDoc.AddTaskId(builder, TaskId);
     TaskRecommendDoc.AddId(builder, Id);
     return TaskRecommendDoc.EndTaskRecommendDoc(builder);
   }
 
-  public static void StartTaskRecommendDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartTaskRecommendDoc(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddTaskId(FlatBufferBuilder builder, int TaskId) { builder.AddInt(1, TaskId, 0); }
   public static Offset<SLGGame.RefData.TaskRecommendDoc> EndTaskRecommendDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.TaskRecommendDoc>(o);

@@ -20,16 +20,30 @@ public struct TriggerDialogueDoc : IFlatbufferObject
   public TriggerDialogueDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string ConditionGroupObj { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetConditionGroupObjBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetConditionGroupObjBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetConditionGroupObjArray() { return __p.__vector_as_array<byte>(6); }
+  public int TalkId { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.TriggerDialogueDoc> CreateTriggerDialogueDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset ConditionGroupObjOffset = default(StringOffset),
+      int TalkId = 0) {
+    builder.StartTable(3);
+    TriggerDialogueDoc.AddTalkId(builder, TalkId);
+    TriggerDialogueDoc.AddConditionGroupObj(builder, ConditionGroupObjOffset);
     TriggerDialogueDoc.AddId(builder, Id);
     return TriggerDialogueDoc.EndTriggerDialogueDoc(builder);
   }
 
-  public static void StartTriggerDialogueDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartTriggerDialogueDoc(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddConditionGroupObj(FlatBufferBuilder builder, StringOffset ConditionGroupObjOffset) { builder.AddOffset(1, ConditionGroupObjOffset.Value, 0); }
+  public static void AddTalkId(FlatBufferBuilder builder, int TalkId) { builder.AddInt(2, TalkId, 0); }
   public static Offset<SLGGame.RefData.TriggerDialogueDoc> EndTriggerDialogueDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.TriggerDialogueDoc>(o);

@@ -20,16 +20,54 @@ public struct Tutorial : IFlatbufferObject
   public Tutorial __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string ConditionGroupObj { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetConditionGroupObjBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetConditionGroupObjBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetConditionGroupObjArray() { return __p.__vector_as_array<byte>(6); }
+  public string TutorialInfo { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetTutorialInfoBytes() { return __p.__vector_as_span<byte>(8, 1); }
+#else
+  public ArraySegment<byte>? GetTutorialInfoBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public byte[] GetTutorialInfoArray() { return __p.__vector_as_array<byte>(8); }
+  public string EndNodeId { get { int o = __p.__offset(10); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetEndNodeIdBytes() { return __p.__vector_as_span<byte>(10, 1); }
+#else
+  public ArraySegment<byte>? GetEndNodeIdBytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public byte[] GetEndNodeIdArray() { return __p.__vector_as_array<byte>(10); }
+  public int IsDisenable { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int EndId { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.Tutorial> CreateTutorial(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset ConditionGroupObjOffset = default(StringOffset),
+      StringOffset TutorialInfoOffset = default(StringOffset),
+      StringOffset EndNodeIdOffset = default(StringOffset),
+      int IsDisenable = 0,
+      int EndId = 0) {
+    builder.StartTable(6);
+    Tutorial.AddEndId(builder, EndId);
+    Tutorial.AddIsDisenable(builder, IsDisenable);
+    Tutorial.AddEndNodeId(builder, EndNodeIdOffset);
+    Tutorial.AddTutorialInfo(builder, TutorialInfoOffset);
+    Tutorial.AddConditionGroupObj(builder, ConditionGroupObjOffset);
     Tutorial.AddId(builder, Id);
     return Tutorial.EndTutorial(builder);
   }
 
-  public static void StartTutorial(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartTutorial(FlatBufferBuilder builder) { builder.StartTable(6); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddConditionGroupObj(FlatBufferBuilder builder, StringOffset ConditionGroupObjOffset) { builder.AddOffset(1, ConditionGroupObjOffset.Value, 0); }
+  public static void AddTutorialInfo(FlatBufferBuilder builder, StringOffset TutorialInfoOffset) { builder.AddOffset(2, TutorialInfoOffset.Value, 0); }
+  public static void AddEndNodeId(FlatBufferBuilder builder, StringOffset EndNodeIdOffset) { builder.AddOffset(3, EndNodeIdOffset.Value, 0); }
+  public static void AddIsDisenable(FlatBufferBuilder builder, int IsDisenable) { builder.AddInt(4, IsDisenable, 0); }
+  public static void AddEndId(FlatBufferBuilder builder, int EndId) { builder.AddInt(5, EndId, 0); }
   public static Offset<SLGGame.RefData.Tutorial> EndTutorial(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Tutorial>(o);

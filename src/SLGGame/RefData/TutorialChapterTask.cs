@@ -20,16 +20,26 @@ public struct TutorialChapterTask : IFlatbufferObject
   public TutorialChapterTask __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string TutorialChapterName { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetTutorialChapterNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetTutorialChapterNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetTutorialChapterNameArray() { return __p.__vector_as_array<byte>(6); }
 
   public static Offset<SLGGame.RefData.TutorialChapterTask> CreateTutorialChapterTask(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset TutorialChapterNameOffset = default(StringOffset)) {
+    builder.StartTable(2);
+    TutorialChapterTask.AddTutorialChapterName(builder, TutorialChapterNameOffset);
     TutorialChapterTask.AddId(builder, Id);
     return TutorialChapterTask.EndTutorialChapterTask(builder);
   }
 
-  public static void StartTutorialChapterTask(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartTutorialChapterTask(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddTutorialChapterName(FlatBufferBuilder builder, StringOffset TutorialChapterNameOffset) { builder.AddOffset(1, TutorialChapterNameOffset.Value, 0); }
   public static Offset<SLGGame.RefData.TutorialChapterTask> EndTutorialChapterTask(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.TutorialChapterTask>(o);

@@ -20,16 +20,66 @@ public struct TutorialEdge : IFlatbufferObject
   public TutorialEdge __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string StartNodeId { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetStartNodeIdBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetStartNodeIdBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetStartNodeIdArray() { return __p.__vector_as_array<byte>(6); }
+  public string EndNodeId { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetEndNodeIdBytes() { return __p.__vector_as_span<byte>(8, 1); }
+#else
+  public ArraySegment<byte>? GetEndNodeIdBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public byte[] GetEndNodeIdArray() { return __p.__vector_as_array<byte>(8); }
+  public string TutorialInfo { get { int o = __p.__offset(10); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetTutorialInfoBytes() { return __p.__vector_as_span<byte>(10, 1); }
+#else
+  public ArraySegment<byte>? GetTutorialInfoBytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public byte[] GetTutorialInfoArray() { return __p.__vector_as_array<byte>(10); }
+  public string DetailPath { get { int o = __p.__offset(12); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetDetailPathBytes() { return __p.__vector_as_span<byte>(12, 1); }
+#else
+  public ArraySegment<byte>? GetDetailPathBytes() { return __p.__vector_as_arraysegment(12); }
+#endif
+  public byte[] GetDetailPathArray() { return __p.__vector_as_array<byte>(12); }
+  public string ClickEvent { get { int o = __p.__offset(14); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetClickEventBytes() { return __p.__vector_as_span<byte>(14, 1); }
+#else
+  public ArraySegment<byte>? GetClickEventBytes() { return __p.__vector_as_arraysegment(14); }
+#endif
+  public byte[] GetClickEventArray() { return __p.__vector_as_array<byte>(14); }
 
   public static Offset<SLGGame.RefData.TutorialEdge> CreateTutorialEdge(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset StartNodeIdOffset = default(StringOffset),
+      StringOffset EndNodeIdOffset = default(StringOffset),
+      StringOffset TutorialInfoOffset = default(StringOffset),
+      StringOffset DetailPathOffset = default(StringOffset),
+      StringOffset ClickEventOffset = default(StringOffset)) {
+    builder.StartTable(6);
+    TutorialEdge.AddClickEvent(builder, ClickEventOffset);
+    TutorialEdge.AddDetailPath(builder, DetailPathOffset);
+    TutorialEdge.AddTutorialInfo(builder, TutorialInfoOffset);
+    TutorialEdge.AddEndNodeId(builder, EndNodeIdOffset);
+    TutorialEdge.AddStartNodeId(builder, StartNodeIdOffset);
     TutorialEdge.AddId(builder, Id);
     return TutorialEdge.EndTutorialEdge(builder);
   }
 
-  public static void StartTutorialEdge(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartTutorialEdge(FlatBufferBuilder builder) { builder.StartTable(6); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddStartNodeId(FlatBufferBuilder builder, StringOffset StartNodeIdOffset) { builder.AddOffset(1, StartNodeIdOffset.Value, 0); }
+  public static void AddEndNodeId(FlatBufferBuilder builder, StringOffset EndNodeIdOffset) { builder.AddOffset(2, EndNodeIdOffset.Value, 0); }
+  public static void AddTutorialInfo(FlatBufferBuilder builder, StringOffset TutorialInfoOffset) { builder.AddOffset(3, TutorialInfoOffset.Value, 0); }
+  public static void AddDetailPath(FlatBufferBuilder builder, StringOffset DetailPathOffset) { builder.AddOffset(4, DetailPathOffset.Value, 0); }
+  public static void AddClickEvent(FlatBufferBuilder builder, StringOffset ClickEventOffset) { builder.AddOffset(5, ClickEventOffset.Value, 0); }
   public static Offset<SLGGame.RefData.TutorialEdge> EndTutorialEdge(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.TutorialEdge>(o);

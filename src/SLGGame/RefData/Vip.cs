@@ -20,16 +20,70 @@ public struct Vip : IFlatbufferObject
   public Vip __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string VipName { get { int o = __p.__offset(6); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetVipNameBytes() { return __p.__vector_as_span<byte>(6, 1); }
+#else
+  public ArraySegment<byte>? GetVipNameBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public byte[] GetVipNameArray() { return __p.__vector_as_array<byte>(6); }
+  public SLGGame.RefData.StructGuildFlag? Icon(int j) { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int IconLength { get { int o = __p.__offset(8); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int VipEnergyLimit { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int VipWarTokenLimit { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int VipHuntTokenLimit { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string VipPrivilegeType(int j) { int o = __p.__offset(16); return o != 0 ? __p.__string(__p.__vector(o) + j * 4) : null; }
+  public int VipPrivilegeTypeLength { get { int o = __p.__offset(16); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int VipPrivilegeValue(int j) { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int VipPrivilegeValueLength { get { int o = __p.__offset(18); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetVipPrivilegeValueBytes() { return __p.__vector_as_span<int>(18, 4); }
+#else
+  public ArraySegment<byte>? GetVipPrivilegeValueBytes() { return __p.__vector_as_arraysegment(18); }
+#endif
+  public int[] GetVipPrivilegeValueArray() { return __p.__vector_as_array<int>(18); }
 
   public static Offset<SLGGame.RefData.Vip> CreateVip(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      StringOffset VipNameOffset = default(StringOffset),
+      VectorOffset IconOffset = default(VectorOffset),
+      int VipEnergyLimit = 0,
+      int VipWarTokenLimit = 0,
+      int VipHuntTokenLimit = 0,
+      VectorOffset VipPrivilegeTypeOffset = default(VectorOffset),
+      VectorOffset VipPrivilegeValueOffset = default(VectorOffset)) {
+    builder.StartTable(8);
+    Vip.AddVipPrivilegeValue(builder, VipPrivilegeValueOffset);
+    Vip.AddVipPrivilegeType(builder, VipPrivilegeTypeOffset);
+    Vip.AddVipHuntTokenLimit(builder, VipHuntTokenLimit);
+    Vip.AddVipWarTokenLimit(builder, VipWarTokenLimit);
+    Vip.AddVipEnergyLimit(builder, VipEnergyLimit);
+    Vip.AddIcon(builder, IconOffset);
+    Vip.AddVipName(builder, VipNameOffset);
     Vip.AddId(builder, Id);
     return Vip.EndVip(builder);
   }
 
-  public static void StartVip(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartVip(FlatBufferBuilder builder) { builder.StartTable(8); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddVipName(FlatBufferBuilder builder, StringOffset VipNameOffset) { builder.AddOffset(1, VipNameOffset.Value, 0); }
+  public static void AddIcon(FlatBufferBuilder builder, VectorOffset IconOffset) { builder.AddOffset(2, IconOffset.Value, 0); }
+  public static void StartIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddVipEnergyLimit(FlatBufferBuilder builder, int VipEnergyLimit) { builder.AddInt(3, VipEnergyLimit, 0); }
+  public static void AddVipWarTokenLimit(FlatBufferBuilder builder, int VipWarTokenLimit) { builder.AddInt(4, VipWarTokenLimit, 0); }
+  public static void AddVipHuntTokenLimit(FlatBufferBuilder builder, int VipHuntTokenLimit) { builder.AddInt(5, VipHuntTokenLimit, 0); }
+  public static void AddVipPrivilegeType(FlatBufferBuilder builder, VectorOffset VipPrivilegeTypeOffset) { builder.AddOffset(6, VipPrivilegeTypeOffset.Value, 0); }
+  public static VectorOffset CreateVipPrivilegeTypeVector(FlatBufferBuilder builder, StringOffset[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddOffset(data[i].Value); return builder.EndVector(); }
+  public static VectorOffset CreateVipPrivilegeTypeVectorBlock(FlatBufferBuilder builder, StringOffset[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateVipPrivilegeTypeVectorBlock(FlatBufferBuilder builder, ArraySegment<StringOffset> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateVipPrivilegeTypeVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<StringOffset>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartVipPrivilegeTypeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddVipPrivilegeValue(FlatBufferBuilder builder, VectorOffset VipPrivilegeValueOffset) { builder.AddOffset(7, VipPrivilegeValueOffset.Value, 0); }
+  public static VectorOffset CreateVipPrivilegeValueVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateVipPrivilegeValueVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateVipPrivilegeValueVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateVipPrivilegeValueVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartVipPrivilegeValueVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.Vip> EndVip(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Vip>(o);
