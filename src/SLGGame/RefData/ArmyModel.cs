@@ -202,6 +202,30 @@ namespace SLGGame.RefData
         /// 领主技能等级
         /// </summary>
         skillLevel=41,
+        // The names the hero attributes go by in BattleController (same values).
+        force = strength,
+        wit = intellect,
+        soldier = troops,
+        phyAtk = heroPhyAtk,
+        magAtk = heroMagAtk,
+        phyDef = heroPhyDef,
+        magDef = heroMagDef,
+        speed = moveSpeed,
+        dodge = dodgeValue,
+        crit = critValue,
+        accuracy = percisionValue,
+        decrit = critResistValue,
+        critHurtUp = critDamagePer,
+        physDamageUp = physDmgBounus,
+        physDamageDown = physDmgReduction,
+        magDamageUp = magicDmgBounus,
+        magDamageDown = magicDmgReduction,
+        normalAtkDamageUp = normalAtkDmgBounus,
+        normalAtkDamageDown = normalAtkDmgReduction,
+        skillDamageUp = skillDmgBounus,
+        skillDamageDown = skillDmgReduction,
+        finalDamageUp = finalDmgBounus,
+        finalDamageDown = finalDmgReduction,
     }
 
 }
