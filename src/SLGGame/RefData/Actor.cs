@@ -32,7 +32,7 @@ public struct Actor : IFlatbufferObject
   public SLGGame.RefData.EnumArmyKindType ArmyKindtype { get { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.EnumArmyKindType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumArmyKindType.None; } }
   public int ArmyType { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public int ArmyNum { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
-  public sbyte HeroAttackType { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetSbyte(o + __p.bb_pos) : (sbyte)0; } }
+  public SLGGame.RefData.EnumHeroAttackType HeroAttackType { get { int o = __p.__offset(18); return o != 0 ? (SLGGame.RefData.EnumHeroAttackType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumHeroAttackType.None; } }
   public SLGGame.RefData.EnumHeroQuality HeroQuality { get { int o = __p.__offset(20); return o != 0 ? (SLGGame.RefData.EnumHeroQuality)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumHeroQuality.None; } }
   public SLGGame.RefData.StructGuildFlag? Icon { get { int o = __p.__offset(22); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(o + __p.bb_pos, __p.bb) : null; } }
   public int NewModel { get { int o = __p.__offset(24); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
@@ -60,7 +60,7 @@ public struct Actor : IFlatbufferObject
   public static void AddArmyKindtype(FlatBufferBuilder builder, SLGGame.RefData.EnumArmyKindType ArmyKindtype) { builder.AddSbyte(4, (sbyte)ArmyKindtype, 0); }
   public static void AddArmyType(FlatBufferBuilder builder, int ArmyType) { builder.AddInt(5, ArmyType, 0); }
   public static void AddArmyNum(FlatBufferBuilder builder, int ArmyNum) { builder.AddInt(6, ArmyNum, 0); }
-  public static void AddHeroAttackType(FlatBufferBuilder builder, sbyte HeroAttackType) { builder.AddSbyte(7, HeroAttackType, 0); }
+  public static void AddHeroAttackType(FlatBufferBuilder builder, SLGGame.RefData.EnumHeroAttackType HeroAttackType) { builder.AddSbyte(7, (sbyte)HeroAttackType, 0); }
   public static void AddHeroQuality(FlatBufferBuilder builder, SLGGame.RefData.EnumHeroQuality HeroQuality) { builder.AddSbyte(8, (sbyte)HeroQuality, 0); }
   public static void AddIcon(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructGuildFlag> IconOffset) { builder.AddStruct(9, IconOffset.Value, 0); }
   public static void AddNewModel(FlatBufferBuilder builder, int NewModel) { builder.AddInt(10, NewModel, 0); }

@@ -20,16 +20,11 @@ public struct BuffIcon : IFlatbufferObject
   public BuffIcon __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructGuildFlag? Icon { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(o + __p.bb_pos, __p.bb) : null; } }
 
-  public static Offset<SLGGame.RefData.BuffIcon> CreateBuffIcon(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
-    BuffIcon.AddId(builder, Id);
-    return BuffIcon.EndBuffIcon(builder);
-  }
-
-  public static void StartBuffIcon(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartBuffIcon(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddIcon(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructGuildFlag> IconOffset) { builder.AddStruct(1, IconOffset.Value, 0); }
   public static Offset<SLGGame.RefData.BuffIcon> EndBuffIcon(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.BuffIcon>(o);

@@ -20,16 +20,20 @@ public struct BuildingSoldiers : IFlatbufferObject
   public BuildingSoldiers __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ProductionMaxLimit { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.BuildingSoldiers> CreateBuildingSoldiers(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int ProductionMaxLimit = 0) {
+    builder.StartTable(2);
+    BuildingSoldiers.AddProductionMaxLimit(builder, ProductionMaxLimit);
     BuildingSoldiers.AddId(builder, Id);
     return BuildingSoldiers.EndBuildingSoldiers(builder);
   }
 
-  public static void StartBuildingSoldiers(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartBuildingSoldiers(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddProductionMaxLimit(FlatBufferBuilder builder, int ProductionMaxLimit) { builder.AddInt(1, ProductionMaxLimit, 0); }
   public static Offset<SLGGame.RefData.BuildingSoldiers> EndBuildingSoldiers(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.BuildingSoldiers>(o);

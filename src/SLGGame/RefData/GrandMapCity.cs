@@ -34,8 +34,18 @@ public struct GrandMapCity : IFlatbufferObject
   public int OffsetX { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public int OffsetY { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public int Occupy { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
-  public SLGGame.RefData.StructGuildFlag? SpriteName(int j) { int o = __p.__offset(22); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
-  public int SpriteNameLength { get { int o = __p.__offset(22); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int PowerValue { get { int o = __p.__offset(22); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int CityScience { get { int o = __p.__offset(24); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int VisitRewards(int j) { int o = __p.__offset(26); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int VisitRewardsLength { get { int o = __p.__offset(26); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetVisitRewardsBytes() { return __p.__vector_as_span<int>(26, 4); }
+#else
+  public ArraySegment<byte>? GetVisitRewardsBytes() { return __p.__vector_as_arraysegment(26); }
+#endif
+  public int[] GetVisitRewardsArray() { return __p.__vector_as_array<int>(26); }
+  public SLGGame.RefData.StructGuildFlag? SpriteName(int j) { int o = __p.__offset(28); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int SpriteNameLength { get { int o = __p.__offset(28); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.GrandMapCity> CreateGrandMapCity(FlatBufferBuilder builder,
       int Id = 0,
@@ -47,9 +57,15 @@ public struct GrandMapCity : IFlatbufferObject
       int OffsetX = 0,
       int OffsetY = 0,
       int Occupy = 0,
+      int PowerValue = 0,
+      int CityScience = 0,
+      VectorOffset VisitRewardsOffset = default(VectorOffset),
       VectorOffset SpriteNameOffset = default(VectorOffset)) {
-    builder.StartTable(10);
+    builder.StartTable(13);
     GrandMapCity.AddSpriteName(builder, SpriteNameOffset);
+    GrandMapCity.AddVisitRewards(builder, VisitRewardsOffset);
+    GrandMapCity.AddCityScience(builder, CityScience);
+    GrandMapCity.AddPowerValue(builder, PowerValue);
     GrandMapCity.AddOccupy(builder, Occupy);
     GrandMapCity.AddOffsetY(builder, OffsetY);
     GrandMapCity.AddOffsetX(builder, OffsetX);
@@ -62,7 +78,7 @@ public struct GrandMapCity : IFlatbufferObject
     return GrandMapCity.EndGrandMapCity(builder);
   }
 
-  public static void StartGrandMapCity(FlatBufferBuilder builder) { builder.StartTable(10); }
+  public static void StartGrandMapCity(FlatBufferBuilder builder) { builder.StartTable(13); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
   public static void AddCityType(FlatBufferBuilder builder, SLGGame.RefData.EnumCityType CityType) { builder.AddSbyte(2, (sbyte)CityType, 0); }
@@ -72,7 +88,15 @@ public struct GrandMapCity : IFlatbufferObject
   public static void AddOffsetX(FlatBufferBuilder builder, int OffsetX) { builder.AddInt(6, OffsetX, 0); }
   public static void AddOffsetY(FlatBufferBuilder builder, int OffsetY) { builder.AddInt(7, OffsetY, 0); }
   public static void AddOccupy(FlatBufferBuilder builder, int Occupy) { builder.AddInt(8, Occupy, 0); }
-  public static void AddSpriteName(FlatBufferBuilder builder, VectorOffset SpriteNameOffset) { builder.AddOffset(9, SpriteNameOffset.Value, 0); }
+  public static void AddPowerValue(FlatBufferBuilder builder, int PowerValue) { builder.AddInt(9, PowerValue, 0); }
+  public static void AddCityScience(FlatBufferBuilder builder, int CityScience) { builder.AddInt(10, CityScience, 0); }
+  public static void AddVisitRewards(FlatBufferBuilder builder, VectorOffset VisitRewardsOffset) { builder.AddOffset(11, VisitRewardsOffset.Value, 0); }
+  public static VectorOffset CreateVisitRewardsVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateVisitRewardsVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateVisitRewardsVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateVisitRewardsVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartVisitRewardsVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddSpriteName(FlatBufferBuilder builder, VectorOffset SpriteNameOffset) { builder.AddOffset(12, SpriteNameOffset.Value, 0); }
   public static void StartSpriteNameVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.GrandMapCity> EndGrandMapCity(FlatBufferBuilder builder) {
     int o = builder.EndTable();

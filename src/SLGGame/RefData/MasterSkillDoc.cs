@@ -22,22 +22,38 @@ public struct MasterSkillDoc : IFlatbufferObject
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public int ScienceId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public int ScienceLv { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RequireId2(int j) { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int RequireId2Length { get { int o = __p.__offset(10); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetRequireId2Bytes() { return __p.__vector_as_span<int>(10, 4); }
+#else
+  public ArraySegment<byte>? GetRequireId2Bytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public int[] GetRequireId2Array() { return __p.__vector_as_array<int>(10); }
 
   public static Offset<SLGGame.RefData.MasterSkillDoc> CreateMasterSkillDoc(FlatBufferBuilder builder,
       int Id = 0,
       int ScienceId = 0,
-      int ScienceLv = 0) {
-    builder.StartTable(3);
+      int ScienceLv = 0,
+      VectorOffset RequireId2Offset = default(VectorOffset)) {
+    builder.StartTable(4);
+    MasterSkillDoc.AddRequireId2(builder, RequireId2Offset);
     MasterSkillDoc.AddScienceLv(builder, ScienceLv);
     MasterSkillDoc.AddScienceId(builder, ScienceId);
     MasterSkillDoc.AddId(builder, Id);
     return MasterSkillDoc.EndMasterSkillDoc(builder);
   }
 
-  public static void StartMasterSkillDoc(FlatBufferBuilder builder) { builder.StartTable(3); }
+  public static void StartMasterSkillDoc(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddScienceId(FlatBufferBuilder builder, int ScienceId) { builder.AddInt(1, ScienceId, 0); }
   public static void AddScienceLv(FlatBufferBuilder builder, int ScienceLv) { builder.AddInt(2, ScienceLv, 0); }
+  public static void AddRequireId2(FlatBufferBuilder builder, VectorOffset RequireId2Offset) { builder.AddOffset(3, RequireId2Offset.Value, 0); }
+  public static VectorOffset CreateRequireId2Vector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateRequireId2VectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireId2VectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireId2VectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartRequireId2Vector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.MasterSkillDoc> EndMasterSkillDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.MasterSkillDoc>(o);

@@ -20,16 +20,20 @@ public struct PlayerExp : IFlatbufferObject
   public PlayerExp __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Exp { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.PlayerExp> CreatePlayerExp(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      int Exp = 0) {
+    builder.StartTable(2);
+    PlayerExp.AddExp(builder, Exp);
     PlayerExp.AddId(builder, Id);
     return PlayerExp.EndPlayerExp(builder);
   }
 
-  public static void StartPlayerExp(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartPlayerExp(FlatBufferBuilder builder) { builder.StartTable(2); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddExp(FlatBufferBuilder builder, int Exp) { builder.AddInt(1, Exp, 0); }
   public static Offset<SLGGame.RefData.PlayerExp> EndPlayerExp(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.PlayerExp>(o);

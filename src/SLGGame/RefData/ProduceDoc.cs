@@ -20,16 +20,34 @@ public struct ProduceDoc : IFlatbufferObject
   public ProduceDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.EnumProduceType ProduceType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumProduceType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumProduceType.None; } }
+  public SLGGame.RefData.EnumFunctionType FunctionType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumFunctionType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumFunctionType.None; } }
+  public string Desc { get { int o = __p.__offset(10); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetDescBytes() { return __p.__vector_as_span<byte>(10, 1); }
+#else
+  public ArraySegment<byte>? GetDescBytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public byte[] GetDescArray() { return __p.__vector_as_array<byte>(10); }
 
   public static Offset<SLGGame.RefData.ProduceDoc> CreateProduceDoc(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      SLGGame.RefData.EnumProduceType ProduceType = SLGGame.RefData.EnumProduceType.None,
+      SLGGame.RefData.EnumFunctionType FunctionType = SLGGame.RefData.EnumFunctionType.None,
+      StringOffset DescOffset = default(StringOffset)) {
+    builder.StartTable(4);
+    ProduceDoc.AddDesc(builder, DescOffset);
     ProduceDoc.AddId(builder, Id);
+    ProduceDoc.AddFunctionType(builder, FunctionType);
+    ProduceDoc.AddProduceType(builder, ProduceType);
     return ProduceDoc.EndProduceDoc(builder);
   }
 
-  public static void StartProduceDoc(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartProduceDoc(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddProduceType(FlatBufferBuilder builder, SLGGame.RefData.EnumProduceType ProduceType) { builder.AddSbyte(1, (sbyte)ProduceType, 0); }
+  public static void AddFunctionType(FlatBufferBuilder builder, SLGGame.RefData.EnumFunctionType FunctionType) { builder.AddSbyte(2, (sbyte)FunctionType, 0); }
+  public static void AddDesc(FlatBufferBuilder builder, StringOffset DescOffset) { builder.AddOffset(3, DescOffset.Value, 0); }
   public static Offset<SLGGame.RefData.ProduceDoc> EndProduceDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ProduceDoc>(o);

@@ -20,34 +20,94 @@ public struct SoliderDoc : IFlatbufferObject
   public SoliderDoc __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
-  public int LevelScienceId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
-  public int RecruitSpeed { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
-  public int ProductPram { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
-  public SLGGame.RefData.StructItemCost? CruitCost(int j) { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.StructItemCost?)(new SLGGame.RefData.StructItemCost()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
-  public int CruitCostLength { get { int o = __p.__offset(12); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.EnumBarracksType BarracksType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumBarracksType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumBarracksType.None; } }
+  public int RequireId { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int LevelScienceId { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Score { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int HpStar { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int AtkStar { get { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int PhyDefStar { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int MagDefStar { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RecruitSpeed { get { int o = __p.__offset(22); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int ProductPram { get { int o = __p.__offset(24); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructItemCost? CruitCost(int j) { int o = __p.__offset(26); return o != 0 ? (SLGGame.RefData.StructItemCost?)(new SLGGame.RefData.StructItemCost()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int CruitCostLength { get { int o = __p.__offset(26); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.EnumArmyKindType Restrain(int j) { int o = __p.__offset(28); return o != 0 ? (SLGGame.RefData.EnumArmyKindType)__p.bb.GetSbyte(__p.__vector(o) + j * 1) : (SLGGame.RefData.EnumArmyKindType)0; }
+  public int RestrainLength { get { int o = __p.__offset(28); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<SLGGame.RefData.EnumArmyKindType> GetRestrainBytes() { return __p.__vector_as_span<SLGGame.RefData.EnumArmyKindType>(28, 1); }
+#else
+  public ArraySegment<byte>? GetRestrainBytes() { return __p.__vector_as_arraysegment(28); }
+#endif
+  public SLGGame.RefData.EnumArmyKindType[] GetRestrainArray() { int o = __p.__offset(28); if (o == 0) return null; int p = __p.__vector(o); int l = __p.__vector_len(o); SLGGame.RefData.EnumArmyKindType[] a = new SLGGame.RefData.EnumArmyKindType[l]; for (int i = 0; i < l; i++) { a[i] = (SLGGame.RefData.EnumArmyKindType)__p.bb.GetSbyte(p + i * 1); } return a; }
+  public SLGGame.RefData.EnumArmyKindType Forborn(int j) { int o = __p.__offset(30); return o != 0 ? (SLGGame.RefData.EnumArmyKindType)__p.bb.GetSbyte(__p.__vector(o) + j * 1) : (SLGGame.RefData.EnumArmyKindType)0; }
+  public int ForbornLength { get { int o = __p.__offset(30); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<SLGGame.RefData.EnumArmyKindType> GetForbornBytes() { return __p.__vector_as_span<SLGGame.RefData.EnumArmyKindType>(30, 1); }
+#else
+  public ArraySegment<byte>? GetForbornBytes() { return __p.__vector_as_arraysegment(30); }
+#endif
+  public SLGGame.RefData.EnumArmyKindType[] GetForbornArray() { int o = __p.__offset(30); if (o == 0) return null; int p = __p.__vector(o); int l = __p.__vector_len(o); SLGGame.RefData.EnumArmyKindType[] a = new SLGGame.RefData.EnumArmyKindType[l]; for (int i = 0; i < l; i++) { a[i] = (SLGGame.RefData.EnumArmyKindType)__p.bb.GetSbyte(p + i * 1); } return a; }
 
   public static Offset<SLGGame.RefData.SoliderDoc> CreateSoliderDoc(FlatBufferBuilder builder,
       int Id = 0,
+      SLGGame.RefData.EnumBarracksType BarracksType = SLGGame.RefData.EnumBarracksType.None,
+      int RequireId = 0,
       int LevelScienceId = 0,
+      int Score = 0,
+      int HpStar = 0,
+      int AtkStar = 0,
+      int PhyDefStar = 0,
+      int MagDefStar = 0,
       int RecruitSpeed = 0,
       int ProductPram = 0,
-      VectorOffset CruitCostOffset = default(VectorOffset)) {
-    builder.StartTable(5);
+      VectorOffset CruitCostOffset = default(VectorOffset),
+      VectorOffset RestrainOffset = default(VectorOffset),
+      VectorOffset ForbornOffset = default(VectorOffset)) {
+    builder.StartTable(14);
+    SoliderDoc.AddForborn(builder, ForbornOffset);
+    SoliderDoc.AddRestrain(builder, RestrainOffset);
     SoliderDoc.AddCruitCost(builder, CruitCostOffset);
     SoliderDoc.AddProductPram(builder, ProductPram);
     SoliderDoc.AddRecruitSpeed(builder, RecruitSpeed);
+    SoliderDoc.AddMagDefStar(builder, MagDefStar);
+    SoliderDoc.AddPhyDefStar(builder, PhyDefStar);
+    SoliderDoc.AddAtkStar(builder, AtkStar);
+    SoliderDoc.AddHpStar(builder, HpStar);
+    SoliderDoc.AddScore(builder, Score);
     SoliderDoc.AddLevelScienceId(builder, LevelScienceId);
+    SoliderDoc.AddRequireId(builder, RequireId);
     SoliderDoc.AddId(builder, Id);
+    SoliderDoc.AddBarracksType(builder, BarracksType);
     return SoliderDoc.EndSoliderDoc(builder);
   }
 
-  public static void StartSoliderDoc(FlatBufferBuilder builder) { builder.StartTable(5); }
+  public static void StartSoliderDoc(FlatBufferBuilder builder) { builder.StartTable(14); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
-  public static void AddLevelScienceId(FlatBufferBuilder builder, int LevelScienceId) { builder.AddInt(1, LevelScienceId, 0); }
-  public static void AddRecruitSpeed(FlatBufferBuilder builder, int RecruitSpeed) { builder.AddInt(2, RecruitSpeed, 0); }
-  public static void AddProductPram(FlatBufferBuilder builder, int ProductPram) { builder.AddInt(3, ProductPram, 0); }
-  public static void AddCruitCost(FlatBufferBuilder builder, VectorOffset CruitCostOffset) { builder.AddOffset(4, CruitCostOffset.Value, 0); }
+  public static void AddBarracksType(FlatBufferBuilder builder, SLGGame.RefData.EnumBarracksType BarracksType) { builder.AddSbyte(1, (sbyte)BarracksType, 0); }
+  public static void AddRequireId(FlatBufferBuilder builder, int RequireId) { builder.AddInt(2, RequireId, 0); }
+  public static void AddLevelScienceId(FlatBufferBuilder builder, int LevelScienceId) { builder.AddInt(3, LevelScienceId, 0); }
+  public static void AddScore(FlatBufferBuilder builder, int Score) { builder.AddInt(4, Score, 0); }
+  public static void AddHpStar(FlatBufferBuilder builder, int HpStar) { builder.AddInt(5, HpStar, 0); }
+  public static void AddAtkStar(FlatBufferBuilder builder, int AtkStar) { builder.AddInt(6, AtkStar, 0); }
+  public static void AddPhyDefStar(FlatBufferBuilder builder, int PhyDefStar) { builder.AddInt(7, PhyDefStar, 0); }
+  public static void AddMagDefStar(FlatBufferBuilder builder, int MagDefStar) { builder.AddInt(8, MagDefStar, 0); }
+  public static void AddRecruitSpeed(FlatBufferBuilder builder, int RecruitSpeed) { builder.AddInt(9, RecruitSpeed, 0); }
+  public static void AddProductPram(FlatBufferBuilder builder, int ProductPram) { builder.AddInt(10, ProductPram, 0); }
+  public static void AddCruitCost(FlatBufferBuilder builder, VectorOffset CruitCostOffset) { builder.AddOffset(11, CruitCostOffset.Value, 0); }
   public static void StartCruitCostVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddRestrain(FlatBufferBuilder builder, VectorOffset RestrainOffset) { builder.AddOffset(12, RestrainOffset.Value, 0); }
+  public static VectorOffset CreateRestrainVector(FlatBufferBuilder builder, SLGGame.RefData.EnumArmyKindType[] data) { builder.StartVector(1, data.Length, 1); for (int i = data.Length - 1; i >= 0; i--) builder.AddSbyte((sbyte)data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateRestrainVectorBlock(FlatBufferBuilder builder, SLGGame.RefData.EnumArmyKindType[] data) { builder.StartVector(1, data.Length, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRestrainVectorBlock(FlatBufferBuilder builder, ArraySegment<SLGGame.RefData.EnumArmyKindType> data) { builder.StartVector(1, data.Count, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRestrainVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<SLGGame.RefData.EnumArmyKindType>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartRestrainVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(1, numElems, 1); }
+  public static void AddForborn(FlatBufferBuilder builder, VectorOffset ForbornOffset) { builder.AddOffset(13, ForbornOffset.Value, 0); }
+  public static VectorOffset CreateForbornVector(FlatBufferBuilder builder, SLGGame.RefData.EnumArmyKindType[] data) { builder.StartVector(1, data.Length, 1); for (int i = data.Length - 1; i >= 0; i--) builder.AddSbyte((sbyte)data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateForbornVectorBlock(FlatBufferBuilder builder, SLGGame.RefData.EnumArmyKindType[] data) { builder.StartVector(1, data.Length, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateForbornVectorBlock(FlatBufferBuilder builder, ArraySegment<SLGGame.RefData.EnumArmyKindType> data) { builder.StartVector(1, data.Count, 1); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateForbornVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<SLGGame.RefData.EnumArmyKindType>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartForbornVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(1, numElems, 1); }
   public static Offset<SLGGame.RefData.SoliderDoc> EndSoliderDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.SoliderDoc>(o);

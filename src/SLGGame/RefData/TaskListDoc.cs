@@ -21,19 +21,63 @@ public struct TaskListDoc : IFlatbufferObject
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public SLGGame.RefData.EnumTagType TaskMainType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumTagType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumTagType.None; } }
+  public SLGGame.RefData.EnumMainTaskType MainTaskType { get { int o = __p.__offset(8); return o != 0 ? (SLGGame.RefData.EnumMainTaskType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumMainTaskType.None; } }
+  public SLGGame.RefData.EnumTaskType TaskType { get { int o = __p.__offset(10); return o != 0 ? (SLGGame.RefData.EnumTaskType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumTaskType.None; } }
+  public string TaskDes { get { int o = __p.__offset(12); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetTaskDesBytes() { return __p.__vector_as_span<byte>(12, 1); }
+#else
+  public ArraySegment<byte>? GetTaskDesBytes() { return __p.__vector_as_arraysegment(12); }
+#endif
+  public byte[] GetTaskDesArray() { return __p.__vector_as_array<byte>(12); }
+  public int RecommendPriority { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int RequireList(int j) { int o = __p.__offset(16); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int RequireListLength { get { int o = __p.__offset(16); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetRequireListBytes() { return __p.__vector_as_span<int>(16, 4); }
+#else
+  public ArraySegment<byte>? GetRequireListBytes() { return __p.__vector_as_arraysegment(16); }
+#endif
+  public int[] GetRequireListArray() { return __p.__vector_as_array<int>(16); }
+  public SLGGame.RefData.StructItemInfo? RewardItem(int j) { int o = __p.__offset(18); return o != 0 ? (SLGGame.RefData.StructItemInfo?)(new SLGGame.RefData.StructItemInfo()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int RewardItemLength { get { int o = __p.__offset(18); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.TaskListDoc> CreateTaskListDoc(FlatBufferBuilder builder,
       int Id = 0,
-      SLGGame.RefData.EnumTagType TaskMainType = SLGGame.RefData.EnumTagType.None) {
-    builder.StartTable(2);
+      SLGGame.RefData.EnumTagType TaskMainType = SLGGame.RefData.EnumTagType.None,
+      SLGGame.RefData.EnumMainTaskType MainTaskType = SLGGame.RefData.EnumMainTaskType.None,
+      SLGGame.RefData.EnumTaskType TaskType = SLGGame.RefData.EnumTaskType.None,
+      StringOffset TaskDesOffset = default(StringOffset),
+      int RecommendPriority = 0,
+      VectorOffset RequireListOffset = default(VectorOffset),
+      VectorOffset RewardItemOffset = default(VectorOffset)) {
+    builder.StartTable(8);
+    TaskListDoc.AddRewardItem(builder, RewardItemOffset);
+    TaskListDoc.AddRequireList(builder, RequireListOffset);
+    TaskListDoc.AddRecommendPriority(builder, RecommendPriority);
+    TaskListDoc.AddTaskDes(builder, TaskDesOffset);
     TaskListDoc.AddId(builder, Id);
+    TaskListDoc.AddTaskType(builder, TaskType);
+    TaskListDoc.AddMainTaskType(builder, MainTaskType);
     TaskListDoc.AddTaskMainType(builder, TaskMainType);
     return TaskListDoc.EndTaskListDoc(builder);
   }
 
-  public static void StartTaskListDoc(FlatBufferBuilder builder) { builder.StartTable(2); }
+  public static void StartTaskListDoc(FlatBufferBuilder builder) { builder.StartTable(8); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddTaskMainType(FlatBufferBuilder builder, SLGGame.RefData.EnumTagType TaskMainType) { builder.AddSbyte(1, (sbyte)TaskMainType, 0); }
+  public static void AddMainTaskType(FlatBufferBuilder builder, SLGGame.RefData.EnumMainTaskType MainTaskType) { builder.AddSbyte(2, (sbyte)MainTaskType, 0); }
+  public static void AddTaskType(FlatBufferBuilder builder, SLGGame.RefData.EnumTaskType TaskType) { builder.AddSbyte(3, (sbyte)TaskType, 0); }
+  public static void AddTaskDes(FlatBufferBuilder builder, StringOffset TaskDesOffset) { builder.AddOffset(4, TaskDesOffset.Value, 0); }
+  public static void AddRecommendPriority(FlatBufferBuilder builder, int RecommendPriority) { builder.AddInt(5, RecommendPriority, 0); }
+  public static void AddRequireList(FlatBufferBuilder builder, VectorOffset RequireListOffset) { builder.AddOffset(6, RequireListOffset.Value, 0); }
+  public static VectorOffset CreateRequireListVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateRequireListVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireListVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRequireListVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartRequireListVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddRewardItem(FlatBufferBuilder builder, VectorOffset RewardItemOffset) { builder.AddOffset(7, RewardItemOffset.Value, 0); }
+  public static void StartRewardItemVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.TaskListDoc> EndTaskListDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.TaskListDoc>(o);
