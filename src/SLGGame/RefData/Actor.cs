@@ -37,7 +37,7 @@ public struct Actor : IFlatbufferObject
   public SLGGame.RefData.StructGuildFlag? Icon { get { int o = __p.__offset(22); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(o + __p.bb_pos, __p.bb) : null; } }
   public int NewModel { get { int o = __p.__offset(24); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public SLGGame.RefData.EnumHeroModelType ModelType { get { int o = __p.__offset(26); return o != 0 ? (SLGGame.RefData.EnumHeroModelType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumHeroModelType.None; } }
-  public int AttackInterval { get { int o = __p.__offset(28); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public float AttackInterval { get { int o = __p.__offset(28); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
   public int AttackActorTypeList(int j) { int o = __p.__offset(30); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
   public int AttackActorTypeListLength { get { int o = __p.__offset(30); return o != 0 ? __p.__vector_len(o) : 0; } }
 #if ENABLE_SPAN_T
@@ -65,7 +65,7 @@ public struct Actor : IFlatbufferObject
   public static void AddIcon(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructGuildFlag> IconOffset) { builder.AddStruct(9, IconOffset.Value, 0); }
   public static void AddNewModel(FlatBufferBuilder builder, int NewModel) { builder.AddInt(10, NewModel, 0); }
   public static void AddModelType(FlatBufferBuilder builder, SLGGame.RefData.EnumHeroModelType ModelType) { builder.AddSbyte(11, (sbyte)ModelType, 0); }
-  public static void AddAttackInterval(FlatBufferBuilder builder, int AttackInterval) { builder.AddInt(12, AttackInterval, 0); }
+  public static void AddAttackInterval(FlatBufferBuilder builder, float AttackInterval) { builder.AddFloat(12, AttackInterval, 0.0f); }
   public static void AddAttackActorTypeList(FlatBufferBuilder builder, VectorOffset AttackActorTypeListOffset) { builder.AddOffset(13, AttackActorTypeListOffset.Value, 0); }
   public static VectorOffset CreateAttackActorTypeListVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
   public static VectorOffset CreateAttackActorTypeListVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }

@@ -9,6 +9,8 @@ public enum EnumCityType : sbyte
 {
   None = 0,
   village = 1,
+  city = 2,
+  capital = 3,
 };
 
 

@@ -9,6 +9,7 @@ public enum EnumMonsterRank : sbyte
 {
   None = 0,
   Normal = 1,
+  Elite = 2,
 };
 
 
