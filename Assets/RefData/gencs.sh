@@ -1,7 +1,7 @@
 #!/bin/sh
 # Regenerates the C# readers in src/SLGGame/RefData from the schemas here (flatc 2.0.8).
-# Types that the first commit already holds (FIRST) are not written; General gets only General.partial.cs,
-# made by hand from flatc's General.cs (the first commit holds the other parts).
+# Types that the first commit already holds (FIRST) are not written. For General the first commit holds four
+# parts; General.partial.cs holds the members of flatc's General.cs that those parts lack (update it by hand).
 set -e
 cd "$(dirname "$0")"
 FIRST="General StructGuildFlag StructHeroHpCondition EnumAttribute EnumArmyKindType EnumAppType EnumAppAttribute EnumActivityType EnumActivitySumary EnumAITriggerType EnumAltarType EnumArtifactAccess EnumBarracksType EnumActorType EnumActorCampType"
