@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+using Entitas;
+
+[Logic]
+public sealed class ActorHpListenerComponent : IComponent
+{
+    public List<IActorHpListener> value;
+}

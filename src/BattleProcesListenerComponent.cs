@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+using Entitas;
+
+[Logic]
+public sealed class BattleProcesListenerComponent : IComponent
+{
+    public List<IBattleProcesListener> value;
+}

@@ -1,0 +1,4 @@
+public interface IActorDeadListener
+{
+    void OnActorDead(LogicEntity entity);
+}

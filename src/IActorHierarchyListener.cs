@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IActorHierarchyListener
+{
+    void OnActorHierarchy(LogicEntity entity, uint HeroInstanceId, int Layer);
+}

@@ -1,0 +1,7 @@
+using SLGBattle;
+using TrueSync;
+
+public interface IActorHpListener
+{
+    void OnActorHp(LogicEntity entity, FP Hp);
+}

@@ -1,0 +1,7 @@
+using SLGBattle;
+using TrueSync;
+
+public interface IActorSpListener
+{
+    void OnActorSp(LogicEntity entity, FP Sp);
+}

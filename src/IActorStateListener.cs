@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IActorStateListener
+{
+    void OnActorState(LogicEntity entity, SLGGame.ESLGActorState ActorState);
+}

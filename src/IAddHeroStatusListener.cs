@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IAddHeroStatusListener
+{
+    void OnAddHeroStatus(LogicEntity entity, uint HeroInstanceId, SLGGame.RefData.Buff BuffInfo);
+}

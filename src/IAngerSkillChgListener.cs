@@ -1,0 +1,7 @@
+using SLGBattle;
+using TrueSync;
+
+public interface IAngerSkillChgListener
+{
+    void OnAngerSkillChg(LogicEntity entity, uint HeroInstanceId, FP AngerVale);
+}

@@ -1,0 +1,7 @@
+using SLGBattle;
+using TrueSync;
+
+public interface IAttackerGSSwitchListener
+{
+    void OnAttackerGSSwitch(LogicEntity entity, bool IsAttackerGSOpen, FP AttackerOpenTime);
+}

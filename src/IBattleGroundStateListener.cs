@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IBattleGroundStateListener
+{
+    void OnBattleGroundState(LogicEntity entity, int CurBattleGround);
+}

@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IBattleProcesListener
+{
+    void OnBattleProces(LogicEntity entity, BattleProces BattleProceType);
+}

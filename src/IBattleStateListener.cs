@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IBattleStateListener
+{
+    void OnBattleState(LogicEntity entity, BattleState BattleState, bool Victory);
+}

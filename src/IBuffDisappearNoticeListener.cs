@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IBuffDisappearNoticeListener
+{
+    void OnBuffDisappearNotice(LogicEntity entity, uint HeroInstanceId, long BuffID);
+}

@@ -1,0 +1,4 @@
+public interface ICityWallRemovedListener
+{
+    void OnCityWallRemoved(LogicEntity entity);
+}

@@ -1,0 +1,7 @@
+using SLGBattle;
+using TrueSync;
+
+public interface IDefenderGSSwitchListener
+{
+    void OnDefenderGSSwitch(LogicEntity entity, bool IsDefenderGSOpen, FP DefenderOpenTime);
+}

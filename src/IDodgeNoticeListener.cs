@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IDodgeNoticeListener
+{
+    void OnDodgeNotice(LogicEntity entity, uint AttackerId, uint DodgersId);
+}

@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IDotChgListener
+{
+    void OnDotChg(LogicEntity entity, uint HeroInstanceId, long SfxID, bool IsSfxShow);
+}

@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IImmuneNoticeListener
+{
+    void OnImmuneNotice(LogicEntity entity, uint ImmunityHeroID);
+}

@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IInformationListener
+{
+    void OnInformation(LogicEntity entity, uint InstanceId, float RemainingHP, float WoundedHP, float BekilledHP);
+}

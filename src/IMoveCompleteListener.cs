@@ -1,0 +1,4 @@
+public interface IMoveCompleteListener
+{
+    void OnMoveComplete(LogicEntity entity);
+}

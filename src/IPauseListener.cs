@@ -1,0 +1,4 @@
+public interface IPauseListener
+{
+    void OnPause(MetaEntity entity);
+}

@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IPrepareStateListener
+{
+    void OnPrepareState(LogicEntity entity, bool IsPrepare);
+}

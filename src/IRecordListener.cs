@@ -1,0 +1,7 @@
+using Entitas;
+using SLGBattle;
+
+public interface IRecordListener
+{
+    void OnRecord(MetaEntity entity, LogicEntity CommandEntity, int CommandComponentIndex, IComponent CommandComponent);
+}

@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IRecordRealNumberListener
+{
+    void OnRecordRealNumber(LogicEntity entity, int SeverlCombatNumber, int ClientCombatNumber);
+}

@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IShieldChgListener
+{
+    void OnShieldChg(LogicEntity entity, uint HeroInstanceId, bool HasShield);
+}

@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface ISkillReleaseSwitchListener
+{
+    void OnSkillReleaseSwitch(LogicEntity entity, bool IsCanCastSkill);
+}

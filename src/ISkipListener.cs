@@ -1,0 +1,4 @@
+public interface ISkipListener
+{
+    void OnSkip(MetaEntity entity);
+}

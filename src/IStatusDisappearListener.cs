@@ -1,0 +1,6 @@
+using SLGBattle;
+
+public interface IStatusDisappearListener
+{
+    void OnStatusDisappear(LogicEntity entity, uint HeroInstanceId, SLGGame.RefData.Buff BuffInfo);
+}

@@ -1,0 +1,7 @@
+using SLGBattle;
+using TrueSync;
+
+public interface IValocityListener
+{
+    void OnValocity(LogicEntity entity, FP Value, FP Coefficient);
+}

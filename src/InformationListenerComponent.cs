@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+using Entitas;
+
+[Logic]
+public sealed class InformationListenerComponent : IComponent
+{
+    public List<IInformationListener> value;
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+using Entitas;
+
+[Logic]
+public sealed class MoveTargetListenerComponent : IComponent
+{
+    public List<IMoveTargetListener> value;
+}

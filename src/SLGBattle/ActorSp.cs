@@ -1,0 +1,13 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+using TrueSync;
+
+namespace SLGBattle
+{
+    [LogicAttribute]
+    [Event(false)]
+    public class ActorSp : IComponent
+    {
+        public FP Sp;
+    }
+}

@@ -1,0 +1,12 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace SLGBattle
+{
+    [LogicAttribute]
+    public class ActorTypeComponent : IComponent
+    {
+        [EntityIndex]
+        public SLGGame.RefData.EnumActorType Value;
+    }
+}

@@ -1,0 +1,13 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace SLGBattle
+{
+    [LogicAttribute]
+    [Event(false)]
+    public class BuffDisappearNoticeComponent : IComponent
+    {
+        public uint HeroInstanceId;
+        public long BuffID;
+    }
+}

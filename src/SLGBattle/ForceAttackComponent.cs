@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace SLGBattle
+{
+    [LogicAttribute]
+    public class ForceAttackComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace SLGBattle
+{
+    [MetaAttribute]
+    [Unique]
+    public class ReplayComponent : IComponent
+    {
+    }
+}
