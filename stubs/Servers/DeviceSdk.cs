@@ -2,6 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 
 namespace Servers
@@ -18,6 +20,7 @@ namespace Servers
         private const int ERR_UNKNOWN_PROTOCOL = 2;
         private const int GUEST = 1, FACEBOOK = 3, GOOGLE = 4;
 
+        private static readonly JsonSerializerOptions _g_jsonOpt = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
         private static DeviceSdk _g_instance;
 
         public static DeviceSdk instance
@@ -116,8 +119,8 @@ namespace Servers
             _ans["callbackId"] = _callbackId;
             _ans["isSuc"] = _err == 0 ? 1 : 0;
             _ans["errCode"] = _err;
-            _ans["res"] = _res.ToJsonString();
-            _m_pending.Add(new Msg { obj = _m_unityObj, method = "sdkCallBack", text = _ans.ToJsonString() });
+            _ans["res"] = _res.ToJsonString(_g_jsonOpt);
+            _m_pending.Add(new Msg { obj = _m_unityObj, method = "sdkCallBack", text = _ans.ToJsonString(_g_jsonOpt) });
         }
 
         /// <summary>
@@ -129,7 +132,7 @@ namespace Servers
             _msg["mainId"] = _main;
             _msg["subId"] = _sub;
             _msg["data"] = _data;
-            _m_pending.Add(new Msg { obj = _m_unityObj, method = "sdkToUnity", text = _msg.ToJsonString() });
+            _m_pending.Add(new Msg { obj = _m_unityObj, method = "sdkToUnity", text = _msg.ToJsonString(_g_jsonOpt) });
         }
 
         /// <summary>
@@ -396,8 +399,8 @@ namespace Servers
             _result["msg"] = "success";
             _result["id"] = _acc.uid;
             _result["token"] = _acc.token;
-            _result["player_info"] = Uri.EscapeDataString(_player.ToJsonString());
-            _res["loginResult"] = _result.ToJsonString();
+            _result["player_info"] = Uri.EscapeDataString(_player.ToJsonString(_g_jsonOpt));
+            _res["loginResult"] = _result.ToJsonString(_g_jsonOpt);
             return 0;
         }
 
