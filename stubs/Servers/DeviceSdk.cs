@@ -5,16 +5,16 @@ using System.IO;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using UnityEngine;
 
 namespace Servers
 {
     /// <summary>
-    /// The SDK of one device, in process. A request from Unity (unityToSDK) is answered by a message to
-    /// the Unity object named in the request (UnitySendMessage): the answer waits for the end of the
-    /// frame (endFrame) and is sent on the next one (update). Login accounts, bindings and tokens live
-    /// here; payment answers unpaid unless a test sets paid.
+    /// The SDK of one device, in process. A request from Unity (unityToSDK) is answered on the next
+    /// engine frame by a message to the Unity object named in the request (UnitySendMessage). Login
+    /// accounts, bindings and tokens live here; payment answers unpaid unless a test sets paid.
     /// </summary>
-    public partial class DeviceSdk
+    public class DeviceSdk
     {
         private const int ERR_REFUSED = 1;
         private const int ERR_UNKNOWN_PROTOCOL = 2;
@@ -61,13 +61,9 @@ namespace Servers
         public readonly List<string> appsFlyerEvents = new List<string>();
         public bool isExitRequested;
 
-        /// <summary>
-        /// The engine's UnitySendMessage(object, method, message); answers stay queued while it is unset.
-        /// </summary>
-        public Action<string, string, string> unitySendMessage;
-
         private class Msg
         {
+            public int frame;
             public string obj;
             public string method;
             public string text;
@@ -81,8 +77,8 @@ namespace Servers
             public Dictionary<int, string> binds = new Dictionary<int, string>();
         }
 
-        private readonly List<Msg> _m_pending = new List<Msg>();
-        private readonly List<Msg> _m_due = new List<Msg>();
+        private static DeviceSdkPump _g_pump;
+        private readonly List<Msg> _m_outbox = new List<Msg>();
         private readonly Dictionary<string, Account> _m_byLogin = new Dictionary<string, Account>();
         private readonly Dictionary<int, Account> _m_byUid = new Dictionary<int, Account>();
         private int _m_nextUid = 100001;
@@ -90,15 +86,12 @@ namespace Servers
         private Account _m_cur;
         private string _m_unityObj = string.Empty;
 
-        partial void _onRequest();
-
         /// <summary>
         /// A request from Unity: {"mainId","subId","callbackId","unityObj","data"}.
         /// </summary>
         public void unityToSDK(string _json)
         {
             requests.Add(_json);
-            _onRequest();
             JsonNode _req = JsonNode.Parse(_json);
             int _main = _int(_req, "mainId");
             int _sub = _int(_req, "subId");
@@ -120,7 +113,7 @@ namespace Servers
             _ans["isSuc"] = _err == 0 ? 1 : 0;
             _ans["errCode"] = _err;
             _ans["res"] = _res.ToJsonString(_g_jsonOpt);
-            _m_pending.Add(new Msg { obj = _m_unityObj, method = "sdkCallBack", text = _ans.ToJsonString(_g_jsonOpt) });
+            _send("sdkCallBack", _ans.ToJsonString(_g_jsonOpt));
         }
 
         /// <summary>
@@ -132,50 +125,37 @@ namespace Servers
             _msg["mainId"] = _main;
             _msg["subId"] = _sub;
             _msg["data"] = _data;
-            _m_pending.Add(new Msg { obj = _m_unityObj, method = "sdkToUnity", text = _msg.ToJsonString(_g_jsonOpt) });
+            _send("sdkToUnity", _msg.ToJsonString(_g_jsonOpt));
         }
 
-        /// <summary>
-        /// End of an engine frame: what was queued during it goes out on the next one.
-        /// </summary>
-        public void endFrame()
+        private void _send(string _method, string _text)
         {
-            _m_due.AddRange(_m_pending);
-            _m_pending.Clear();
-        }
-
-        /// <summary>
-        /// Start of an engine frame: sends the due messages; returns how many went out.
-        /// </summary>
-        public int update()
-        {
-            if (null == unitySendMessage || _m_due.Count == 0)
+            _m_outbox.Add(new Msg { frame = Time.frameCount, obj = _m_unityObj, method = _method, text = _text });
+            if (_g_pump == null)
             {
-                return 0;
+                GameObject _go = new GameObject("DeviceSdk");
+                UnityEngine.Object.DontDestroyOnLoad(_go);
+                _g_pump = _go.AddComponent<DeviceSdkPump>();
             }
-            List<Msg> _send = new List<Msg>(_m_due);
-            _m_due.Clear();
-            foreach (Msg _m in _send)
-            {
-                try
-                {
-                    unitySendMessage(_m.obj, _m.method, _m.text);
-                }
-                catch (Exception _e)
-                {
-                    Console.Error.WriteLine("DeviceSdk: " + _m.method + " failed: " + _e);
-                }
-            }
-            return _send.Count;
         }
 
         /// <summary>
-        /// Sends everything queued at once, for callers that run no engine frames.
+        /// Sends what was queued before this frame: UnitySendMessage finds the object by name and calls the method on its scripts.
         /// </summary>
-        public int flush()
+        internal void deliver()
         {
-            endFrame();
-            return update();
+            List<Msg> _due = _m_outbox.FindAll(_m => _m.frame < Time.frameCount);
+            _m_outbox.RemoveAll(_m => _m.frame < Time.frameCount);
+            foreach (Msg _m in _due)
+            {
+                GameObject _go = GameObject.Find(_m.obj);
+                if (_go == null)
+                {
+                    Debug.LogWarning("DeviceSdk: no object '" + _m.obj + "' for " + _m.method);
+                    continue;
+                }
+                _go.SendMessage(_m.method, _m.text);
+            }
         }
 
         /// <summary>
