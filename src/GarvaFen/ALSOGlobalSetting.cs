@@ -4,8 +4,8 @@ using UnityEngine;
 namespace GarvaFen
 {
 	/// <summary>
-	/// The build's global settings, an asset in Resources ("ALSOGlobalSetting"); without the asset every
-	/// setting keeps its default.
+	/// The build's global settings, the asset "ALSOGlobalSetting" in Resources; its values come from
+	/// Resources/ALSOGlobalSetting.json when that file is there, else every setting keeps its default.
 	/// </summary>
 	public class ALSOGlobalSetting : ScriptableObject
 	{
@@ -39,6 +39,11 @@ namespace GarvaFen
 					if (null == _g_instance)
 					{
 						_g_instance = ScriptableObject.CreateInstance<ALSOGlobalSetting>();
+					}
+					TextAsset json = Resources.Load<TextAsset>("ALSOGlobalSetting");
+					if (null != json)
+					{
+						JsonUtility.FromJsonOverwrite(json.text, _g_instance);
 					}
 				}
 				return _g_instance;
