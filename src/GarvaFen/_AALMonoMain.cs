@@ -20,7 +20,10 @@ namespace GarvaFen
 
 		protected _AALMonoMain()
 		{
-			_g_instance = this;
+			if (null == (object)_g_instance)
+			{
+				_g_instance = this;
+			}
 		}
 
 		public static _AALMonoMain instance

@@ -9,17 +9,24 @@ namespace SLGGame
 	{
 		private static T _g_instance;
 
+		/// <summary>
+		/// The live component; when none has woken through this base, the scene's first active one.
+		/// </summary>
 		public static T Instance
 		{
 			get
 			{
+				if (null == _g_instance)
+				{
+					_g_instance = FindObjectOfType<T>();
+				}
 				return _g_instance;
 			}
 		}
 
 		public static bool IsValid()
 		{
-			return null != _g_instance;
+			return null != Instance;
 		}
 
 		protected virtual void Awake()
