@@ -18,12 +18,19 @@ namespace UnityEngine
         static readonly List<Object> _g_destroyQueue = new List<Object>();
         static readonly List<KeyValuePair<float, Object>> _g_delayed = new List<KeyValuePair<float, Object>>();
         static readonly Queue<Action> _g_mainQueue = new Queue<Action>();
-        static readonly Dictionary<string, MethodInfo> _g_methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, bool), MethodInfo> _g_methods = new Dictionary<(Type, string, bool), MethodInfo>();
         static int _g_pending;
+        static int _g_generation;
         static string _g_dataPath;
         static string _g_persistentPath;
 
         public static readonly List<Exception> Exceptions = new List<Exception>();
+
+        public static bool QuitRequested { get; private set; }
+
+        public static bool Paced { get; set; }
+
+        static System.Diagnostics.Stopwatch _g_clock;
 
         class Invocation
         {
@@ -68,7 +75,8 @@ namespace UnityEngine
 
         public static void Tick(float _dt)
         {
-            waitForPending(_dt);
+            if (Paced) pace(_dt);
+            else waitForPending(_dt);
             Time.advance(_dt);
             runMainQueue();
             foreach (MonoBehaviour mb in behaviours())
@@ -97,6 +105,12 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) Tick(_dt);
         }
 
+        // Adds a component as a scene file would hold it: its serialized fields left empty are filled with blank objects.
+        public static Component AddSceneComponent(GameObject _go, Type _type)
+        {
+            return addComponent(_go, _type, c => Blank.fillScene(c, _go));
+        }
+
         public static void Reset()
         {
             foreach (GameObject go in _g_objects.ToArray())
@@ -109,7 +123,11 @@ namespace UnityEngine
             _g_destroyQueue.Clear();
             _g_delayed.Clear();
             lock (_g_mainQueue) _g_mainQueue.Clear();
+            _g_generation++;
+            _g_pending = 0;
             Exceptions.Clear();
+            QuitRequested = false;
+            _g_clock = null;
             Time.reset();
             Resources.reset();
             PlayerPrefs.reload();
@@ -142,14 +160,26 @@ namespace UnityEngine
             }
         }
 
-        internal static void beginPending()
+        internal static int beginPending()
         {
             Interlocked.Increment(ref _g_pending);
+            return _g_generation;
         }
 
-        internal static void endPending(Action _onMain)
+        internal static void endPending(int _generation, Action _onMain)
         {
-            post(() => { Interlocked.Decrement(ref _g_pending); _onMain(); });
+            post(() =>
+            {
+                if (_generation != _g_generation) return;
+                Interlocked.Decrement(ref _g_pending);
+                _onMain();
+            });
+        }
+
+        static void pace(float _dt)
+        {
+            if (_g_clock == null) _g_clock = System.Diagnostics.Stopwatch.StartNew();
+            while (_g_clock.Elapsed.TotalSeconds < Time.unscaledTime + _dt) Thread.Sleep(1);
         }
 
         static void waitForPending(float _dt)
@@ -384,7 +414,7 @@ namespace UnityEngine
 
         static MethodInfo findLifecycle(Type _t, string _name)
         {
-            string key = _t.AssemblyQualifiedName + "|" + _name + "|0";
+            var key = (_t, _name, true);
             lock (_g_methods)
             {
                 if (_g_methods.TryGetValue(key, out MethodInfo m)) return m;
@@ -401,7 +431,7 @@ namespace UnityEngine
 
         internal static MethodInfo findMethod(Type _t, string _name)
         {
-            string key = _t.AssemblyQualifiedName + "|" + _name + "|*";
+            var key = (_t, _name, false);
             lock (_g_methods)
             {
                 if (_g_methods.TryGetValue(key, out MethodInfo m)) return m;
@@ -651,6 +681,8 @@ namespace UnityEngine
 
         internal static void quit()
         {
+            if (QuitRequested) return;
+            QuitRequested = true;
             foreach (MonoBehaviour mb in behaviours())
             {
                 if (mb._m_awoken && !mb._m_destroyed) call(mb, "OnApplicationQuit");
