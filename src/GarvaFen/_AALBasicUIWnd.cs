@@ -219,19 +219,19 @@ namespace GarvaFen
         }
 
         /// <summary>
-        /// One kept root object with a child per layer, made in the layer order so later layers draw on top.
+        /// One kept root canvas with a child per layer, made in the layer order so later layers draw on top.
         /// </summary>
         protected static Transform _getLayerRoot(EALUIWndLayer _layer)
         {
             if (null == _g_uiRoot)
             {
-                _g_uiRoot = new GameObject("UIRoot");
+                _g_uiRoot = new GameObject("UIRoot", typeof(RectTransform), typeof(Canvas));
                 UnityEngine.Object.DontDestroyOnLoad(_g_uiRoot);
                 Array layers = Enum.GetValues(typeof(EALUIWndLayer));
                 _g_layerRoots = new Transform[layers.Length];
                 foreach (EALUIWndLayer layer in layers)
                 {
-                    GameObject go = new GameObject(layer.ToString());
+                    GameObject go = new GameObject(layer.ToString(), typeof(RectTransform));
                     go.transform.SetParent(_g_uiRoot.transform, false);
                     _g_layerRoots[(int)layer] = go.transform;
                 }
