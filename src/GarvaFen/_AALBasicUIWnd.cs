@@ -219,14 +219,23 @@ namespace GarvaFen
         }
 
         /// <summary>
-        /// One kept root canvas with a child per layer, made in the layer order so later layers draw on top.
+        /// One root canvas (under the main mono's UI root when it has one) with a child per layer, made in the
+        /// layer order so later layers draw on top.
         /// </summary>
         protected static Transform _getLayerRoot(EALUIWndLayer _layer)
         {
             if (null == _g_uiRoot)
             {
                 _g_uiRoot = new GameObject("UIRoot", typeof(RectTransform), typeof(Canvas));
-                UnityEngine.Object.DontDestroyOnLoad(_g_uiRoot);
+                _AALMonoMain main = _AALMonoMain.instance;
+                if (null != main && null != main.uiRootRectTrans)
+                {
+                    _g_uiRoot.transform.SetParent(main.uiRootRectTrans, false);
+                }
+                else
+                {
+                    UnityEngine.Object.DontDestroyOnLoad(_g_uiRoot);
+                }
                 Array layers = Enum.GetValues(typeof(EALUIWndLayer));
                 _g_layerRoots = new Transform[layers.Length];
                 foreach (EALUIWndLayer layer in layers)
