@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using GarvaFen;
+using UnityEngine;
 
 namespace SLGGame
 {
@@ -63,6 +65,13 @@ namespace SLGGame
                 _g_wndDic[_name] = wnd;
             }
             return wnd;
+        }
+
+        /// <summary>The window's loaded object (IUIController itself does not declare it).</summary>
+        public static GameObject getGameObj(this IUIController _wnd)
+        {
+            _AALBasicUIWnd wnd = _wnd as _AALBasicUIWnd;
+            return null == wnd ? null : wnd.getGameObj();
         }
 
         private static Type _wndBase(Type _t)
