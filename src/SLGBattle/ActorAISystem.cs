@@ -35,7 +35,7 @@ namespace SLGBattle
             // Defenders are taken by battleground ID rather than by side, so this must be
             // refreshed when the ground changes (see OnBattleGroundState).
             _defenderEntitys = _logic.GetEntitiesWithActorInstanceBattlegroundID(_logic.battleGroundState.CurBattleGround);
-            _attackerEntitys = _logic.GetEntitiesWithActorInstanceComp(SLGGame.RefData.Comp.Attacker);
+            _attackerEntitys = _logic.GetEntitiesWithActorInstanceComp(SLGBattle.Comp.Attacker);
             _logic.battleEntity.AddBattleGroundStateListener(this);
             _logic.battleEntity.AddCityWallRemovedListener(this);
         }
@@ -380,11 +380,11 @@ namespace SLGBattle
             // An enchanted unit searches its own side instead of the enemy side.
             if (_enchantment)
             {
-                _attackEntities = _entity.actorInstance.Comp != SLGGame.RefData.Comp.Attacker ? _defenderEntitys : _attackerEntitys;
+                _attackEntities = _entity.actorInstance.Comp != SLGBattle.Comp.Attacker ? _defenderEntitys : _attackerEntitys;
             }
             else
             {
-                _attackEntities = _entity.actorInstance.Comp != SLGGame.RefData.Comp.Attacker ? _attackerEntitys : _defenderEntitys;
+                _attackEntities = _entity.actorInstance.Comp != SLGBattle.Comp.Attacker ? _attackerEntitys : _defenderEntitys;
             }
             LogicEntity _meleeTarget = null;
             LogicEntity _rangedTarget = null;
@@ -583,7 +583,7 @@ namespace SLGBattle
                         // the unit never moves forward. E.g. a defender with leader y 10, offset 2
                         // and own y 15 gets min(12, 15) = 12. An attacker uses max with minus the
                         // offset.
-                        _actorEntity.follow.FollowPosZ = _actorEntity.actorInstance.Comp != SLGGame.RefData.Comp.Attacker ? TSMath.Min(_followPosZ + DMBattleConstant.BackOfThePosOffSet, _actorEntity.position.value.y) : TSMath.Max(_followPosZ - DMBattleConstant.BackOfThePosOffSet, _actorEntity.position.value.y);
+                        _actorEntity.follow.FollowPosZ = _actorEntity.actorInstance.Comp != SLGBattle.Comp.Attacker ? TSMath.Min(_followPosZ + DMBattleConstant.BackOfThePosOffSet, _actorEntity.position.value.y) : TSMath.Max(_followPosZ - DMBattleConstant.BackOfThePosOffSet, _actorEntity.position.value.y);
 
 
                         // Arrival is tested by exact FP equality, so the move must end on

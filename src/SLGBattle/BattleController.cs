@@ -905,7 +905,7 @@ namespace SLGBattle
             if (_m_initSystems != null)
             {
                 //只在未开始战斗前执行
-                if (_lastState <= BattleState.None)
+                if (_lastState <= BattleState.Loading)
                     _m_initSystems.Execute();
             }
 

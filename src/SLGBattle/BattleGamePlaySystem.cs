@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Entitas;
 using SLGGame;
 using SLGGame.RefData;
+using Services;
 using TrueSync;
 
 namespace SLGBattle
@@ -369,7 +370,7 @@ namespace SLGBattle
                 foreach (var _attackEntity in _m_attackEntities)
                 {
                     //用于用于净化洗涤城墙debuff
-                    m_metaContext.service.I.SkillUtils.PurifyBuff(_attackEntity,_m_logicContext,GeneralTable.Instance.PurifyEachRoundLevel);
+                    m_metaContext.service.I.SkillUtils.PurifyBuff(_attackEntity,_m_logicContext,GeneralTable.Instance.PurifyEachRoundLevel,-1);
 
                     if (_attackEntity.actorType.Value == EnumActorType.HERO ||
                         _attackEntity.actorType.Value == EnumActorType.APPARATUS)

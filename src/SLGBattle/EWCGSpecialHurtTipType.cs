@@ -15,5 +15,7 @@ namespace SLGBattle
         ADDANGER,
         REDUCEANGER,
         IMMUNE,
+        Attack,
+        MISS,
     }
 }

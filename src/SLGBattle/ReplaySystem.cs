@@ -54,7 +54,7 @@ namespace SLGBattle
                 return;
             }
 
-            FP currentFrameCount = m_logic.time.FrameCount;
+            TrueSync.FP currentFrameCount = m_logic.time.FrameCount;
 
             // Once the battle is over, commands left in the list are never played.
             if (m_logic.battleState.BattleState == BattleState.Over)

@@ -160,10 +160,10 @@ namespace SLGBattle.View
         /// </summary>
         static bool IsTouch(out Touch capturedTouch)
         {
-            var touches = Input.touchCount;
+            var touches = UnityEngine.Input.touchCount;
             if (touches > 0)
             {
-                var touch = Input.GetTouch(0);
+                var touch = UnityEngine.Input.GetTouch(0);
                 bool captured = false; 
                 captured = touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary;
                 if (captured)

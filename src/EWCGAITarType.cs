@@ -1,0 +1,5 @@
+public enum EWCGAITarType
+{
+    NEAR_TAR_S_COND,
+    SPECIAL,
+}

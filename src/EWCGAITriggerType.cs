@@ -1,0 +1,4 @@
+public enum EWCGAITriggerType
+{
+    SPECIAL,
+}

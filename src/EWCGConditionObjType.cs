@@ -1,0 +1,5 @@
+public enum EWCGConditionObjType
+{
+    Single,
+    Group,
+}

@@ -1,0 +1,5 @@
+public enum EWCGJudgeChar
+{
+    AND,
+    OR,
+}

@@ -1,0 +1,23 @@
+using System;
+using TrueSync;
+
+/// <summary>
+/// Removes up to buff_num (-1: all) buffs below group level buff_lvl.
+/// </summary>
+[Serializable]
+public class WCGEffectDispel : _AWCGEffectInfo
+{
+    public int BuffLvl;
+    public int BuffNum;
+
+    public override EWCGEffectType effectType { get { return EWCGEffectType.DISPEL; } }
+
+    public static WCGEffectDispel readVariable(string _infoStr)
+    {
+        var v = WCGEffectSerializeInfo.readValues(_infoStr);
+        var info = new WCGEffectDispel();
+        info.BuffLvl = WCGEffectSerializeInfo.getInt(v, "buff_lvl");
+        info.BuffNum = WCGEffectSerializeInfo.getInt(v, "buff_num");
+        return info;
+    }
+}
