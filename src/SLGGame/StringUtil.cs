@@ -1,4 +1,5 @@
 using System.Text;
+using SLGGame.RefData;
 
 namespace SLGGame
 {
@@ -45,6 +46,42 @@ namespace SLGGame
 				return (_value / 1000000) + "M";
 			}
 			return (_value / 1000000000) + "B";
+		}
+
+		/// <summary>
+		/// The frame of a hero card of the quality (the general table's hero frames, white for none).
+		/// </summary>
+		public static StructGuildFlag GetHeroFrameTexture(EnumHeroQuality _quality)
+		{
+			General general = GeneralTable.Instance;
+			StructGuildFlag? frame;
+			switch (_quality)
+			{
+				case EnumHeroQuality.Green: frame = general.HeroFrameGreen; break;
+				case EnumHeroQuality.Blue: frame = general.HeroFrameBlue; break;
+				case EnumHeroQuality.Purple: frame = general.HeroFramePurple; break;
+				case EnumHeroQuality.Orange: frame = general.HeroFrameOrange; break;
+				default: frame = general.HeroFrameWhite; break;
+			}
+			return frame.GetValueOrDefault();
+		}
+
+		/// <summary>
+		/// The frame of a soldier card of the quality (the general table's quality frames, white for none).
+		/// </summary>
+		public static StructGuildFlag GetArmyFrameTexture(EnumHeroQuality _quality)
+		{
+			General general = GeneralTable.Instance;
+			StructGuildFlag? frame;
+			switch (_quality)
+			{
+				case EnumHeroQuality.Green: frame = general.Green; break;
+				case EnumHeroQuality.Blue: frame = general.Blue; break;
+				case EnumHeroQuality.Purple: frame = general.Purple; break;
+				case EnumHeroQuality.Orange: frame = general.Orange; break;
+				default: frame = general.White; break;
+			}
+			return frame.GetValueOrDefault();
 		}
 
 		/// <summary>
