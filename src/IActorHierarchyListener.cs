@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IActorHierarchyListener
 {
     void OnActorHierarchy(LogicEntity entity, uint HeroInstanceId, int Layer);

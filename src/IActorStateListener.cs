@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IActorStateListener
 {
     void OnActorState(LogicEntity entity, SLGGame.ESLGActorState ActorState);

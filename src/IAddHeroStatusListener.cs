@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IAddHeroStatusListener
 {
     void OnAddHeroStatus(LogicEntity entity, uint HeroInstanceId, SLGGame.RefData.Buff BuffInfo);

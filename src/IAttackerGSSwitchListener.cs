@@ -1,4 +1,3 @@
-using SLGBattle;
 using TrueSync;
 
 public interface IAttackerGSSwitchListener

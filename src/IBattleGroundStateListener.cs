@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IBattleGroundStateListener
 {
     void OnBattleGroundState(LogicEntity entity, int CurBattleGround);

@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IBuffDisappearNoticeListener
 {
     void OnBuffDisappearNotice(LogicEntity entity, uint HeroInstanceId, long BuffID);

@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IDodgeNoticeListener
 {
     void OnDodgeNotice(LogicEntity entity, uint AttackerId, uint DodgersId);

@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IDotChgListener
 {
     void OnDotChg(LogicEntity entity, uint HeroInstanceId, long SfxID, bool IsSfxShow);

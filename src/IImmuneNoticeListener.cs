@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IImmuneNoticeListener
 {
     void OnImmuneNotice(LogicEntity entity, uint ImmunityHeroID);

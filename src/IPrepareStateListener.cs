@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IPrepareStateListener
 {
     void OnPrepareState(LogicEntity entity, bool IsPrepare);

@@ -1,5 +1,4 @@
 using Entitas;
-using SLGBattle;
 
 public interface IRecordListener
 {

@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IRecordRealNumberListener
 {
     void OnRecordRealNumber(LogicEntity entity, int SeverlCombatNumber, int ClientCombatNumber);

@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IShieldChgListener
 {
     void OnShieldChg(LogicEntity entity, uint HeroInstanceId, bool HasShield);

@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface ISkillReleaseSwitchListener
 {
     void OnSkillReleaseSwitch(LogicEntity entity, bool IsCanCastSkill);

@@ -1,5 +1,3 @@
-using SLGBattle;
-
 public interface IStatusDisappearListener
 {
     void OnStatusDisappear(LogicEntity entity, uint HeroInstanceId, SLGGame.RefData.Buff BuffInfo);

@@ -16,6 +16,7 @@ public sealed class PauseEventSystem : ReactiveSystem<MetaEntity>
 
     protected override ICollector<MetaEntity> GetTrigger(IContext<MetaEntity> context)
     {
+        // Set and clear both reach the listeners, which read entity.isPause to tell them apart.
         return context.CreateCollector(MetaMatcher.Pause.AddedOrRemoved());
     }
 

@@ -16,6 +16,7 @@ public sealed class SkipEventSystem : ReactiveSystem<MetaEntity>
 
     protected override ICollector<MetaEntity> GetTrigger(IContext<MetaEntity> context)
     {
+        // Set and clear both reach the listeners, which read entity.isSkip to tell them apart.
         return context.CreateCollector(MetaMatcher.Skip.AddedOrRemoved());
     }
 
