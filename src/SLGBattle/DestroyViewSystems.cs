@@ -7,7 +7,7 @@ namespace SLGBattle
     {
         public DestroyViewSystems(Contexts _contexts) : base("DestroyViewSystems")
         {
-            if (_contexts.logic.hasBattle && _contexts.logic.battle.HasView)
+            if (_contexts.logic.hasBattle && _contexts.logic.battle.HasView && _contexts.meta.service.I.gameViewService != null)
             {
                 addViewSystems(_contexts);
             }

@@ -89,7 +89,7 @@ namespace SLGBattle
                         BattleOver();
                         break;
                     default:
-                        throw new ArgumentOutOfRangeException();
+                        break;
             }
         }
 

@@ -2,13 +2,14 @@ namespace SLGBattle
 {
     /// <summary>
     /// The view of a battle that has one: the game view, loading, actors, bullets, effects,
-    /// sounds, life bars, the HUD and the camera. A battle made without a view has none of them.
+    /// sounds, life bars, the HUD and the camera. A battle made without a view (or without the
+    /// game view) has none of them.
     /// </summary>
     public partial class ViewSystems : Feature
     {
         public ViewSystems(Contexts _contexts) : base("ViewSystems")
         {
-            if (_contexts.logic.hasBattle && _contexts.logic.battle.HasView)
+            if (_contexts.logic.hasBattle && _contexts.logic.battle.HasView && _contexts.meta.service.I.gameViewService != null)
             {
                 addViewSystems(_contexts);
             }

@@ -7,10 +7,7 @@ namespace SLGBattle
     {
         partial void addViewSystems(Contexts _contexts)
         {
-            if (_contexts.meta.service.I.gameViewService != null)
-            {
-                Add(_contexts.meta.service.I.gameViewService);
-            }
+            Add(_contexts.meta.service.I.gameViewService);
             Add(new LoadLevelViewSystem(_contexts));
             Add(new LoadActorsViewSystem(_contexts));
             Add(new LoadingProgressViewSystem(_contexts));
