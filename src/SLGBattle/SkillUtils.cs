@@ -904,7 +904,7 @@ namespace SLGBattle
         /// <param name="_delayTime"></param>
         /// <param name="_hurtType"></param>
         /// <param name="_isCastSkill">是否由技能释放</param>
-        public void EffectDealEffectList(Contexts _contexts, LogicEntity _caster, LogicEntity _target, FlatBuffers.IFlatbufferObject _effectRef, float _delayTime, EWCGSpecialHurtTipType _hurtType, bool _isCastSkill)
+        public void EffectDealEffectList(Contexts _contexts, LogicEntity _caster, LogicEntity _target, IFlatbufferObject _effectRef, float _delayTime, EWCGSpecialHurtTipType _hurtType, bool _isCastSkill)
         {
             if (_effectRef is SkillActiveEffect)
             {

@@ -558,8 +558,8 @@ namespace SLGGame
         /// The data argument is any FlatBuffers table, so implementations have to know which
         /// concrete table they receive.
         /// </summary>
-        void setPartOneContentInfo(FlatBuffers.IFlatbufferObject data, UnityEngine.UI.Text contextTxt, int i, int index);
-        void setPartTwoContentInfo(FlatBuffers.IFlatbufferObject data, UnityEngine.UI.Text contextTxt, int i);
+        void setPartOneContentInfo(IFlatbufferObject data, UnityEngine.UI.Text contextTxt, int i, int index);
+        void setPartTwoContentInfo(IFlatbufferObject data, UnityEngine.UI.Text contextTxt, int i);
     }
 
     /// <summary>
