@@ -4,6 +4,7 @@ using TrueSync;
 using SLGBattle;
 using SLGGame;
 using SLGGame.RefData;
+using Services;
 
 namespace SLGBattle
 {
