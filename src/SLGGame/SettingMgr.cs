@@ -1,0 +1,41 @@
+using UnityEngine;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// The player's settings: the game language (kept in PlayerPrefs under LanguageKey) and the platform
+    /// accounts bound to the guest account.
+    /// </summary>
+    public class SettingMgr : Singleton<SettingMgr>
+    {
+        public const string LanguageKey = "WCGLanguage";
+
+        private EWCGLanguage _m_eLanguage = EWCGLanguage.NONE;
+
+        public string googleAccount = string.Empty;
+        public string fbAccount = string.Empty;
+
+        public EWCGLanguage language
+        {
+            get { return _m_eLanguage; }
+        }
+
+        /// <summary>
+        /// The device's language, used until the player chooses one (it is not saved).
+        /// </summary>
+        public void setDeviceLanguage(EWCGLanguage _language)
+        {
+            _m_eLanguage = _language == EWCGLanguage.NONE ? EWCGLanguage.EN : _language;
+        }
+
+        /// <summary>
+        /// The player's language, saved; NONE keeps English.
+        /// </summary>
+        public void SetLanguage(EWCGLanguage _language)
+        {
+            _m_eLanguage = _language == EWCGLanguage.NONE ? EWCGLanguage.EN : _language;
+            PlayerPrefs.SetInt(LanguageKey, (int)_m_eLanguage);
+            PlayerPrefs.Save();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SLGGame
+{
+    public partial class WCGPGUIWndSDKLogin
+    {
+        private WCGPGUIWndSDKLoginGrid _m_wSDKLoginGrid;
+    }
+}
