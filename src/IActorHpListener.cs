@@ -1,0 +1,6 @@
+using TrueSync;
+
+public interface IActorHpListener
+{
+    void OnActorHp(LogicEntity entity, FP Hp);
+}

@@ -1,0 +1,4 @@
+public interface IActorStateListener
+{
+    void OnActorState(LogicEntity entity, SLGGame.ESLGActorState ActorState);
+}

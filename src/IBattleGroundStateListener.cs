@@ -1,0 +1,4 @@
+public interface IBattleGroundStateListener
+{
+    void OnBattleGroundState(LogicEntity entity, int CurBattleGround);
+}

@@ -1,0 +1,6 @@
+using TrueSync;
+
+public interface IDefenderGSSwitchListener
+{
+    void OnDefenderGSSwitch(LogicEntity entity, bool IsDefenderGSOpen, FP DefenderOpenTime);
+}

@@ -1,0 +1,4 @@
+public interface IImmuneNoticeListener
+{
+    void OnImmuneNotice(LogicEntity entity, uint ImmunityHeroID);
+}

@@ -1,0 +1,4 @@
+public interface IPrepareStateListener
+{
+    void OnPrepareState(LogicEntity entity, bool IsPrepare);
+}

@@ -1,0 +1,4 @@
+public interface IStatusDisappearListener
+{
+    void OnStatusDisappear(LogicEntity entity, uint HeroInstanceId, SLGGame.RefData.Buff BuffInfo);
+}
