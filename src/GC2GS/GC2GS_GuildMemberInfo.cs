@@ -1,0 +1,48 @@
+using ALBasicProtocolPack;
+
+namespace GC2GS
+{
+    /// <summary>
+    /// A guild member.
+    /// </summary>
+    public class GC2GS_GuildMemberInfo
+    {
+        private long _m_uid;
+        private string _m_name;
+        private int _m_level;
+        private int _m_icon;
+        private long _m_power;
+        private int _m_guildJob;
+        private long _m_lastOnlineTime;
+
+        public long getUid() { return _m_uid; }
+        public string getName() { return _m_name; }
+        public int getLevel() { return _m_level; }
+        public int getIcon() { return _m_icon; }
+        public long getPower() { return _m_power; }
+        public int getGuildJob() { return _m_guildJob; }
+        public long getLastOnlineTime() { return _m_lastOnlineTime; }
+
+        public void writePackage(ALProtocolBuffer _buf)
+        {
+            _buf.putLong(_m_uid);
+            _buf.putString(_m_name);
+            _buf.putInt(_m_level);
+            _buf.putInt(_m_icon);
+            _buf.putLong(_m_power);
+            _buf.putInt(_m_guildJob);
+            _buf.putLong(_m_lastOnlineTime);
+        }
+
+        public void readPackage(ALProtocolBuffer _buf)
+        {
+            _m_uid = _buf.getLong();
+            _m_name = _buf.getString();
+            _m_level = _buf.getInt();
+            _m_icon = _buf.getInt();
+            _m_power = _buf.getLong();
+            _m_guildJob = _buf.getInt();
+            _m_lastOnlineTime = _buf.getLong();
+        }
+    }
+}

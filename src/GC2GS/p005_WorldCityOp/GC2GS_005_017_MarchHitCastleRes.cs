@@ -1,0 +1,27 @@
+using ALBasicProtocolPack;
+
+namespace GC2GS.p005_WorldCityOp
+{
+    /// <summary>
+    /// GS -> GC 005_017 MarchHitCastleRes.
+    /// </summary>
+    public class GC2GS_005_017_MarchHitCastleRes : _IALProtocolStructure
+    {
+        private int _m_resultCode;
+
+        public byte getMainOrder() { return 5; }
+        public byte getSubOrder() { return 17; }
+
+        public int getResultCode() { return _m_resultCode; }
+
+        public void writePackage(ALProtocolBuffer _buf)
+        {
+            _buf.putInt(_m_resultCode);
+        }
+
+        public void readPackage(ALProtocolBuffer _buf)
+        {
+            _m_resultCode = _buf.getInt();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using GC2GS.p005_WorldCityOp;
+using UnityEngine;
+using XLua;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// 005_008 the answer to a march request: on success WorldMapMgr goes on.
+    /// </summary>
+    [Hotfix]
+    public class GSSubDealer_005_008_MarchCancleRes : WCGSubDealer<GC2GS_005_008_MarchCancleRes>
+    {
+        protected override void _dealProtocolByLog(ALBasicProtocolPack._IALProtocolDealer _dealer, GC2GS_005_008_MarchCancleRes _msg)
+        {
+            if (_msg.getResultCode() != 0)
+            {
+                Debug.LogError("GSSubDealer_005_008_MarchCancleRes error: " + _msg.getResultCode());
+                return;
+            }
+            Singleton<WorldMapMgr>.instance.OnRecvMarchCancle();
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using GC2GS.p001_BasicOp;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// Builds the game server requests of group 001: the gate and the player's basic operations.
+    /// </summary>
+    public class GSWriter_001_PlayerOp
+    {
+        public static GC2GS_001_001_ReqBasicInfo make_001_001_ReqBasicInfo()
+        {
+            return new GC2GS_001_001_ReqBasicInfo();
+        }
+
+        public static GC2GS_001_002_HeartPack make_001_002_HeartPack()
+        {
+            return new GC2GS_001_002_HeartPack();
+        }
+
+        public static GC2GS_001_006_GetOtherBaseInfo make_006_GetOtherBaseInfo(long _uid)
+        {
+            GC2GS_001_006_GetOtherBaseInfo mes = new GC2GS_001_006_GetOtherBaseInfo();
+            mes.setUid(_uid);
+            return mes;
+        }
+
+        public static GC2GS_001_008_GetOtherBaseByName make_008_GetOtherBaseByName(string _name)
+        {
+            GC2GS_001_008_GetOtherBaseByName mes = new GC2GS_001_008_GetOtherBaseByName();
+            mes.setName(_name);
+            return mes;
+        }
+
+        /// <summary>
+        /// Saves the tutorial progress as TutorialMgr writes it (forced;common;optional;dialogue).
+        /// </summary>
+        public static GC2GS_001_009_SetGuideInfo make_001_009_SetGuildeInfo()
+        {
+            GC2GS_001_009_SetGuideInfo mes = new GC2GS_001_009_SetGuideInfo();
+            mes.setInfo(Singleton<TutorialMgr>.instance.GetTutorialInfo());
+            return mes;
+        }
+
+        public static GC2GS_001_011_GetGuideInfo make_001_011_GetGuideInfo()
+        {
+            return new GC2GS_001_011_GetGuideInfo();
+        }
+
+        public static GC2GS_001_013_GetServerInfo make_001_013_GetServerInfo()
+        {
+            return new GC2GS_001_013_GetServerInfo();
+        }
+
+        public static GC2GS_001_018_ReqAccountInfo make_001_018_ReqAccountInfo()
+        {
+            return new GC2GS_001_018_ReqAccountInfo();
+        }
+    }
+}

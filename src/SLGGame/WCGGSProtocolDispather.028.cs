@@ -1,0 +1,10 @@
+namespace SLGGame
+{
+    public partial class WCGGSProtocolDispather
+    {
+        partial void _regActivityOp()
+        {
+            RegProtocol(new WCGSGMainDealer_028_ActivityOp());
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SLGGame
+{
+    public partial class WCGGSProtocolDispather
+    {
+        partial void _regGiftOp()
+        {
+            RegProtocol(new WCGSGMainDealer_030_GiftOp());
+        }
+    }
+}
