@@ -1,0 +1,4 @@
+public interface IActorHierarchyListener
+{
+    void OnActorHierarchy(LogicEntity entity, uint HeroInstanceId, int Layer);
+}

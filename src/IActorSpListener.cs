@@ -1,0 +1,6 @@
+using TrueSync;
+
+public interface IActorSpListener
+{
+    void OnActorSp(LogicEntity entity, FP Sp);
+}

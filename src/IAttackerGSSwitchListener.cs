@@ -1,0 +1,6 @@
+using TrueSync;
+
+public interface IAttackerGSSwitchListener
+{
+    void OnAttackerGSSwitch(LogicEntity entity, bool IsAttackerGSOpen, FP AttackerOpenTime);
+}

@@ -1,0 +1,4 @@
+public interface IBuffDisappearNoticeListener
+{
+    void OnBuffDisappearNotice(LogicEntity entity, uint HeroInstanceId, long BuffID);
+}

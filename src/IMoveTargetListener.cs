@@ -1,0 +1,6 @@
+using TrueSync;
+
+public interface IMoveTargetListener
+{
+    void OnMoveTarget(LogicEntity entity, uint BeginID, uint TargetID, FP KeepDis);
+}

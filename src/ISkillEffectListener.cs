@@ -1,0 +1,4 @@
+public interface ISkillEffectListener
+{
+    void OnSkillEffect(LogicEntity entity, uint CasterID, uint EffectTargetID, long SfxID, bool IsCastSkill);
+}
