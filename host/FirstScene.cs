@@ -16,11 +16,14 @@ namespace Host
             canvas.transform.SetParent(uiCamera.transform, false);
             GameObject tutorialCamera = new GameObject("TutorialExhibitionCamera", typeof(Camera));
             GameObject heroCamera = new GameObject("HeroExhibitionCamera", typeof(Camera));
+            add(tutorialCamera, _game, "SLGGame.HeroExhibitionCamera");
+            add(heroCamera, _game, "SLGGame.HeroExhibitionCamera");
             GameObject main = new GameObject("Main Camera", typeof(Camera));
             main.tag = "MainCamera";
             Component start = add(main, _game, "SLGGame.WCGMainCameraMono");
             set(start, "uiCamera", uiCamera.GetComponent<Camera>());
             set(start, "canvasScaler", canvas.GetComponent<CanvasScaler>());
+            set(start, "fullCanvas", canvas.GetComponent<Canvas>());
             set(start, "tutorialExhibitionCamera", tutorialCamera);
             set(start, "heroExhibitionCamera", heroCamera);
             add(new GameObject("LoginMono"), _game, "LoginMono");

@@ -1,5 +1,6 @@
 // The host plays the engine's part: it builds the first scene, starts the server stand-ins, runs frames,
-// prints the screen as text and takes typed commands (wait SECONDS, screen, click PATH, type PATH TEXT, quit).
+// prints the screen as text and takes typed commands (wait SECONDS, screen, click PATH, type PATH TEXT, quit,
+// php stop, php start). With --php-down the PHP stand-in starts stopped.
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -14,6 +15,7 @@ namespace Host
         {
             Assembly game = Assembly.Load("Game");
             Engine.RunInitializeOnLoadMethods(game);
+            StandIns.start(Array.IndexOf(_args, "--php-down") >= 0);
             FirstScene.build(game);
             Engine.Run(3f);
             Console.WriteLine(TextScreen.Render());
@@ -39,10 +41,14 @@ namespace Host
                         if (parts.Length < 3 || !TextScreen.Type(parts[1], parts[2])) Console.WriteLine("no such field: " + line);
                         Engine.Tick(1f / 30f);
                         break;
+                    case "php":
+                        if (parts.Length > 1 && parts[1] == "stop") StandIns.php.Stop();
+                        else if (parts.Length > 1 && parts[1] == "start") StandIns.php.Start();
+                        break;
                     case "quit":
                         return 0;
                     default:
-                        Console.WriteLine("commands: wait SECONDS, screen, click PATH, type PATH TEXT, quit");
+                        Console.WriteLine("commands: wait SECONDS, screen, click PATH, type PATH TEXT, php stop, php start, quit");
                         break;
                 }
             }

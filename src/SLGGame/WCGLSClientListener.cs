@@ -2,7 +2,6 @@ using UnityEngine;
 using DragonU3DSDK;
 using GarvaFen;
 using SLGGame;
-using cloud_commandpb;
 
 namespace SLGGame {
 /// <summary>

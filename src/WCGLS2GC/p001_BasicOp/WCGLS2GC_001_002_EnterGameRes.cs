@@ -10,7 +10,7 @@ namespace WCGLS2GC.p001_BasicOp
         private bool _m_res;
         private string _m_gateServerIp;
         private int _m_gateServerPort;
-        private int _m_checkCode;
+        private string _m_checkCode;
 
         public WCGLS2GC_001_002_EnterGameRes()
         {
@@ -56,12 +56,12 @@ namespace WCGLS2GC.p001_BasicOp
             _m_gateServerPort = _gateServerPort;
         }
 
-        public int getCheckCode()
+        public string getCheckCode()
         {
             return _m_checkCode;
         }
 
-        public void setCheckCode(int _checkCode)
+        public void setCheckCode(string _checkCode)
         {
             _m_checkCode = _checkCode;
         }
@@ -71,7 +71,7 @@ namespace WCGLS2GC.p001_BasicOp
             _m_res = _buf.getBool();
             _m_gateServerIp = _buf.getString();
             _m_gateServerPort = _buf.getInt();
-            _m_checkCode = _buf.getInt();
+            _m_checkCode = _buf.getString();
         }
 
         public void writePackage(ALProtocolBuffer _buf)
@@ -79,7 +79,7 @@ namespace WCGLS2GC.p001_BasicOp
             _buf.putBool(_m_res);
             _buf.putString(_m_gateServerIp);
             _buf.putInt(_m_gateServerPort);
-            _buf.putInt(_m_checkCode);
+            _buf.putString(_m_checkCode);
         }
     }
 }

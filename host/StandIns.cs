@@ -1,0 +1,51 @@
+// The server stand-ins the host starts before the first scene (stubs/Servers), and the client's settings pointed at them.
+using System.Collections.Generic;
+using GarvaFen;
+using Servers;
+
+namespace Host
+{
+    public static class StandIns
+    {
+        public static PhpServer php;
+        public static LoginServer login;
+
+        /// <summary>
+        /// Starts the PHP and login server stand-ins on free loopback ports (the PHP one stays stopped when
+        /// _phpDown) and points the platform's settings at them.
+        /// </summary>
+        public static void start(bool _phpDown)
+        {
+            php = new PhpServer();
+            php.signKey = KeyUtils.SignKey;
+            php.Start();
+            if (_phpDown)
+            {
+                php.Stop();
+            }
+            login = new LoginServer();
+            login.php = php;
+            login.Start();
+            pointSettings(php, login);
+        }
+
+        public static void pointSettings(PhpServer _php, LoginServer _login)
+        {
+            ALSOGlobalSetting setting = ALSOGlobalSetting.Instance;
+            WCGPlatLoginInfo info = null;
+            foreach (WCGPlatLoginInfo i in setting.platInfoList)
+            {
+                if (i != null && i.platType == setting.platType) info = i;
+            }
+            if (info == null)
+            {
+                info = new WCGPlatLoginInfo();
+                info.platType = setting.platType;
+                setting.platInfoList.Add(info);
+            }
+            info.phpUrlForLoginList = new List<string> { _php.configUrl };
+            info.connectServerIp = "127.0.0.1";
+            info.connectServerPort = _login.port;
+        }
+    }
+}
