@@ -12,6 +12,11 @@ namespace SLGGame
             get { return WCGGame.instance.mainCamera; }
         }
 
+        public static void Quit()
+        {
+            WCGGame.Quit();
+        }
+
         public string GetConnectServerIpV4()
         {
             return WCGGame.instance.GetConnectServerIpV4();

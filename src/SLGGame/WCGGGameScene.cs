@@ -95,7 +95,7 @@ namespace SLGGame
 
         private void LoadTextureCallBack()
         {
-            Singleton<WCGGame.WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
+            Singleton<WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
         }
         
         protected override void _onSceneInited()
@@ -268,7 +268,7 @@ namespace SLGGame
 
         private void LoadTextureCallBack()
         {
-            Singleton<WCGGame.WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
+            Singleton<WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
         }
         
         protected override void _onSceneInited()

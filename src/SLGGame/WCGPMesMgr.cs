@@ -50,7 +50,7 @@ namespace SLGGame
         }
 
 
-        public void showOneBtnMes(string _mes, string _btnTxt, System.Action _clickDelegate)
+        public void showOneBtnMes(string _mes, string _btnTxt, System.Action _clickDelegate = null)
         {
             if(SLGBasicUIWnd<PGUIWndCircle, PGUIMonoCircle>.instance.isShow)
             {

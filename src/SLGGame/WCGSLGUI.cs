@@ -150,7 +150,7 @@ namespace SLGGame
             // game stage both want it, no tutorial is active and tutorials are switched on.
             ALMonoTaskMgr.instance.addNextFrameTask(new ALCommonActionMonoTask(delegate()
             {
-                if (needCheckTutorial && ALGameStageCore.instance.curGameStage is _NORRADORBasicGameStage _stage && _stage.needCheckTutorial && WCGGame.WCGGame.instance.isInTutorial == false && TutorialMgr.instance.tutorialToggle)
+                if (needCheckTutorial && ALGameStageCore.instance.curGameStage is _NORRADORBasicGameStage _stage && _stage.needCheckTutorial && WCGGame.instance.isInTutorial == false && TutorialMgr.instance.tutorialToggle)
                 {
                     TutorialMgr.instance.ReqTriggerTutorial();
                 }
