@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Team entry in team arranging with no behaviour of its own.
 	/// </summary>
-	public class GUIMonoArrangeTeamItem : _AALBasicUIWndMono
+	public partial class GUIMonoArrangeTeamItem : _AALBasicUIWndMono
 	{
 		public GUIMonoArrangeTeamItem()
 		{

@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Window prefab Win_Loading, loaded from ui/ui_game.
     /// </summary>
-    public class GUIMonoLoading : _AALBasicUIWndMono
+    public partial class GUIMonoLoading : _AALBasicUIWndMono
     {
         public static string assetPath
         {

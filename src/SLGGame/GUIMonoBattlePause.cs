@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public class GUIMonoBattlePause : _AALBasicUIWndMono
+	{
+		public static string assetPath { get { return "ui/ui_game"; } }
+		public static string objName { get { return "Win_BattlePause"; } }
+
+		public Button btnBack;
+		public Button btnQuit;
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public class GUIMonoChatEmojiGrid : _TALUGUIMonoGridWnd<GUIMonoChatEmojiItem>
+	{
+	}
+}

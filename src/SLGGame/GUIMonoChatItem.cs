@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public class GUIMonoChatItem : _TALUGUIMonoGridItem
+	{
+		public GUIMonoChatInfoItem monoChatLeft;
+		public GUIMonoChatInfoItem monoChatRight;
+		public Text txtContent;
+	}
+}
