@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using GarvaFen;
 using SLGGame.RefData;
 
 namespace SLGGame
@@ -11,7 +12,7 @@ namespace SLGGame
 	public class GUIWndGuildCityBuffInfoItem : _ATALBasicUISubWnd<GUIMonoGuildCityBuffInfoItem>
 	{
 		GC2GS.GC2GS_CityScience info;
-		GrandMapCityDoc cityRef;
+		GrandMapCity cityRef;
 
         public GUIWndGuildCityBuffInfoItem( GUIMonoGuildCityBuffInfoItem _wnd ) : base( _wnd )
         {

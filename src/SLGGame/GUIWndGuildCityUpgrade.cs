@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using GarvaFen;
 using SLGGame.RefData;
 
 namespace SLGGame

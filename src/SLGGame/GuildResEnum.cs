@@ -8,6 +8,7 @@ namespace SLGGame
 	{
 		// 成功创建
 		Sussess = 0,
+		Success = Sussess,
 
 		// 玩家无公会
 		NoFoundPlayerGuild,

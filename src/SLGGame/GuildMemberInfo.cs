@@ -1,0 +1,11 @@
+namespace SLGGame
+{
+	/// <summary>
+	/// A member of the player's own guild: the basic info plus the job (a lower job value ranks higher).
+	/// </summary>
+	public class GuildMemberInfo : GuildMemberBasicInfo
+	{
+		public GuildJob guildJob = GuildJob.Member;
+		public long contribution;
+	}
+}

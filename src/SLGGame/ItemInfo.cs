@@ -1,0 +1,27 @@
+using SLGGame.RefData;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// A stack of one item: its table row and how many.
+	/// </summary>
+	public class ItemInfo
+	{
+		public Item itemRef;
+		public int count;
+
+		public ItemInfo()
+		{
+		}
+
+		public ItemInfo(int _itemId, int _count = 0) : this(ItemTable.ItemsByKey(_itemId), _count)
+		{
+		}
+
+		public ItemInfo(Item _itemRef, int _count)
+		{
+			itemRef = _itemRef;
+			count = _count;
+		}
+	}
+}
