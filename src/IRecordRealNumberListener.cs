@@ -1,0 +1,4 @@
+public interface IRecordRealNumberListener
+{
+    void OnRecordRealNumber(LogicEntity entity, int SeverlCombatNumber, int ClientCombatNumber);
+}

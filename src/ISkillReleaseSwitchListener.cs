@@ -1,0 +1,4 @@
+public interface ISkillReleaseSwitchListener
+{
+    void OnSkillReleaseSwitch(LogicEntity entity, bool IsCanCastSkill);
+}
