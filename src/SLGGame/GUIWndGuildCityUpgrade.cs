@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GarvaFen;
 using SLGGame.RefData;
 
 namespace SLGGame
