@@ -8,7 +8,7 @@ namespace SLGGame
 	/// </summary>
 	public class GuildCityInfo
 	{
-		public long sid;
+		public int sid;
 		public int serverId;
 		public int level;
 		public int state;
