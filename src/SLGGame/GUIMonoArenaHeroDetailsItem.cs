@@ -10,9 +10,9 @@ namespace SLGGame
 	{
 		public GUIMonoHeroIconItem heroIconItem;
 		public Slider sldProgressBar;
-		public GameObject goFilldtf;
-		public GameObject goFilladd;
-		public GameObject goFillatk;
+		public RectTransform goFilldtf;
+		public RectTransform goFilladd;
+		public RectTransform goFillatk;
 		public Text txtNumber;
 	}
 }

@@ -10,7 +10,7 @@ namespace SLGGame
 	/// Grid cell that draws one inventory slot from an ItemInfo, an ItemReward, a skill level or a
 	/// raw texture id, and passes taps to the click delegate set on the base grid item.
 	/// </summary>
-	public class GUIWndBackpackItem : _ATALUGUIBasicGridItemWnd<GUIMonoBackpackItem>
+	public partial class GUIWndBackpackItem : _ATALUGUIBasicGridItemWnd<GUIMonoBackpackItem>
 	{
 		public GUIWndBackpackItem(GUIMonoBackpackItem _wnd) : base(_wnd)
 		{

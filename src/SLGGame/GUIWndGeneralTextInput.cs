@@ -9,7 +9,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace SLGGame {
-    public class GUIWndGeneralTextInput : SLGBasicUIWnd<GUIWndGeneralTextInput, GUIMonoGeneralTextInput> {
+    public partial class GUIWndGeneralTextInput : SLGBasicUIWnd<GUIWndGeneralTextInput, GUIMonoGeneralTextInput> {
         public GUIWndGeneralTextInput() : base(GarvaFen.EALUIWndLayer.ADDITION) { }
         #region 重写属性
         protected override string _monoAssetPath { get {

@@ -8,7 +8,7 @@ namespace SLGGame
 {
 	public class GuiMonoRechargeGiftGridItem : _TALUGUIMonoGridItem
 	{
-		public List<GUIMonoBackpackItem> rewardItems;
+		public GUIMonoBackpackItem[] rewardItems;
 		public GUIMonoBackpackItem bag1RewardItem;
 		public GUIMonoBackpackItem bag2RewardItem;
 		public Image bgImg;

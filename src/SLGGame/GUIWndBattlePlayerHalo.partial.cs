@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SLGGame
+{
+	public partial class GUIWndBattlePlayerHalo
+	{
+		private List<GUIWndHaloViewItem> _m_HaloViewItemList;
+	}
+}

@@ -1,0 +1,8 @@
+namespace SLGGame
+{
+	public partial class GUIWndChatItem
+	{
+		private GUIWndChatInfoItem _m_wLeftChatInfo;
+		private GUIWndChatInfoItem _m_wRightChatInfo;
+	}
+}

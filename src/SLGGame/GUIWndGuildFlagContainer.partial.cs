@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SLGGame
+{
+	public partial class GUIWndGuildFlagContainer
+	{
+		private List<GUIWndGuildFlagContainerItem> guildFlagList;
+	}
+}

@@ -1,0 +1,7 @@
+namespace SLGGame
+{
+	public partial class GUIWndLoading
+	{
+		private int _m_Progress;
+	}
+}

@@ -1,0 +1,9 @@
+using SLGGame.RefData;
+
+namespace SLGGame
+{
+	public partial class GuiWndTerritoryLockChallenge
+	{
+		private CityMap refdata;
+	}
+}
