@@ -1,0 +1,13 @@
+namespace SLGGame
+{
+	/// <summary>
+	/// A player as a battle report tells of them: name, guild code (empty: no guild) and VIP level.
+	/// </summary>
+	public class MailPlayerBaseInfo
+	{
+		public long Uid;
+		public string Name;
+		public string GuildCode;
+		public int VipLvl;
+	}
+}
