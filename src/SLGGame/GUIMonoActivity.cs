@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Describes the asset location of the activity window.
 	/// </summary>
-	public class GUIMonoActivity : _AALBasicUIWndMono
+	public partial class GUIMonoActivity : _AALBasicUIWndMono
 	{
 		/// <summary>
 		/// 界面资源路径

@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Child element with no asset path of its own. Its parent container creates it.
 	/// </summary>
-	public class GUIMonoActivityItem : _AALBasicUIWndMono
+	public partial class GUIMonoActivityItem : _AALBasicUIWndMono
 	{
 	}
 }

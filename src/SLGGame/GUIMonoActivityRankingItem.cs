@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Grid cell with no asset path of its own. The ranking grid places it.
 	/// </summary>
-	public class GUIMonoActivityRankingItem : _TALUGUIMonoGridItem
+	public partial class GUIMonoActivityRankingItem : _TALUGUIMonoGridItem
 	{
 	}
 }

@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Sub element with no asset path of its own. Its parent places it.
 	/// </summary>
-	public class GUIMonoSubActivityIntegralItem : _AALBasicUIWndMono
+	public partial class GUIMonoSubActivityIntegralItem : _AALBasicUIWndMono
 	{
 	}
 }

@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Sub element with no asset path of its own. Its parent places it.
 	/// </summary>
-	public class GUIMonoSubActivityLeaderBoardItem : _AALBasicUIWndMono
+	public partial class GUIMonoSubActivityLeaderBoardItem : _AALBasicUIWndMono
 	{
 	}
 }

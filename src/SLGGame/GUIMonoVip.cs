@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Window prefab Win_Vip, loaded from ui/ui_game.
     /// </summary>
-    public class GUIMonoVip : _AALBasicUIWndMono
+    public partial class GUIMonoVip : _AALBasicUIWndMono
     {
         public static string assetPath
         {

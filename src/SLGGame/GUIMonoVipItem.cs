@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// List entry in the VIP window with no behaviour of its own.
     /// </summary>
-    public class GUIMonoVipItem : _AALBasicUIWndMono
+    public partial class GUIMonoVipItem : _AALBasicUIWndMono
     {
         public GUIMonoVipItem()
         {

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public partial class GUIMonoActivity
+	{
+		public GUIMonoActivityContainer monoActivityContainer;
+		public Button btnClose;
+	}
+}
