@@ -1,5 +1,5 @@
+using System;
 using System.Collections.Generic;
-using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
 
