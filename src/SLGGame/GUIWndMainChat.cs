@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// The chat strip of the main window: the latest messages, one a line; a tap opens the chat.
+    /// </summary>
+    public class GUIWndMainChat : _ATALBasicUISubWnd<GUIMonoMainChat>
+    {
+        public GUIWndMainChat(GUIMonoMainChat _wnd)
+            : base(_wnd)
+        {
+        }
+
+        protected override void _onWndInitDone()
+        {
+            ALUGUICommon.combineBtnClick(wnd.btnChat, OnClickChat);
+        }
+
+        protected override void _onShowWnd()
+        {
+        }
+
+        protected override void _onHideWnd()
+        {
+        }
+
+        protected override void _onReset()
+        {
+        }
+
+        protected override void _onDiscard()
+        {
+        }
+
+        /// <summary>Shows the newest messages; lines beyond the list stay empty.</summary>
+        public void RefreshInfo(List<ChatInfo> _chatList)
+        {
+            int count = null == _chatList ? 0 : _chatList.Count;
+            for (int i = 0; i < wnd.txtChatList.Count; i++)
+            {
+                int index = count - wnd.txtChatList.Count + i;
+                if (index < 0)
+                {
+                    ALUGUICommon.setLabelTxt(wnd.txtChatList[i], string.Empty);
+                    continue;
+                }
+                ChatInfo info = _chatList[index];
+                ALUGUICommon.setLabelTxt(wnd.txtChatList[i], info.isSystem ? info.content : StringUtil.StringBuild(info.senderName, ": ", info.content));
+            }
+        }
+
+        private void OnClickChat(GameObject _go)
+        {
+            SLGBasicUIWnd<GUIWndChat, GUIMonoChat>.instance.showWnd(null);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using GC2GS.p100_NoticeOp;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// The player's mail: which mails are unread (the main window's mail dot) and whether a battle
+    /// report was left for a replay.
+    /// </summary>
+    public class MailMgr : Singleton<MailMgr>
+    {
+        private HashSet<long> _m_unreadSet = new HashSet<long>();
+
+        /// <summary>Set when a battle report opens a replay, so the report comes back after it.</summary>
+        public bool IsBattleBack;
+
+        public int unReadNum
+        {
+            get { return _m_unreadSet.Count; }
+        }
+
+        /// <summary>A new mail arrived; it counts as unread.</summary>
+        public void Recv_100_017_MailNotice(GC2GS_100_017_MailNotice _msg)
+        {
+            _m_unreadSet.Add(_msg.getMailId());
+            SlgMsgSend.SendMsg(SlgMsgType.ON_ADD_MAIL, _msg.getMailId());
+            SlgMsgSend.SendMsg(SlgMsgType.UPDATE_MAIL_UNREADNUM, unReadNum);
+        }
+
+        /// <summary>A mail changed state: 0 is unread, any other state is read.</summary>
+        public void Recv_100_042_MailUpdateNoticeRes(GC2GS_100_042_MailUpdateNoticeRes _msg)
+        {
+            bool changed = _msg.getState() == 0 ? _m_unreadSet.Add(_msg.getMailId()) : _m_unreadSet.Remove(_msg.getMailId());
+            if (changed)
+            {
+                SlgMsgSend.SendMsg(SlgMsgType.UPDATE_MAIL_UNREADNUM, unReadNum);
+            }
+        }
+    }
+}

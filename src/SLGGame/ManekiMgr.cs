@@ -1,0 +1,76 @@
+using System;
+using GarvaFen;
+using SLGGame.RefData;
+using UnityEngine;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// Plays the game's effects by their main and sub ids: loads the effect, places it (under a parent
+    /// object when given) and hands it to the caller.
+    /// </summary>
+    public class ManekiMgr : Singleton<ManekiMgr>
+    {
+        public void preLoadSfx(int _mainId, int _subId, Action _loadedCall)
+        {
+            AssetsLoader.WCGGSfxResCore.instance.loadObj(_mainId, _subId, (_ATALObjResObj<GameObject> _resObj) =>
+            {
+                if (null != _loadedCall)
+                {
+                    _loadedCall();
+                }
+            });
+        }
+
+        /// <summary>Loads the map marks the scene shows on cities (spied eye, fire, task mark).</summary>
+        public void InitPreLoadSfx()
+        {
+            preLoadSfx(DmConstant.SpiedEyeMainId, DmConstant.SpiedEyeSubId, null);
+            preLoadSfx(DmConstant.CityFireMainId, DmConstant.CityFireSubId, null);
+            preLoadSfx(DmConstant.GuideTaskMainId, DmConstant.GuideTaskSubId, null);
+        }
+
+        public void PlaySfx(Vector3 _pos, int _mainId, int _subId, Action<ManekiObj> _callBack, GameObject _parent = null)
+        {
+            AssetsLoader.WCGGSfxResCore.instance.loadObj(_mainId, _subId, (_ATALObjResObj<GameObject> _resObj) =>
+            {
+                if (null == _resObj)
+                {
+                    return;
+                }
+                ManekiObj obj = new ManekiObj(_resObj);
+                if (null == obj.sfxMono)
+                {
+                    return;
+                }
+                if (null != _parent)
+                {
+                    obj.sfxMono.transform.SetParent(_parent.transform, false);
+                }
+                obj.setPosition(_pos);
+                if (null != _callBack)
+                {
+                    _callBack(obj);
+                }
+            });
+        }
+
+        public void PlaySfx(Vector3 _pos, Sfx _sfx, Action<ManekiObj> _callBack, Component _parent)
+        {
+            PlaySfx(_pos, _sfx.SfxIndex.Value.MainId, _sfx.SfxIndex.Value.SubId, _callBack, null == _parent ? null : _parent.gameObject);
+        }
+
+        /// <summary>An effect on a window: placed under _parent and drawn above the window's layer.</summary>
+        public void PlaySfxByMS(Vector3 _pos, int _mainId, int _subId, Action<ManekiObj> _callBack, EALUIWndLayer _layer, GameObject _parent)
+        {
+            PlaySfx(_pos, _mainId, _subId, (ManekiObj _obj) =>
+            {
+                _obj.sfxMono.setOrder(((int)_layer + 1) * 1000);
+                if (null != _callBack)
+                {
+                    _callBack(_obj);
+                }
+            }, _parent);
+        }
+    }
+}
