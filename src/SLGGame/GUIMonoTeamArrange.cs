@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Window prefab Win_TeamArrange, loaded from ui/ui_game.
 	/// </summary>
-	public class GUIMonoTeamArrange : _AALBasicUIWndMono
+	public partial class GUIMonoTeamArrange : _AALBasicUIWndMono
 	{
 		public static string assetPath
 		{

@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Window prefab Win_TeamEdit, loaded from ui/ui_game.
 	/// </summary>
-	public class GUIMonoTeamEdit : _AALBasicUIWndMono
+	public partial class GUIMonoTeamEdit : _AALBasicUIWndMono
 	{
 		public static string assetPath
 		{

@@ -7,7 +7,7 @@ namespace SLGGame
     /// <summary>
     /// Royal-city contest war window; its prefab is in the shared game bundle.
     /// </summary>
-    public class GUIMonoWangchengContentionWar : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoWangchengContentionWar : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {

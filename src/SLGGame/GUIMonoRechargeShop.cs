@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Window prefab Win_RechargeShop, loaded from ui/ui_game.
+	/// </summary>
+	public class GUIMonoRechargeShop : _AALBasicUIWndMono
+	{
+		public static string assetPath
+		{
+			get { return "ui/ui_game"; }
+		}
+
+		public static string objName
+		{
+			get { return "Win_RechargeShop"; }
+		}
+
+		public Button btnClose;
+		public GUIMonoRechargeShopItem itemTemplate;
+	}
+}

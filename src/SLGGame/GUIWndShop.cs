@@ -1,0 +1,49 @@
+using GarvaFen;
+using UnityEngine;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// A shop of one type; the main window opens it on its merchant, diamond or general page.
+    /// </summary>
+    public class GUIWndShop : SLGBasicUIWnd<GUIWndShop, GUIMonoShop>
+    {
+        public GUIWndShop()
+            : base(EALUIWndLayer.NORMAL)
+        {
+        }
+
+        protected override string _monoAssetPath
+        {
+            get { return GUIMonoShop.assetPath; }
+        }
+
+        protected override string _monoObjName
+        {
+            get { return GUIMonoShop.objName; }
+        }
+
+        protected override void _onWndInitDone()
+        {
+            ALUGUICommon.combineBtnClick(wnd.btnClose, OnClickClose);
+        }
+
+        private EnumShopType _m_eShopType;
+
+        protected override void _onShowWnd()
+        {
+            ALUGUICommon.setLabelTxt(wnd.txtTitle, SLGLanguageSqlite.instance.getLanguage(StringUtil.StringBuild("ShopName_", _m_eShopType)));
+        }
+
+        public void OpenWindow(EnumShopType _shopType)
+        {
+            _m_eShopType = _shopType;
+            showWnd(null);
+        }
+
+        private void OnClickClose(GameObject _go)
+        {
+            hideWnd();
+        }
+    }
+}
