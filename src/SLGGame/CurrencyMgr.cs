@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using GC2GS.p100_NoticeOp;
 using SLGGame.RefData;
 
 namespace SLGGame
@@ -118,6 +119,32 @@ namespace SLGGame
 				return 0;
 			}
 			return Math.Max(0, (int)TimeUtil.GetDeltaTimeInSeconds(TimeUtil.GetDataTime(_serverSeconds), TimeUtil.GetCurrentTimeByClient()));
+		}
+
+		public void Recv_100_005_UserResNotice(GC2GS_100_005_UserResNotice _msg)
+		{
+			for (int i = 0; i < _msg.getResList().Count; i++)
+			{
+				SetItemValue((EnumItemType)_msg.getResList()[i].getType(), (int)_msg.getResList()[i].getValue());
+			}
+		}
+
+		public void Recv_100_014_EnergyNotice(GC2GS_100_014_EnergyNotice _msg)
+		{
+			energyNextTime = _msg.getRestoreTime();
+			SetItemValue(EnumItemType.Energy, _msg.getValue());
+		}
+
+		public void Recv_100_015_WarTokenNotice(GC2GS_100_015_WarTokenNotice _msg)
+		{
+			warTokenNextTime = _msg.getRestoreTime();
+			SetItemValue(EnumItemType.WarToken, _msg.getValue());
+		}
+
+		public void Recv_100_029_HuntTokenNotice(GC2GS_100_029_HuntTokenNotice _msg)
+		{
+			huntTokenNextTime = _msg.getRestoreTime();
+			SetItemValue(EnumItemType.HuntToken, _msg.getValue());
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FlatBuffers;
+using GC2GS.p100_NoticeOp;
 using SLGGame.RefData;
 
 namespace SLGGame
@@ -181,6 +182,24 @@ namespace SLGGame
 				case EnumQuality.Orange: return g.ItemFrameOrange.Value;
 				default: return g.ItemFrameWhite.Value;
 			}
+		}
+
+		public void Recv_100_002_GainNewItemNotice(GC2GS_100_002_GainNewItemNotice _msg)
+		{
+			for (int i = 0; i < _msg.getItems().Count; i++)
+			{
+				AddItem(_msg.getItems()[i].getItemId(), _msg.getItems()[i].getCount());
+			}
+			SlgMsgSend.SendMsg(SlgMsgType.UPDATE_ITEM_DETAILS, null);
+		}
+
+		public void Recv_100_006_DeleteItemNotice(GC2GS_100_006_DeleteItemNotice _msg)
+		{
+			for (int i = 0; i < _msg.getItems().Count; i++)
+			{
+				AddItem(_msg.getItems()[i].getItemId(), -_msg.getItems()[i].getCount());
+			}
+			SlgMsgSend.SendMsg(SlgMsgType.UPDATE_ITEM_DETAILS, null);
 		}
 	}
 }
