@@ -1,0 +1,11 @@
+using GarvaFen;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public class GUIMonoSoliderAttribute : _AALBasicUIWndMono
+	{
+		public Text txtName;
+		public Text txtValue;
+	}
+}
