@@ -9,5 +9,6 @@ namespace SLGGame
         Apparatus = 0,
         Science,
         Astrology,
+        BackupWeapon,
     }
 }

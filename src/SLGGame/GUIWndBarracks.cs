@@ -1,0 +1,24 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The barracks window.
+	/// </summary>
+	public class GUIWndBarracks : SLGBasicUIWnd<GUIWndBarracks, GUIMonoBarracks>
+	{
+		public GUIWndBarracks() : base(EALUIWndLayer.NORMAL)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoBarracks.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoBarracks.objName; }
+		}
+	}
+}

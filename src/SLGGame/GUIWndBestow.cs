@@ -1,0 +1,32 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Bestows a world city's rewards.
+	/// </summary>
+	public class GUIWndBestow : SLGBasicUIWnd<GUIWndBestow, GUIMonoBestow>
+	{
+		public GUIWndBestow() : base(EALUIWndLayer.ADDITION)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoBestow.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoBestow.objName; }
+		}
+
+		private WorldCityInfo _m_vCity;
+
+		public void OpenWindow(WorldCityInfo _city)
+		{
+			_m_vCity = _city;
+			showWnd();
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The apparatus (siege machine) building window.
+	/// </summary>
+	public class GUIWndBuildingApparatus : SLGBasicUIWnd<GUIWndBuildingApparatus, GUIMonoBuildingApparatus>
+	{
+		public GUIWndBuildingApparatus() : base(EALUIWndLayer.NORMAL)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoBuildingApparatus.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoBuildingApparatus.objName; }
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The recycle building window, opened on one of its tabs.
+	/// </summary>
+	public class GUIWndBuildingRecycle : SLGBasicUIWnd<GUIWndBuildingRecycle, GUIMonoBuildingRecycle>
+	{
+		public GUIWndBuildingRecycle() : base(EALUIWndLayer.NORMAL)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoBuildingRecycle.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoBuildingRecycle.objName; }
+		}
+
+		private RecycleType _m_eType;
+
+		public RecycleType CurType { get { return _m_eType; } }
+
+		public void OpenWnd(RecycleType _type)
+		{
+			_m_eType = _type;
+			OpenWnd();
+		}
+	}
+}

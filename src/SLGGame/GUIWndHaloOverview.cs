@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The halos a team has.
+	/// </summary>
+	public class GUIWndHaloOverview : SLGBasicUIWnd<GUIWndHaloOverview, GUIMonoHaloOverview>
+	{
+		public GUIWndHaloOverview() : base(EALUIWndLayer.ADDITION)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoHaloOverview.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoHaloOverview.objName; }
+		}
+
+		private List<int> _m_lHalos = new List<int>();
+
+		public List<int> Halos { get { return _m_lHalos; } }
+
+		public void ShowWnd(List<int> _halos)
+		{
+			_m_lHalos = null == _halos ? new List<int>() : new List<int>(_halos);
+			showWnd();
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The hero details window.
+	/// </summary>
+	public class GUIWndHeroInfoNEW : SLGBasicUIWnd<GUIWndHeroInfoNEW, GUIMonoHeroInfoNEW>
+	{
+		public GUIWndHeroInfoNEW() : base(EALUIWndLayer.NORMAL)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoHeroInfoNEW.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoHeroInfoNEW.objName; }
+		}
+
+		/// <summary>A red dot on the hero button; no hero data is held here, so there is nothing to point at.</summary>
+		public bool GetShowRed()
+		{
+			return false;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The items-received popup.
+	/// </summary>
+	public class GUIWndItemReceive : SLGBasicUIWnd<GUIWndItemReceive, GUIMonoItemReceive>
+	{
+		public GUIWndItemReceive() : base(EALUIWndLayer.ADDITION)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoItemReceive.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoItemReceive.objName; }
+		}
+	}
+}
