@@ -316,7 +316,7 @@ namespace SLGGame
 					guildJoinList[i].isApplyed = false;
 				}
 			}
-			SlgMsgSend.SendMsg(SlgMsgType.GUILD_UPDATE_JOIN, false);
+			SlgMsgSend.SendMsg(SlgMsgType.GUILD_UPDATE_JOIN, new SlgMsgBool());
 		}
 
 		/// <summary>The player's guild as the server holds it; a guild id of 0 means the player has none.</summary>
