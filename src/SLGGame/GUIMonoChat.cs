@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Describes the asset location of the chat window.
 	/// </summary>
-	public class GUIMonoChat : _AALBasicUIWndMono
+	public partial class GUIMonoChat : _AALBasicUIWndMono
 	{
 		/// <summary>
 		/// 界面资源路径
