@@ -6,7 +6,6 @@ using System;
 
 using GarvaFen;
 using GC2GS;
-using GCGame;
 using SLGGame;
 using SLGGame.RefData;
 
