@@ -1,0 +1,8 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	public class GUIMonoHeroUpgradeGrid : _TALUGUIMonoGridWnd<GUIMonoHeroUpgradeGridItem>
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	public class GUIMonoLevelRewardGrid : _TALUGUIMonoGridWnd<GUIMonoLevelRewardGridItem>
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using GarvaFen;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public class GUIMonoLevelRewardGridItem : _TALUGUIMonoGridItem
+	{
+		public Image imgIcon;
+		public Text txtNum;
+	}
+}
