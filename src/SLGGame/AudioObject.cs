@@ -21,11 +21,6 @@ namespace SLGGame
 			get { return _m_go; }
 		}
 
-		public AudioSource source
-		{
-			get { return _m_source; }
-		}
-
 		public AudioObject clone()
 		{
 			return new AudioObject(Object.Instantiate(_m_go));

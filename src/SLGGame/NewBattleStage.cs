@@ -1,5 +1,4 @@
 using DG.Tweening;
-using SLGBattle.Mgr;
 using SLGGame.RefData;
 using UnityEngine;
 
