@@ -7,6 +7,7 @@ namespace SLGBattle
     public enum Comp
     {
         Attacker,
-        Defender
+        Defender,
+        Player = Attacker
     }
 }

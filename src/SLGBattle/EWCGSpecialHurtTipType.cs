@@ -15,5 +15,6 @@ namespace SLGBattle
         ADDANGER,
         REDUCEANGER,
         IMMUNE,
+        MISS,
     }
 }
