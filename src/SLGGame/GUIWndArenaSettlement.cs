@@ -3,11 +3,11 @@ using GarvaFen;
 namespace SLGGame
 {
 	/// <summary>
-	/// The result screen of an arena battle.
+	/// The arena fight result.
 	/// </summary>
 	public class GUIWndArenaSettlement : SLGBasicUIWnd<GUIWndArenaSettlement, GUIMonoArenaSettlement>
 	{
-		public GUIWndArenaSettlement() : base(EALUIWndLayer.NORMAL)
+		public GUIWndArenaSettlement() : base(EALUIWndLayer.ADDITION)
 		{
 		}
 

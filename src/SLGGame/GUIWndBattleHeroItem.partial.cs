@@ -2,10 +2,10 @@ namespace SLGGame
 {
 	public partial class GUIWndBattleHeroItem
 	{
-		private bool _m_IsReplay;
-		private uint _herouniqueID;
-		private int _restTime;
 		private WCGGuiWndSprite heroIcon;
 		private WCGGuiWndSprite heroFrame;
+		private uint _herouniqueID;
+		private bool _m_IsReplay;
+		private int _restTime;
 	}
 }
