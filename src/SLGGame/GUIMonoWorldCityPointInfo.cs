@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// World city point window with no asset location of its own.
     /// </summary>
-    public class GUIMonoWorldCityPointInfo : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoWorldCityPointInfo : GarvaFen._AALBasicUIWndMono
     {
 
     }

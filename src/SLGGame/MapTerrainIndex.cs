@@ -1,0 +1,11 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// The ids of a map terrain asset.
+    /// </summary>
+    public class MapTerrainIndex : ALResIndex
+    {
+    }
+}
