@@ -263,10 +263,26 @@ namespace SLGGame
             return best;
         }
 
+        /// <summary>
+        /// Answers GET_WORLDCITY_INFO on the next frame (the caller registers after asking) with
+        /// the city's owner and level as last sent by the server.
+        /// </summary>
         public void ReqWorldCityInfo(int _cityId)
         {
-            Singleton<WorldMapCityMgr>.instance.curCityID = _cityId;
-            WCGGSClientListener.instance.sendMesByLog(Writer_005_WorldMap.make_005_039_GetCityInfoList());
+            ALMonoTaskMgr.instance.addNextFrameTask(new ALCommonActionMonoTask(delegate
+            {
+                WorldCityInfo city;
+                if (!Singleton<WorldMapCityMgr>.instance.WorldCityDic.TryGetValue(_cityId, out city))
+                {
+                    return;
+                }
+                SlgMsgCityInfo info = new SlgMsgCityInfo();
+                info.guildId = city.ownGuildId;
+                info.guildCode = city.guildCode;
+                info.guildName = city.guildName;
+                info.cityLv = city.level;
+                SlgMsgSend.SendMsg(SlgMsgType.GET_WORLDCITY_INFO, info);
+            }));
         }
 
         public void ReqWorldCityGridInfo(int _cityId, int _gridId)
