@@ -1,0 +1,4 @@
+public interface IDodgeNoticeListener
+{
+    void OnDodgeNotice(LogicEntity entity, uint AttackerId, uint DodgersId);
+}

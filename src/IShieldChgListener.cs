@@ -1,0 +1,4 @@
+public interface IShieldChgListener
+{
+    void OnShieldChg(LogicEntity entity, uint HeroInstanceId, bool HasShield);
+}

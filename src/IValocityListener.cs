@@ -1,0 +1,6 @@
+using TrueSync;
+
+public interface IValocityListener
+{
+    void OnValocity(LogicEntity entity, FP Value, FP Coefficient);
+}
