@@ -3,26 +3,17 @@ using UnityEngine;
 namespace SLGGame
 {
     /// <summary>
-    /// A world map tile position in whole tiles, as the server takes it.
+    /// A cell of the world map: whole x and y, as the map data and the map requests take them.
     /// </summary>
-    public class DLMapPos
+    public struct DLMapPos
     {
         public int x;
         public int y;
 
-        public DLMapPos(int _x, int _y)
+        public DLMapPos(Vector2 _pos)
         {
-            x = _x;
-            y = _y;
-        }
-
-        public DLMapPos(Vector2 _pos) : this((int)_pos.x, (int)_pos.y)
-        {
-        }
-
-        public Vector2 ToVector2()
-        {
-            return new Vector2(x, y);
+            x = (int)_pos.x;
+            y = (int)_pos.y;
         }
     }
 }
