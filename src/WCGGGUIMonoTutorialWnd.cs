@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Tutorial window with no asset location of its own; everything comes from the base class.
 /// </summary>
-public class WCGGGUIMonoTutorialWnd : GarvaFen._AALBasicUIWndMono
+public partial class WCGGGUIMonoTutorialWnd : GarvaFen._AALBasicUIWndMono
 {
 
 }

@@ -1,8 +1,6 @@
 using UnityEngine;
 using GarvaFen;
 using GC2GS;
-using GCGame;
-using GCGame.Table;
 using SLGGame.RefData;
 
 

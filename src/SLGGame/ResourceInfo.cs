@@ -1,7 +1,5 @@
 using UnityEngine;
 using GC2GS;
-using GCGame;
-using GCGame.Table;
 using SLGGame.RefData;
 namespace SLGGame{
        /// <summary>

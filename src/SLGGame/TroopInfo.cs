@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using GC2GS;
-using GCGame;
-using GCGame.Table;
 using SLGGame.RefData;
 
 namespace SLGGame

@@ -2,7 +2,6 @@ using System;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using ActivityModel = ALSOModel.ActivityModel;
 
 namespace SLGGame
 {

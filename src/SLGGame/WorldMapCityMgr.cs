@@ -37,14 +37,19 @@ namespace SLGGame
             }
         }
 
-        /// <summary>The cities around the view, as the world map load sends them.</summary>
-        public void SetData(List<GC2GS_WorldCityInfo> _cityList)
+        public WorldMapCityMgr()
+        {
+            SlgMsgSend.RegisterMsg(SlgMsgType.UPDATE_WORLDCITY_CITYINFO, _onCityInfo);
+        }
+
+        /// <summary>The owners of the cities around the view, as the world map load sends them.</summary>
+        public void SetData(List<GC2GS_WorldCityBriefInfo> _cityList)
         {
             if (null == _cityList)
             {
                 return;
             }
-            foreach (GC2GS_WorldCityInfo city in _cityList)
+            foreach (GC2GS_WorldCityBriefInfo city in _cityList)
             {
                 WorldCityInfo info;
                 if (WorldCityDic.TryGetValue(city.getSid(), out info))
@@ -55,20 +60,12 @@ namespace SLGGame
             SlgMsgSend.SendMsg(SlgMsgType.UPDATE_WORLDCITY_CITYINFO, null);
         }
 
-        /// <summary>Every city's owner (the city list the mini map asks for); runs reqCityListAction once.</summary>
-        public void SetBriefData(List<GC2GS_WorldCityBriefInfo> _cityList)
+        /// <summary>
+        /// After city info is handled: the guilds are ranked by the cities they hold, and the one
+        /// waiting reqCityListAction (the city list the mini map asked for) runs.
+        /// </summary>
+        private void _onCityInfo(object _obj)
         {
-            if (null != _cityList)
-            {
-                foreach (GC2GS_WorldCityBriefInfo city in _cityList)
-                {
-                    WorldCityInfo info;
-                    if (WorldCityDic.TryGetValue(city.getSid(), out info))
-                    {
-                        info.SetData(city);
-                    }
-                }
-            }
             Dictionary<long, int> power = new Dictionary<long, int>();
             foreach (WorldCityInfo info in WorldCityDic.Values)
             {
@@ -86,7 +83,6 @@ namespace SLGGame
             {
                 guildPowerDic.Add(pair.Key, pair.Value);
             }
-            SlgMsgSend.SendMsg(SlgMsgType.UPDATE_WORLDCITY_CITYINFO, null);
             if (null != reqCityListAction)
             {
                 Action call = reqCityListAction;
@@ -168,16 +164,17 @@ namespace SLGGame
             return StringUtil.StringBuild("[", _city.guildCode, "]", _city.guildName);
         }
 
-        /// <summary>The first-damage ranking of a city: asked once, then UPDATE_WORLDCITY_RANK.</summary>
+        /// <summary>
+        /// The first-damage ranking of a city as known (005_040 fills it when the server sends it):
+        /// UPDATE_WORLDCITY_RANK goes out on the next frame, after the caller registered.
+        /// </summary>
         public void ReqWorldCityRankList(int _sid)
         {
-            WorldCityInfo info;
-            if (WorldCityDic.TryGetValue(_sid, out info) && info.hasReq)
+            curCityID = _sid;
+            GarvaFen.ALMonoTaskMgr.instance.addNextFrameTask(new GarvaFen.ALCommonActionMonoTask(delegate
             {
                 SlgMsgSend.SendMsg(SlgMsgType.UPDATE_WORLDCITY_RANK, null);
-                return;
-            }
-            WCGGSClientListener.instance.sendMesByLog(Writer_005_WorldMap.make_005_040_GetCityFirstDamageRank(_sid));
+            }));
         }
 
         public Vector2 GetNearWorldCity()

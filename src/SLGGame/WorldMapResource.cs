@@ -50,7 +50,8 @@ namespace SLGGame
                 {
                     MonsterInfo info = new MonsterInfo();
                     info.ID = m.getMid();
-                    info.RefId = m.getMItemId();
+                    info.RefId = m.getRefId();
+                    info.State = m.getState();
                     info.Pos = new Vector2(m.getPosX(), m.getPosY());
                     info.MonsterRef = GrandMapMonsterTable.GrandMapMonstersByKey(info.RefId);
                     MonsterDic[info.Pos] = info;
@@ -315,6 +316,26 @@ namespace SLGGame
                     return;
                 }
             }));
+        }
+
+        /// <summary>A castle's fire went on or off: the area is reloaded, then its tag is told.</summary>
+        public void Recv_100_050_OtherCastleFireNoticeRes(GC2GS.p100_NoticeOp.GC2GS_100_050_OtherCastleFireNoticeRes _msg)
+        {
+            foreach (KeyValuePair<Vector2, GC2GS_WorldCityUserInfo> pair in UserDic)
+            {
+                if (pair.Value.getUid() != _msg.getUid())
+                {
+                    continue;
+                }
+                Vector2 pos = pair.Key;
+                Singleton<WorldMapMgr>.instance.SendLoadWorldCity(-1, delegate
+                {
+                    SlgMsgVector2 vec = new SlgMsgVector2();
+                    vec.value = pos;
+                    SlgMsgSend.SendMsg(SlgMsgType.UPDATE_CITY_FIRE, vec);
+                }, false);
+                return;
+            }
         }
 
         public void Discard()
