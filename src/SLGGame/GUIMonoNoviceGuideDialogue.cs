@@ -7,7 +7,7 @@ namespace SLGGame
     /// Novice guide dialogue window, loaded from the shared game bundle rather than the guide
     /// bundle.
     /// </summary>
-    public class GUIMonoNoviceGuideDialogue : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoNoviceGuideDialogue : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {
