@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Describes the asset location of the app binding window.
 	/// </summary>
-	public class GuiMonoAppBinding : _AALBasicUIWndMono
+	public partial class GuiMonoAppBinding : _AALBasicUIWndMono
 	{
 		/// <summary>
 		/// 界面资源路径

@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Describes the asset location of the app change window.
 	/// </summary>
-	public class GuiMonoAppChange : _AALBasicUIWndMono
+	public partial class GuiMonoAppChange : _AALBasicUIWndMono
 	{
 		/// <summary>
 		/// 界面资源路径

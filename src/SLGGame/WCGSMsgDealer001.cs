@@ -90,7 +90,7 @@ namespace SLGGame
             // the city.
             try
             {
-                Singleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL);
+                Singleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
                 Singleton<WCGOutCombatTutorialMgr>.instance.init();
             }
             catch (Exception e)

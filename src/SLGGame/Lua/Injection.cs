@@ -1,7 +1,7 @@
 namespace SLGGame.Lua
 {
     [System.Serializable]
-    public class Injection
+    public partial class Injection
     {
         public string name;
     }

@@ -1,0 +1,8 @@
+namespace SLGGame
+{
+    public partial class GUIWndSubSetUpAccount
+    {
+        private WCGPGuiWndSprite appIcon;
+        private WCGPGuiWndSprite bindIcon;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace SLGGame.Lua
+{
+    public partial class Injection
+    {
+        public GameObject value;
+    }
+}
