@@ -1,10 +1,13 @@
 using System.Linq;
 using SLGBattle;
 using SLGGame.RefData;
+using TrueSync;
 using UnityEngine;
 
 namespace Tests
 {
+    // The battle as the game runs it: the tutorial fight of two monster teams (GuideBattleStage's
+    // CreateGuildBattle), fought headless to its end, recorded and replayed; then a few of its rules.
     public class BattleTests
     {
         static readonly object _g_lock = new object();
@@ -14,36 +17,183 @@ namespace Tests
         {
             lock (_g_lock)
             {
-                if (_g_inited)
+                if (!_g_inited)
                 {
-                    return;
+                    Engine.RunInitializeOnLoadMethods(typeof(BattleController).Assembly);
+                    CLRefDataModule.Init(null);
+                    _g_inited = true;
                 }
-                Engine.RunInitializeOnLoadMethods(typeof(BattleController).Assembly);
-                CLRefDataModule.Init(null);
-                _g_inited = true;
+            }
+        }
+
+        static BattleController tutorialBattle(int _seed)
+        {
+            init();
+            var battle = new BattleController();
+            battle.CreateGuildBattle(GeneralTable.Instance.TutorialAllyTeam, GeneralTable.Instance.TutorialEnemyTeam, false, _seed);
+            return battle;
+        }
+
+        // Steps frames (as BattleControllerMono does each 0.033 s) until the fight has begun and AI thinks.
+        static void startFight(BattleController _battle)
+        {
+            for (int i = 0; i < 100 && _battle.Contexts.logic.battleState.BattleState != BattleState.Doing; i++)
+            {
+                _battle.Update(false);
+            }
+            Assert.Equal(BattleState.Doing, _battle.Contexts.logic.battleState.BattleState);
+        }
+
+        static void steps(BattleController _battle, int _n)
+        {
+            for (int i = 0; i < _n; i++)
+            {
+                _battle.Update(false);
             }
         }
 
         [Fact]
-        public void Explore()
+        public void TutorialBattleIsFoughtToVictoryAndRecorded()
         {
-            init();
-            var battle = new BattleController();
-            battle.CreateGuildBattle(GeneralTable.Instance.TutorialAllyTeam, GeneralTable.Instance.TutorialEnemyTeam, false, 7);
+            var battle = tutorialBattle(7);
             battle.Update(true);
-            var rec = battle.Contexts.meta.replayData.RecordData;
-            System.Console.WriteLine("over=" + battle.IsOver + " victory=" + rec.Head.Victory + " frames=" + rec.Head.TotalFrameCount + " cmds=" + rec.Data.Count);
-            foreach (var a in rec.FinalActors)
-                System.Console.WriteLine(a.ActorSid + " " + a.ActorRefId + " " + a.Comp + " left=" + a.RemainingSoldier + " killed=" + a.BekilledSoldier + " out=" + a.ExportDamage + " in=" + a.BearDamage + " heal=" + a.TotalHeal);
-            foreach (var d in rec.Data) System.Console.WriteLine(d.FrameCount + " " + d.ComponentType + " " + d.ComponentInfo);
+
             Assert.True(battle.IsOver);
+            var record = battle.Contexts.meta.replayData.RecordData;
+            Assert.True(record.Head.Victory);
+            Assert.Equal(7, record.Head.RandomSeed);
+            Assert.Equal(5, record.FinalActors.Count);
+            Assert.All(record.FinalActors.Where(a => a.Comp == Comp.Defender), a => Assert.Equal(0, a.RemainingSoldier));
+            Assert.Contains(record.FinalActors, a => a.Comp == Comp.Attacker && a.RemainingSoldier > 0 && a.ExportDamage > 0);
+            // Auto fight (on in a battle without a view) cast a hero skill and the attacker's player skill.
+            Assert.Contains(record.Data, d => d.ComponentType == "CastSkillCommand");
+            Assert.Contains(record.Data, d => d.ComponentType == "PlayerSkillCommand");
+            battle.DestroyBattle();
+        }
+
+        [Fact]
+        public void ReplayOfTheRecordEndsTheSame()
+        {
+            var battle = tutorialBattle(11);
+            battle.Update(true);
+            var record = battle.Contexts.meta.replayData.RecordData;
+            battle.DestroyBattle();
+
             var replay = new BattleController();
-            replay.CreateBattleReplay(rec);
+            replay.CreateBattleReplay(record);
             replay.Update(true);
-            var rec2 = replay.Contexts.meta.replayData.RecordData;
-            System.Console.WriteLine("replay over=" + replay.IsOver + " victory=" + replay.Contexts.logic.battleState.Victory + " frames=" + replay.Contexts.logic.time.FrameCount);
-            foreach (var a in replay.Contexts.logic.GetEntitiesWithActorType(EnumActorType.HERO))
-                System.Console.WriteLine(a.actorInstance.InstanceId + " hp=" + a.actorHp.Hp + " dead=" + a.isActorDead);
+
+            Assert.True(replay.IsOver);
+            Assert.Equal(record.Head.Victory, replay.Contexts.logic.battleState.Victory);
+            Assert.Equal(record.Head.TotalFrameCount, (int)replay.Contexts.logic.time.FrameCount);
+            foreach (var final in record.FinalActors)
+            {
+                var e = replay.Contexts.logic.GetEntityWithActorInstanceInstanceId(final.ActorSid);
+                int left = e == null || e.isActorDead ? 0 : (int)(e.actorHp.Hp / e.actorInstance.Properties.SoldierHp);
+                Assert.Equal(final.RemainingSoldier, left);
+            }
+            replay.DestroyBattle();
+        }
+
+        [Fact]
+        public void SkillBonusCountsOnlyForSkillHitsAndDefenceLowersDamage()
+        {
+            var battle = tutorialBattle(3);
+            startFight(battle);
+            var ctx = battle.Contexts;
+            var utils = battle.Services.BattleUtils;
+            uint attacker = 1, defender = 4;
+
+            FP normal = utils.CalculateHarmValue(ctx, attacker, defender, EWCGDmgType.PHYS, false);
+            FP skill = utils.CalculateHarmValue(ctx, attacker, defender, EWCGDmgType.PHYS, true);
+            Assert.True(normal > 0);
+            Assert.Equal(normal, skill);
+
+            var bonus = ctx.logic.GetEntityWithBuffProperties(attacker).buffProperties.BuffActorProperties;
+            bonus.SkillDmgBounus = (FP)0.5f;
+            FP boosted = utils.CalculateHarmValue(ctx, attacker, defender, EWCGDmgType.PHYS, true);
+            Assert.Equal(normal, utils.CalculateHarmValue(ctx, attacker, defender, EWCGDmgType.PHYS, false));
+            Assert.True(FP.Abs(boosted - normal * (FP)1.5f) < (FP)0.01f);
+
+            ctx.logic.GetEntityWithBuffProperties(defender).buffProperties.BuffActorProperties.HeroPhyDef = 1000;
+            Assert.True(utils.CalculateHarmValue(ctx, attacker, defender, EWCGDmgType.PHYS, false) < normal);
+            battle.DestroyBattle();
+        }
+
+        [Fact]
+        public void StunBuffHoldsTheHeroUntilItsTimeRunsOut()
+        {
+            var battle = tutorialBattle(5);
+            startFight(battle);
+            var ctx = battle.Contexts;
+            var caster = ctx.logic.GetEntityWithActorInstanceInstanceId(1);
+            var target = ctx.logic.GetEntityWithActorInstanceInstanceId(4);
+            // Effect 110012 adds buff 1001 (stun, 2 s) at even odds.
+            for (int i = 0; i < 20 && !target.buffManage.BuffDic.ContainsKey(1001); i++)
+            {
+                battle.Services.SkillUtils.HandleDealBUlletEffect(ctx, 11011, caster, target, 110012, EWCGSpecialHurtTipType.Skill, true);
+            }
+            Assert.True(target.buffManage.BuffDic.ContainsKey(1001));
+            steps(battle, 1);
+            Assert.Equal(SLGGame.ESLGActorState.CONTROL, target.actorState.ActorState);
+            Assert.False(battle.Services.SkillUtils.IsHeroStatusCanThink(target));
+
+            steps(battle, 70);
+            Assert.False(target.buffManage.BuffDic.ContainsKey(1001));
+            Assert.NotEqual(SLGGame.ESLGActorState.CONTROL, target.actorState.ActorState);
+            battle.DestroyBattle();
+        }
+
+        [Fact]
+        public void InputCastsHeroSkillSetsSpeedAutoPauseAndSkip()
+        {
+            var battle = tutorialBattle(9);
+            startFight(battle);
+            var ctx = battle.Contexts;
+            var input = battle.Services.inputService;
+
+            input.OnAutoFightChg(false);
+            Assert.False(ctx.logic.autoFight.IsAutoFight);
+
+            // Speed 0 stops the battle clock; speed 2 runs it again.
+            input.OnTimeScaleChange(0);
+            FP time = ctx.logic.time.Time;
+            steps(battle, 10);
+            Assert.Equal(time, ctx.logic.time.Time);
+            input.OnTimeScaleChange(2);
+            Assert.Equal(2f, battle.TimeScale);
+            steps(battle, 10);
+            Assert.True(ctx.logic.time.Time > time);
+
+            // Pausing stops the battle; resuming goes on.
+            battle.IsPause = true;
+            steps(battle, 1);
+            Assert.Equal(BattleState.Stopping, ctx.logic.battleState.BattleState);
+            time = ctx.logic.time.Time;
+            steps(battle, 5);
+            Assert.Equal(time, ctx.logic.time.Time);
+            battle.IsPause = false;
+            steps(battle, 1);
+            Assert.Equal(BattleState.Doing, ctx.logic.battleState.BattleState);
+
+            // A hero with full anger casts its active skill on the input and the command is recorded.
+            var hero = ctx.logic.GetEntityWithActorInstanceInstanceId(1);
+            hero.ReplaceActorSp(GeneralTable.Instance.HeroAngerMaxValue);
+            ctx.logic.ReplaceSkillReleaseSwitch(true);
+            input.OnCastHeroSkill(1);
+            steps(battle, 1);
+            Assert.Equal(0, (int)hero.actorSp.Sp);
+            Assert.Equal(HeroSkillState.HeroSkillStart, ctx.logic.heroSkillState.HeroSkillStatus);
+            var cast = ctx.meta.replayData.RecordData.Data.Single(d => d.ComponentType == "CastSkillCommand");
+            Assert.Equal((int)ctx.logic.time.FrameCount, cast.FrameCount);
+            Assert.Contains("\"ActorInstanceId\":1", cast.ComponentInfo);
+
+            // Skip runs the rest of the battle at once.
+            battle.SkipBattle();
+            Assert.True(battle.IsSkip);
+            battle.Update(battle.IsSkip);
+            Assert.True(battle.IsOver);
+            battle.DestroyBattle();
         }
     }
 }

@@ -70,12 +70,21 @@ namespace SLGGame
             NewBattle().CreateBattleReplay(_record);
         }
 
-        private BattleController NewBattle()
+        /// <summary>
+        /// Ends the current battle, when there is one (the battle stage does so as it quits).
+        /// </summary>
+        public void DestroyBattle()
         {
             if (_m_currentBattle != null)
             {
                 _m_currentBattle.DestroyBattle();
+                _m_currentBattle = null;
             }
+        }
+
+        private BattleController NewBattle()
+        {
+            DestroyBattle();
             _m_stepTime = 0;
             _m_currentBattle = new BattleController();
             return _m_currentBattle;
@@ -117,11 +126,7 @@ namespace SLGGame
 
         protected override void OnDestroy()
         {
-            if (_m_currentBattle != null)
-            {
-                _m_currentBattle.DestroyBattle();
-                _m_currentBattle = null;
-            }
+            DestroyBattle();
             base.OnDestroy();
         }
     }
