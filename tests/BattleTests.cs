@@ -95,6 +95,55 @@ namespace Tests
             replay.DestroyBattle();
         }
 
+        // A monster row as a caller-built battle list holds it (what BattleController does for levels).
+        static ActorCreateInfo monster(SLGBattle.Services _s, int _monsterId, TSVector2 _pos, Comp _comp, int _battleground, int _index)
+        {
+            var m = MonsterTable.MonstersByKey(_monsterId);
+            var p = new ActorProperties();
+            p.ActiveSkillID = m.ActiveSkillId; p.MoveSpeed = m.MoveSpeed; p.Troops = m.Troops; p.MaxTroops = m.Troops;
+            p.HeroPhyAtk = m.HeroPhyAtk; p.HeroMagAtk = m.HeroMagAtk; p.HeroPhyDef = m.HeroPhyDef; p.HeroMagDef = m.HeroMagDef;
+            p.Strength = m.Strength; p.Intellect = m.Intellect; p.Physique = m.Physique; p.SoldierHp = m.SoldierHp;
+            p.SoldierPhyAtk = m.SoldierPhyAtk; p.SoldierMagAtk = m.SoldierMagAtk; p.SoldierPhyDef = m.SoldierPhyDef; p.SoldierMagDef = m.SoldierMagDef;
+            p.Hp = p.Troops * p.SoldierHp;
+            ActorCreateInfo a;
+            a.ActorSid = _s.BattleUtils.GetNewActorSid(); a.ActorRefId = m.ActorId; a.BirthPos = _pos; a.Comp = _comp; a.ArmyRefID = m.ArmyActorId;
+            a.BattlegroundID = _battleground; a.TeamIndex = _index; a.OwnerID = 0; a.ActorPropertie = p;
+            return a;
+        }
+
+        [Fact]
+        public void AttackersMarchToTheNextWaveAfterTheFirstFalls()
+        {
+            init();
+            var battle = new BattleController();
+            var services = new SLGBattle.Services(battle.Contexts, 3);
+            var list = new System.Collections.Generic.List<ActorCreateInfo>();
+            int[] mine = { 201, 202, 203, 101, 102 };
+            for (int i = 0; i < mine.Length; i++)
+            {
+                list.Add(monster(services, mine[i], DMBattleConstant.MyTeamToBattlePos[i], Comp.Attacker, 0, i));
+            }
+            list.Add(monster(services, 101, DMBattleConstant.EnemyBattlePos[0][0], Comp.Defender, 1, 0));
+            list.Add(monster(services, 103, DMBattleConstant.EnemyBattlePos[1][0], Comp.Defender, 2, 0));
+            battle.CreateBattle(2, false, 3, 2, services, list, new PlayrerBattleInfo(), new PlayrerBattleInfo(), EnumBattleType.ATTACKNPC);
+
+            var logic = battle.Contexts.logic;
+            bool prepared = false;
+            for (int i = 0; i < 4000 && !battle.IsOver; i++)
+            {
+                battle.Update(false);
+                prepared |= logic.prepareState.IsPrepare;
+            }
+            Assert.True(prepared);
+            Assert.Equal(2, logic.battleGroundState.CurBattleGround);
+            Assert.True(battle.IsOver);
+            Assert.True(logic.battleState.Victory);
+            // The survivors stand on the second wave's field.
+            Assert.All(battle.Contexts.logic.GetEntitiesWithActorInstanceComp(Comp.Attacker).Where(e => !e.isActorDead),
+                e => Assert.True(e.position.value.y > DMBattleConstant.FirstEnemyLine + 10));
+            battle.DestroyBattle();
+        }
+
         [Fact]
         public void SkillBonusCountsOnlyForSkillHitsAndDefenceLowersDamage()
         {

@@ -66,7 +66,8 @@ namespace SLGBattle
         /// meet hero and soldier defence; the soldiers' share follows the troop curve of the
         /// General table (slope * troops + displacement) ^ index, as the heal formula does. The
         /// result is attack * attack / (attack + defence), scaled by the force, intellect and
-        /// physique coefficients and by the bonus/reduction pairs of both sides.
+        /// physique coefficients, by the bonus/reduction pairs of both sides and by the restraint
+        /// of the target's soldiers.
         /// </summary>
         public FP CalculateHarmValue(Contexts _contexts, uint _casterId, uint _targetId, EWCGDmgType _dmgType, bool _isSkill)
         {
@@ -105,7 +106,38 @@ namespace SLGBattle
             dmg *= Rate(su, logic, _casterId, _targetId, magic ? EnumAttribute.magicDmgBounus : EnumAttribute.physDmgBounus, magic ? EnumAttribute.magicDmgReduction : EnumAttribute.physDmgReduction);
             dmg *= Rate(su, logic, _casterId, _targetId, _isSkill ? EnumAttribute.skillDmgBounus : EnumAttribute.normalAtkDmgBounus, _isSkill ? EnumAttribute.skillDmgReduction : EnumAttribute.normalAtkDmgReduction);
             dmg *= Rate(su, logic, _casterId, _targetId, EnumAttribute.finalDmgBounus, EnumAttribute.finalDmgReduction);
+            if (IsRestrained(logic, _casterId, _targetId))
+            {
+                dmg *= 1 - (FP)g.RestraintReductionCoefficient;
+            }
             return dmg * g.DamageCorrectionParameter;
+        }
+
+        /// <summary>
+        /// Whether the target's soldiers restrain the caster's kind (SoliderDoc.Restrain): the
+        /// caster's damage then drops by the General table's restraint coefficient.
+        /// </summary>
+        private static bool IsRestrained(LogicContext _logic, uint _casterId, uint _targetId)
+        {
+            var caster = _logic.GetEntityWithActorInstanceInstanceId(_casterId);
+            var target = _logic.GetEntityWithActorInstanceInstanceId(_targetId);
+            if (caster == null || target == null)
+            {
+                return false;
+            }
+            SoliderDoc doc = SoliderDocTable.SoliderDocsByKey(target.actorInstance.ArmyRefID);
+            if (doc.ByteBuffer == null)
+            {
+                return false;
+            }
+            for (int i = 0; i < doc.RestrainLength; i++)
+            {
+                if (doc.Restrain(i) == caster.actorInstance.ActorRef.ArmyKindtype)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static FP TroopFactor(LogicContext _logic, SkillUtils _su, uint _id)
