@@ -1373,7 +1373,7 @@ namespace SLGBattle
                                         }
                                     }
 
-                                    else if (_caster.actorInstance.ActorRef.Id == SLGGame.RefData.GeneralTable.Instance.ActorIdToRocketCar && _contexts.logic.battle.BattleType == SLGGame.RefData.EnumBattleType.ATTACKNPC)
+                                    else if (_caster.actorInstance.ActorRef.Id == SLGGame.RefData.GeneralTable.Instance.ActorIdToRocketCar && _contexts.logic.battle.BattleType == (int)SLGGame.RefData.EnumBattleType.ATTACKNPC)
                                     {
                                         addCoefficient = SLGGame.RefData.GeneralTable.Instance.RocketCarDamageAdditionCoefficient;
                                     }
