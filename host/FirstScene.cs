@@ -1,5 +1,5 @@
 // The first scene's objects, as the engine's scene file would hold them: the main camera with the game's
-// start (WCGMainCameraMono), the UI and exhibition cameras, the canvas and LoginMono.
+// start (WCGMainCameraMono), the UI and exhibition cameras, the canvas, the Lua main object and LoginMono.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -26,7 +26,11 @@ namespace Host
             set(start, "fullCanvas", canvas.GetComponent<Canvas>());
             set(start, "tutorialExhibitionCamera", tutorialCamera);
             set(start, "heroExhibitionCamera", heroCamera);
-            add(new GameObject("LoginMono"), _game, "LoginMono");
+            GameObject luaMain = new GameObject("LuaMain");
+            add(luaMain, _game, "SLGGame.LuaMainMono");
+            Component login = add(new GameObject("LoginMono"), _game, "LoginMono");
+            set(login, "luaMain", luaMain);
+            set(login, "mainCamera", main);
             return main;
         }
 
