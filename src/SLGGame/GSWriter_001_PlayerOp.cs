@@ -7,16 +7,6 @@ namespace SLGGame
     /// </summary>
     public class GSWriter_001_PlayerOp
     {
-        public static GC2GS_001_001_ReqBasicInfo make_001_001_ReqBasicInfo()
-        {
-            return new GC2GS_001_001_ReqBasicInfo();
-        }
-
-        public static GC2GS_001_002_HeartPack make_001_002_HeartPack()
-        {
-            return new GC2GS_001_002_HeartPack();
-        }
-
         public static GC2GS_001_006_GetOtherBaseInfo make_006_GetOtherBaseInfo(long _uid)
         {
             GC2GS_001_006_GetOtherBaseInfo mes = new GC2GS_001_006_GetOtherBaseInfo();
@@ -39,11 +29,6 @@ namespace SLGGame
             GC2GS_001_009_SetGuideInfo mes = new GC2GS_001_009_SetGuideInfo();
             mes.setInfo(Singleton<TutorialMgr>.instance.GetTutorialInfo());
             return mes;
-        }
-
-        public static GC2GS_001_011_GetGuideInfo make_001_011_GetGuideInfo()
-        {
-            return new GC2GS_001_011_GetGuideInfo();
         }
 
         public static GC2GS_001_013_GetServerInfo make_001_013_GetServerInfo()

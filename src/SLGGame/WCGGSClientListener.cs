@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GarvaFen;
+using GC2GS.p001_BasicOp;
 using UnityEngine;
 
 namespace SLGGame
@@ -129,8 +130,7 @@ namespace SLGGame
                 SlgMsgSend.SendMsg(SlgMsgType.RECONNECTED, null);
                 return;
             }
-            EnterMainStageProgress.SetProgress(0.6f, "60%", "#logining");
-            sendMesByLog(GSWriter_001_PlayerOp.make_001_001_ReqBasicInfo());
+            sendMesByLog(new GC2GS_001_001_ReqBasicInfo());
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace SLGGame
         /// </summary>
         public void reqGuideInfo()
         {
-            sendMesByLog(GSWriter_001_PlayerOp.make_001_011_GetGuideInfo());
+            sendMesByLog(new GC2GS_001_011_GetGuideInfo());
         }
 
         void _onTimerInSecond(object _obj)
@@ -205,7 +205,7 @@ namespace SLGGame
             _m_iHeartCount = 0;
             if (isLogin)
             {
-                sendMes(GSWriter_001_PlayerOp.make_001_002_HeartPack());
+                sendMes(new GC2GS_001_002_HeartPack());
             }
         }
 

@@ -1,0 +1,495 @@
+// Stand-in for the game server (its gate), plain TCP on 127.0.0.1 (the server is not rebuilt; see README).
+using System;
+using System.Buffers.Binary;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace Servers
+{
+    /// <summary>
+    /// The game server. A frame is a 4-byte big-endian length, then its bytes. A client's first frame is its
+    /// login (int client type, string uid, string check code or relogin key, string custom message), answered
+    /// with int result (0 accepted) and a string; every later frame is a message: main order byte, sub order
+    /// byte, its fields (big-endian; a string is an int16 byte count and UTF-8, a list an int32 count). It
+    /// answers the client's requests from one Player per uid and pushes what a test asks.
+    /// </summary>
+    public class GameServer
+    {
+        public class Task
+        {
+            public int taskId, curValue, state;
+        }
+
+        public class Player
+        {
+            public long uid;
+            public string name;
+            public int level = 12, vipLevel = 1, icon = 1, renameTimes;
+            public long power = 15000;
+            public string guideInfo = string.Empty;
+            public bool firstBind;
+            public string reloginKey = string.Empty;
+            public int activity;
+            public readonly List<Task> mainLineTasks = new List<Task>();
+            public readonly List<int> giftIds = new List<int>();
+        }
+
+        /// <summary>
+        /// A message's fields, written as the client reads them.
+        /// </summary>
+        public class Pack
+        {
+            readonly MemoryStream _m_ms = new MemoryStream();
+
+            Pack put(int _size, Action<byte[]> _fill)
+            {
+                byte[] b = new byte[_size];
+                _fill(b);
+                _m_ms.Write(b, 0, b.Length);
+                return this;
+            }
+
+            public Pack putByte(byte _v) { _m_ms.WriteByte(_v); return this; }
+            public Pack putBool(bool _v) { _m_ms.WriteByte((byte)(_v ? 1 : 0)); return this; }
+            public Pack putInt(int _v) { return put(4, b => BinaryPrimitives.WriteInt32BigEndian(b, _v)); }
+            public Pack putLong(long _v) { return put(8, b => BinaryPrimitives.WriteInt64BigEndian(b, _v)); }
+            public Pack putFloat(float _v) { return put(4, b => BinaryPrimitives.WriteSingleBigEndian(b, _v)); }
+
+            public Pack putString(string _v)
+            {
+                byte[] s = Encoding.UTF8.GetBytes(_v ?? string.Empty);
+                put(2, b => BinaryPrimitives.WriteInt16BigEndian(b, (short)s.Length));
+                _m_ms.Write(s, 0, s.Length);
+                return this;
+            }
+
+            public byte[] toArray() { return _m_ms.ToArray(); }
+        }
+
+        class Reader
+        {
+            readonly byte[] _m_b;
+            int _m_pos;
+            public Reader(byte[] _b, int _pos) { _m_b = _b; _m_pos = _pos; }
+            public int getInt() { int v = BinaryPrimitives.ReadInt32BigEndian(_m_b.AsSpan(_m_pos)); _m_pos += 4; return v; }
+            public long getLong() { long v = BinaryPrimitives.ReadInt64BigEndian(_m_b.AsSpan(_m_pos)); _m_pos += 8; return v; }
+            public string getString()
+            {
+                int n = (ushort)BinaryPrimitives.ReadInt16BigEndian(_m_b.AsSpan(_m_pos));
+                string s = Encoding.UTF8.GetString(_m_b, _m_pos + 2, n);
+                _m_pos += 2 + n;
+                return s;
+            }
+        }
+
+        class Session
+        {
+            public TcpClient client;
+            public NetworkStream stream;
+            public Player player;
+            public readonly object sendLock = new object();
+        }
+
+        static GameServer _g_instance;
+
+        public static GameServer instance
+        {
+            get { return _g_instance ?? (_g_instance = new GameServer()); }
+        }
+
+        /// <summary>
+        /// Stops the server and forgets every player.
+        /// </summary>
+        public static void reset()
+        {
+            if (null != _g_instance) _g_instance.stop();
+            _g_instance = new GameServer();
+        }
+
+        public readonly string host = "127.0.0.1";
+        public int port { get; private set; }
+        public string resVersion = "1.0.0";
+        public int timezone = 8;
+        public int serverId = 1;
+        /// <summary>
+        /// Every request received, as "main_sub", in order.
+        /// </summary>
+        public readonly List<string> requests = new List<string>();
+
+        readonly Dictionary<long, Player> _m_players = new Dictionary<long, Player>();
+        readonly Dictionary<long, string> _m_checkCodes = new Dictionary<long, string>();
+        readonly Dictionary<long, Session> _m_sessions = new Dictionary<long, Session>();
+        readonly object _m_lock = new object();
+        TcpListener _m_listener;
+
+        /// <summary>
+        /// Listens on a free loopback port (once); returns the port.
+        /// </summary>
+        public int start()
+        {
+            if (null != _m_listener) return port;
+            _m_listener = new TcpListener(IPAddress.Loopback, 0);
+            _m_listener.Start();
+            port = ((IPEndPoint)_m_listener.LocalEndpoint).Port;
+            new Thread(_accept) { IsBackground = true }.Start();
+            return port;
+        }
+
+        public void stop()
+        {
+            TcpListener l = _m_listener;
+            _m_listener = null;
+            if (null != l) l.Stop();
+            lock (_m_lock)
+            {
+                foreach (Session s in _m_sessions.Values) s.client.Close();
+                _m_sessions.Clear();
+            }
+        }
+
+        /// <summary>
+        /// A new check code for the uid, as the login server hands it to the client with the gate address.
+        /// </summary>
+        public string issueCheckCode(long _uid)
+        {
+            string code = Guid.NewGuid().ToString("N").Substring(0, 12);
+            lock (_m_lock) _m_checkCodes[_uid] = code;
+            return code;
+        }
+
+        public Player player(long _uid)
+        {
+            lock (_m_lock)
+            {
+                Player p;
+                if (!_m_players.TryGetValue(_uid, out p))
+                {
+                    p = new Player { uid = _uid, name = "Lord" + _uid };
+                    _m_players[_uid] = p;
+                }
+                return p;
+            }
+        }
+
+        public bool isOnline(long _uid)
+        {
+            lock (_m_lock) return _m_sessions.ContainsKey(_uid);
+        }
+
+        /// <summary>
+        /// Closes the player's connection from the server's side.
+        /// </summary>
+        public void dropConnection(long _uid)
+        {
+            Session s;
+            lock (_m_lock)
+            {
+                if (!_m_sessions.TryGetValue(_uid, out s)) return;
+                _m_sessions.Remove(_uid);
+            }
+            s.client.Close();
+        }
+
+        /// <summary>
+        /// Sends a message to the player if online; false if not.
+        /// </summary>
+        public bool push(long _uid, byte _main, byte _sub, Pack _fields)
+        {
+            Session s;
+            lock (_m_lock)
+            {
+                if (!_m_sessions.TryGetValue(_uid, out s)) return false;
+            }
+            return _send(s, _main, _sub, _fields);
+        }
+
+        public bool pushMarquee(long _uid, int _type, string _content, params string[] _args)
+        {
+            Pack p = new Pack().putInt(_type).putString(_content).putInt(_args.Length);
+            foreach (string a in _args) p.putString(a);
+            return push(_uid, 100, 47, p);
+        }
+
+        public bool pushGuildLevel(long _uid, int _resultCode, int _level)
+        {
+            return push(_uid, 10, 23, new Pack().putInt(_resultCode).putInt(_level));
+        }
+
+        public bool pushGuildHelpDone(long _uid, int _resultCode)
+        {
+            return push(_uid, 10, 38, new Pack().putInt(_resultCode));
+        }
+
+        public bool pushTask(long _uid, int _taskId, int _curValue, int _state)
+        {
+            Player p = player(_uid);
+            lock (_m_lock)
+            {
+                Task t = p.mainLineTasks.FirstOrDefault(x => x.taskId == _taskId);
+                if (null == t) p.mainLineTasks.Add(t = new Task { taskId = _taskId });
+                t.curValue = _curValue;
+                t.state = _state;
+            }
+            return push(_uid, 100, 30, _task(new Pack(), _taskId, _curValue, _state));
+        }
+
+        public bool pushTaskActivity(long _uid, int _activity)
+        {
+            player(_uid).activity = _activity;
+            return push(_uid, 100, 46, new Pack().putInt(_activity));
+        }
+
+        public bool pushActivityAdd(long _uid, int _activityId, int _refId, long _begin, long _end)
+        {
+            return push(_uid, 28, 4, new Pack().putInt(_activityId).putInt(_refId).putLong(_begin).putLong(_begin).putLong(_end).putBool(false));
+        }
+
+        public bool pushActivityHunt(long _uid, int _score, int _refId, int _rank)
+        {
+            return push(_uid, 28, 7, new Pack().putInt(_score).putInt(_refId).putInt(_rank));
+        }
+
+        public bool pushForceOffline(long _uid, int _season)
+        {
+            return push(_uid, 1, 16, new Pack().putInt(_season));
+        }
+
+        static Pack _task(Pack _p, int _taskId, int _curValue, int _state)
+        {
+            return _p.putInt(_taskId).putInt(_curValue).putInt(_state);
+        }
+
+        void _accept()
+        {
+            TcpListener l = _m_listener;
+            while (null != l && l == _m_listener)
+            {
+                TcpClient c;
+                try { c = l.AcceptTcpClient(); }
+                catch (Exception) { return; }
+                new Thread(() => _serve(c)) { IsBackground = true }.Start();
+            }
+        }
+
+        void _serve(TcpClient _client)
+        {
+            Session s = new Session { client = _client, stream = _client.GetStream() };
+            try
+            {
+                byte[] login = _read(s.stream);
+                if (null == login) return;
+                Reader r = new Reader(login, 0);
+                r.getInt();
+                string user = r.getString();
+                string password = r.getString();
+                long uid;
+                bool ok = long.TryParse(user, out uid) && password.Length > 0;
+                if (ok)
+                {
+                    lock (_m_lock)
+                    {
+                        string code;
+                        Player p;
+                        ok = (_m_checkCodes.TryGetValue(uid, out code) && code == password)
+                            || (_m_players.TryGetValue(uid, out p) && p.reloginKey == password);
+                        if (ok) _m_checkCodes.Remove(uid);
+                    }
+                }
+                _sendFrame(s, new Pack().putInt(ok ? 0 : 1).putString(string.Empty).toArray());
+                if (!ok) return;
+                s.player = player(uid);
+                Session old;
+                lock (_m_lock)
+                {
+                    _m_sessions.TryGetValue(uid, out old);
+                    _m_sessions[uid] = s;
+                }
+                if (null != old) old.client.Close();
+                byte[] frame;
+                while (null != (frame = _read(s.stream)) && frame.Length >= 2)
+                {
+                    lock (_m_lock) requests.Add(frame[0] + "_" + frame[1]);
+                    _answer(s, frame[0], frame[1], new Reader(frame, 2));
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                lock (_m_lock)
+                {
+                    Session cur;
+                    if (null != s.player && _m_sessions.TryGetValue(s.player.uid, out cur) && cur == s) _m_sessions.Remove(s.player.uid);
+                }
+                _client.Close();
+            }
+        }
+
+        void _answer(Session _s, byte _main, byte _sub, Reader _r)
+        {
+            Player p = _s.player;
+            switch (_main * 1000 + _sub)
+            {
+                case 1001:
+                    p.reloginKey = Guid.NewGuid().ToString("N");
+                    _send(_s, 1, 1, new Pack().putString(resVersion).putInt(timezone));
+                    _send(_s, 1, 3, new Pack().putString(p.reloginKey));
+                    _sendTaskList(_s);
+                    _send(_s, 28, 1, new Pack().putInt(0));
+                    break;
+                case 1002:
+                    _send(_s, 1, 2, new Pack());
+                    break;
+                case 1006:
+                    _sendBase(_s, 6, player(_r.getLong()));
+                    break;
+                case 1008:
+                {
+                    string name = _r.getString();
+                    Player other;
+                    lock (_m_lock) other = _m_players.Values.FirstOrDefault(x => x.name == name);
+                    if (null == other) _send(_s, 1, 8, new Pack().putInt(1).putLong(0).putString(name).putInt(0).putInt(0).putInt(0).putLong(0).putLong(0).putString("").putString(""));
+                    else _sendBase(_s, 8, other);
+                    break;
+                }
+                case 1009:
+                    p.guideInfo = _r.getString();
+                    _send(_s, 1, 9, new Pack().putInt(0));
+                    break;
+                case 1011:
+                    _send(_s, 1, 11, new Pack().putString(p.guideInfo));
+                    break;
+                case 1012:
+                    p.name = _r.getString();
+                    p.renameTimes++;
+                    _send(_s, 1, 12, new Pack().putInt(0).putString(p.name).putInt(p.renameTimes));
+                    break;
+                case 1013:
+                    _send(_s, 1, 13, new Pack().putInt(serverId));
+                    break;
+                case 1014:
+                    p.firstBind = true;
+                    _send(_s, 1, 14, new Pack().putInt(0));
+                    break;
+                case 1018:
+                    _send(_s, 1, 18, new Pack().putBool(p.firstBind));
+                    break;
+                case 7002:
+                {
+                    int type = _r.getInt();
+                    string name = _r.getString();
+                    bool taken;
+                    lock (_m_lock) taken = _m_players.Values.Any(x => x.name == name && x != p);
+                    _send(_s, 7, 2, new Pack().putInt(type).putInt(taken ? 6 : 0));
+                    break;
+                }
+                case 7004:
+                {
+                    List<Player> all;
+                    lock (_m_lock) all = _m_players.Values.OrderByDescending(x => x.power).ToList();
+                    Pack pk = new Pack().putInt(_r.getInt()).putInt(all.IndexOf(p) + 1).putInt(all.Count);
+                    for (int i = 0; i < all.Count; i++)
+                    {
+                        pk.putLong(all[i].uid).putString(all[i].name).putString("").putInt(all[i].level).putInt(all[i].icon).putLong(all[i].power).putInt(i + 1);
+                    }
+                    _send(_s, 7, 4, pk);
+                    break;
+                }
+                case 7005:
+                    _send(_s, 7, 5, new Pack().putInt(_r.getInt()).putInt(0).putInt(0));
+                    break;
+                case 24002:
+                {
+                    int taskId = _r.getInt();
+                    Task t;
+                    lock (_m_lock) t = p.mainLineTasks.FirstOrDefault(x => x.taskId == taskId);
+                    if (null != t && t.state == 1)
+                    {
+                        t.state = 2;
+                        _send(_s, 100, 30, _task(new Pack(), t.taskId, t.curValue, t.state));
+                    }
+                    break;
+                }
+                case 30001:
+                {
+                    Pack pk = new Pack().putInt(p.giftIds.Count);
+                    foreach (int id in p.giftIds) pk.putInt(id).putInt(0).putLong(DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 86400);
+                    _send(_s, 30, 1, pk);
+                    break;
+                }
+            }
+        }
+
+        void _sendTaskList(Session _s)
+        {
+            Pack pk = new Pack();
+            lock (_m_lock)
+            {
+                pk.putInt(_s.player.mainLineTasks.Count);
+                foreach (Task t in _s.player.mainLineTasks) _task(pk, t.taskId, t.curValue, t.state);
+            }
+            pk.putInt(0).putInt(_s.player.activity).putInt(0).putInt(1).putInt(0).putInt(0);
+            _send(_s, 24, 1, pk);
+        }
+
+        void _sendBase(Session _s, byte _sub, Player _o)
+        {
+            _send(_s, 1, _sub, new Pack().putInt(0).putLong(_o.uid).putString(_o.name).putInt(_o.level).putInt(_o.vipLevel)
+                .putInt(_o.icon).putLong(_o.power).putLong(0).putString("").putString(""));
+        }
+
+        bool _send(Session _s, byte _main, byte _sub, Pack _fields)
+        {
+            byte[] f = _fields.toArray();
+            byte[] b = new byte[f.Length + 2];
+            b[0] = _main;
+            b[1] = _sub;
+            Buffer.BlockCopy(f, 0, b, 2, f.Length);
+            return _sendFrame(_s, b);
+        }
+
+        static bool _sendFrame(Session _s, byte[] _body)
+        {
+            byte[] frame = new byte[_body.Length + 4];
+            BinaryPrimitives.WriteInt32BigEndian(frame, _body.Length);
+            Buffer.BlockCopy(_body, 0, frame, 4, _body.Length);
+            try
+            {
+                lock (_s.sendLock) _s.stream.Write(frame, 0, frame.Length);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        static byte[] _read(NetworkStream _stream)
+        {
+            byte[] head = new byte[4];
+            if (!_readFull(_stream, head)) return null;
+            int len = BinaryPrimitives.ReadInt32BigEndian(head);
+            if (len < 0 || len > (1 << 22)) return null;
+            byte[] body = new byte[len];
+            return _readFull(_stream, body) ? body : null;
+        }
+
+        static bool _readFull(NetworkStream _stream, byte[] _b)
+        {
+            int done = 0;
+            while (done < _b.Length)
+            {
+                int n = _stream.Read(_b, done, _b.Length - done);
+                if (n <= 0) return false;
+                done += n;
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Servers;
+using SLGGame;
+using UnityEngine;
+
+namespace Tests
+{
+    /// <summary>
+    /// The game server connection: WCGGSClientListener logged in to the game server stand-in, messages the
+    /// server sends reaching the dealers the GS dispatcher registered (guild, notices, activities, names).
+    /// </summary>
+    [Collection("Engine")]
+    public class ProtocolTests : IDisposable
+    {
+        readonly List<string> _m_heard = new List<string>();
+        readonly List<SlgMsgNameCheck> _m_nameChecks = new List<SlgMsgNameCheck>();
+
+        public ProtocolTests()
+        {
+            SlgMsgSend.RegisterMsg(SlgMsgType.RECEIVE_PROTOCOL, _onProtocol);
+            SlgMsgSend.RegisterMsg(SlgMsgType.UPDATE_NAME_CHECK, _onNameCheck);
+        }
+
+        public void Dispose()
+        {
+            SlgMsgSend.UnregisterMsg(SlgMsgType.RECEIVE_PROTOCOL, _onProtocol);
+            SlgMsgSend.UnregisterMsg(SlgMsgType.UPDATE_NAME_CHECK, _onNameCheck);
+            if (null != WCGGSClientListener.instance)
+            {
+                WCGGSClientListener.instance.logout();
+            }
+            GameServer.reset();
+        }
+
+        void _onProtocol(object _obj)
+        {
+            SlgMsgProtocol p = (SlgMsgProtocol)_obj;
+            _m_heard.Add(p.mainId + "_" + p.subId);
+        }
+
+        void _onNameCheck(object _obj)
+        {
+            _m_nameChecks.Add((SlgMsgNameCheck)_obj);
+        }
+
+        /// <summary>
+        /// Runs frames until the condition holds (the socket threads need real time between them).
+        /// </summary>
+        static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
+        {
+            DateTime end = DateTime.Now.AddSeconds(_seconds);
+            while (!_cond())
+            {
+                if (DateTime.Now > end) return false;
+                Thread.Sleep(5);
+                Engine.Tick(1f / 30f);
+            }
+            return true;
+        }
+
+        static GameServer _login(long _uid)
+        {
+            GameServer.reset();
+            GameServer server = GameServer.instance;
+            server.start();
+            WCGGSClientListener.onLocalResLoadOver();
+            WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
+            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && server.isOnline(_uid)));
+            return server;
+        }
+
+        [Fact]
+        public void GuildMessageFromTheServerReachesItsGuildDealer()
+        {
+            GameServer server = _login(70001);
+            Assert.True(server.pushGuildLevel(70001, 0, 5));
+            Assert.True(_runUntil(() => _m_heard.Contains("10_23")));
+        }
+
+        [Fact]
+        public void NoticeFromTheServerReachesItsNoticeDealer()
+        {
+            GameServer server = _login(70002);
+            Assert.True(server.pushTaskActivity(70002, 37));
+            Assert.True(_runUntil(() => _m_heard.Contains("100_46")));
+        }
+
+        [Fact]
+        public void ActivityScoreFromTheServerIsKeptByActivityMgr()
+        {
+            GameServer server = _login(70003);
+            Assert.True(server.pushActivityHunt(70003, 1250, 3, 7));
+            Assert.True(_runUntil(() => _m_heard.Contains("28_7")));
+            Assert.Equal(1250, Singleton<ActivityMgr>.instance.huntingIntegral);
+            Assert.Equal(7, Singleton<ActivityMgr>.instance.huntingRank);
+        }
+
+        [Fact]
+        public void LoginAsksForTheBasicInfoAndItsReplyEndsTheLoginStep()
+        {
+            bool done = false;
+            WCGGSClientListener.loginStepCounter.resetStepInfo();
+            WCGGSClientListener.loginStepCounter.chgTotalStepCount(1);
+            WCGGSClientListener.loginStepCounter.regAllDoneDelegate(() => { done = true; WCGGSClientListener.instance.reqGuideInfo(); });
+            GameServer server = _login(70004);
+            Assert.True(_runUntil(() => done && server.requests.Contains("1_11")));
+            Assert.True(server.requests.IndexOf("1_1") < server.requests.IndexOf("1_11"));
+        }
+
+        [Fact]
+        public void NameTakenByAnotherPlayerIsReportedToTheNameInput()
+        {
+            GameServer server = _login(70005);
+            server.player(70099).name = "Kingsley";
+            WCGGSClientListener.instance.sendMesByLog(GCWriter_007_002_CheckName.make_007_002_CheckName(1, "Kingsley"));
+            WCGGSClientListener.instance.sendMesByLog(GCWriter_007_002_CheckName.make_007_002_CheckName(1, "Newcomer"));
+            Assert.True(_runUntil(() => _m_nameChecks.Count == 2));
+            Assert.Equal(CheckNameResEnum.NameExist, _m_nameChecks[0].checkRes);
+            Assert.Equal(CheckNameResEnum.Sussess, _m_nameChecks[1].checkRes);
+        }
+
+        [Fact]
+        public void WrongCheckCodeIsRefusedAndDropsTheClient()
+        {
+            GameServer.reset();
+            GameServer server = GameServer.instance;
+            server.start();
+            server.issueCheckCode(70006);
+            WCGGSClientListener.login(server.host, server.port, 70006, "not-the-code");
+            Assert.True(_runUntil(() => null == WCGGSClientListener.instance));
+            Assert.False(server.isOnline(70006));
+        }
+    }
+}
