@@ -5,5 +5,6 @@ namespace SLGGame
 	public partial class GUIWndBattlePlayerHalo
 	{
 		private List<GUIWndHaloViewItem> _m_HaloViewItemList;
+		private int _m_HaloNum;
 	}
 }

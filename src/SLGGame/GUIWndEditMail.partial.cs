@@ -14,5 +14,7 @@ namespace SLGGame
 		private EnterType enterType;
 		private long inputRid;
 		private List<long> inputRidList;
+		private string target;
+		private string _m_vLastContent;
 	}
 }

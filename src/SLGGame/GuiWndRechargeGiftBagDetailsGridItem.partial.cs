@@ -3,5 +3,6 @@ namespace SLGGame
 	public partial class GuiWndRechargeGiftBagDetailsGridItem
 	{
 		private GUIWndBackpackItem item;
+		private int itemId;
 	}
 }

@@ -17,5 +17,6 @@ namespace SLGGame
 		private bool isFreeItem;
 		private bool isGoldItem;
 		private string speedUpFreeDesNotYet;
+		private string speedUpFreeDesOK;
 	}
 }

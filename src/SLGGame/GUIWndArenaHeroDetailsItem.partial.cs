@@ -1,0 +1,7 @@
+namespace SLGGame
+{
+	public partial class GUIWndArenaHeroDetailsItem
+	{
+		private GUIWndHeroIconItem _m_HeroIconItem;
+	}
+}
