@@ -2,7 +2,6 @@ using System;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
-using ActivityModel = ALSOModel.ActivityModel;
 
 namespace SLGGame
 {
@@ -95,7 +94,7 @@ namespace SLGGame
 
         private void LoadTextureCallBack()
         {
-            Singleton<WCGGame.WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
+            Singleton<WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
         }
         
         protected override void _onSceneInited()
@@ -268,7 +267,7 @@ namespace SLGGame
 
         private void LoadTextureCallBack()
         {
-            Singleton<WCGGame.WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
+            Singleton<WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
         }
         
         protected override void _onSceneInited()
