@@ -6,6 +6,5 @@ namespace SLGGame
 	{
 		private int _m_HaloNum;
 		private List<GUIWndHaloViewItem> _m_HaloViewItemList;
-		private int _m_HaloNum;
 	}
 }
