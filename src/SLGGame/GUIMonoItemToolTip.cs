@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// Window behaviour for the general item tooltip, loaded from the shared game UI bundle.
     /// </summary>
-    public class GUIMonoItemToolTip : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoItemToolTip : GarvaFen._AALBasicUIWndMono
     {
         /// <summary>
         /// Bundle path that the loader pairs with objName to find this window's prefab.
