@@ -21,6 +21,12 @@ namespace SLGGame
 		{
 		}
 
+		/// <summary>A stack of items given as a reward (what a reward cell shows of a held stack).</summary>
+		public static implicit operator ItemReward(ItemInfo _info)
+		{
+			return null == _info ? null : new ItemReward(_info);
+		}
+
 		public ItemReward(Item _itemRef, int _count)
 		{
 			itemRef = _itemRef;
