@@ -15,6 +15,7 @@ namespace SLGBattle
         ADDANGER,
         REDUCEANGER,
         IMMUNE,
+        Attack,
         MISS,
     }
 }

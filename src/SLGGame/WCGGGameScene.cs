@@ -94,7 +94,7 @@ namespace SLGGame
 
         private void LoadTextureCallBack()
         {
-            Singleton<WCGGame.WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
+            Singleton<WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
         }
         
         protected override void _onSceneInited()
@@ -267,7 +267,7 @@ namespace SLGGame
 
         private void LoadTextureCallBack()
         {
-            Singleton<WCGGame.WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
+            Singleton<WCGGame>.instance.mainCamera.heroExhibitionCamera.heroShowCamera.targetTexture = Singleton<ActorExhibitionMgr>.instance.LoadTex;
         }
         
         protected override void _onSceneInited()
