@@ -7,7 +7,7 @@ namespace SLGGame
     /// <summary>
     /// Mini-map window; the loader pairs assetPath with objName to find its prefab.
     /// </summary>
-    public class GUIMonoMiniMap : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoMiniMap : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {
@@ -29,7 +29,7 @@ namespace SLGGame
         /// Serializable so the Unity inspector can show and store its fields.
         /// </summary>
         [Serializable]
-        public class MiniMapDetailInfo
+        public partial class MiniMapDetailInfo
         {
 
         }

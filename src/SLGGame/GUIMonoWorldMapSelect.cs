@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// World map selection window with no asset location of its own.
     /// </summary>
-    public class GUIMonoWorldMapSelect : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoWorldMapSelect : GarvaFen._AALBasicUIWndMono
     {
 
     }

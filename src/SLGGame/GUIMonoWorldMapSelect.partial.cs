@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+    public partial class GUIMonoWorldMapSelect
+    {
+        public GameObject btnAttack;
+        public GameObject btnAttackMob;
+        public GameObject btnBookmark;
+        public GameObject btnCallBack;
+        public GameObject btnCallBackCityGuildMember;
+        public GameObject btnEnemyAttack;
+        public GameObject btnEnemyView;
+        public GameObject btnGarrisionInfo;
+        public GameObject btnGarrisonCityGuildMember;
+        public GameObject btnGather;
+        public GameObject btnHome;
+        public GameObject btnInvestigation;
+        public GameObject btnMove;
+        public GameObject btnShare;
+        public GameObject btnTitle;
+        public GameObject btnView;
+        public GameObject btnViewCityGuildMember;
+        public GameObject btnViewEnemy;
+        public GameObject btnViewGuild;
+        public GameObject btnViewMine;
+        public GameObject btnViewMob;
+        public GameObject btnViewResource;
+        public GameObject btnWorldCityAttack;
+        public GameObject btnWorldCityAward;
+        public GameObject btnWorldCityCallBack;
+        public GameObject btnWorldCityGarrison;
+        public GameObject btnWorldCityHistory;
+        public GameObject btnWorldCityRank;
+        public GameObject btnWorldCityReward;
+        public GameObject btnWorldCityView;
+        public GameObject goBlank;
+        public GameObject goGeneralResPointInfo;
+        public GameObject goGuildSpeed;
+        public GameObject goMob;
+        public GameObject goOpenTip;
+        public GameObject goPlayerCity;
+        public GameObject goPlayerCityEnemy;
+        public GameObject goPlayerCityGuildMember;
+        public GameObject goPlayerCitySelf;
+        public GameObject goResDetail;
+        public GameObject goResPoint;
+        public GameObject goResPointEmpty;
+        public GameObject goResPointEnemy;
+        public GameObject goResPointGuildMember;
+        public GameObject goResPointMyMine;
+        public GameObject goResProgress;
+        public GameObject goWorldCity;
+        public Image imgResIcon;
+        public Image imgWorldCityScience;
+        public Slider sldProsperity;
+        public Slider sldResProgress;
+        public Slider sliderSubWallDurable;
+        public Text txtBelongGuild;
+        public Text txtGuildTop;
+        public Text txtKillTop;
+        public Text txtLevel;
+        public Text txtOpenTip;
+        public Text txtPos;
+        public Text txtPowerValue;
+        public Text txtProsperity;
+        public Text txtResCity;
+        public Text txtResDetail;
+        public Text txtResNum;
+        public Text txtResOwner;
+        public Text txtResProgress;
+        public Text txtResTime;
+        public Text txtResourceName;
+        public Text txtSubWallDurable;
+        public Text txtWallTop;
+        public Text txtWorldCityLv;
+        public Text txtWorldCityName;
+        public Text txtWorldCityScienceDec;
+        public Text txtWorldCityScienceName;
+        public GameObject visitBtn;
+        public GUIMonoWorldMapGrid worldMapGrid;
+    }
+}
