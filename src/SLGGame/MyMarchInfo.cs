@@ -1,0 +1,12 @@
+using GC2GS;
+
+namespace SLGGame
+{
+    /// <summary>A march of one of the player's teams: the server's record and the team.</summary>
+    public class MyMarchInfo
+    {
+        public int teamId;
+        public GC2GS_MyWorldMarchInfo SeverMarchInfo;
+        public MarchInfo marchInfo;
+    }
+}
