@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Grid item with no asset path of its own. The bookmarks view grid places it.
 	/// </summary>
-	public class GUIMonoBookmarksViewObj : _TALUGUIMonoGridItem
+	public partial class GUIMonoBookmarksViewObj : _TALUGUIMonoGridItem
 	{
 	}
 }

@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// Window for typing map coordinates; its prefab is in the shared game bundle.
     /// </summary>
-    public class GUIMonoInputCoordinates : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoInputCoordinates : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {
