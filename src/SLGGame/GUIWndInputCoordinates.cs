@@ -3,50 +3,67 @@ using UnityEngine;
 
 namespace SLGGame
 {
-    /// <summary>Enter x and y (0 to 999 each) and fly the world map there.</summary>
-    public class GUIWndInputCoordinates : SLGBasicUIWnd<GUIWndInputCoordinates, GUIMonoInputCoordinates>
-    {
-        protected override string _monoAssetPath
-        {
-            get { return GUIMonoInputCoordinates.assetPath; }
-        }
+	/// <summary>
+	/// Types a map coordinate and goes there; it opens on the coordinate the map shows.
+	/// </summary>
+	public class GUIWndInputCoordinates : SLGBasicUIWnd<GUIWndInputCoordinates, GUIMonoInputCoordinates>
+	{
+		private string _m_sX = string.Empty;
+		private string _m_sY = string.Empty;
 
-        protected override string _monoObjName
-        {
-            get { return GUIMonoInputCoordinates.objName; }
-        }
+		public GUIWndInputCoordinates() : base(EALUIWndLayer.ADDITION)
+		{
+		}
 
-        public GUIWndInputCoordinates() : base(EALUIWndLayer.NORMAL)
-        {
-        }
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoInputCoordinates.assetPath; }
+		}
 
-        protected override void _onWndInitDone()
-        {
-            ALUGUICommon.combineBtnClick(wnd.btnGo, _onClickGo);
-            ALUGUICommon.combineBtnClick(wnd.btnClose, _go => hideWnd());
-        }
+		protected override string _monoObjName
+		{
+			get { return GUIMonoInputCoordinates.objName; }
+		}
 
-        public void SetCoordinate(string _x, string _y)
-        {
-            ALUGUICommon.setLabelTxt(wnd.inputX, _x);
-            ALUGUICommon.setLabelTxt(wnd.inputY, _y);
-        }
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnGo, OnClickGo);
+			ALUGUICommon.combineBtnClick(wnd.btnClose, OnClickClose);
+		}
 
-        private void _onClickGo(GameObject _go)
-        {
-            string x = wnd.inputX.text;
-            string y = wnd.inputY.text;
-            if (!Singleton<WorldMapMgr>.instance.ValidateCoordinate(x) || !Singleton<WorldMapMgr>.instance.ValidateCoordinate(y))
-            {
-                SLGBasicUIWnd<GUIWndTipMessage, GUIMonoTipMessage>.instance.showTextInfo(SLGLanguageSqlite.instance.GetLanguage("CoordinateError"));
-                return;
-            }
-            hideWnd();
-            if (SLGBasicUIWnd<GUIWndMiniMap, GUIMonoMiniMap>.instance.isShow)
-            {
-                SLGBasicUIWnd<GUIWndMiniMap, GUIMonoMiniMap>.instance.hideWnd();
-            }
-            Singleton<WorldMapMgr>.instance.GoToCoordinate(new Vector2(int.Parse(x.Trim()), int.Parse(y.Trim())), true);
-        }
-    }
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.inputX, _m_sX);
+			ALUGUICommon.setLabelTxt(wnd.inputY, _m_sY);
+		}
+
+		/// <summary>The coordinate the fields start with.</summary>
+		public void SetCoordinate(string _x, string _y)
+		{
+			_m_sX = _x ?? string.Empty;
+			_m_sY = _y ?? string.Empty;
+			if (isShow && null != wnd)
+			{
+				_onShowWnd();
+			}
+		}
+
+		private void OnClickGo(GameObject _go)
+		{
+			int x;
+			int y;
+			if (!int.TryParse(wnd.inputX.text, out x) || !int.TryParse(wnd.inputY.text, out y))
+			{
+				SLGBasicUIWnd<GUIWndTipMessage, GUIMonoTipMessage>.instance.showTextInfo(SLGLanguageSqlite.instance.GetLanguage("InputCoordinatesError"));
+				return;
+			}
+			hideWnd();
+			Singleton<WorldMapMgr>.instance.GoToCoordinate(new Vector2(x, y));
+		}
+
+		private void OnClickClose(GameObject _go)
+		{
+			hideWnd();
+		}
+	}
 }
