@@ -25,7 +25,12 @@ namespace SLGGame
 		{
 			if (SingletonMonoBehaviour<BattleControllerMono>.IsValid())
 			{
-				SingletonMonoBehaviour<BattleControllerMono>.Instance.DestroyBattle();
+				BattleControllerMono mono = SingletonMonoBehaviour<BattleControllerMono>.Instance;
+				if (null != mono.CurrentBattle)
+				{
+					mono.CurrentBattle.DestroyBattle();
+				}
+				mono.PreLoadMgr.ClearCache();
 			}
 			_NORRADORBasicUIScene<SLGBattleScene>.instance.quitScene();
 			SlgUIMgr.instance.discardAllObj();
