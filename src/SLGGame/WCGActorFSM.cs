@@ -1,4 +1,3 @@
-using SLGBattle;
 using UnityEngine;
 
 namespace SLGGame

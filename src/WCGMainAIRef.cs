@@ -1,0 +1,2 @@
+// WCGMainAIRef is the battle AI definition MainAIRef under its WCG name (one class, two names).
+global using WCGMainAIRef = MainAIRef;
