@@ -12,6 +12,11 @@ namespace SLGGame.RefData
 
         private static AudioTable _m_instace;
 
+        public static Audio AudiosByKey(int _key)
+        {
+            return _m_RefData.AudiosByKey(_key).GetValueOrDefault();
+        }
+
         public static bool ContainsKey(int _key)
         {
             return isLoaded && _m_RefData.AudiosByKey(_key).HasValue;
