@@ -4,7 +4,7 @@ namespace SLGGame
 {
     /// <summary>
     /// The player's settings: the game language (kept in PlayerPrefs under LanguageKey) and the platform
-    /// accounts bound to the guest account.
+    /// accounts bound to the guest account, the battle speed and auto fight.
     /// </summary>
     public class SettingMgr : Singleton<SettingMgr>
     {
@@ -14,6 +14,12 @@ namespace SLGGame
 
         public string googleAccount = string.Empty;
         public string fbAccount = string.Empty;
+
+        /// <summary>
+        /// The battle speed (1 or 2) and auto fight the player last chose in a battle, for the next ones.
+        /// </summary>
+        public float battleSpeed = 1f;
+        public bool isAutoFight;
 
         public EWCGLanguage language
         {
