@@ -152,12 +152,12 @@ namespace SLGGame
 			}
 		}
 
-		public void SetPlayerHalo(List<int> _attackHalo, List<int> _defenceHalo, int _attackItemID, int _defenceItemID)
+		public void SetPlayerHalo(List<int> _attackHalo, List<int> _defenceHalo, List<int> _attackItems, List<int> _defenceItems)
 		{
 			_m_AttackHalo.InitHaloInfo(_attackHalo);
 			_m_DefenceHalo.InitHaloInfo(_defenceHalo);
-			ALUGUICommon.setGameObjEnable(wnd.goAttackItem, _attackItemID != 0);
-			ALUGUICommon.setGameObjEnable(wnd.goDefenceItem, _defenceItemID != 0);
+			ALUGUICommon.setGameObjEnable(wnd.goAttackItem, null != _attackItems && _attackItems.Count > 0);
+			ALUGUICommon.setGameObjEnable(wnd.goDefenceItem, null != _defenceItems && _defenceItems.Count > 0);
 		}
 
 		public void InitHeroItem(uint _instanceID, int _teamIndex, uint _sp, RefData.Actor _actorRef)

@@ -49,8 +49,8 @@ namespace SLGBattle.View
                 {
                     var level = LevelDocTable.LevelDocsByKey(levelId);
                     var chapter = ChapterDocTable.ChapterDocsByKey(level.SceneChapterId);
-                    bgMusicResIndex.mainId = chapter.SceneFight().Value.MainId;
-                    bgMusicResIndex.subId = chapter.SceneFight().Value.SubId;
+                    bgMusicResIndex.mainId = chapter.SceneFight.Value.MainId;
+                    bgMusicResIndex.subId = chapter.SceneFight.Value.SubId;
                 }
                 else
                 {
