@@ -11,7 +11,7 @@ namespace SLGGame
 	public class GUIWndGuildCityBuffInfoItem : _ATALBasicUISubWnd<GUIMonoGuildCityBuffInfoItem>
 	{
 		GC2GS.GC2GS_CityScience info;
-		GrandMapCityDoc cityRef;
+		GrandMapCity cityRef;
 
         public GUIWndGuildCityBuffInfoItem( GUIMonoGuildCityBuffInfoItem _wnd ) : base( _wnd )
         {
