@@ -23,7 +23,7 @@ public class LANRARIAAppLoginPlatformRefMap
         }
     }
 
-    public LANRARIAAppLoginPlatformRefObj getRef(int _loginType)
+    public LANRARIAAppLoginPlatformRefObj getRef(long _loginType)
     {
         LANRARIAAppLoginPlatformRefObj refObj;
         return _m_dRefDic.TryGetValue(_loginType, out refObj) ? refObj : null;

@@ -15,6 +15,14 @@ namespace SLGGame
         public string googleAccount = string.Empty;
         public string fbAccount = string.Empty;
 
+        /// <summary>
+        /// Whether a Google or Facebook account is bound to this account.
+        /// </summary>
+        public bool GetIsBind()
+        {
+            return !string.IsNullOrEmpty(googleAccount) || !string.IsNullOrEmpty(fbAccount);
+        }
+
         public EWCGLanguage language
         {
             get { return _m_eLanguage; }
