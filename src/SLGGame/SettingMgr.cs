@@ -4,7 +4,7 @@ namespace SLGGame
 {
     /// <summary>
     /// The player's settings: the game language (kept in PlayerPrefs under LanguageKey) and the platform
-    /// accounts bound to the guest account, the battle speed and auto fight.
+    /// accounts bound to the guest account.
     /// </summary>
     public class SettingMgr : Singleton<SettingMgr>
     {
@@ -16,10 +16,12 @@ namespace SLGGame
         public string fbAccount = string.Empty;
 
         /// <summary>
-        /// The battle speed (1 or 2) and auto fight the player last chose in a battle, for the next ones.
+        /// Whether a Google or Facebook account is bound to this account.
         /// </summary>
-        public float battleSpeed = 1f;
-        public bool isAutoFight;
+        public bool GetIsBind()
+        {
+            return !string.IsNullOrEmpty(googleAccount) || !string.IsNullOrEmpty(fbAccount);
+        }
 
         public EWCGLanguage language
         {
