@@ -15,5 +15,10 @@ namespace SLGGame
             x = (int)_pos.x;
             y = (int)_pos.y;
         }
+
+        public Vector2 ToVector2()
+        {
+            return new Vector2(x, y);
+        }
     }
 }
