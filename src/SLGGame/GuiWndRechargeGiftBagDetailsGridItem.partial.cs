@@ -1,0 +1,8 @@
+namespace SLGGame
+{
+	public partial class GuiWndRechargeGiftBagDetailsGridItem
+	{
+		private GUIWndBackpackItem item;
+		private int itemId;
+	}
+}
