@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// Builds the game server requests of group 001: the gate and the player's basic operations.
     /// </summary>
-    public class GSWriter_001_PlayerOp
+    public partial class GSWriter_001_PlayerOp
     {
         public static GC2GS_001_006_GetOtherBaseInfo make_006_GetOtherBaseInfo(long _uid)
         {
@@ -18,16 +18,6 @@ namespace SLGGame
         {
             GC2GS_001_008_GetOtherBaseByName mes = new GC2GS_001_008_GetOtherBaseByName();
             mes.setName(_name);
-            return mes;
-        }
-
-        /// <summary>
-        /// Saves the tutorial progress as TutorialMgr writes it (forced;common;optional;dialogue).
-        /// </summary>
-        public static GC2GS_001_009_SetGuideInfo make_001_009_SetGuildeInfo()
-        {
-            GC2GS_001_009_SetGuideInfo mes = new GC2GS_001_009_SetGuideInfo();
-            mes.setInfo(Singleton<TutorialMgr>.instance.GetTutorialInfo());
             return mes;
         }
 

@@ -232,9 +232,15 @@ namespace SLGGame
             });
         }
 
+        /// <summary>
+        /// Back to the login server, which hands out a new check code.
+        /// </summary>
         static void _restartLogin()
         {
-            WCGSingleton<WCGSDKDataMgr>.instance.ReLogin(WCGSDKLocalSave.instance.LoginType);
+            if (null != WCGLSClientListener.instance)
+            {
+                WCGLSClientListener.instance.RetryLogin();
+            }
         }
     }
 }
