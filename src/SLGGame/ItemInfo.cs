@@ -18,6 +18,11 @@ namespace SLGGame
 		{
 		}
 
+		/// <summary>A count from the goods config, which counts in longs.</summary>
+		public ItemInfo(int _itemId, long _count) : this(_itemId, (int)_count)
+		{
+		}
+
 		public ItemInfo(Item _itemRef, int _count)
 		{
 			itemRef = _itemRef;

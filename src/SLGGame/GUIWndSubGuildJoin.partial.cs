@@ -1,0 +1,8 @@
+namespace SLGGame
+{
+	public partial class GUIWndSubGuildJoin
+	{
+		private GUIWndGuildJoinGrid wndJoinGrid;
+		private string guildLangKey;
+	}
+}
