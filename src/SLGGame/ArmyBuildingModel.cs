@@ -61,6 +61,12 @@ namespace SLGGame
             _m_manageTotal = ManageTime;
         }
 
+        /// <summary>The batch this window just asked to recruit.</summary>
+        public void SetRecruiting(int _soliderId, int _num)
+        {
+            recruiting = new RecruitOrCureModel(_soliderId, _num);
+        }
+
         public void EndManage()
         {
             BuildingState = ArmyBuildingState.None;

@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Mob information window, loaded from the shared game bundle.
     /// </summary>
-    public class GUIMonoMobInfo : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoMobInfo : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {

@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// Mob point window with no asset location of its own.
     /// </summary>
-    public class GUIMonoMobPointInfo : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoMobPointInfo : GarvaFen._AALBasicUIWndMono
     {
 
     }

@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// Player city point window with no asset location of its own.
     /// </summary>
-    public class GUIMonoPlayerCityPointInfo : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoPlayerCityPointInfo : GarvaFen._AALBasicUIWndMono
     {
 
     }

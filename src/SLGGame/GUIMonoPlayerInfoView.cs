@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Player info window, loaded from the shared game bundle.
     /// </summary>
-    public class GUIMonoPlayerInfoView : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoPlayerInfoView : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {

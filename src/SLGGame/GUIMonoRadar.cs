@@ -7,7 +7,7 @@ namespace SLGGame
     /// <summary>
     /// Radar window; its prefab is found in the shared game bundle.
     /// </summary>
-    public class GUIMonoRadar : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoRadar : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {

@@ -6,6 +6,6 @@ namespace SLGGame
     /// <summary>
     /// A single cell of the radar grid.
     /// </summary>
-    public class GUIMonoRadarGridItem : GarvaFen._TALUGUIMonoGridItem { }
+    public partial class GUIMonoRadarGridItem : GarvaFen._TALUGUIMonoGridItem { }
 
 }

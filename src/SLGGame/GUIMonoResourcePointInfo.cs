@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// Resource point window with no asset location of its own.
     /// </summary>
-    public class GUIMonoResourcePointInfo : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoResourcePointInfo : GarvaFen._AALBasicUIWndMono
     {
 
     }

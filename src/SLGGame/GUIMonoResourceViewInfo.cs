@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Resource view window, loaded from the shared game bundle.
     /// </summary>
-    public class GUIMonoResourceViewInfo : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoResourceViewInfo : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {

@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Window with no behaviour of its own beyond its base class.
     /// </summary>
-    public class GUIMonoTalentUnlcokDesc : _AALBasicUIWndMono
+    public partial class GUIMonoTalentUnlcokDesc : _AALBasicUIWndMono
     {
         public GUIMonoTalentUnlcokDesc()
         {

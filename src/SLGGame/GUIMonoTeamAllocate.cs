@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// Window prefab Win_TeamAllocate, loaded from ui/ui_game.
     /// </summary>
-    public class GUIMonoTeamAllocate : _AALBasicUIWndMono
+    public partial class GUIMonoTeamAllocate : _AALBasicUIWndMono
     {
         public static string assetPath
         {

@@ -6,7 +6,7 @@ namespace SLGGame
 	/// <summary>
 	/// Entry in team allocation with no behaviour of its own.
 	/// </summary>
-	public class GUIMonoTeamAllocateItem : _AALBasicUIWndMono
+	public partial class GUIMonoTeamAllocateItem : _AALBasicUIWndMono
 	{
 		public GUIMonoTeamAllocateItem()
 		{

@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Window prefab Win_TeamExpedition, loaded from ui/ui_game.
 	/// </summary>
-	public class GUIMonoTeamExpedition : _AALBasicUIWndMono
+	public partial class GUIMonoTeamExpedition : _AALBasicUIWndMono
 	{
 		public static string assetPath
 		{
