@@ -1,0 +1,8 @@
+namespace SLGGame
+{
+    public partial class GUIWndSubGuildJoin
+    {
+        private string guildLangKey;
+        private GUIWndGuildJoinGrid wndJoinGrid;
+    }
+}

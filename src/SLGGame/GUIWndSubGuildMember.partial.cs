@@ -1,0 +1,7 @@
+namespace SLGGame
+{
+    public partial class GUIWndSubGuildMember
+    {
+        private GUIWndGuildInternalMemberGrid wndMemberGrid;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SLGGame
+{
+    public partial class GUIWndSubGuildViewInfo
+    {
+        private GuildMemberBasicInfo basicInfo;
+        private GuildMemberInfo memberInfo;
+    }
+}

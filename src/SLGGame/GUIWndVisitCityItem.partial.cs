@@ -1,0 +1,7 @@
+namespace SLGGame
+{
+    public partial class GUIWndVisitCityItem
+    {
+        private WorldCityInfo info;
+    }
+}
