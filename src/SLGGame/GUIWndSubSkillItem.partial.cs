@@ -11,9 +11,9 @@ namespace SLGGame
         private StratocracySkill stratoSkill;
         private int postionIndex;
         private bool isActive;
-        private bool isUnlock;
-        private string name;
-        private string desc;
-        private int lv;
+        public bool isUnlock;
+        public string name;
+        public string desc;
+        public int lv;
     }
 }
