@@ -1,8 +1,8 @@
 namespace SLGGame
 {
-	public partial class GUIWndSubGuildJoin
-	{
-		private GUIWndGuildJoinGrid wndJoinGrid;
-		private string guildLangKey;
-	}
+    public partial class GUIWndSubGuildJoin
+    {
+        private string guildLangKey;
+        private GUIWndGuildJoinGrid wndJoinGrid;
+    }
 }

@@ -1,7 +1,7 @@
 namespace SLGGame
 {
-	public partial class GUIWndSubGuildMember
-	{
-		private GUIWndGuildInternalMemberGrid wndMemberGrid;
-	}
+    public partial class GUIWndSubGuildMember
+    {
+        private GUIWndGuildInternalMemberGrid wndMemberGrid;
+    }
 }

@@ -1,8 +1,8 @@
 namespace SLGGame
 {
-	public partial class GUIWndSubGuildViewInfo
-	{
-		private GuildMemberBasicInfo basicInfo;
-		private GuildMemberInfo memberInfo;
-	}
+    public partial class GUIWndSubGuildViewInfo
+    {
+        private GuildMemberBasicInfo basicInfo;
+        private GuildMemberInfo memberInfo;
+    }
 }
