@@ -1,14 +1,16 @@
+using System.Collections.Generic;
 using GarvaFen;
+using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
 	public class GUIMonoSubGuildJoin : _AALBasicUIWndMono
 	{
-		public GUIMonoGuildJoinGrid monoJoinGrid;
 		public InputField inputName;
-		public InputField inputLang;
-		public Button btnInputLang;
+		public Text inputLang;
+		public GUIMonoGuildJoinGrid monoJoinGrid;
 		public Button btnSearch;
+		public Button btnInputLang;
 	}
 }
