@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SLGGame
+{
+    public partial class GUIMonoSoilerExhibitionPlane
+    {
+        public List<GUIMonoSoilerExhibitionItem> SoilerExhibitionItem;
+    }
+}
