@@ -1,29 +1,28 @@
 using System.Collections.Generic;
-using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
-	public partial class GUIMonoRadar
-	{
-		public Toggle tgSortNative;
-		public Toggle tgSortInverted;
-		public List<Toggle> tgShowOtherMonster;
-		public List<Toggle> tgShowOtherResource;
-		public GUIMonoRadarGrid radarContainer;
-		public Button btnClose;
-		public Button btnSortSetting;
-		public Button btnSettingClose;
-		public Toggle tgShowAllMonster;
-		public Toggle tgShowAllResource;
-		public Toggle tgPlayer;
-		public Toggle tgMonster;
-		public Toggle tgResource;
-		public ScrollRect scrollRect;
-		public GameObject radarSetting;
-		public GameObject MonsterSetting;
-		public GameObject ResourceSetting;
-		public Text lblTip;
-	}
+    public partial class GUIMonoRadar
+    {
+        public GameObject MonsterSetting;
+        public GameObject ResourceSetting;
+        public GameObject btnClose;
+        public GameObject btnSettingClose;
+        public GameObject btnSortSetting;
+        public Text lblTip;
+        public GUIMonoRadarGrid radarContainer;
+        public GameObject radarSetting;
+        public ScrollRect scrollRect;
+        public Toggle tgMonster;
+        public Toggle tgPlayer;
+        public Toggle tgResource;
+        public Toggle tgShowAllMonster;
+        public Toggle tgShowAllResource;
+        public List<Toggle> tgShowOtherMonster;
+        public List<Toggle> tgShowOtherResource;
+        public Toggle tgSortInverted;
+        public Toggle tgSortNative;
+    }
 }

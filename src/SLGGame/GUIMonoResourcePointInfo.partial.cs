@@ -1,17 +1,16 @@
 using System.Collections.Generic;
-using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
-	public partial class GUIMonoResourcePointInfo
-	{
-		public Text lblLv;
-		public Text lblName;
-		public GameObject goFlagSelf;
-		public GameObject goFlagAlly;
-		public GameObject goFlagEnemy;
-		public GameObject goTop;
-	}
+    public partial class GUIMonoResourcePointInfo
+    {
+        public GameObject goFlagAlly;
+        public GameObject goFlagEnemy;
+        public GameObject goFlagSelf;
+        public GameObject goTop;
+        public Text lblLv;
+        public Text lblName;
+    }
 }

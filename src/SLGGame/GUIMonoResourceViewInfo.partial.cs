@@ -1,17 +1,16 @@
 using System.Collections.Generic;
-using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
-	public partial class GUIMonoResourceViewInfo
-	{
-		public Image imgViewIcon;
-		public List<GUIMonoBackpackItem> rewardList;
-		public Button btnClosed;
-		public Text txtDes;
-		public Text txtLevel;
-		public Text txtName;
-	}
+    public partial class GUIMonoResourceViewInfo
+    {
+        public GameObject btnClosed;
+        public Image imgViewIcon;
+        public List<GUIMonoBackpackItem> rewardList;
+        public Text txtDes;
+        public Text txtLevel;
+        public Text txtName;
+    }
 }

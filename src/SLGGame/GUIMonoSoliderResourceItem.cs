@@ -1,15 +1,11 @@
-using GarvaFen;
-using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
-	/// <summary>
-	/// One resource line of the recruit panel: the resource and the amount the batch needs.
-	/// </summary>
-	public class GUIMonoSoliderResourceItem : _AALBasicUIWndMono
-	{
-		public Image imgIcon;
-		public Text txtNum;
-	}
+    /// <summary>A resource a troop costs: its icon and amount.</summary>
+    public class GUIMonoSoliderResourceItem : GarvaFen._AALBasicUIWndMono
+    {
+        public Image icon;
+        public Text txtNum;
+    }
 }

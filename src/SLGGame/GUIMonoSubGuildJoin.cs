@@ -1,16 +1,14 @@
-using System.Collections.Generic;
 using GarvaFen;
-using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
 	public class GUIMonoSubGuildJoin : _AALBasicUIWndMono
 	{
-		public InputField inputName;
-		public Text inputLang;
 		public GUIMonoGuildJoinGrid monoJoinGrid;
-		public Button btnSearch;
+		public InputField inputName;
+		public InputField inputLang;
 		public Button btnInputLang;
+		public Button btnSearch;
 	}
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,9 +6,9 @@ namespace SLGGame
 {
 	public class GUIMonoSubGuildMember : _AALBasicUIWndMono
 	{
-		public Toggle togSort;
-		public GameObject goSortJob;
-		public GameObject goSortRank;
 		public GUIMonoGuildInternalMemberGrid monoMemberGrid;
+		public Toggle togSort;
+		public GameObject goSortRank;
+		public GameObject goSortJob;
 	}
 }

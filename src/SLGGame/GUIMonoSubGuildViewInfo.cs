@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using GarvaFen;
-using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
@@ -10,8 +8,8 @@ namespace SLGGame
 		public Button btnClose;
 		public Button btnViewInfo;
 		public Button btnSendMail;
+		public Button btnAssistDefense;
 		public Button btnJobChange;
 		public Button btnKickoutGuild;
-		public GameObject btnAssistDefense;
 	}
 }
