@@ -7,7 +7,7 @@ namespace SLGGame
     /// <summary>
     /// Team detail entry with no behaviour of its own.
     /// </summary>
-    public class GUIMonoTeamDetailItem : _AALBasicUIWndMono
+    public partial class GUIMonoTeamDetailItem : _AALBasicUIWndMono
     {
         public GUIMonoTeamDetailItem()
         {

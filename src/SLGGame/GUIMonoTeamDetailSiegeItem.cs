@@ -7,7 +7,7 @@ namespace SLGGame
     /// <summary>
     /// Siege entry in team detail with no behaviour of its own.
     /// </summary>
-    public class GUIMonoTeamDetailSiegeItem : _AALBasicUIWndMono
+    public partial class GUIMonoTeamDetailSiegeItem : _AALBasicUIWndMono
     {
         public GUIMonoTeamDetailSiegeItem()
         {

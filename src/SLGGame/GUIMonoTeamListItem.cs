@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Team list entry with no behaviour of its own.
     /// </summary>
-    public class GUIMonoTeamListItem : _AALBasicUIWndMono
+    public partial class GUIMonoTeamListItem : _AALBasicUIWndMono
     {
         public GUIMonoTeamListItem()
         {
