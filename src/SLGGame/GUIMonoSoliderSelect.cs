@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Window prefab Win_SoliderSelect, loaded from ui/ui_game.
 	/// </summary>
-	public class GUIMonoSoliderSelect : _AALBasicUIWndMono
+	public partial class GUIMonoSoliderSelect : _AALBasicUIWndMono
 	{
 		public static string assetPath
 		{

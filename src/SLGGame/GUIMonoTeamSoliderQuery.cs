@@ -8,7 +8,7 @@ namespace SLGGame
     /// Window prefab Win_SoliderQuery, loaded from ui/ui_game; the class name and prefab name
     /// differ.
     /// </summary>
-    public class GUIMonoTeamSoliderQuery : _AALBasicUIWndMono
+    public partial class GUIMonoTeamSoliderQuery : _AALBasicUIWndMono
     {
         public static string assetPath
         {

@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Window prefab Win_TeamSwitchSolider, loaded from ui/ui_game.
     /// </summary>
-    public class GUIMonoTeamSwitchSolider : _AALBasicUIWndMono
+    public partial class GUIMonoTeamSwitchSolider : _AALBasicUIWndMono
     {
         public static string assetPath
         {

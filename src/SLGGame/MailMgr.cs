@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using SLGBattle;
 using GC2GS.p100_NoticeOp;
 
 namespace SLGGame
@@ -13,6 +15,30 @@ namespace SLGGame
 
         /// <summary>Set when a battle report opens a replay, so the report comes back after it.</summary>
         public bool IsBattleBack;
+
+        /// <summary>The mails the client holds, by mail id.</summary>
+        public Dictionary<long, MailInfo> mailInfoDic = new Dictionary<long, MailInfo>();
+
+        /// <summary>Battle records of reports, by the report's details id.</summary>
+        public Dictionary<long, BattleRecord> battleRecordDic = new Dictionary<long, BattleRecord>();
+
+        /// <summary>The record the replay settlement plays again.</summary>
+        public BattleRecord MailBattleRecord;
+
+        /// <summary>Hands the report's battle record to _callBack (kept for the replay settlement); nothing when it is not held.</summary>
+        public void GetBattleRePlay(long _detailsId, Action<BattleRecord> _callBack)
+        {
+            BattleRecord record;
+            if (!battleRecordDic.TryGetValue(_detailsId, out record))
+            {
+                return;
+            }
+            MailBattleRecord = record;
+            if (null != _callBack)
+            {
+                _callBack(record);
+            }
+        }
 
         public int unReadNum
         {

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Window prefab Win_MailList, loaded from ui/ui_game.
+	/// </summary>
+	public class GUIMonoMailList : _AALBasicUIWndMono
+	{
+		public static string assetPath
+		{
+			get { return "ui/ui_game"; }
+		}
+
+		public static string objName
+		{
+			get { return "Win_MailList"; }
+		}
+
+		public Button btnClose;
+		public Text txtCount;
+		public GUIMonoMailListItem itemTemplate;
+	}
+}

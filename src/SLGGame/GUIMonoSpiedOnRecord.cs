@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using GarvaFen;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// Window prefab Win_SpiedOnRecord, loaded from ui/ui_game.
+	/// </summary>
+	public class GUIMonoSpiedOnRecord : _AALBasicUIWndMono
+	{
+		public static string assetPath
+		{
+			get { return "ui/ui_game"; }
+		}
+
+		public static string objName
+		{
+			get { return "Win_SpiedOnRecord"; }
+		}
+
+		public Button btnClose;
+	}
+}
