@@ -20,6 +20,11 @@ namespace SLGGame.RefData
             }
         }
 
+        public static LevelDoc LevelDocs(int _index)
+        {
+            return _m_RefData.LevelDocs(_index).GetValueOrDefault();
+        }
+
         public static LevelDoc LevelDocsByKey(int _key)
         {
             return _m_RefData.LevelDocsByKey(_key).GetValueOrDefault();
