@@ -12,17 +12,29 @@ namespace Tests
     public class MiscTests : IDisposable
     {
         private readonly string _m_dir = Path.Combine(Path.GetTempPath(), "misc-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly string _m_oldDir = Engine.PersistentPath;
 
         public MiscTests()
         {
             Engine.PersistentPath = _m_dir;
-            Engine.Reset();
         }
 
         public void Dispose()
         {
-            Engine.Reset();
+            Engine.PersistentPath = _m_oldDir;
             try { Directory.Delete(_m_dir, true); } catch (IOException) { }
+        }
+
+        private static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
+        {
+            DateTime end = DateTime.Now.AddSeconds(_seconds);
+            while (!_cond())
+            {
+                if (DateTime.Now > end) return false;
+                System.Threading.Thread.Sleep(2);
+                Engine.Tick(1f / 30f);
+            }
+            return true;
         }
 
         // Job 10: the login token survives a reload of its save; a half pair is never kept.
@@ -66,7 +78,7 @@ namespace Tests
             Assert.False(info.HasNew);
             info.SetHasNew();
 
-            Engine.Reset();
+            Engine.PersistentPath = _m_dir;
             PVELockClickRemarkInfo reloaded = new PVELockClickRemarkInfo();
             reloaded.sendRequest();
             Assert.True(reloaded.HasNew);
@@ -85,6 +97,25 @@ namespace Tests
             Assert.Equal("$0.99", goods.getShowPrice());
             goods.ShowPriceBySDK = "0,99 €";
             Assert.Equal("0,99 €", goods.getShowPrice());
+        }
+
+        // Job 24: the Lua environment is made from the scripts' bundle, and a Lua window runs its script on show.
+        [Fact]
+        public void LuaWindowRunsItsScript()
+        {
+            GameObject go = new GameObject("LuaMain");
+            go.AddComponent<LuaMainMono>();
+            bool inited = false;
+            LuaMainMono.Instance.LuaInit(() => inited = true);
+            Assert.True(_runUntil(() => inited));
+            Assert.NotNull(LuaMainMono.Instance.LuaEnv);
+
+            SLGGame.Lua.LuaBasicWnd wnd = SLGGame.Lua.LuaBasicWnd.GetWnd("LuaSample", "LuaSampleWnd", GarvaFen.EALUIWndLayer.ADDITION);
+            Assert.Same(wnd, SLGGame.Lua.LuaBasicWnd.GetWnd("LuaSample", "Other", GarvaFen.EALUIWndLayer.ADDITION));
+            wnd.showWnd();
+            Assert.True(_runUntil(() => wnd.LuaUIController.Get<int>("showCount") == 1));
+            Assert.Equal("LuaSample 1", wnd.LuaUIController.Get<string>("title"));
+            UnityEngine.Object.Destroy(go);
         }
     }
 }
