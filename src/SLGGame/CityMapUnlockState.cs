@@ -13,5 +13,6 @@ namespace SLGGame
 		Fog		= 1,
 		Boss	= 2,
 		Unlock	= 3,
+		UnLock	= Unlock,
 	};
 }

@@ -40,5 +40,7 @@ public enum MarchTypeEnum
 
     // 其他类型部队，去世界城市访问
     VisitCity,
+
+    Gather = Collection,
 }
 }

@@ -20,6 +20,7 @@ namespace SLGGame
         Fighting,
         FightWin,
 		FightLose,
+		WolrdCityAttack,
 	};
     
 }
