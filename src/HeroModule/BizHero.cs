@@ -21,6 +21,14 @@ namespace HeroModule
             return result;
         }
 
+        /// <summary>
+        /// How many soldiers the hero may lead (its soldier attribute).
+        /// </summary>
+        public static int GetMaxTroops(int _heroID)
+        {
+            return (int)GetHeroFightAttribute(_heroID)[EnumAttribute.soldier];
+        }
+
         public static int GetStarLvl(int _heroID)
         {
             return 0;
