@@ -11,11 +11,13 @@ namespace Host
         public static LoginServer login;
 
         /// <summary>
-        /// Starts the PHP and login server stand-ins on free loopback ports (the PHP one stays stopped when
-        /// _phpDown) and points the platform's settings at them.
+        /// Starts the PHP, login and game server stand-ins on free loopback ports (the PHP one stays stopped
+        /// when _phpDown) and points the platform's settings at the first two (the login server hands out
+        /// the game server's gate).
         /// </summary>
         public static void start(bool _phpDown)
         {
+            GameServer.instance.start();
             php = new PhpServer();
             php.signKey = KeyUtils.SignKey;
             php.Start();

@@ -16,7 +16,8 @@ namespace Servers
     /// type 1 logs in with the SDK's uid and token (or the PHP guest login's), 2 and 6 with the game token
     /// given before, 4 with an account and its password (a new account is made). Then messages (main
     /// byte, sub byte, fields): 1/1 asks the basic info (answer 1/1: long uid), 1/2 enters the game
-    /// (answer 1/2: bool, gate ip, int gate port, check code). Strings are a 2-byte length and UTF-8.
+    /// (answer 1/2: bool, the game server stand-in's gate ip and port, and the check code it issued; false
+    /// while it is not listening). Strings are a 2-byte length and UTF-8.
     /// </summary>
     public class LoginServer
     {
@@ -26,14 +27,7 @@ namespace Servers
         private readonly Dictionary<long, string> _m_gameToken = new Dictionary<long, string>();
         private readonly Dictionary<string, string> _m_accountPwd = new Dictionary<string, string>();
         private readonly Dictionary<string, long> _m_accountUid = new Dictionary<string, long>();
-        private readonly Dictionary<long, string> _m_checkCode = new Dictionary<long, string>();
         private long _m_nextAccountUid = 900001;
-
-        /// <summary>
-        /// The game server's gate handed out on 1/2.
-        /// </summary>
-        public string gateIp = "127.0.0.1";
-        public int gatePort;
 
         /// <summary>
         /// The PHP stand-in whose guest logins count too (may be null).
@@ -72,18 +66,6 @@ namespace Servers
             if (null != listener)
             {
                 listener.Stop();
-            }
-        }
-
-        /// <summary>
-        /// For the game server stand-in: the check code last given to this uid on entering the game.
-        /// </summary>
-        public bool checkCode(long _uid, string _code)
-        {
-            lock (_m_lock)
-            {
-                string code;
-                return !string.IsNullOrEmpty(_code) && _m_checkCode.TryGetValue(_uid, out code) && code == _code;
             }
         }
 
@@ -146,15 +128,11 @@ namespace Servers
                         }
                         else if (frame[0] == 1 && frame[1] == 2)
                         {
-                            string code = Guid.NewGuid().ToString("N").Substring(0, 8);
-                            lock (_m_lock)
-                            {
-                                _m_checkCode[uid] = code;
-                            }
-                            res.putBool(gatePort > 0);
-                            res.putString(gateIp);
-                            res.putInt(gatePort);
-                            res.putString(code);
+                            GameServer gate = GameServer.instance;
+                            res.putBool(gate.port > 0);
+                            res.putString(gate.host);
+                            res.putInt(gate.port);
+                            res.putString(gate.port > 0 ? gate.issueCheckCode(uid) : string.Empty);
                         }
                         else
                         {
