@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace SLGGame
 {
     /// <summary>
@@ -64,6 +66,7 @@ namespace SLGGame
 
         protected override void _onQuitScene()
         {
+            WCGPGUIWndAcountGrid.instance.hideWnd();
             SLGBasicUIWnd<WCGPGUIWndSDKLogin, WCGPGUIMonoSDKLogin>.instance.hideWnd();
             SLGBasicUIWnd<WCGPGUIWndSDKLogining, WCGPGUIMonoSDKLogining>.instance.hideWnd();
             SLGBasicUIWnd<WCGPGUIWndSDKInit, WCGPGUIMonoSDKInit>.instance.hideWnd();
@@ -91,15 +94,41 @@ namespace SLGGame
                     SLGBasicUIWnd<WCGPGUIWndSDKLogin, WCGPGUIMonoSDKLogin>.instance.showWnd();
                     break;
                 case UEWCGUISceneLoginViewEnum.LOGINING:
+                    WCGPGUIWndAcountGrid.instance.hideWnd();
                     SLGBasicUIWnd<WCGPGUIWndSDKLogin, WCGPGUIMonoSDKLogin>.instance.hideWnd();
                     SLGBasicUIWnd<WCGPGUIWndSDKLogining, WCGPGUIMonoSDKLogining>.instance.showWnd();
                     break;
+                case UEWCGUISceneLoginViewEnum.DEFAULT:
+                case UEWCGUISceneLoginViewEnum.ACCOUNT_SELECT:
+                    _showAccountList();
+                    break;
                 default:
+                    WCGPGUIWndAcountGrid.instance.hideWnd();
                     SLGBasicUIWnd<WCGPGUIWndSDKLogin, WCGPGUIMonoSDKLogin>.instance.hideWnd();
                     SLGBasicUIWnd<WCGPGUIWndSDKLogining, WCGPGUIMonoSDKLogining>.instance.hideWnd();
                     SLGBasicUIWnd<WCGPGUIWndSDKInit, WCGPGUIMonoSDKInit>.instance.hideWnd();
                     break;
             }
+        }
+
+        /// <summary>
+        /// The accounts used on this device; selecting one logs in with it.
+        /// </summary>
+        private void _showAccountList()
+        {
+            List<LANRARIAAccountInfo> list = new List<LANRARIAAccountInfo>();
+            foreach (WCGAccountInfo acc in WCGAccountMgr.instance.cloneList())
+            {
+                list.Add(new LANRARIAAccountInfo(acc.userName, acc.password, acc.playerInfo));
+            }
+            WCGPGUIWndAcountGrid.instance.onSelectAccount = _onSelectAccount;
+            WCGPGUIWndAcountGrid.instance.setAccountList(list);
+            WCGPGUIWndAcountGrid.instance.showWnd();
+        }
+
+        private void _onSelectAccount(string _account)
+        {
+            WCGPStageLogin.instance.loginLS(WCGAccountMgr.instance.getAccountInfo(_account));
         }
     }
 }

@@ -1,0 +1,21 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// Window prefab of the local account list (Win_AccountGrid in ui/ui_plat of the platform resources):
+    /// one item per account.
+    /// </summary>
+    public class WCGPGUIMonoAcountGrid : _TALUGUIMonoGridWnd<WCGPGUIMonoAcountGridItem>
+    {
+        public static string assetPath
+        {
+            get { return "ui/ui_plat.unity3d"; }
+        }
+
+        public static string objName
+        {
+            get { return "Win_AccountGrid"; }
+        }
+    }
+}
