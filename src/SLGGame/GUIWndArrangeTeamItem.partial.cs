@@ -9,7 +9,7 @@ namespace SLGGame
 		private int _countDown;
 		private int _needTime;
 		private float _gatherSpeed;
-		private int _m_GatherWeight;
+		private float _m_GatherWeight;
 		private int _needGatherTime;
 		private int _spendGatherTime;
 	}

@@ -1,7 +1,7 @@
 namespace SLGGame
 {
 	/// <summary>
-	/// One row of a player ranking: the player, the ranked value and the rank (1 is first).
+	/// One row of a player ranking: the player (and their power), the ranked value and the rank (1 is first).
 	/// </summary>
 	public class LeaderBoardPlayerInfo
 	{
@@ -11,6 +11,7 @@ namespace SLGGame
 		public string guildName;
 		public int level;
 		public int icon;
+		public long power;
 		public long value;
 		public int rank;
 	}
