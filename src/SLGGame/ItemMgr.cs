@@ -40,6 +40,10 @@ namespace SLGGame
 		public void SetItemCount(int _itemId, int _count)
 		{
 			Item itemRef = ItemTable.ItemsByKey(_itemId);
+			if (null == itemRef.ByteBuffer)
+			{
+				return;
+			}
 			if (CurrencyMgr.IsCurrency(itemRef.ItemType))
 			{
 				Singleton<CurrencyMgr>.instance.SetItemValue(itemRef.ItemType, _count);
