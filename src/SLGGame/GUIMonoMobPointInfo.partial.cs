@@ -1,13 +1,12 @@
 using System.Collections.Generic;
-using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
-	public partial class GUIMonoMobPointInfo
-	{
-		public Text lblLv;
-		public Text lblName;
-	}
+    public partial class GUIMonoMobPointInfo
+    {
+        public Text lblLv;
+        public Text lblName;
+    }
 }

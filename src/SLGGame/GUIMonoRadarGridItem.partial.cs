@@ -1,21 +1,20 @@
 using System.Collections.Generic;
-using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
-	public partial class GUIMonoRadarGridItem
-	{
-		public Image imgAvatar;
-		public Button btnGoto;
-		public Button btnView;
-		public Button btnShare;
-		public Text lblName;
-		public GameObject goObjExtend;
-		public Text lblGuildName;
-		public Text lblLv;
-		public Text lblObjName;
-		public Text lblPos;
-	}
+    public partial class GUIMonoRadarGridItem
+    {
+        public GameObject btnGoto;
+        public GameObject btnShare;
+        public GameObject btnView;
+        public GameObject goObjExtend;
+        public Image imgAvatar;
+        public Text lblGuildName;
+        public Text lblLv;
+        public Text lblName;
+        public Text lblObjName;
+        public Text lblPos;
+    }
 }

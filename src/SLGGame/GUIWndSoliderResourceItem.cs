@@ -1,23 +1,22 @@
 using GarvaFen;
-using SLGGame.RefData;
 
 namespace SLGGame
 {
-    /// <summary>
-    /// One resource line of the recruit panel: the item's icon and what the whole batch needs, red when the player has less.
-    /// </summary>
+    /// <summary>One resource of a recruit order: icon, amount needed, red when the player lacks it.</summary>
     public class GUIWndSoliderResourceItem : _ATALBasicUISubWnd<GUIMonoSoliderResourceItem>
     {
         private WCGGuiWndSprite _m_wIcon;
 
-        public GUIWndSoliderResourceItem(GUIMonoSoliderResourceItem _wnd)
-            : base(_wnd)
+        public GUIWndSoliderResourceItem(GUIMonoSoliderResourceItem _wnd) : base(_wnd)
         {
         }
 
         protected override void _onWndInitDone()
         {
-            _m_wIcon = new WCGGuiWndSprite(wnd.imgIcon);
+            if (null != wnd && null != wnd.icon)
+            {
+                _m_wIcon = new WCGGuiWndSprite(wnd.icon);
+            }
         }
 
         protected override void _onShowWnd()
@@ -30,31 +29,35 @@ namespace SLGGame
 
         protected override void _onReset()
         {
-            _m_wIcon.discardTexture();
         }
 
         protected override void _onDiscard()
         {
-            _m_wIcon.discard();
+            if (null != _m_wIcon)
+            {
+                _m_wIcon.discard();
+                _m_wIcon = null;
+            }
         }
 
         public void SetVisible(bool _visible)
         {
-            if (_visible)
-            {
-                showWnd();
-            }
-            else
-            {
-                hideWnd();
-            }
+            ALUGUICommon.setGameObjEnable(wnd, _visible);
         }
 
-        public void InitWnd(int _itemId, int _num)
+        public void InitWnd(int _id, int _need)
         {
-            Item item = ItemTable.ItemsByKey(_itemId);
-            _m_wIcon.setTexture(item.Icon(0).Value.MainId, item.Icon(0).Value.SubId);
-            ALUGUICommon.setLabelTxt(wnd.txtNum, Singleton<ItemMgr>.instance.GetStringNeedItemCount(_itemId, _num));
+            SLGGame.RefData.Item item = SLGGame.RefData.ItemTable.ItemsByKey(Singleton<ItemMgr>.instance.GetItemID((SLGGame.RefData.EnumItemType)_id));
+            if (null != _m_wIcon && item.ByteBuffer != null && item.IconLength > 0)
+            {
+                _m_wIcon.setTexture(item.Icon(0).Value.MainId, item.Icon(0).Value.SubId);
+            }
+            bool enough = Singleton<CurrencyMgr>.instance.GetItemAllValue((SLGGame.RefData.EnumItemType)_id) >= _need;
+            ALUGUICommon.setLabelTxt(wnd.txtNum, _need);
+            if (null != wnd.txtNum)
+            {
+                wnd.txtNum.color = enough ? UnityEngine.Color.white : UnityEngine.Color.red;
+            }
         }
     }
 }
