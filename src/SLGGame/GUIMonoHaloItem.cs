@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Grid entry for one halo, used by GUIMonoTeamHaloGrid.
 	/// </summary>
-	public class GUIMonoHaloItem : _TALUGUIMonoGridItem
+	public partial class GUIMonoHaloItem : _TALUGUIMonoGridItem
 	{
 		public GUIMonoHaloItem()
 		{
