@@ -40,5 +40,17 @@ namespace SLGGame
 		private bool _m_vIsLoadMainTaskSfx;
 		private ManekiObj spiedOnObj;
 		private ManekiObj sfxObj;
+
+		/// <summary>Goes back to the player's city, as the city button does.</summary>
+		public void GoToMainCity()
+		{
+			GoToMainCity(true, true, true);
+		}
+
+		/// <summary>Sets the button groups for the side the main scene shows now.</summary>
+		public void RefreshStage()
+		{
+			RefreshStage(_NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType == SLGUIViewType.MAINCITY);
+		}
 	}
 }
