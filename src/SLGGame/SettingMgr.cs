@@ -14,6 +14,8 @@ namespace SLGGame
 
         public string googleAccount = string.Empty;
         public string fbAccount = string.Empty;
+        /// <summary>What a tap on the world map picks first where a city and a tile overlap.</summary>
+        public AdvanceSelect advanceSelect = AdvanceSelect.March;
 
         public EWCGLanguage language
         {
