@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace SLGGame
+{
+    public partial class GUIWndMobInfo
+    {
+        private WCGGuiWndSprite imgMobIcon;
+        private GUIWndItemReceiveGrid _m_wRewardGrid;
+        /// <summary>The reward item ids shown, reused between monsters.</summary>
+        private List<int> itemIdList;
+    }
+}
