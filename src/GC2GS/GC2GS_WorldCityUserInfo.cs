@@ -16,6 +16,8 @@ namespace GC2GS
         private string _m_guildCode;
         private string _m_guildName;
         private bool _m_openShield;
+        private bool _m_beSpied;
+        private bool _m_beFire;
 
         public long getUid() { return _m_uid; }
         public string getName() { return _m_name; }
@@ -26,6 +28,8 @@ namespace GC2GS
         public string getGuildCode() { return _m_guildCode; }
         public string getGuildName() { return _m_guildName; }
         public bool getOpenShield() { return _m_openShield; }
+        public bool getBeSpied() { return _m_beSpied; }
+        public bool getBeFire() { return _m_beFire; }
 
         public void writePackage(ALProtocolBuffer _buf)
         {
@@ -38,6 +42,8 @@ namespace GC2GS
             _buf.putString(_m_guildCode);
             _buf.putString(_m_guildName);
             _buf.putBool(_m_openShield);
+            _buf.putBool(_m_beSpied);
+            _buf.putBool(_m_beFire);
         }
 
         public void readPackage(ALProtocolBuffer _buf)
@@ -51,6 +57,8 @@ namespace GC2GS
             _m_guildCode = _buf.getString();
             _m_guildName = _buf.getString();
             _m_openShield = _buf.getBool();
+            _m_beSpied = _buf.getBool();
+            _m_beFire = _buf.getBool();
         }
     }
 }

@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// March information window; assetPath and objName locate its prefab.
     /// </summary>
-    public class GUIMonoMarchInformation : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoMarchInformation : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {

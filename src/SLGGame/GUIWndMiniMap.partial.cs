@@ -22,6 +22,6 @@ namespace SLGGame
         private Vector2 selectCoordinate;
         private int cityId;
         private WorldCityState state;
-        private float worldCityStateTime;
+        private int worldCityStateTime;
     }
 }

@@ -5,6 +5,8 @@ namespace SLGGame
 {
     public partial class GUIWndTaskListNew
     {
+        /// <summary>At most this many tasks of a category are listed.</summary>
+        private const int MAINLINE_TASK_NUM_PER = TaskNewMgr.MAINLINE_TASK_NUM_PER;
         private List<GUIWndBackpackItem> rewardItemList;
         private List<GUIWndTaskBoxItem> wndRewardItemList;
         private List<int> needShowTitleRefIdList;

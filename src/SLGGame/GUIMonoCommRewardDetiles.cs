@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+    /// <summary>The reward details window: a title and the items given.</summary>
+    public class GUIMonoCommRewardDetiles : GarvaFen._AALBasicUIWndMono
+    {
+        public static string assetPath
+        {
+            get { return "ui/ui_game"; }
+        }
+
+        public static string objName
+        {
+            get { return "Win_CommRewardDetiles"; }
+        }
+
+        public Text txtTitle;
+        public Transform itemRoot;
+        public GUIMonoBackpackItem itemTemplate;
+        public GameObject btnClose;
+    }
+}
