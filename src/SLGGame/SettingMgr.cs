@@ -23,6 +23,12 @@ namespace SLGGame
             return !string.IsNullOrEmpty(googleAccount) || !string.IsNullOrEmpty(fbAccount);
         }
 
+        /// <summary>
+        /// The battle speed (1 or 2) and auto fight the player last chose in a battle, for the next ones.
+        /// </summary>
+        public float battleSpeed = 1f;
+        public bool isAutoFight;
+
         public EWCGLanguage language
         {
             get { return _m_eLanguage; }
