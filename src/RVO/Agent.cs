@@ -15,5 +15,6 @@ namespace RVO
         internal float maxSpeed_;
         internal float neighborDist_;
         internal int maxNeighbors_;
+        internal bool lowSensitive_;
     }
 }

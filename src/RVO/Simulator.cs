@@ -101,6 +101,30 @@ namespace RVO
             agents_[_agentNo].radius_ = _radius;
         }
 
+        /// <summary>
+        /// An actor off the battleground being fought: the others no longer step round it.
+        /// </summary>
+        public void SetAgentInLowSensitiveMode(long _externalId)
+        {
+            int id = GetAgnetIdByExternalId(_externalId);
+            if (id >= 0)
+            {
+                agents_[id].lowSensitive_ = true;
+            }
+        }
+
+        /// <summary>
+        /// The actor's battleground is fought now: the others step round it again.
+        /// </summary>
+        public void SetAgentInNormalSensitiveMode(long _externalId, SLGGame.RefData.EnumActorType _actorType)
+        {
+            int id = GetAgnetIdByExternalId(_externalId);
+            if (id >= 0)
+            {
+                agents_[id].lowSensitive_ = false;
+            }
+        }
+
         public void doStep()
         {
             for (int i = 0; i < agents_.Count; i++)
@@ -157,7 +181,7 @@ namespace RVO
             for (int i = 0; i < agents_.Count && _m_neighbors.Count < _agent.maxNeighbors_; i++)
             {
                 Agent other = agents_[i];
-                if (other == _agent || other.radius_ <= 0f)
+                if (other == _agent || other.radius_ <= 0f || other.lowSensitive_)
                 {
                     continue;
                 }

@@ -13,7 +13,7 @@ namespace SLGGame
     public class BattleControllerMono : SingletonMonoBehaviour<BattleControllerMono>
     {
         public Transform ActorViewRoot;
-        public Transform BattleActorPrefabListContainer;
+        public GarvaFen.ALResObjListContainer BattleActorPrefabListContainer = new GarvaFen.ALResObjListContainer();
         public GameObject SfxRootGo;
         public GameObject maskPlane;
         public GameObject goPlayerSkill;
