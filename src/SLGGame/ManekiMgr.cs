@@ -55,6 +55,14 @@ namespace SLGGame
             });
         }
 
+        /// <summary>
+        /// The effects an actor's model carries, from the actor's ActorEffect row. The rows hold no effect
+        /// ids (the table has only Id), so nothing is played and the callback is not called.
+        /// </summary>
+        public void PlaySfx(int _actorId, GameObject _actorGo, bool _isUI, Action<ManekiObj> _callBack)
+        {
+        }
+
         public void PlaySfx(Vector3 _pos, Sfx _sfx, Action<ManekiObj> _callBack, Component _parent)
         {
             PlaySfx(_pos, _sfx.SfxIndex.Value.MainId, _sfx.SfxIndex.Value.SubId, _callBack, null == _parent ? null : _parent.gameObject);
