@@ -12,7 +12,7 @@ namespace SLGGame
     /// game server's dispatcher once local resources have loaded; earlier ones wait for onLocalResLoadOver. A
     /// lost connection logs in again with the relogin key the server sent.
     /// </summary>
-    public class WCGGSClientListener : _AALBasicClient
+    public partial class WCGGSClientListener : _AALBasicClient
     {
         const int _GS_CLIENT_TYPE = 1;
         const int _BUFFER_SIZE = 4194304;
@@ -154,7 +154,7 @@ namespace SLGGame
             Dispose();
             _g_instance = null;
             Debug.LogError("GS login refused, user: " + getUserName());
-            WCGPMesMgr.instance.showOneBtnMes("Login to the game server failed！", "Confirm", _restartLogin);
+            WCGPMesMgr.instance.showOneBtnMes("Login to the game server failed！", "Confirm", () => { _restartLogin(); });
         }
 
         public override void Disconnect(DisconnectReason _reason)
@@ -233,14 +233,8 @@ namespace SLGGame
         }
 
         /// <summary>
-        /// Back to the login server, which hands out a new check code.
+        /// Back to the login server, which hands out a new check code (WCGGSClientListener.2.cs).
         /// </summary>
-        static void _restartLogin()
-        {
-            if (null != WCGLSClientListener.instance)
-            {
-                WCGLSClientListener.instance.RetryLogin();
-            }
-        }
+        static partial void _restartLogin();
     }
 }

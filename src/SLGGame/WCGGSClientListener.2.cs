@@ -1,0 +1,13 @@
+namespace SLGGame
+{
+    public partial class WCGGSClientListener
+    {
+        static partial void _restartLogin()
+        {
+            if (null != WCGLSClientListener.instance)
+            {
+                WCGLSClientListener.instance.RetryLogin();
+            }
+        }
+    }
+}
