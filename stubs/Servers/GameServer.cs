@@ -117,6 +117,11 @@ namespace Servers
         public int timezone = 8;
         public int serverId = 1;
         /// <summary>
+        /// The login server stand-in whose check codes (handed out with the gate address) open a login; codes
+        /// from issueCheckCode do too.
+        /// </summary>
+        public LoginServer loginServer;
+        /// <summary>
         /// Every request received, as "main_sub", in order.
         /// </summary>
         public readonly List<string> requests = new List<string>();
@@ -296,6 +301,7 @@ namespace Servers
                         string code;
                         Player p;
                         ok = (_m_checkCodes.TryGetValue(uid, out code) && code == password)
+                            || (null != loginServer && loginServer.checkCode(uid, password))
                             || (_m_players.TryGetValue(uid, out p) && p.reloginKey == password);
                         if (ok) _m_checkCodes.Remove(uid);
                     }
