@@ -27,6 +27,7 @@ namespace Servers
         private readonly Dictionary<long, string> _m_gameToken = new Dictionary<long, string>();
         private readonly Dictionary<string, string> _m_accountPwd = new Dictionary<string, string>();
         private readonly Dictionary<string, long> _m_accountUid = new Dictionary<string, long>();
+        private readonly Dictionary<long, string> _m_handedCode = new Dictionary<long, string>();
         private long _m_nextAccountUid = 900001;
 
         /// <summary>
@@ -66,6 +67,18 @@ namespace Servers
             if (null != listener)
             {
                 listener.Stop();
+            }
+        }
+
+        /// <summary>
+        /// For the game server stand-in: is this the check code last handed to the uid with the gate?
+        /// </summary>
+        public bool checkCode(long _uid, string _code)
+        {
+            lock (_m_lock)
+            {
+                string code;
+                return !string.IsNullOrEmpty(_code) && _m_handedCode.TryGetValue(_uid, out code) && code == _code;
             }
         }
 
@@ -129,10 +142,15 @@ namespace Servers
                         else if (frame[0] == 1 && frame[1] == 2)
                         {
                             GameServer gate = GameServer.instance;
+                            string code = gate.port > 0 ? gate.issueCheckCode(uid) : string.Empty;
+                            lock (_m_lock)
+                            {
+                                _m_handedCode[uid] = code;
+                            }
                             res.putBool(gate.port > 0);
                             res.putString(gate.host);
                             res.putInt(gate.port);
-                            res.putString(gate.port > 0 ? gate.issueCheckCode(uid) : string.Empty);
+                            res.putString(code);
                         }
                         else
                         {
