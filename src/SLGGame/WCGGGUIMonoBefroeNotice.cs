@@ -10,7 +10,7 @@ namespace SLGGame
     {
         public static string assetPath
         {
-            get { return "ui/ui_plat.unity3d"; }
+            get { return "ui/ui_plat"; }
         }
 
         public static string objName
