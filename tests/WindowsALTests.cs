@@ -19,6 +19,9 @@ namespace Tests
         public WindowsALTests()
         {
             Engine.Reset();
+            // ALMonoTaskMgr keeps its instance across Engine.Reset (it compares without Unity's null), so a window
+            // loaded after another test's reset would wait for a task runner that is gone.
+            typeof(GarvaFen.ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             if (!_g_tables)
             {
                 _g_tables = true;
@@ -117,6 +120,28 @@ namespace Tests
             Engine.Tick(0.1f);
             Assert.Equal(320, mgr.guildInfo.guildProsperity);
             Assert.Contains(": 320", TextScreen.Render());
+
+            // The guild's cities (city 2 at level 1, city 4 at level 3): the cities page lists the highest first.
+            ALProtocolBuffer cities = new ALProtocolBuffer();
+            cities.putInt((int)GuildResEnum.Success);
+            cities.putInt(2);
+            cities.putInt(2);
+            cities.putInt(1);
+            cities.putBool(false);
+            cities.putInt(4);
+            cities.putInt(3);
+            cities.putBool(true);
+            _deal010(41, cities);
+            Assert.Equal(2, mgr.guildInfo.occupyCity);
+            Assert.True(mgr.guildWorldCityInfoDic[4].isAbandoning);
+
+            GUIWndGuild.instance.OpenGuildWnd(GuildTogType.GuildCity);
+            Engine.Tick(0.1f);
+            screen = TextScreen.Render();
+            int high = screen.IndexOf("Lv.3 " + GrandMapCityTable.GrandMapCitysByKey(4).Name);
+            int low = screen.IndexOf("Lv.1 " + GrandMapCityTable.GrandMapCitysByKey(2).Name);
+            Assert.True(high >= 0 && low > high);
+            Assert.DoesNotContain("Gather at noon", screen);
         }
 
         // A failed reply leaves the guild as it was and shows the tip named after the error.
