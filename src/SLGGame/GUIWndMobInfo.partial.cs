@@ -1,13 +1,12 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace SLGGame
 {
     public partial class GUIWndMobInfo
     {
-        private GUIWndItemReceiveGrid _m_wRewardGrid;
         private WCGGuiWndSprite imgMobIcon;
-        private Vector2 coordinate;
+        private GUIWndItemReceiveGrid _m_wRewardGrid;
+        /// <summary>The reward item ids shown, reused between monsters.</summary>
         private List<int> itemIdList;
     }
 }

@@ -9,17 +9,20 @@ namespace SLGGame
         private long guildId;
         private Vector2 playerCityPos;
 
-        private ManekiObj sfxObj;
-        private ManekiObj sfxFireObj;
-        private ManekiObj sfxSpiedOnObj;
-        private Action sfxAction;
-        private Action sfxFireAction;
-        private Action sfxSpiedOnAction;
-        private bool isEnd;
-        private bool isFireEnd;
-        private bool isSpiedOnEnd;
+        /// <summary>The shield effect: wanted shown, its object, the load waiting, and no load under way.</summary>
         private bool showSfx;
+        private ManekiObj sfxObj;
+        private Action sfxAction;
+        private bool isEnd;
+
         private bool showFireSfx;
+        private ManekiObj sfxFireObj;
+        private Action sfxFireAction;
+        private bool isFireEnd;
+
         private bool showSpiedOnSfx;
+        private ManekiObj sfxSpiedOnObj;
+        private Action sfxSpiedOnAction;
+        private bool isSpiedOnEnd;
     }
 }

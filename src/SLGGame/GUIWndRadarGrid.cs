@@ -1,48 +1,22 @@
 using System.Collections.Generic;
 using GarvaFen;
+using GC2GS;
 using UnityEngine;
 
 namespace SLGGame
 {
     /// <summary>
-    /// The radar's list: the monsters, resource points or player cities the world map holds around the
-    /// player, nearest first (Native) or farthest first (Inverted).
+    /// The radar's list: the monsters, resources or player cities around, as the radar's flags
+    /// filter them (monster flag i: level i+1; resource flag i: resource kind i+1), nearest
+    /// first or last.
     /// </summary>
     public class GUIWndRadarGrid : _AALUGUIBasicGridSubWnd<GUIMonoRadarGridItem, GUIMonoRadarGrid, GUIWndRadarGridItem>
     {
-        private RadarSearchType _m_eSearchType;
-        private List<Vector2> _m_lPosList = new List<Vector2>();
+        private RadarSearchType _m_eType;
+        private List<Vector2> _m_lPos = new List<Vector2>();
 
-        public GUIWndRadarGrid(GUIMonoRadarGrid _wnd)
-            : base(_wnd)
+        public GUIWndRadarGrid(GUIMonoRadarGrid _wnd) : base(_wnd)
         {
-        }
-
-        protected override GUIWndRadarGridItem _createItemWnd(GUIMonoRadarGridItem _itemMono)
-        {
-            return new GUIWndRadarGridItem(_itemMono);
-        }
-
-        protected override void _refreshItemwnd(GUIWndRadarGridItem _itemWnd, int _itemIdx)
-        {
-            if (_itemIdx >= _m_lPosList.Count)
-            {
-                return;
-            }
-            Vector2 pos = _m_lPosList[_itemIdx];
-            WorldMapResource res = Singleton<WorldMapResource>.instance;
-            switch (_m_eSearchType)
-            {
-                case RadarSearchType.Monster:
-                    _itemWnd.SetData(res.MonsterDic[pos]);
-                    break;
-                case RadarSearchType.Resource:
-                    _itemWnd.SetData(res.ResourceDic[pos]);
-                    break;
-                default:
-                    _itemWnd.SetData(res.UserDic[pos]);
-                    break;
-            }
         }
 
         protected override void _onWndInitDone()
@@ -59,44 +33,100 @@ namespace SLGGame
 
         protected override void _onReset()
         {
+            _m_lPos.Clear();
         }
 
         protected override void _onDiscard()
         {
-            _m_lPosList.Clear();
+            _m_lPos.Clear();
         }
 
-        /// <summary>The flags that filter the list stay as the player set them.</summary>
-        public void CheckCondition(RadarSearchType _searchType, byte[] _showArray)
+        protected override GUIWndRadarGridItem _createItemWnd(GUIMonoRadarGridItem _itemMono)
         {
-            _m_eSearchType = _searchType;
+            return new GUIWndRadarGridItem(_itemMono);
         }
 
-        public void subWndItemInit(RadarSearchType _searchType, RadarSortType _sortType, byte[] _showArray)
+        protected override void _refreshItemwnd(GUIWndRadarGridItem _itemWnd, int _itemIdx)
         {
-            _m_eSearchType = _searchType;
+            Vector2 pos = _m_lPos[_itemIdx];
             WorldMapResource res = Singleton<WorldMapResource>.instance;
-            _m_lPosList.Clear();
-            switch (_searchType)
+            switch (_m_eType)
             {
                 case RadarSearchType.Monster:
-                    _m_lPosList.AddRange(res.MonsterDic.Keys);
+                    _itemWnd.SetData(res.MonsterDic[pos]);
                     break;
                 case RadarSearchType.Resource:
-                    _m_lPosList.AddRange(res.ResourceDic.Keys);
+                    _itemWnd.SetData(res.ResourceDic[pos]);
                     break;
                 default:
-                    _m_lPosList.AddRange(res.UserDic.Keys);
+                    _itemWnd.SetData(res.UserDic[pos]);
                     break;
             }
-            Vector2 home = Singleton<CharacterMgr>.instance.Pos;
-            _m_lPosList.Sort((Vector2 _a, Vector2 _b) => Vector2.Distance(_a, home).CompareTo(Vector2.Distance(_b, home)));
-            if (_sortType == RadarSortType.Inverted)
+        }
+
+        /// <summary>Picks the entries of a kind that the flags let through.</summary>
+        public void CheckCondition(RadarSearchType _type, byte[] _showArray)
+        {
+            _m_eType = _type;
+            _m_lPos.Clear();
+            WorldMapResource res = Singleton<WorldMapResource>.instance;
+            int monsterFlags = GUIWndRadar.instance.MonsterFlagCount;
+            switch (_type)
             {
-                _m_lPosList.Reverse();
+                case RadarSearchType.Monster:
+                    foreach (KeyValuePair<Vector2, MonsterInfo> pair in res.MonsterDic)
+                    {
+                        if (_shown(_showArray, null == pair.Value.MonsterRef.ByteBuffer ? -1 : pair.Value.MonsterRef.Level - 1, 0, monsterFlags))
+                        {
+                            _m_lPos.Add(pair.Key);
+                        }
+                    }
+                    break;
+                case RadarSearchType.Resource:
+                    foreach (KeyValuePair<Vector2, ResourceInfo> pair in res.ResourceDic)
+                    {
+                        if (_shown(_showArray, pair.Value.SourceRef.ResouceType - 1, monsterFlags, null == _showArray ? 0 : _showArray.Length - monsterFlags))
+                        {
+                            _m_lPos.Add(pair.Key);
+                        }
+                    }
+                    break;
+                default:
+                    long me = Singleton<CharacterMgr>.instance.PlayerId;
+                    foreach (KeyValuePair<Vector2, GC2GS_WorldCityUserInfo> pair in res.UserDic)
+                    {
+                        if (pair.Value.getUid() != me)
+                        {
+                            _m_lPos.Add(pair.Key);
+                        }
+                    }
+                    break;
             }
-            setInitItemCount(_m_lPosList.Count);
-            forceRefreshAllItem();
+        }
+
+        private static bool _shown(byte[] _showArray, int _index, int _offset, int _count)
+        {
+            if (null == _showArray || _index < 0 || _index >= _count)
+            {
+                return true;
+            }
+            return _showArray[_offset + _index] == 1;
+        }
+
+        /// <summary>Shows the picked entries, nearest to my city first (Native) or last.</summary>
+        public void subWndItemInit(RadarSearchType _type, RadarSortType _sort, byte[] _showArray)
+        {
+            if (_type != _m_eType)
+            {
+                CheckCondition(_type, _showArray);
+            }
+            Vector2 city = Singleton<CharacterMgr>.instance.Pos;
+            _m_lPos.Sort((a, b) => Vector2.Distance(city, a).CompareTo(Vector2.Distance(city, b)));
+            if (_sort == RadarSortType.Inverted)
+            {
+                _m_lPos.Reverse();
+            }
+            setInitItemCount(_m_lPos.Count);
         }
     }
 }
