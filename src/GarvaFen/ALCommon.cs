@@ -4,39 +4,38 @@ using UnityEngine;
 namespace GarvaFen
 {
     /// <summary>
-    /// Small common helpers of the framework.
+    /// Small shared helpers: two ids as one key, scene roots by name, releasing objects, enum sizes.
     /// </summary>
     public static class ALCommon
     {
-        /// <summary>
-        /// One key of two ids: the first in the high 32 bits, the second in the low 32 bits.
-        /// </summary>
+        /// <summary>A key of two ids: _high in the upper 32 bits, _low in the lower.</summary>
         public static long mergeInt(int _high, int _low)
         {
             return ((long)_high << 32) | (uint)_low;
         }
 
-        public static long getEnumCount(Type _enumType)
-        {
-            return Enum.GetValues(_enumType).Length;
-        }
-
-        /// <summary>
-        /// Takes the object out of its parent and destroys it.
-        /// </summary>
-        public static void releaseGameObj(GameObject _go)
-        {
-            if (null == _go)
-            {
-                return;
-            }
-            _go.transform.SetParent(null, false);
-            UnityEngine.Object.Destroy(_go);
-        }
-
+        /// <summary>The scene object of that name; made (empty, at the top) when the scene has none.</summary>
         public static GameObject GetObjectByName(string _name)
         {
-            return GameObject.Find(_name);
+            GameObject go = GameObject.Find(_name);
+            if (null == go)
+            {
+                go = new GameObject(_name);
+            }
+            return go;
+        }
+
+        public static void releaseGameObj(GameObject _go)
+        {
+            if (null != _go)
+            {
+                UnityEngine.Object.Destroy(_go);
+            }
+        }
+
+        public static int getEnumCount(Type _enumType)
+        {
+            return Enum.GetValues(_enumType).Length;
         }
     }
 }

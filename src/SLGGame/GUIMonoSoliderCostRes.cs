@@ -1,11 +1,15 @@
+using GarvaFen;
+using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
-    /// <summary>A resource a troop costs: its icon and amount.</summary>
-    public class GUIMonoSoliderCostRes : GarvaFen._AALBasicUIWndMono
-    {
-        public Image icon;
-        public Text txtNum;
-    }
+	/// <summary>
+	/// One cost line of the recruit panel: the resource and the amount per troop.
+	/// </summary>
+	public class GUIMonoSoliderCostRes : _AALBasicUIWndMono
+	{
+		public Image imgIcon;
+		public Text txtNum;
+	}
 }
