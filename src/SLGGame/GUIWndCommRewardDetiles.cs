@@ -30,10 +30,6 @@ namespace SLGGame
 
         protected override void _onDiscard()
         {
-            foreach (GUIWndBackpackItem item in _m_lItems)
-            {
-                item.discard();
-            }
             _m_lItems.Clear();
         }
 

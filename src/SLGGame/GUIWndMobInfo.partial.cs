@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace SLGGame
 {
@@ -8,5 +9,7 @@ namespace SLGGame
         private GUIWndItemReceiveGrid _m_wRewardGrid;
         /// <summary>The reward item ids shown, reused between monsters.</summary>
         private List<int> itemIdList;
+        /// <summary>The tile of the monster shown.</summary>
+        private Vector2 coordinate;
     }
 }

@@ -95,12 +95,12 @@ namespace SLGGame
         }
 
         /// <summary>
-        /// During the guide map task a monster and a resource are put on the nearest free tiles
+        /// During the guide map task (TaskCheckMonster marks the player's first monster) a monster and a resource are put on the nearest free tiles
         /// around the player's city; marches on them are played out locally.
         /// </summary>
         private void _placeSimulate()
         {
-            bool guide = Singleton<CharacterMgr>.instance.isFirstMonster || Singleton<TaskNewMgr>.instance.enterTaskId == (int)GeneralTable.Instance.GuideGrandMapTaskId(0);
+            bool guide = Singleton<CharacterMgr>.instance.isFirstMonster;
             if (!guide)
             {
                 return;
