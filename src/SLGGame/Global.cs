@@ -1,9 +1,10 @@
 namespace SLGGame
 {
-    /// <summary>Game-wide flags.</summary>
+    /// <summary>
+    /// Marks that the game has entered its main or tutorial scene (past the login).
+    /// </summary>
     public static class Global
     {
-        /// <summary>Set once the game has entered a main or tutorial UI scene (the game is running).</summary>
         public static bool Runmark;
     }
 }

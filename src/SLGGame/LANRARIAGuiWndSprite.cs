@@ -1,2 +1,15 @@
-// The LANRARIA name of the icon sprite wrapper: LANRARIAGuiWndSprite reaches SLGGame.WCGGuiWndSprite.
-global using LANRARIAGuiWndSprite = SLGGame.WCGGuiWndSprite;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// WCGGuiWndSprite under its other name.
+    /// </summary>
+    public class LANRARIAGuiWndSprite : WCGGuiWndSprite
+    {
+        public LANRARIAGuiWndSprite(Image _image)
+            : base(_image)
+        {
+        }
+    }
+}

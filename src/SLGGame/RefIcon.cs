@@ -2,12 +2,11 @@ using SLGGame.RefData;
 
 namespace SLGGame
 {
-    /// <summary>Puts table icons on sprites: an icon by its ids, and the frame of a quality.</summary>
+    /// <summary>
+    /// Puts an icon of the tables on a window sprite.
+    /// </summary>
     public static class RefIcon
     {
-        /// <summary>The icon group holding the quality frames, one per quality value.</summary>
-        public const int QualityIconMainId = 10;
-
         public static void SetIcon(WCGGuiWndSprite _sprite, WCGGSpriteIndex _index)
         {
             if (null != _sprite && null != _index)
@@ -24,12 +23,11 @@ namespace SLGGame
             }
         }
 
+        /// <summary>The troop frame of the quality.</summary>
         public static void SetSoliderQuality(WCGGuiWndSprite _sprite, EnumHeroQuality _quality)
         {
-            if (null != _sprite)
-            {
-                _sprite.setTexture(QualityIconMainId, (int)_quality);
-            }
+            StructGuildFlag frame = StringUtil.GetArmyFrameTexture(_quality);
+            SetIcon(_sprite, frame.MainId, frame.SubId);
         }
     }
 }

@@ -1,11 +1,9 @@
-using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
     /// <summary>
-    /// Loads the game's common settings asset through the game resources; also greys out and
-    /// restores images of disabled buttons.
+    /// Single reference object that loads the SLGSOGameCommonInfo asset through the game resources.
     /// </summary>
     public class SLGGameCommonInfo : _ATALBasicSingleRefObj<SLGSOGameCommonInfo>
     {
@@ -38,20 +36,25 @@ namespace SLGGame
             get { return SLGSOGameCommonInfo.objName; }
         }
 
+        /// <summary>
+        /// Draws the image gray (the common info's gray material); disgrayImage draws it as it is again.
+        /// </summary>
         public static void grayImage(Image _image)
         {
-            if (null != _image)
+            if (null == _image)
             {
-                _image.color = Color.gray;
+                return;
             }
+            _image.material = null == instance.obj ? null : instance.obj.grayMaterial;
         }
 
         public static void disgrayImage(Image _image)
         {
-            if (null != _image)
+            if (null == _image)
             {
-                _image.color = Color.white;
+                return;
             }
+            _image.material = null;
         }
     }
 }

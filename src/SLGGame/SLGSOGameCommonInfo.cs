@@ -5,8 +5,8 @@ using UnityEngine;
 namespace SLGGame
 {
     /// <summary>
-    /// The game's common settings (a data asset): the main city scene, the cameras of the main
-    /// city and the world map, and the bundles kept loaded.
+    /// The game's common settings (a data asset of the game resources): the bundles loaded at start, the
+    /// main city's 3D scene, the cameras of the city and the world map, and the gray UI material.
     /// </summary>
     public class SLGSOGameCommonInfo : ScriptableObject
     {
@@ -20,9 +20,10 @@ namespace SLGGame
             get { return "SLGSOGameCommonInfo"; }
         }
 
+        public List<string> commonAssetBundlePathList = new List<string>();
         public ALResIndex mainSceneIndex = new ALResIndex();
         public WCGCameraSettingInfo mainCameraSettingInfo = new WCGCameraSettingInfo();
         public WCGCameraSettingInfo worldMapCameraSettingInfo = new WCGCameraSettingInfo();
-        public List<string> commonAssetBundlePathList = new List<string>();
+        public Material grayMaterial;
     }
 }

@@ -17,6 +17,20 @@ namespace SLGGame
         /// <summary>What a tap on the world map picks first where a city and a tile overlap.</summary>
         public AdvanceSelect advanceSelect = AdvanceSelect.March;
 
+        /// <summary>
+        /// Whether a Google or Facebook account is bound to this account.
+        /// </summary>
+        public bool GetIsBind()
+        {
+            return !string.IsNullOrEmpty(googleAccount) || !string.IsNullOrEmpty(fbAccount);
+        }
+
+        /// <summary>
+        /// The battle speed (1 or 2) and auto fight the player last chose in a battle, for the next ones.
+        /// </summary>
+        public float battleSpeed = 1f;
+        public bool isAutoFight;
+
         public EWCGLanguage language
         {
             get { return _m_eLanguage; }

@@ -1,6 +1,8 @@
 namespace SLGGame
 {
-    /// <summary>A hero slot of a team: the hero, the troop type it leads and how many.</summary>
+    /// <summary>
+    /// One slot of a team: the hero (0 for an empty slot), its soldier type and how many it leads.
+    /// </summary>
     public class TeamHeroInfo
     {
         public int HeroID;
