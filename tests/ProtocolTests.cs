@@ -4,6 +4,7 @@ using System.Threading;
 using Servers;
 using SLGGame;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Tests
 {
@@ -122,6 +123,27 @@ namespace Tests
         }
 
         [Fact]
+        public void LostConnectionLogsInAgainWithTheReloginKeyOnRetry()
+        {
+            bool reconnected = false;
+            MsgCallBack onReconnected = _obj => reconnected = true;
+            SlgMsgSend.RegisterMsg(SlgMsgType.RECONNECTED, onReconnected);
+            try
+            {
+                GameServer server = _login(70007);
+                Assert.True(_runUntil(() => _m_heard.Contains("1_3")));
+                server.dropConnection(70007);
+                Assert.True(_runUntil(() => null == WCGGSClientListener.instance && TextScreen.Render().Contains("Server disconnected")));
+                Assert.True(TextScreen.Click("UIRoot/NOTICE/Win_Mes_OneBtn/btnConfirm"));
+                Assert.True(_runUntil(() => reconnected && server.isOnline(70007)));
+            }
+            finally
+            {
+                SlgMsgSend.UnregisterMsg(SlgMsgType.RECONNECTED, onReconnected);
+            }
+        }
+
+        [Fact]
         public void WrongCheckCodeIsRefusedAndDropsTheClient()
         {
             GameServer.reset();
@@ -129,8 +151,9 @@ namespace Tests
             server.start();
             server.issueCheckCode(70006);
             WCGGSClientListener.login(server.host, server.port, 70006, "not-the-code");
-            Assert.True(_runUntil(() => null == WCGGSClientListener.instance));
+            Assert.True(_runUntil(() => null == WCGGSClientListener.instance && TextScreen.Render().Contains("Login to the game server failed")));
             Assert.False(server.isOnline(70006));
+            Assert.True(TextScreen.Click("UIRoot/NOTICE/Win_Mes_OneBtn/btnConfirm"));
         }
     }
 }
