@@ -73,11 +73,12 @@ namespace Tests
         }
 
         [Fact]
-        public void GuildMessageFromTheServerReachesItsGuildDealer()
+        public void GuildLevelFromTheServerReachesGuildMgrThroughItsDealer()
         {
             GameServer server = _login(70001);
             Assert.True(server.pushGuildLevel(70001, 0, 5));
             Assert.True(_runUntil(() => _m_heard.Contains("10_23")));
+            Assert.Equal(5, Singleton<GuildMgr>.instance.guildInfo.guildLevel);
         }
 
         [Fact]
