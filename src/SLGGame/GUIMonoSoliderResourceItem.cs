@@ -1,11 +1,15 @@
+using GarvaFen;
+using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
 {
-    /// <summary>A resource a troop costs: its icon and amount.</summary>
-    public class GUIMonoSoliderResourceItem : GarvaFen._AALBasicUIWndMono
-    {
-        public Image icon;
-        public Text txtNum;
-    }
+	/// <summary>
+	/// One resource line of the recruit panel: the resource and the amount the batch needs.
+	/// </summary>
+	public class GUIMonoSoliderResourceItem : _AALBasicUIWndMono
+	{
+		public Image imgIcon;
+		public Text txtNum;
+	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
 using UnityEngine.UI;
@@ -6,9 +7,9 @@ namespace SLGGame
 {
 	public class GUIMonoSubGuildMember : _AALBasicUIWndMono
 	{
-		public GUIMonoGuildInternalMemberGrid monoMemberGrid;
 		public Toggle togSort;
-		public GameObject goSortRank;
 		public GameObject goSortJob;
+		public GameObject goSortRank;
+		public GUIMonoGuildInternalMemberGrid monoMemberGrid;
 	}
 }

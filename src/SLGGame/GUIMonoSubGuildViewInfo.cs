@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using GarvaFen;
+using UnityEngine;
 using UnityEngine.UI;
 
 namespace SLGGame
@@ -8,8 +10,8 @@ namespace SLGGame
 		public Button btnClose;
 		public Button btnViewInfo;
 		public Button btnSendMail;
-		public Button btnAssistDefense;
 		public Button btnJobChange;
 		public Button btnKickoutGuild;
+		public GameObject btnAssistDefense;
 	}
 }

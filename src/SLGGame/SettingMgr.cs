@@ -14,6 +14,8 @@ namespace SLGGame
 
         public string googleAccount = string.Empty;
         public string fbAccount = string.Empty;
+        /// <summary>What a tap on the world map picks first where a city and a tile overlap.</summary>
+        public AdvanceSelect advanceSelect = AdvanceSelect.March;
 
         /// <summary>
         /// Whether a Google or Facebook account is bound to this account.
@@ -22,6 +24,12 @@ namespace SLGGame
         {
             return !string.IsNullOrEmpty(googleAccount) || !string.IsNullOrEmpty(fbAccount);
         }
+
+        /// <summary>
+        /// The battle speed (1 or 2) and auto fight the player last chose in a battle, for the next ones.
+        /// </summary>
+        public float battleSpeed = 1f;
+        public bool isAutoFight;
 
         public EWCGLanguage language
         {
