@@ -109,5 +109,81 @@ namespace Tests
             Assert.Empty(mgr.activityList);
             Assert.Empty(mgr.activityDic);
         }
+
+        static void _deal(ALBasicProtocolPack._IALProtocolSubOrderDealer _dealer, ALProtocolBuffer _buf)
+        {
+            byte[] bytes = _buf.toArray();
+            _dealer.dealProtocol(null, new ALProtocolBuffer(bytes, 0, bytes.Length));
+        }
+
+        static ALProtocolBuffer _building(long _uid, int _refId, int _a, int _b)
+        {
+            ALProtocolBuffer buf = new ALProtocolBuffer();
+            buf.putLong(_uid);
+            buf.putInt(_refId);
+            buf.putInt(_a);
+            buf.putInt(_b);
+            return buf;
+        }
+
+        // Job 15 (queues): a building from the create notice joins the upgrade queue on its timer and
+        // leaves it, one level up, on the upgrade notice; the warehouse's level row is the one the
+        // main window divides the resources by.
+        [Fact]
+        public void BuildingNoticesDriveTheUpgradeQueue()
+        {
+            CityBuildModel city = Singleton<CityBuildModel>.instance;
+            _deal(new GSSubDealer_100_007_CreateSuccessNotify(), _building(91001, 2, 3, 4));
+            BaseBuildingModel warehouse = city.GetBuildingInfoByBuildingType(SLGGame.RefData.EnumBuildingType.Warehouse);
+            Assert.Equal(91001, warehouse.BuildingUid);
+            Assert.Equal(1, warehouse.Level);
+            Assert.Equal(10000, SLGGame.RefData.BuildingWarehouseTable.BuildingWarehousesByKey(city.GetBuildingUpgradeId(warehouse.RefData.Id, warehouse.Level)).Capacity);
+
+            object upgraded = null;
+            MsgCallBack onUpgrade = (object _obj) => upgraded = _obj;
+            SlgMsgSend.RegisterMsg(SlgMsgType.UPGRADE_BUILDING_CALLBACK, onUpgrade);
+            try
+            {
+                city.SetTimer(TimerTypeEnum.BLDG_UPGRADE, 91001, _seconds(DateTime.UtcNow) + 600);
+                Assert.Contains(warehouse, city.upgradeQueue);
+                Assert.InRange(warehouse.UpgradeTime, 590f, 600f);
+                Assert.InRange(warehouse.GetUpgradeProgress(), 0f, 0.05f);
+
+                _deal(new GSSubDealer_100_001_UpgradeSuccessNotify(), _building(91001, 2, 2, 0));
+                Assert.DoesNotContain(warehouse, city.upgradeQueue);
+                Assert.Equal(2, warehouse.Level);
+                Assert.Same(warehouse, upgraded);
+                Assert.Equal(0f, warehouse.UpgradeTime);
+            }
+            finally
+            {
+                SlgMsgSend.UnregisterMsg(SlgMsgType.UPGRADE_BUILDING_CALLBACK, onUpgrade);
+            }
+        }
+
+        // Job 15 (queues): a barracks counts as a busy troop building while its recruit timer runs,
+        // and is free again on the recruit notice; a timer for an unknown building changes nothing.
+        [Fact]
+        public void RecruitTimerAndNoticeChangeTheBusyTroopBuildings()
+        {
+            CityBuildModel city = Singleton<CityBuildModel>.instance;
+            _deal(new GSSubDealer_100_007_CreateSuccessNotify(), _building(91002, 3, 5, 6));
+            ArmyBuildingModel barracks = city.buildingDic[91002] as ArmyBuildingModel;
+            Assert.NotNull(barracks);
+            int before = city.ArmsBuildingRuningCount;
+
+            city.SetTimer(TimerTypeEnum.BARRACKS_RECRUIT, 91002, _seconds(DateTime.UtcNow) + 120);
+            Assert.Equal(ArmyBuildingState.Recruit, barracks.BuildingState);
+            Assert.NotNull(barracks.recruiting);
+            Assert.Equal(before + 1, city.ArmsBuildingRuningCount);
+
+            city.SetTimer(TimerTypeEnum.BARRACKS_RECRUIT, 99999, _seconds(DateTime.UtcNow) + 120);
+            Assert.Equal(before + 1, city.ArmsBuildingRuningCount);
+
+            _deal(new GSSubDealer_100_003_RecruitSucNotice(), _building(91002, 3001, 50, 0));
+            Assert.Equal(ArmyBuildingState.None, barracks.BuildingState);
+            Assert.Null(barracks.recruiting);
+            Assert.Equal(before, city.ArmsBuildingRuningCount);
+        }
     }
 }
