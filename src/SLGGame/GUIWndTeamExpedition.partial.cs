@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using GC2GS;
 using SLGGame.RefData;
@@ -18,6 +19,8 @@ namespace SLGGame
         private List<int> _m_ShowHalo;
         private List<MarchInfo> tempListID;
 
+        /// <summary>Called each time a team is chosen and shown.</summary>
+        public Action TeamSelectShow;
         private int selectTeam;
         private BattleTeamInfo _m_Teaminfo;
         private ViewMarchingType _m_ViewMarchingType;
