@@ -19,6 +19,8 @@ namespace Tests
         [Fact]
         public void LoadingWindowShowsItsBarToTheEndAndHides()
         {
+            GUIWndLoading.instance.showWnd();
+            Engine.Tick(0.1f);
             GUIWndLoading.instance.ShowWndInit();
             Engine.Run(2f);
             string screen = TextScreen.Render();

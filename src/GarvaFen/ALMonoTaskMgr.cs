@@ -31,11 +31,11 @@ namespace GarvaFen
 		{
 			get
 			{
-				if (null == (object)_g_instance)
+				if (null == _g_instance)
 				{
 					lock (_g_lock)
 					{
-						if (null == (object)_g_instance)
+						if (null == _g_instance)
 						{
 							GameObject go = new GameObject("ALMonoTaskMgr");
 							DontDestroyOnLoad(go);
