@@ -185,5 +185,93 @@ namespace Tests
             Assert.Null(barracks.recruiting);
             Assert.Equal(before, city.ArmsBuildingRuningCount);
         }
+
+        // Job 8: the recharge shop lists the goods of the catalogue with their prices; buying one goes
+        // through the SDK's payment, which answers unpaid, so the player is told and gets no diamonds.
+        [Fact]
+        public void RechargeShopBuyAnswersUnpaid()
+        {
+            WCGPHPGameGoodsInfoConfig goods = new WCGPHPGameGoodsInfoConfig();
+            goods.game_goods_id = 3001;
+            goods.goods_name = "Pile of gems";
+            goods.goods_num = 600;
+            goods.show_price = "$4.99";
+            goods.recharge_price = "4.99";
+            goods.sdkGoodsId = "gems_600";
+            WCGPHPGoodsConfigMgr catalogue = WCGSingleton<WCGPHPGoodsConfigMgr>.instance;
+            catalogue.goodsInfoCfgList.Add(goods);
+            int diamonds = Singleton<CurrencyMgr>.instance.GetItemAllValue(SLGGame.RefData.EnumItemType.Diamond);
+            try
+            {
+                SLGBasicUIWnd<GUIWndRechargeShop, GUIMonoRechargeShop>.instance.OpenWindow(EnumGoodsType.Other);
+                Engine.Tick(0.1f);
+                string screen = TextScreen.Render();
+                Assert.Contains("Pile of gems", screen);
+                Assert.Contains("$4.99", screen);
+                string buy = null;
+                foreach (string line in screen.Split('\n'))
+                {
+                    if (line.EndsWith("/btnBuy [button]"))
+                    {
+                        buy = line.Substring(0, line.Length - " [button]".Length);
+                    }
+                }
+                Assert.NotNull(buy);
+                Assert.True(TextScreen.Click(buy));
+                Engine.Run(1f);
+                Assert.Contains("PayFail", TextScreen.Render());
+                Assert.Equal(diamonds, Singleton<CurrencyMgr>.instance.GetItemAllValue(SLGGame.RefData.EnumItemType.Diamond));
+            }
+            finally
+            {
+                SLGBasicUIWnd<GUIWndRechargeShop, GUIMonoRechargeShop>.instance.hideWnd(null);
+                catalogue.clearAll();
+            }
+        }
+
+        // Job 15: the main window opens as the main scene opens it (loaded by the UI manager, then
+        // shown) and shows the resources of the server's notice, follows a new notice, and fills the
+        // warehouse bar against the warehouse's capacity.
+        [Fact]
+        public void MainWindowOpensAndShowsResources()
+        {
+            ALProtocolBuffer res = new ALProtocolBuffer();
+            res.putInt(3);
+            res.putInt((int)SLGGame.RefData.EnumItemType.Gold);
+            res.putLong(12345);
+            res.putInt((int)SLGGame.RefData.EnumItemType.Wood);
+            res.putLong(2500);
+            res.putInt((int)SLGGame.RefData.EnumItemType.Grain);
+            res.putLong(5000);
+            _deal(new GSSubDealer_100_005_UserResNotice(), res);
+            _deal(new GSSubDealer_100_007_CreateSuccessNotify(), _building(91003, 2, 7, 8));
+            try
+            {
+                SlgUIMgr.instance.AddInitUIObj(GUIWndMain.instance);
+                SlgUIMgr.instance.loadAllObj(() => GUIWndMain.instance.showWnd());
+                Engine.Tick(0.1f);
+                Assert.True(GUIWndMain.instance.isShow);
+                string screen = TextScreen.Render();
+                Assert.Contains("/txtGold: " + StringUtil.UintConversion(12345), screen);
+                Assert.Contains("/txtWood: " + StringUtil.UintConversion(2500), screen);
+                Assert.Contains("/txtGrain: " + StringUtil.UintConversion(5000), screen);
+
+                CityBuildModel city = Singleton<CityBuildModel>.instance;
+                BaseBuildingModel warehouse = city.GetBuildingInfoByBuildingType(SLGGame.RefData.EnumBuildingType.Warehouse);
+                float capacity = SLGGame.RefData.BuildingWarehouseTable.BuildingWarehousesByKey(city.GetBuildingUpgradeId(warehouse.RefData.Id, warehouse.Level)).Capacity;
+                Assert.Equal(5000f / capacity, GUIWndMain.instance.wnd.sliderGrain.value, 3);
+
+                ALProtocolBuffer more = new ALProtocolBuffer();
+                more.putInt(1);
+                more.putInt((int)SLGGame.RefData.EnumItemType.Gold);
+                more.putLong(13000);
+                _deal(new GSSubDealer_100_005_UserResNotice(), more);
+                Assert.Contains("/txtGold: " + StringUtil.UintConversion(13000), TextScreen.Render());
+            }
+            finally
+            {
+                GUIWndMain.instance.hideWnd(null);
+            }
+        }
     }
 }

@@ -77,7 +77,7 @@ namespace SLGGame
                 return;
             }
             WCGPHPGameGoodsInfoConfig info = goods[_index];
-            WCGSingleton<WCGSDKAPIPayMgr>.instance.buy(info.recharge_price, info.getShowNum(), info.index.ToString(), info.getName(), info.sdkGoodsId, string.Empty, BuyCallBack);
+            WCGSingleton<WCGSDKAPIPayMgr>.instance.buy(info.recharge_price, info.getShowNum(), info.game_goods_id.ToString(), info.getName(), info.sdkGoodsId, string.Empty, BuyCallBack);
         }
 
         private void BuyCallBack(bool _isPaid)
