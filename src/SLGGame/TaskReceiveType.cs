@@ -1,8 +1,7 @@
 namespace SLGGame
 {
     /// <summary>
-    /// The reward stage of the guide chapter under the name the main window reads: the stage is a
-    /// task status (TaskNewMgr.recGuideTaskReward), and "not received" is the claimable one.
+    /// The reward states of a chapter as a receive state: NotReceived is a reward reached and not yet taken.
     /// </summary>
     public static class TaskReceiveType
     {
