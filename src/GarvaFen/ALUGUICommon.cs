@@ -61,7 +61,7 @@ namespace GarvaFen
             setGameObjEnable(_c, false);
         }
 
-        public static void combineBtnClick(GameObject _go, Action<GameObject> _action)
+        public static void combineBtnClick(this GameObject _go, Action<GameObject> _action)
         {
             ALUGUIEventTriggerListener l = ALUGUIEventTriggerListener.Get(_go);
             if (null != l)
@@ -70,7 +70,7 @@ namespace GarvaFen
             }
         }
 
-        public static void combineBtnClick(Component _c, Action<GameObject> _action)
+        public static void combineBtnClick(this Component _c, Action<GameObject> _action)
         {
             combineBtnClick(null == _c ? null : _c.gameObject, _action);
         }

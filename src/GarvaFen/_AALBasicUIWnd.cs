@@ -120,6 +120,11 @@ namespace GarvaFen
             }
         }
 
+        public void showWnd()
+        {
+            showWnd(null);
+        }
+
         public virtual void showWnd(Action _delegate = null)
         {
             if (!isLoaded)

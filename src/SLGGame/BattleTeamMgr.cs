@@ -20,7 +20,41 @@ namespace SLGGame
         private Dictionary<int, int> _m_dBackupSoldiers = new Dictionary<int, int>();
 
         /// <summary>Raised when a team's heroes or troops change.</summary>
-        public Action onTeamMemberChg;
+        public Action<int> onTeamMemberChg;
+
+        /// <summary>The two animations the soldier previews take turns to play, and how long each lasts.</summary>
+        public List<SoilerExhibitionInfo> SoilerExhibitioninfo = new List<SoilerExhibitionInfo>
+        {
+            new SoilerExhibitionInfo(EWCGActorState.IDLE, EWCGAnimDirection.DOWN_RIGHT, 3f),
+            new SoilerExhibitionInfo(EWCGActorState.ATTACK, EWCGAnimDirection.DOWN_RIGHT, 2f),
+        };
+
+        /// <summary>Fills the halos of a team from its heroes: each camp with two or more heroes gives the halo of that camp's id.</summary>
+        public void GetTeamHaloList(ref List<int> _haloList, List<SLGBattle.HeroServerData> _heroList)
+        {
+            if (null == _haloList)
+            {
+                _haloList = new List<int>();
+            }
+            _haloList.Clear();
+            Dictionary<int, int> camps = new Dictionary<int, int>();
+            foreach (SLGBattle.HeroServerData hero in _heroList)
+            {
+                Actor actor = ActorTable.ActorsByKey(hero.HeroId);
+                if (null == actor.ByteBuffer || actor.ActorCampType == EnumActorCampType.None)
+                {
+                    continue;
+                }
+                int camp = (int)actor.ActorCampType;
+                int n;
+                camps.TryGetValue(camp, out n);
+                camps[camp] = n + 1;
+                if (n + 1 == 2 && null != HaloDocTable.HaloDocsByKey(camp).ByteBuffer)
+                {
+                    _haloList.Add(camp);
+                }
+            }
+        }
 
         public BattleTeamInfo GetBattleTeamInfo(int _teamId)
         {
@@ -114,7 +148,7 @@ namespace SLGGame
             TeamHeroInfo hero = heroes[_from];
             heroes[_from] = heroes[_to];
             heroes[_to] = hero;
-            _teamChanged();
+            _teamChanged(_teamId);
         }
 
         /// <summary>Fills (or, with _fill false, empties) a team's heroes up to their troop caps from the city's soldiers.</summary>
@@ -135,7 +169,7 @@ namespace SLGGame
                 hero.ArmyQuanity += move;
                 _m_dBackupSoldiers[hero.ArmyType] = have - move;
             }
-            _teamChanged();
+            _teamChanged(_teamId);
             if (null != _callBack)
             {
                 _callBack();
@@ -159,7 +193,7 @@ namespace SLGGame
                 hero.ArmyType = info.getType();
                 hero.ArmyQuanity = info.getQuanity();
             }
-            _teamChanged();
+            _teamChanged(_teamId);
             if (null != _callBack)
             {
                 _callBack();
@@ -176,7 +210,7 @@ namespace SLGGame
             }
             if (null != onTeamMemberChg)
             {
-                onTeamMemberChg();
+                onTeamMemberChg(0);
             }
         }
 
@@ -246,11 +280,11 @@ namespace SLGGame
             return false;
         }
 
-        private void _teamChanged()
+        private void _teamChanged(int _teamId)
         {
             if (null != onTeamMemberChg)
             {
-                onTeamMemberChg();
+                onTeamMemberChg(_teamId);
             }
             SlgMsgSend.SendMsg(SlgMsgType.UPDATE_TEAM_REFRESHMYGARRISON, null);
         }

@@ -13,9 +13,9 @@ namespace SLGGame
 
         protected override void _onWndInitDone()
         {
-            if (null != wnd && null != wnd.icon)
+            if (null != wnd && null != wnd.imgIcon)
             {
-                _m_wIcon = new WCGGuiWndSprite(wnd.icon);
+                _m_wIcon = new WCGGuiWndSprite(wnd.imgIcon);
             }
         }
 

@@ -28,5 +28,11 @@ namespace SLGGame
 			itemRef = _itemRef;
 			count = _count;
 		}
+
+		/// <summary>Points the stack at an item of the table by its id.</summary>
+		public void SetData(int _itemId)
+		{
+			itemRef = ItemTable.ItemsByKey(_itemId);
+		}
 	}
 }

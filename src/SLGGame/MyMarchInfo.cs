@@ -8,5 +8,11 @@ namespace SLGGame
         public int teamId;
         public GC2GS_MyWorldMarchInfo SeverMarchInfo;
         public MarchInfo marchInfo;
+
+        /// <summary>Seconds the march's current stage takes, from its start to its arrival.</summary>
+        public float TotalTime
+        {
+            get { return (null != marchInfo ? marchInfo : new MarchInfo(SeverMarchInfo)).GetNeetTime(); }
+        }
     }
 }
