@@ -4,7 +4,7 @@ namespace SLGGame
 	{
 		private bool _m_isWin;
 		private int _m_SoundID;
-		private int _m_SoundUniqueID;
+		private long _m_SoundUniqueID;
 		private GUIWndLevelRewardGrid _m_GUIWndItemReceiveGrid;
 		private GUIWndHeroUpgradeGrid _m_MonoHeroUpgradeGrid;
 		private SLGStageType _m_OldType;

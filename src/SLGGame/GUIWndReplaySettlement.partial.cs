@@ -4,7 +4,7 @@ namespace SLGGame
 	{
 		private bool _m_IsVictory;
 		private int _m_SoundID;
-		private int _m_SoundUniqueID;
+		private long _m_SoundUniqueID;
 		private SLGStageType _m_OldStageType;
 	}
 }

@@ -70,7 +70,7 @@ namespace SLGGame
     
         private class StopTask : _IALBaseMonoTask
         {
-            private int _m_iUniqueId;
+            private long _m_lUniqueId;
 
             public StopTask(int _uniqueId)
             {
@@ -87,11 +87,11 @@ namespace SLGGame
         private AudioSource _m_asMusic;
         private int _m_iMusicId;
         private int _m_iOldMusicId;
-        private int _m_iUniqueId;
+        private long _m_lUniqueId;
         private Dictionary<int, AudioCache> _m_dCacheDic = new Dictionary<int, AudioCache>();
         private Dictionary<int, Action<AudioCache>> _m_dLoadingDic = new Dictionary<int, Action<AudioCache>>();
-        private Dictionary<int, AudioObject> _m_dPlayingDic = new Dictionary<int, AudioObject>();
-        private Dictionary<int, AudioCache> _m_dPlayingCacheDic = new Dictionary<int, AudioCache>();
+        private Dictionary<long, AudioObject> _m_dPlayingDic = new Dictionary<long, AudioObject>();
+        private Dictionary<long, AudioCache> _m_dPlayingCacheDic = new Dictionary<long, AudioCache>();
 
         private GameObject root
         {
@@ -117,9 +117,9 @@ namespace SLGGame
         /// Plays a sound once, under the transform (at the local position) or at the root; the id returned
         /// stops it. An id not in the Audio table plays nothing.
         /// </summary>
-        public int playOneShotClip(int _audioId, Transform _parent = null, Vector3 _localPos = default(Vector3))
+        public long playOneShotClip(int _audioId, Transform _parent = null, Vector3 _localPos = default(Vector3))
         {
-            int uniqueId = ++_m_iUniqueId;
+            long uniqueId = ++_m_lUniqueId;
             _getCache(_audioId, (AudioCache _cache) =>
             {
                 AudioObject item = null == _cache ? null : _cache.popItem();
@@ -139,7 +139,7 @@ namespace SLGGame
             return uniqueId;
         }
 
-        public void stopClip(int _uniqueId)
+        public void stopClip(long _uniqueId)
         {
             AudioObject item;
             if (!_m_dPlayingDic.TryGetValue(_uniqueId, out item))
