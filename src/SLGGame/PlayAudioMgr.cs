@@ -72,7 +72,7 @@ namespace SLGGame
         {
             private long _m_lUniqueId;
 
-            public StopTask(int _uniqueId)
+            public StopTask(long _uniqueId)
             {
                 _m_iUniqueId = _uniqueId;
             }
