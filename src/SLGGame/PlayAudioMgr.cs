@@ -74,12 +74,12 @@ namespace SLGGame
 
             public StopTask(long _uniqueId)
             {
-                _m_iUniqueId = _uniqueId;
+                _m_lUniqueId = _uniqueId;
             }
 
             public void deal()
             {
-                instance.stopClip(_m_iUniqueId);
+                instance.stopClip(_m_lUniqueId);
             }
         }
 
