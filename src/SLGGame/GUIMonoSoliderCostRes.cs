@@ -9,7 +9,7 @@ namespace SLGGame
 	/// </summary>
 	public class GUIMonoSoliderCostRes : _AALBasicUIWndMono
 	{
-		public Image imgIcon;
+		public Image icon;
 		public Text txtNum;
 	}
 }

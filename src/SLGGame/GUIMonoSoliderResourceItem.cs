@@ -9,7 +9,7 @@ namespace SLGGame
 	/// </summary>
 	public class GUIMonoSoliderResourceItem : _AALBasicUIWndMono
 	{
-		public Image imgIcon;
+		public Image icon;
 		public Text txtNum;
 	}
 }
