@@ -67,6 +67,18 @@ namespace SLGGame
             recruiting = new RecruitOrCureModel(_soliderId, _num);
         }
 
+        /// <summary>A troop kind with the count of it in the city.</summary>
+        public RecruitOrCureModel GetCanUseArmyModel(int _soliderId)
+        {
+            return new RecruitOrCureModel(_soliderId, Singleton<BattleTeamMgr>.instance.GetBackupSoldier(_soliderId));
+        }
+
+        /// <summary>Seconds to recruit or cure _num troops of a kind: the count over the kind's speed, rounded up.</summary>
+        public int GetRecruitOrCureTotalTime(SoliderDoc _refData, int _num)
+        {
+            return _refData.RecruitSpeed <= 0 ? 0 : Mathf.CeilToInt(_num * 1f / _refData.RecruitSpeed);
+        }
+
         public void EndManage()
         {
             BuildingState = ArmyBuildingState.None;

@@ -6,6 +6,7 @@ namespace SLGGame
     public enum ArmyBuildingState
     {
         None = 0,
+        Free = None,
         Recruit,
         Cure,
     };

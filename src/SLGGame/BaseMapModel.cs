@@ -12,6 +12,11 @@ namespace SLGGame
         public CityMap refData;
         public CityMapUnlockState UnLockState = CityMapUnlockState.None;
 
+        public CityMap RefData
+        {
+            get { return refData; }
+        }
+
         public BaseMapModel(int _mapId, CityMap _refData)
         {
             mapId = _mapId;

@@ -67,6 +67,14 @@ namespace SLGGame
             return info;
         }
 
+        /// <summary>Soldiers of a kind kept in the city.</summary>
+        public int GetBackupSoldier(int _soliderId)
+        {
+            int n;
+            _m_dBackupSoldiers.TryGetValue(_soliderId, out n);
+            return n;
+        }
+
         /// <summary>The team guarding the wall, -1 when none.</summary>
         public int GetGarrisonIndex()
         {

@@ -21,7 +21,7 @@ namespace SLGGame
         private int currentSliderNum;
         private int maxSliderNum;
         private bool inputed;
-        private float upgradeTotalTime;
+        private int upgradeTotalTime;
         private int currentCostGold;
     }
 }

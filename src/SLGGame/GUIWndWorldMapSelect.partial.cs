@@ -10,6 +10,7 @@ namespace SLGGame
         private Vector2 coordinate;
         private GroundMapObjectRef groundMapObjectdata;
         private WorldMapMenuResType menuType;
+        private GC2GS.GC2GS_WorldCityUserInfo cityInfo;
         private PlayerCityRelation cityRelation;
         private long otherPlayerId;
         /// <summary>The world city of the tile, and the seconds left in its state.</summary>

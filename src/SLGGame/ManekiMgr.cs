@@ -80,5 +80,11 @@ namespace SLGGame
                 }
             }, _parent);
         }
+
+        /// <summary>The same, moved by an offset, and placed under _follow when one is given.</summary>
+        public void PlaySfxByMS(Vector3 _pos, int _mainId, int _subId, Action<ManekiObj> _callBack, EALUIWndLayer _layer, GameObject _parent, float _offsetX, float _offsetY, float _offsetZ, Transform _follow)
+        {
+            PlaySfxByMS(_pos + new Vector3(_offsetX, _offsetY, _offsetZ), _mainId, _subId, _callBack, _layer, null != _follow ? _follow.gameObject : _parent);
+        }
     }
 }

@@ -16,6 +16,12 @@ namespace SLGGame
         public int Level { get; private set; }
         public ScienceDoc RefData { get; private set; }
 
+        /// <summary>The kind of the science (its name).</summary>
+        public ScienceTypeDoc TypeRefData
+        {
+            get { return ScienceTypeDocTable.ScienceTypeDocsByKey(ScienceId); }
+        }
+
         public ScienceItemModel(int _scienceId, int _level)
         {
             ScienceId = _scienceId;

@@ -36,7 +36,8 @@ namespace SLGGame
         public bool showCloud;
         public bool isMoving;
         public bool isOp;
-        public bool canMove;
+        /// <summary>Whether my city may move to the chosen tile: 0 no, 1 yes, 2 yes but into a world city's danger area.</summary>
+        public int canMove;
         public Action enterCallback;
         public Action afterMoveCamera;
 
@@ -530,14 +531,16 @@ namespace SLGGame
         }
 
         /// <summary>
-        /// Whether my city fits at a tile (1), clearing (0) or keeping (-1) the placement mark.
+        /// Whether my city fits at a tile (_type 1): 0 no, 1 yes, 2 yes but inside a world city's danger area.
+        /// Other types (0 clearing, -1 keeping the placement mark) answer 0.
         /// </summary>
-        private bool GridCanPlace(Vector2 _coordinate, int _type)
+        private int GridCanPlace(Vector2 _coordinate, int _type)
         {
             if (_type <= 0)
             {
-                return false;
+                return 0;
             }
+            bool danger = false;
             int occupy = Mathf.Max(1, myCity.occupy);
             for (int i = 0; i < occupy; i++)
             {
@@ -546,20 +549,21 @@ namespace SLGGame
                     Vector2 key = _coordinate + new Vector2(-i, j);
                     if (key.x < 0 || key.y < 0 || key.x >= DmConstant.MapWidth || key.y >= DmConstant.MapHeight)
                     {
-                        return false;
+                        return 0;
                     }
-                    if (dangerArea.Contains(key) || belongAreaDic.ContainsKey(key) || Singleton<WorldMapResource>.instance.curShowDic.ContainsKey(key))
+                    if (belongAreaDic.ContainsKey(key) || Singleton<WorldMapResource>.instance.curShowDic.ContainsKey(key))
                     {
-                        return false;
+                        return 0;
                     }
                     GroundMapRefObj tile;
                     if (mapObjsRef.TryGetValue(key, out tile) && !tile.isPlace)
                     {
-                        return false;
+                        return 0;
                     }
+                    danger |= dangerArea.Contains(key);
                 }
             }
-            return true;
+            return danger ? 2 : 1;
         }
     }
 }
