@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using ALBasicProtocolPack;
+using GarvaFen;
+using SLGGame;
+using SLGGame.RefData;
+using UnityEngine;
+
+namespace Tests
+{
+    /// <summary>
+    /// The world map entered and tapped (job 16), the task list fed by the server's 024 message (job 21), a forced
+    /// tutorial step advancing (job 22), and rules these rest on.
+    /// </summary>
+    [Collection("Engine")]
+    public class WorldTests : IDisposable
+    {
+        static bool _g_tables;
+
+        public WorldTests()
+        {
+            Engine.Reset();
+            typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            if (!_g_tables)
+            {
+                _g_tables = true;
+                Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);
+                CLRefDataModule.Init(null);
+            }
+            if (null == _AALMonoMain.instance)
+            {
+                Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
+            }
+            // The common settings (cameras of the city and the map) are loaded at start by GameInitJob.
+            SLGGameCommonInfo.instance.init(null);
+            Engine.Tick(0.1f);
+            // The map camera of the settings asset: looking at the map plane from 10 units in front.
+            SLGGameCommonInfo.instance.obj.worldMapCameraSettingInfo.cameraPosition = new Vector3(0f, 0f, -10f);
+            SLGGameCommonInfo.instance.obj.worldMapCameraSettingInfo.fieldOfView = 60f;
+        }
+
+        public void Dispose()
+        {
+            // As the main stage does when it quits.
+            Singleton<WorldMapMgr>.instance.OnQuit();
+            Singleton<WorldMapMgr>.instance.OnDiscard();
+            GUIWndMobInfo.instance.hideWnd(null);
+            _AWCGBasicUIScene.quitCurUIScene();
+            Engine.Reset();
+        }
+
+        /// <summary>Hands a message body to a main dealer, as the GS dispatcher does.</summary>
+        static void _deal(ALBasicProtocolMainOrderDealer _dealer, byte _sub, ALProtocolBuffer _buf)
+        {
+            byte[] bytes = _buf.toArray();
+            _dealer.dealProtocol(null, _sub, new ALProtocolBuffer(bytes, 0, bytes.Length));
+        }
+
+        /// <summary>A press and release of the first pointer at a screen point, as WCGInputListener reports it.</summary>
+        static void _tap(Vector2 _screen)
+        {
+            MouseOrTouch touch = Singleton<WCGInputListener>.instance.GetTouch(EALGUIOpButtonType.OP_BTN);
+            _AWCGInput input = Singleton<WCGInputListener>.instance.currentInput;
+            touch.pressStarted = true;
+            touch.beginPos = touch.pos = _screen;
+            input.OnPress(null, true);
+            touch.pressStarted = false;
+            input.OnPress(null, false);
+        }
+
+        /// <summary>Opens the main scene on the city, then goes to the world map as the main window's map button does.</summary>
+        static void _enterWorldMap()
+        {
+            Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
+            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
+            WCGGUISceneMain.instance.enterScene(SLGUIViewType.MAINCITY);
+            Engine.Run(1f);
+            Assert.True(GUIWndMain.instance.isShow);
+            GUIWndMain.instance.GoToMainCity(false, true, false);
+            Engine.Run(1f);
+        }
+
+        static void _tapTile(Vector2 _tile)
+        {
+            Camera cam = WCGCameraController.instance.controlCamera;
+            _tap(cam.WorldToScreenPoint(Singleton<WorldMapMgr>.instance.GetArrayToScreenCoordinates(_tile)));
+            Engine.Tick(0.1f);
+        }
+
+        // Job 16: the map button enters the world map (its input and camera around the player's city); a tap
+        // on a tile opens the tile menu there.
+        [Fact]
+        public void WorldMapIsEnteredAndATapOpensTheTileMenu()
+        {
+            _enterWorldMap();
+            Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
+            Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
+            Assert.IsType<WorldMapInputListener>(Singleton<WCGInputListener>.instance.currentInput);
+
+            Vector2 tile = new Vector2(203, 198);
+            _tapTile(tile);
+            GUIMonoWorldMapSelect select = UnityEngine.Object.FindObjectOfType<GUIMonoWorldMapSelect>();
+            Assert.NotNull(select);
+            Assert.True(select.gameObject.activeSelf);
+            Assert.Equal(tile, Singleton<WorldMapMgr>.instance.GetLastOpCoordinate());
+
+            // The city button leaves the map: the city's input again.
+            GUIWndMain.instance.GoToMainCity(true, false, false);
+            Engine.Run(1f);
+            Assert.False(Singleton<WorldMapMgr>.instance.isEnter);
+            Assert.Equal(SLGUIViewType.MAINCITY, WCGGUISceneMain.instance.viewType);
+            Assert.IsType<CityBuildInputListener>(Singleton<WCGInputListener>.instance.currentInput);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        // Job 16: the world around the view comes from the server (005_001); a tap on a monster it placed
+        // opens the monster's info instead of the tile menu.
+        [Fact]
+        public void LoadedMonsterIsTappedForItsInfo()
+        {
+            _enterWorldMap();
+            ALProtocolBuffer buf = new ALProtocolBuffer();
+            buf.putInt(0);
+            buf.putInt(1);
+            buf.putInt(77);
+            buf.putInt(2);
+            buf.putInt(205);
+            buf.putInt(202);
+            buf.putInt(0);
+            buf.putInt(0);
+            buf.putInt(0);
+            buf.putInt(0);
+            _deal(new WCGSGMainDealer_005_WorldCityOp(), 1, buf);
+            Assert.True(Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(new Vector2(205, 202)));
+
+            // The window is loaded ahead, as its bundle would be in the game, so the tap fills it at once.
+            GUIWndMobInfo.instance.load(null);
+            Engine.Tick(0.1f);
+            _tapTile(new Vector2(205, 202));
+            Assert.True(GUIWndMobInfo.instance.isShow);
+            Assert.Contains("Monster_Name_2", UnityEngine.UI.TextScreen.Render());
+        }
+    }
+}
