@@ -1,0 +1,172 @@
+using System;
+using GarvaFen;
+using SLGBattle;
+using SLGGame;
+using SLGGame.RefData;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Tests
+{
+    /// <summary>
+    /// Job 14: a battle stage entered as a mail's replay does, played in the view (scene, HUD, life bars)
+    /// to its end, the replay result, and back to the main stage; the life bar and the pause on the way.
+    /// </summary>
+    [Collection("Engine")]
+    public class BattleViewTests : IDisposable
+    {
+        static bool _g_tables;
+
+        // The first scene's main object (the UI root's owner), as the engine's scene would hold it.
+        public class SceneMain : _AALMonoMain
+        {
+            public override void onClientScreenOnSize(int _newWidth, int _newHeight) { }
+            protected override void _onALGUICatchMouse() { }
+            protected override void _dealMouseActionWhenALGUIDidNotCatchMouse() { }
+            protected override void _onStart() { }
+            protected override void _onPreGuiUpdate() { }
+            protected override void _onUpdate() { }
+        }
+
+        public BattleViewTests()
+        {
+            Engine.Reset();
+            if (!_g_tables)
+            {
+                _g_tables = true;
+                Engine.RunInitializeOnLoadMethods(typeof(BattleController).Assembly);
+                CLRefDataModule.Init(null);
+            }
+            if (null == _AALMonoMain.instance)
+            {
+                Engine.AddSceneComponent(new GameObject("Main"), typeof(SceneMain));
+            }
+            WCGCameraController.instance.setControlCamera(new GameObject("Main Camera", typeof(Camera)).GetComponent<Camera>());
+            Engine.AddSceneComponent(new GameObject("BattleController"), typeof(BattleControllerMono));
+            Singleton<SettingMgr>.instance.battleSpeed = 2f;
+        }
+
+        public void Dispose()
+        {
+            Time.timeScale = 1f;
+            Engine.Reset();
+        }
+
+        /// <summary>A tutorial battle fought without a view, as the server's mail would bring it back.</summary>
+        static BattleRecord _record()
+        {
+            BattleController battle = new BattleController();
+            battle.CreateGuildBattle(GeneralTable.Instance.TutorialAllyTeam, GeneralTable.Instance.TutorialEnemyTeam, false, 7);
+            battle.Update(true);
+            return battle.Contexts.meta.replayData.RecordData;
+        }
+
+        static bool _runUntil(Func<bool> _cond, float _seconds)
+        {
+            for (float t = 0f; t < _seconds; t += 0.05f)
+            {
+                if (_cond())
+                {
+                    return true;
+                }
+                Engine.Tick(0.05f);
+            }
+            return _cond();
+        }
+
+        static LogicContext logic
+        {
+            get { return BattleControllerMono.Instance.CurrentBattle.Contexts.logic; }
+        }
+
+        static bool doing
+        {
+            get { return logic.hasBattleState && logic.battleState.BattleState == BattleState.Doing; }
+        }
+
+        [Fact]
+        public void ReplayStagePlaysToTheSettlementAndBackToMain()
+        {
+            BattleRecord record = _record();
+            new ReplayBattleStage(record).enterStage();
+            Assert.Equal(SLGStageType.BATTLEREPLAY, _NORRADORBasicGameStage.curWCGGameStageType);
+
+            Assert.True(_runUntil(() => doing, 30f), "the replay starts");
+            Assert.True(GUIWndBattle.instance.isShow);
+            Assert.False(GUIWndLoading.instance.isShow);
+            Assert.True(BattleControllerMono.Instance.CurrentBattle.Contexts.meta.service.I.gameViewService.ActorCount > 0);
+            string hud = TextScreen.Render();
+            Assert.Contains("Win_Battle/btnSkip [button]", hud);
+
+            Assert.True(_runUntil(() => GUIWndReplaySettlement.instance.isShow, 600f), "the settlement shows");
+            Assert.False(GUIWndBattle.instance.isShow);
+            Assert.Equal(record.Head.Victory, logic.battleState.Victory);
+            string result = TextScreen.Render();
+            Assert.Contains("Win_ReplaySettlement/btnPlayback [button]", result);
+            Assert.True(TextScreen.Click("Win_ReplaySettlement/btnQuit"));
+            Assert.Same(WCGGStageMain.instance, ALGameStageCore.instance.curGameStage);
+        }
+
+        // The bar shows hp over full hp, and a shield on top of it: 800 of 1000 hp with a 500 shield fills
+        // hp 0.8, the whole bar, and 0.3 past it.
+        [Fact]
+        public void LifeBarShowsHpAndShieldOverflow()
+        {
+            new ReplayBattleStage(_record()).enterStage();
+            Assert.True(_runUntil(() => doing, 30f));
+            LogicEntity hero = null;
+            foreach (LogicEntity e in logic.GetEntitiesWithActorType(EnumActorType.HERO))
+            {
+                if (!e.isActorDead && e.actorInstance.BattlegroundID <= 1)
+                {
+                    hero = e;
+                    break;
+                }
+            }
+            Assert.NotNull(hero);
+            hero.actorInstance.Properties.Hp = 1000;
+            hero.ReplaceActorHp(800);
+            if (!hero.hasShieldManage)
+            {
+                hero.AddShieldManage(hero.actorInstance.InstanceId, new System.Collections.Generic.List<ShieldInfo>());
+            }
+            hero.shieldManage.ShieldInfoList.Clear();
+            ShieldInfo shield = new ShieldInfo();
+            shield.ShieldVale = 500;
+            hero.shieldManage.ShieldInfoList.Add(shield);
+            BattleControllerMono.Instance.CurrentBattle.Contexts.meta.service.I.gameViewService.UpdateActorHp(hero, hero.actorHp.Hp);
+
+            WCGGGUIMonoBloodBar bar = null;
+            foreach (WCGGGUIMonoBloodBar b in WCGGGUIWndBlood.instance.wnd.GetComponentsInChildren<WCGGGUIMonoBloodBar>())
+            {
+                if (Math.Abs(b.sldHp.value - 0.8f) < 0.001f)
+                {
+                    bar = b;
+                }
+            }
+            Assert.NotNull(bar);
+            Assert.Equal(1f, bar.sldShield.value, 3);
+            Assert.Equal(0.3f, bar.sldOverflow.value, 3);
+        }
+
+        // Pause stops the battle's time and the engine's; back resumes at the chosen speed (2x here).
+        [Fact]
+        public void PauseFreezesAndBackResumesAtTheChosenSpeed()
+        {
+            new ReplayBattleStage(_record()).enterStage();
+            Assert.True(_runUntil(() => doing, 30f));
+            Assert.True(TextScreen.Click("Win_Battle/btnPause"));
+            Assert.True(GUIWndBattlePause.instance.isShow);
+            Assert.Equal(0f, Time.timeScale);
+            float frame = logic.time.FrameCount.AsFloat();
+            Engine.Run(1f);
+            Assert.Equal(frame, logic.time.FrameCount.AsFloat());
+
+            Assert.True(TextScreen.Click("Win_BattlePause/btnBack"));
+            Assert.False(GUIWndBattlePause.instance.isShow);
+            Assert.Equal(2f, Time.timeScale);
+            Engine.Run(1f);
+            Assert.True(logic.time.FrameCount.AsFloat() > frame);
+        }
+    }
+}
