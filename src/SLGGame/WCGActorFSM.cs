@@ -20,11 +20,6 @@ namespace SLGGame
 			_m_model = _model;
 		}
 
-		public Actor2DAnimState state
-		{
-			get { return _m_state; }
-		}
-
 		public EWCGAnimDirection direction
 		{
 			get { return _m_direction; }
@@ -69,7 +64,7 @@ namespace SLGGame
 
 		public void deal()
 		{
-			if (!_m_bStarted || !_m_bDirty || null == _m_model)
+			if (!_m_bStarted || !_m_bDirty)
 			{
 				return;
 			}

@@ -21,11 +21,6 @@ namespace SLGGame
 			get { return _m_fsm; }
 		}
 
-		public bool isAttacker
-		{
-			get { return _m_bIsAttacker; }
-		}
-
 		public void init()
 		{
 			_m_fsm = new WCGActorFSM(this);

@@ -9,14 +9,12 @@ namespace SLGBattle.View
 	/// </summary>
 	public class BulletViewObj
 	{
-		private Contexts _m_Contexts;
 		private int _m_BulletInstanceId;
 		private Sfx _m_SfxRef;
 		private WCGSfxMono _m_SfxMono;
 
 		public BulletViewObj(Contexts _contexts)
 		{
-			_m_Contexts = _contexts;
 		}
 
 		public int BulletInstanceId
