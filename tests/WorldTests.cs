@@ -140,5 +140,88 @@ namespace Tests
             Assert.True(GUIWndMobInfo.instance.isShow);
             Assert.Contains("Monster_Name_2", UnityEngine.UI.TextScreen.Render());
         }
+
+        static void _putTask(ALProtocolBuffer _buf, int _id, int _value, TaskStatusType _state)
+        {
+            _buf.putInt(_id);
+            _buf.putInt(_value);
+            _buf.putInt((int)_state);
+        }
+
+        // Job 21: the task list from the server (024_001) fills TaskNewMgr; the task window lists it and
+        // follows an update (100_030); a task's go button jumps to where it is done.
+        [Fact]
+        public void TaskMessagesFillTaskNewMgrAndTheTaskList()
+        {
+            ALProtocolBuffer list = new ALProtocolBuffer();
+            list.putInt(3);
+            _putTask(list, 1001, 1, TaskStatusType.UnReach);
+            _putTask(list, 1002, 50, TaskStatusType.Reach);
+            _putTask(list, 1004, 2, TaskStatusType.UnReach);
+            list.putInt(1);
+            _putTask(list, 3001, 1, TaskStatusType.UnReach);
+            list.putInt(20);
+            list.putInt(0);
+            list.putInt(1);
+            list.putInt(0);
+            list.putInt(1);
+            _putTask(list, 2001, 0, TaskStatusType.UnReach);
+            _deal(new WCGSGMainDealer_024_TaskOp(), 1, list);
+
+            TaskNewMgr mgr = Singleton<TaskNewMgr>.instance;
+            Assert.Equal(new[] { 1001, 1002, 1004 }, new SortedSet<int>(mgr.mainLineTaskDic.Keys));
+            Assert.Equal(new List<int> { 1002 }, mgr.canReceiveTaskList);
+            // Recommended in the table's order, only tasks not yet reached: 1001 (1003 is not held).
+            Assert.Equal(new List<int> { 1001 }, mgr.recommendTaskList);
+            Assert.Equal(new List<int> { 1001 }, mgr.buildTaskList);
+            Assert.Equal(new List<int> { 1004 }, mgr.growUpTaskList);
+            Assert.Equal(20, mgr.activity);
+            Assert.True(mgr.IsHaveMainLineRed());
+
+            GUIWndTaskListNew.instance.OpenWnd();
+            Engine.Run(0.5f);
+            Assert.True(GUIWndTaskListNew.instance.isShow);
+            string screen = UnityEngine.UI.TextScreen.Render();
+            Assert.Contains("Task_Desc_RecruitSoldier", screen);
+
+            // The server reports 1001 reached: it moves to the claimable tasks.
+            ALProtocolBuffer update = new ALProtocolBuffer();
+            _putTask(update, 1001, 2, TaskStatusType.Reach);
+            _deal(new WCGSGMainDealer_100_NoticeOp(), 30, update);
+            Assert.Equal(new List<int> { 1001, 1002 }, mgr.canReceiveTaskList);
+            Assert.Empty(mgr.buildTaskList);
+            Assert.DoesNotContain(1001, mgr.recommendTaskList);
+            GUIWndTaskListNew.instance.hideWnd(null);
+        }
+
+        // Job 21: a kill-monsters task with no monster known jumps to the world map around the player's city.
+        [Fact]
+        public void MonsterTaskJumpsToTheWorldMap()
+        {
+            Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
+            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
+            WCGGUISceneMain.instance.enterScene(SLGUIViewType.MAINCITY);
+            Engine.Run(1f);
+
+            ALProtocolBuffer list = new ALProtocolBuffer();
+            list.putInt(0);
+            list.putInt(0);
+            list.putInt(0);
+            list.putInt(0);
+            list.putInt(1);
+            list.putInt(0);
+            list.putInt(1);
+            _putTask(list, 2001, 0, TaskStatusType.UnReach);
+            _deal(new WCGSGMainDealer_024_TaskOp(), 1, list);
+            Task task = Singleton<TaskNewMgr>.instance.guideTaskDic[2001];
+
+            Singleton<TaskNewMgr>.instance.TaskJumpGo(task);
+            Engine.Run(1f);
+            Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
+            Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
+            // The camera looks at the player's city.
+            Vector3 cam = WCGCameraController.instance.controlCamera.transform.position;
+            Assert.Equal(new Vector2(200, 200), Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
+        }
     }
 }
