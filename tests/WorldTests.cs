@@ -41,6 +41,12 @@ namespace Tests
 
         public void Dispose()
         {
+            Singleton<WCGOutCombatTutorialMgr>.instance.clear();
+            if (null != WCGGSClientListener.instance)
+            {
+                WCGGSClientListener.instance.logout();
+            }
+            Servers.GameServer.reset();
             // As the main stage does when it quits.
             Singleton<WorldMapMgr>.instance.OnQuit();
             Singleton<WorldMapMgr>.instance.OnDiscard();
@@ -68,16 +74,59 @@ namespace Tests
             input.OnPress(null, false);
         }
 
-        /// <summary>Opens the main scene on the city, then goes to the world map as the main window's map button does.</summary>
-        static void _enterWorldMap()
+        /// <summary>Enters the main stage on the city, then goes to the world map as the main window's map button does.</summary>
+        /// <summary>A player past every tutorial, so none starts on entering.</summary>
+        static void _tutorialsDone()
+        {
+            Singleton<TutorialMgr>.instance.InitRefData();
+            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
+            Singleton<TutorialMgr>.instance.CompleteTutorial();
+        }
+
+        static Servers.GameServer _enterWorldMap(long _uid)
         {
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
-            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
-            WCGGUISceneMain.instance.enterScene(SLGUIViewType.MAINCITY);
-            Engine.Run(1f);
-            Assert.True(GUIWndMain.instance.isShow);
+            Servers.GameServer server = _enterMainStage(_uid, true);
             GUIWndMain.instance.GoToMainCity(false, true, false);
             Engine.Run(1f);
+            return server;
+        }
+
+        /// <summary>Runs frames until the condition holds (the socket threads need real time between them).</summary>
+        static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
+        {
+            DateTime end = DateTime.Now.AddSeconds(_seconds);
+            while (!_cond())
+            {
+                if (DateTime.Now > end) return false;
+                System.Threading.Thread.Sleep(5);
+                Engine.Tick(1f / 30f);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// As after login: the client is logged in to the game server stand-in, the boot has reached the login
+        /// stage, and the main stage (the city, its scene and the main window) is entered.
+        /// </summary>
+        static Servers.GameServer _enterMainStage(long _uid, bool _tutorialsDone)
+        {
+            Servers.GameServer.reset();
+            Servers.GameServer server = Servers.GameServer.instance;
+            server.start();
+            WCGGSClientListener.onLocalResLoadOver();
+            WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
+            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && GarvaFen.ALGameStageCore.instance.curGameStage is WCGPStageLogin));
+            if (_tutorialsDone)
+            {
+                WorldTests._tutorialsDone();
+            }
+            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
+            WCGGStageMain.instance.enterStage();
+            Engine.Run(2f);
+            Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);
+            Assert.True(GUIWndMain.instance.isShow);
+            return server;
         }
 
         static void _tapTile(Vector2 _tile)
@@ -92,8 +141,10 @@ namespace Tests
         [Fact]
         public void WorldMapIsEnteredAndATapOpensTheTileMenu()
         {
-            _enterWorldMap();
+            Servers.GameServer server = _enterWorldMap(71002);
             Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
+            // The world around the view is asked of the server (005_001).
+            Assert.True(_runUntil(() => server.requests.Contains("5_1")));
             Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
             Assert.IsType<WorldMapInputListener>(Singleton<WCGInputListener>.instance.currentInput);
 
@@ -118,7 +169,7 @@ namespace Tests
         [Fact]
         public void LoadedMonsterIsTappedForItsInfo()
         {
-            _enterWorldMap();
+            _enterWorldMap(71003);
             ALProtocolBuffer buf = new ALProtocolBuffer();
             buf.putInt(0);
             buf.putInt(1);
@@ -199,9 +250,7 @@ namespace Tests
         public void MonsterTaskJumpsToTheWorldMap()
         {
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
-            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
-            WCGGUISceneMain.instance.enterScene(SLGUIViewType.MAINCITY);
-            Engine.Run(1f);
+            _enterMainStage(71004, true);
 
             ALProtocolBuffer list = new ALProtocolBuffer();
             list.putInt(0);
@@ -222,6 +271,39 @@ namespace Tests
             // The camera looks at the player's city.
             Vector3 cam = WCGCameraController.instance.controlCamera.transform.position;
             Assert.Equal(new Vector2(200, 200), Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
+        }
+
+        // Job 22: with no tutorial done, the city triggers forced tutorial 1 (its end node is the city); its
+        // step's button ends it, it is recorded done, and the next forced tutorial (2, ending in the team
+        // editor) starts on the path's first edge: the city's team button.
+        [Fact]
+        public void ForcedTutorialStepAdvancesToTheNextTutorial()
+        {
+            TutorialMgr tutorials = Singleton<TutorialMgr>.instance;
+            // As the guide info reply (001_011) does after login, with no tutorial done yet.
+            Singleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
+            Singleton<WCGOutCombatTutorialMgr>.instance.init();
+            tutorials.InitRefData();
+            tutorials.SetTutorialInfo(string.Empty);
+            tutorials.tutorialToggle = true;
+            _enterMainStage(71001, false);
+
+            tutorials.ReqTriggerTutorial();
+            Engine.Run(0.5f);
+            Assert.Equal(1, Singleton<WCGOutCombatTutorialMgr>.instance.curTutorial.id);
+            Assert.True(WCGGame.instance.isInTutorial);
+            WCGGGUIAddSceneOutCombatTutorial.TutorialShow show = WCGGGUIAddSceneOutCombatTutorial.instance.currentTutorial;
+            Assert.True(show.Wnd.isShow);
+
+            ALUGUIEventTriggerListener.Get(show.Wnd.wnd.stepList[0].nextStepBtn.gameObject).DoClickAction();
+            Engine.Run(0.5f);
+            Assert.True(tutorials.GetTutorialInfo(1));
+            Assert.False(tutorials.GetTutorialInfo(2));
+            Assert.Equal(2, Singleton<WCGOutCombatTutorialMgr>.instance.curTutorial.id);
+            show = WCGGGUIAddSceneOutCombatTutorial.instance.currentTutorial;
+            Assert.Equal("GUIWndMain/btnTeam", show.Info.detailPath);
+            Assert.Equal("GUIWndMain/btnTeam", show.Wnd.wnd.stepList[0].moveMaskRectStr);
+            Assert.True(WCGGame.instance.isInTutorial);
         }
     }
 }
