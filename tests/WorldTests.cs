@@ -305,5 +305,80 @@ namespace Tests
             Assert.Equal("GUIWndMain/btnTeam", show.Wnd.wnd.stepList[0].moveMaskRectStr);
             Assert.True(WCGGame.instance.isInTutorial);
         }
+
+        // Moving the city (the tile menu's move button): a free tile may take it (1), one in a world city's
+        // danger square may with a warning (2), one on a world city may not (0).
+        [Fact]
+        public void CityMoveIsJudgedByTheTile()
+        {
+            _enterWorldMap(71005);
+            GUIMonoWorldMapSelect select = UnityEngine.Object.FindObjectOfType<GUIMonoWorldMapSelect>();
+            Vector2[] tiles = { new Vector2(210, 220), new Vector2(176, 197), new Vector2(179, 201) };
+            int[] answers = { 1, 2, 0 };
+            for (int i = 0; i < tiles.Length; i++)
+            {
+                _tapTile(tiles[i]);
+                Assert.Equal(tiles[i], Singleton<WorldMapMgr>.instance.GetLastOpCoordinate());
+                ALUGUIEventTriggerListener.Get(select.btnMove).DoClickAction();
+                Engine.Tick(0.1f);
+                Assert.Equal(answers[i], Singleton<WorldMapMgr>.instance.canMove);
+                GUIWndGeneralConfirm.instance.hideWnd(null);
+                Singleton<WorldMapMgr>.instance.ChgMapMenuType(WorldMapMenuType.None);
+            }
+        }
+
+        [Fact]
+        public void CoordinateInputTakesWholeNumbersOfTheMap()
+        {
+            WorldMapMgr map = Singleton<WorldMapMgr>.instance;
+            Assert.True(map.ValidateCoordinate("0"));
+            Assert.True(map.ValidateCoordinate("999"));
+            Assert.False(map.ValidateCoordinate("1000"));
+            Assert.False(map.ValidateCoordinate("-1"));
+            Assert.False(map.ValidateCoordinate("1.5"));
+            Assert.False(map.ValidateCoordinate(""));
+        }
+
+        // The tutorial progress the server keeps: forced ids as a list, the other kinds one character each.
+        [Fact]
+        public void TutorialProgressIsKeptAsTheServerStringHasIt()
+        {
+            TutorialMgr tutorials = Singleton<TutorialMgr>.instance;
+            tutorials.InitRefData();
+            tutorials.SetTutorialInfo("1,2;1;0;1");
+            Assert.True(tutorials.GetTutorialInfo(1));
+            Assert.True(tutorials.GetTutorialInfo(2));
+            Assert.False(tutorials.GetTutorialInfo(3));
+            Assert.True(tutorials.GetTutorialInfo(1001));
+            Assert.False(tutorials.GetTutorialInfo(1002));
+            // Short parts are padded to the tables: two common tutorials, two optional ones, two dialogues.
+            Assert.Equal("1,2;10;00;10", tutorials.GetTutorialInfo());
+
+            tutorials.AddTutorialInfo(3, false);
+            tutorials.AddTutorialInfo(1002, false);
+            tutorials.AddTutorialInfo(2, false);
+            Assert.Equal("1,2,3;11;00;10", tutorials.GetTutorialInfo());
+            Assert.True(tutorials.GetTutorialInfo(1002));
+        }
+
+        // Tutorial nodes and conditions as the tables write them.
+        [Fact]
+        public void TutorialNodesAndConditionsAreReadFromTheTables()
+        {
+            Assert.Equal(new WCGTutorialNodeID(SLGStageType.MAIN, SLGUISceneType.MAIN, SLGUIViewType.MAINCITY), WCGTutorialNodeID.readNode("main_city"));
+            Assert.Equal(SLGUIViewType.TEAM, WCGTutorialNodeID.readNode("team_edit").eViewType);
+            Assert.Equal(SLGUIViewType.BATTLE, WCGTutorialNodeID.readNode("battle").eViewType);
+
+            TutorialMgr tutorials = Singleton<TutorialMgr>.instance;
+            tutorials.InitRefData();
+            tutorials.SetTutorialInfo("1;0;");
+            WCGTutorialConditionDeal deal = Singleton<WCGTutorialConditionDeal>.instance;
+            Assert.True(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c></c>", "c")));
+            Assert.True(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c>DONE_TUTORIAL_ID:1</c>", "c")));
+            Assert.False(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c>DONE_TUTORIAL_ID:2</c>", "c")));
+            // Groups are alternatives ('|'); the conditions of a group must all hold (';').
+            Assert.True(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c>DONE_TUTORIAL_ID:2|DONE_TUTORIAL_ID:1</c>", "c")));
+            Assert.False(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c>DONE_TUTORIAL_ID:1;FALSE:0</c>", "c")));
+        }
     }
 }
