@@ -41,6 +41,12 @@ namespace Tests
 
         public void Dispose()
         {
+            Singleton<WCGOutCombatTutorialMgr>.instance.clear();
+            if (null != WCGGSClientListener.instance)
+            {
+                WCGGSClientListener.instance.logout();
+            }
+            Servers.GameServer.reset();
             // As the main stage does when it quits.
             Singleton<WorldMapMgr>.instance.OnQuit();
             Singleton<WorldMapMgr>.instance.OnDiscard();
@@ -68,16 +74,59 @@ namespace Tests
             input.OnPress(null, false);
         }
 
-        /// <summary>Opens the main scene on the city, then goes to the world map as the main window's map button does.</summary>
-        static void _enterWorldMap()
+        /// <summary>Enters the main stage on the city, then goes to the world map as the main window's map button does.</summary>
+        /// <summary>A player past every tutorial, so none starts on entering.</summary>
+        static void _tutorialsDone()
+        {
+            Singleton<TutorialMgr>.instance.InitRefData();
+            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
+            Singleton<TutorialMgr>.instance.CompleteTutorial();
+        }
+
+        static Servers.GameServer _enterWorldMap(long _uid)
         {
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
-            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
-            WCGGUISceneMain.instance.enterScene(SLGUIViewType.MAINCITY);
-            Engine.Run(1f);
-            Assert.True(GUIWndMain.instance.isShow);
+            Servers.GameServer server = _enterMainStage(_uid, true);
             GUIWndMain.instance.GoToMainCity(false, true, false);
             Engine.Run(1f);
+            return server;
+        }
+
+        /// <summary>Runs frames until the condition holds (the socket threads need real time between them).</summary>
+        static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
+        {
+            DateTime end = DateTime.Now.AddSeconds(_seconds);
+            while (!_cond())
+            {
+                if (DateTime.Now > end) return false;
+                System.Threading.Thread.Sleep(5);
+                Engine.Tick(1f / 30f);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// As after login: the client is logged in to the game server stand-in, the boot has reached the login
+        /// stage, and the main stage (the city, its scene and the main window) is entered.
+        /// </summary>
+        static Servers.GameServer _enterMainStage(long _uid, bool _tutorialsDone)
+        {
+            Servers.GameServer.reset();
+            Servers.GameServer server = Servers.GameServer.instance;
+            server.start();
+            WCGGSClientListener.onLocalResLoadOver();
+            WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
+            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && GarvaFen.ALGameStageCore.instance.curGameStage is WCGPStageLogin));
+            if (_tutorialsDone)
+            {
+                WorldTests._tutorialsDone();
+            }
+            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
+            WCGGStageMain.instance.enterStage();
+            Engine.Run(2f);
+            Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);
+            Assert.True(GUIWndMain.instance.isShow);
+            return server;
         }
 
         static void _tapTile(Vector2 _tile)
@@ -92,8 +141,10 @@ namespace Tests
         [Fact]
         public void WorldMapIsEnteredAndATapOpensTheTileMenu()
         {
-            _enterWorldMap();
+            Servers.GameServer server = _enterWorldMap(71002);
             Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
+            // The world around the view is asked of the server (005_001).
+            Assert.True(_runUntil(() => server.requests.Contains("5_1")));
             Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
             Assert.IsType<WorldMapInputListener>(Singleton<WCGInputListener>.instance.currentInput);
 
@@ -118,7 +169,7 @@ namespace Tests
         [Fact]
         public void LoadedMonsterIsTappedForItsInfo()
         {
-            _enterWorldMap();
+            _enterWorldMap(71003);
             ALProtocolBuffer buf = new ALProtocolBuffer();
             buf.putInt(0);
             buf.putInt(1);
@@ -139,6 +190,195 @@ namespace Tests
             _tapTile(new Vector2(205, 202));
             Assert.True(GUIWndMobInfo.instance.isShow);
             Assert.Contains("Monster_Name_2", UnityEngine.UI.TextScreen.Render());
+        }
+
+        static void _putTask(ALProtocolBuffer _buf, int _id, int _value, TaskStatusType _state)
+        {
+            _buf.putInt(_id);
+            _buf.putInt(_value);
+            _buf.putInt((int)_state);
+        }
+
+        // Job 21: the task list from the server (024_001) fills TaskNewMgr; the task window lists it and
+        // follows an update (100_030); a task's go button jumps to where it is done.
+        [Fact]
+        public void TaskMessagesFillTaskNewMgrAndTheTaskList()
+        {
+            ALProtocolBuffer list = new ALProtocolBuffer();
+            list.putInt(3);
+            _putTask(list, 1001, 1, TaskStatusType.UnReach);
+            _putTask(list, 1002, 50, TaskStatusType.Reach);
+            _putTask(list, 1004, 2, TaskStatusType.UnReach);
+            list.putInt(1);
+            _putTask(list, 3001, 1, TaskStatusType.UnReach);
+            list.putInt(20);
+            list.putInt(0);
+            list.putInt(1);
+            list.putInt(0);
+            list.putInt(1);
+            _putTask(list, 2001, 0, TaskStatusType.UnReach);
+            _deal(new WCGSGMainDealer_024_TaskOp(), 1, list);
+
+            TaskNewMgr mgr = Singleton<TaskNewMgr>.instance;
+            Assert.Equal(new[] { 1001, 1002, 1004 }, new SortedSet<int>(mgr.mainLineTaskDic.Keys));
+            Assert.Equal(new List<int> { 1002 }, mgr.canReceiveTaskList);
+            // Recommended in the table's order, only tasks not yet reached: 1001 (1003 is not held).
+            Assert.Equal(new List<int> { 1001 }, mgr.recommendTaskList);
+            Assert.Equal(new List<int> { 1001 }, mgr.buildTaskList);
+            Assert.Equal(new List<int> { 1004 }, mgr.growUpTaskList);
+            Assert.Equal(20, mgr.activity);
+            Assert.True(mgr.IsHaveMainLineRed());
+
+            GUIWndTaskListNew.instance.OpenWnd();
+            Engine.Run(0.5f);
+            Assert.True(GUIWndTaskListNew.instance.isShow);
+            string screen = UnityEngine.UI.TextScreen.Render();
+            Assert.Contains("Task_Desc_RecruitSoldier", screen);
+
+            // The server reports 1001 reached: it moves to the claimable tasks.
+            ALProtocolBuffer update = new ALProtocolBuffer();
+            _putTask(update, 1001, 2, TaskStatusType.Reach);
+            _deal(new WCGSGMainDealer_100_NoticeOp(), 30, update);
+            Assert.Equal(new List<int> { 1001, 1002 }, mgr.canReceiveTaskList);
+            Assert.Empty(mgr.buildTaskList);
+            Assert.DoesNotContain(1001, mgr.recommendTaskList);
+            GUIWndTaskListNew.instance.hideWnd(null);
+        }
+
+        // Job 21: a kill-monsters task with no monster known jumps to the world map around the player's city.
+        [Fact]
+        public void MonsterTaskJumpsToTheWorldMap()
+        {
+            Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
+            _enterMainStage(71004, true);
+
+            ALProtocolBuffer list = new ALProtocolBuffer();
+            list.putInt(0);
+            list.putInt(0);
+            list.putInt(0);
+            list.putInt(0);
+            list.putInt(1);
+            list.putInt(0);
+            list.putInt(1);
+            _putTask(list, 2001, 0, TaskStatusType.UnReach);
+            _deal(new WCGSGMainDealer_024_TaskOp(), 1, list);
+            Task task = Singleton<TaskNewMgr>.instance.guideTaskDic[2001];
+
+            Singleton<TaskNewMgr>.instance.TaskJumpGo(task);
+            Engine.Run(1f);
+            Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
+            Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
+            // The camera looks at the player's city.
+            Vector3 cam = WCGCameraController.instance.controlCamera.transform.position;
+            Assert.Equal(new Vector2(200, 200), Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
+        }
+
+        // Job 22: with no tutorial done, the city triggers forced tutorial 1 (its end node is the city); its
+        // step's button ends it, it is recorded done, and the next forced tutorial (2, ending in the team
+        // editor) starts on the path's first edge: the city's team button.
+        [Fact]
+        public void ForcedTutorialStepAdvancesToTheNextTutorial()
+        {
+            TutorialMgr tutorials = Singleton<TutorialMgr>.instance;
+            // As the guide info reply (001_011) does after login, with no tutorial done yet.
+            Singleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
+            Singleton<WCGOutCombatTutorialMgr>.instance.init();
+            tutorials.InitRefData();
+            tutorials.SetTutorialInfo(string.Empty);
+            tutorials.tutorialToggle = true;
+            _enterMainStage(71001, false);
+
+            tutorials.ReqTriggerTutorial();
+            Engine.Run(0.5f);
+            Assert.Equal(1, Singleton<WCGOutCombatTutorialMgr>.instance.curTutorial.id);
+            Assert.True(WCGGame.instance.isInTutorial);
+            WCGGGUIAddSceneOutCombatTutorial.TutorialShow show = WCGGGUIAddSceneOutCombatTutorial.instance.currentTutorial;
+            Assert.True(show.Wnd.isShow);
+
+            ALUGUIEventTriggerListener.Get(show.Wnd.wnd.stepList[0].nextStepBtn.gameObject).DoClickAction();
+            Engine.Run(0.5f);
+            Assert.True(tutorials.GetTutorialInfo(1));
+            Assert.False(tutorials.GetTutorialInfo(2));
+            Assert.Equal(2, Singleton<WCGOutCombatTutorialMgr>.instance.curTutorial.id);
+            show = WCGGGUIAddSceneOutCombatTutorial.instance.currentTutorial;
+            Assert.Equal("GUIWndMain/btnTeam", show.Info.detailPath);
+            Assert.Equal("GUIWndMain/btnTeam", show.Wnd.wnd.stepList[0].moveMaskRectStr);
+            Assert.True(WCGGame.instance.isInTutorial);
+        }
+
+        // Moving the city (the tile menu's move button): a free tile may take it (1), one in a world city's
+        // danger square may with a warning (2), one on a world city may not (0).
+        [Fact]
+        public void CityMoveIsJudgedByTheTile()
+        {
+            _enterWorldMap(71005);
+            GUIMonoWorldMapSelect select = UnityEngine.Object.FindObjectOfType<GUIMonoWorldMapSelect>();
+            Vector2[] tiles = { new Vector2(210, 220), new Vector2(176, 197), new Vector2(179, 201) };
+            int[] answers = { 1, 2, 0 };
+            for (int i = 0; i < tiles.Length; i++)
+            {
+                _tapTile(tiles[i]);
+                Assert.Equal(tiles[i], Singleton<WorldMapMgr>.instance.GetLastOpCoordinate());
+                ALUGUIEventTriggerListener.Get(select.btnMove).DoClickAction();
+                Engine.Tick(0.1f);
+                Assert.Equal(answers[i], Singleton<WorldMapMgr>.instance.canMove);
+                GUIWndGeneralConfirm.instance.hideWnd(null);
+                Singleton<WorldMapMgr>.instance.ChgMapMenuType(WorldMapMenuType.None);
+            }
+        }
+
+        [Fact]
+        public void CoordinateInputTakesWholeNumbersOfTheMap()
+        {
+            WorldMapMgr map = Singleton<WorldMapMgr>.instance;
+            Assert.True(map.ValidateCoordinate("0"));
+            Assert.True(map.ValidateCoordinate("999"));
+            Assert.False(map.ValidateCoordinate("1000"));
+            Assert.False(map.ValidateCoordinate("-1"));
+            Assert.False(map.ValidateCoordinate("1.5"));
+            Assert.False(map.ValidateCoordinate(""));
+        }
+
+        // The tutorial progress the server keeps: forced ids as a list, the other kinds one character each.
+        [Fact]
+        public void TutorialProgressIsKeptAsTheServerStringHasIt()
+        {
+            TutorialMgr tutorials = Singleton<TutorialMgr>.instance;
+            tutorials.InitRefData();
+            tutorials.SetTutorialInfo("1,2;1;0;1");
+            Assert.True(tutorials.GetTutorialInfo(1));
+            Assert.True(tutorials.GetTutorialInfo(2));
+            Assert.False(tutorials.GetTutorialInfo(3));
+            Assert.True(tutorials.GetTutorialInfo(1001));
+            Assert.False(tutorials.GetTutorialInfo(1002));
+            // Short parts are padded to the tables: two common tutorials, two optional ones, two dialogues.
+            Assert.Equal("1,2;10;00;10", tutorials.GetTutorialInfo());
+
+            tutorials.AddTutorialInfo(3, false);
+            tutorials.AddTutorialInfo(1002, false);
+            tutorials.AddTutorialInfo(2, false);
+            Assert.Equal("1,2,3;11;00;10", tutorials.GetTutorialInfo());
+            Assert.True(tutorials.GetTutorialInfo(1002));
+        }
+
+        // Tutorial nodes and conditions as the tables write them.
+        [Fact]
+        public void TutorialNodesAndConditionsAreReadFromTheTables()
+        {
+            Assert.Equal(new WCGTutorialNodeID(SLGStageType.MAIN, SLGUISceneType.MAIN, SLGUIViewType.MAINCITY), WCGTutorialNodeID.readNode("main_city"));
+            Assert.Equal(SLGUIViewType.TEAM, WCGTutorialNodeID.readNode("team_edit").eViewType);
+            Assert.Equal(SLGUIViewType.BATTLE, WCGTutorialNodeID.readNode("battle").eViewType);
+
+            TutorialMgr tutorials = Singleton<TutorialMgr>.instance;
+            tutorials.InitRefData();
+            tutorials.SetTutorialInfo("1;0;");
+            WCGTutorialConditionDeal deal = Singleton<WCGTutorialConditionDeal>.instance;
+            Assert.True(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c></c>", "c")));
+            Assert.True(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c>DONE_TUTORIAL_ID:1</c>", "c")));
+            Assert.False(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c>DONE_TUTORIAL_ID:2</c>", "c")));
+            // Groups are alternatives ('|'); the conditions of a group must all hold (';').
+            Assert.True(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c>DONE_TUTORIAL_ID:2|DONE_TUTORIAL_ID:1</c>", "c")));
+            Assert.False(deal.IsEnable(WCGTutorialConditionGroupObj.readConditionGroupList("<c>DONE_TUTORIAL_ID:1;FALSE:0</c>", "c")));
         }
     }
 }
