@@ -19,6 +19,7 @@ INSERT OR REPLACE INTO language (key, value) VALUES
 ('#assets_file_error', 'The game files are damaged, please retry.'),
 ('#init_version_error_inside_asset', 'The packaged resources could not be read, please reinstall the game.'),
 ('#unknow_error', 'An unknown error occurred, please retry.'),
+('#NeedUpdateClient', 'A new version of the game is out. Please update it to play.'),
 ('#network_error', 'Network error, please retry.'),
 ('#getsdkconfigfail', 'Could not read the device information. The game will close.'),
 ('#loadsdkrefdatafail', 'Could not load the platform data.'),
