@@ -1,10 +1,12 @@
+using System.Collections.Generic;
+using GC2GS.p100_NoticeOp;
 using UnityEngine;
 
 namespace SLGGame
 {
     /// <summary>
-    /// The player's settings: the game language (kept in PlayerPrefs under LanguageKey) and the platform
-    /// accounts bound to the guest account.
+    /// The player's settings: the game language (kept in PlayerPrefs under LanguageKey), the platform
+    /// accounts bound to the guest account, and the settings the game server keeps (push switches by type).
     /// </summary>
     public class SettingMgr : Singleton<SettingMgr>
     {
@@ -30,6 +32,56 @@ namespace SLGGame
         /// </summary>
         public float battleSpeed = 1f;
         public bool isAutoFight;
+
+        /// <summary>
+        /// Names of other players show their server ("k:1,").
+        /// </summary>
+        public bool showServer;
+
+        private Dictionary<int, int> _m_dServerSettingDic = new Dictionary<int, int>();
+
+        /// <summary>
+        /// The game server tells a setting's value (a push switch: 0 off).
+        /// </summary>
+        public void Recv_100_048_PlayerSettingsNoticeRes(GC2GS_100_048_PlayerSettingsNoticeRes _msg)
+        {
+            _m_dServerSettingDic[_msg.getSettingType()] = _msg.getValue();
+        }
+
+        /// <summary>
+        /// A push type is on until the server says it is off.
+        /// </summary>
+        public bool GetPushToggle(int _type)
+        {
+            int value;
+            return !_m_dServerSettingDic.TryGetValue(_type, out value) || value != 0;
+        }
+
+        public void ReqSetPush(int _type, bool _isOn)
+        {
+            _m_dServerSettingDic[_type] = _isOn ? 1 : 0;
+        }
+
+        /// <summary>
+        /// The language chat messages are translated into (a Google Translate code).
+        /// </summary>
+        public string GetTranslateTarget()
+        {
+            switch (_m_eLanguage)
+            {
+                case EWCGLanguage.CN: return "zh-CN";
+                case EWCGLanguage.TW: return "zh-TW";
+                case EWCGLanguage.JP: return "ja";
+                case EWCGLanguage.KR: return "ko";
+                case EWCGLanguage.RU: return "ru";
+                case EWCGLanguage.DE: return "de";
+                case EWCGLanguage.FR: return "fr";
+                case EWCGLanguage.ES: return "es";
+                case EWCGLanguage.PT: return "pt";
+                case EWCGLanguage.TR: return "tr";
+                default: return "en";
+            }
+        }
 
         public EWCGLanguage language
         {
