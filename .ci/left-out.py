@@ -2,7 +2,7 @@
 """Builds src/Game.csproj, leaving out the files that fail, until the rest builds. Writes the list into
 Game.csproj (between the marker comments) with each file's first error as its reason."""
 import re, subprocess, sys, os, collections
-root = sys.argv[1] if len(sys.argv) > 1 else os.path.join(os.path.dirname(os.path.abspath(__file__)), "..")
+root = os.path.abspath(sys.argv[1] if len(sys.argv) > 1 else os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
 proj = os.path.join(root, "src/Game.csproj")
 BEGIN, END = "<!-- not-built:begin -->", "<!-- not-built:end -->"
 def read(): return open(proj).read()
