@@ -63,6 +63,12 @@ namespace SLGGame
         {
         }
 
+        /// <summary>The effects of a hero shown on a window (exhibition): its model's effects, as on the UI.</summary>
+        public void PlayNewSfx(int _actorId, GameObject _actorGo, Action<ManekiObj> _callBack)
+        {
+            PlaySfx(_actorId, _actorGo, true, _callBack);
+        }
+
         public void PlaySfx(Vector3 _pos, Sfx _sfx, Action<ManekiObj> _callBack, Component _parent)
         {
             PlaySfx(_pos, _sfx.SfxIndex.Value.MainId, _sfx.SfxIndex.Value.SubId, _callBack, null == _parent ? null : _parent.gameObject);

@@ -12,6 +12,12 @@ namespace SLGGame
 
         public WCGSfxMono sfxMono { get; private set; }
 
+        /// <summary>Plays only with the random idle animation: stopped when the model returns to Idle.</summary>
+        public bool IsRandomIdleSfx { get; set; }
+
+        /// <summary>Plays only while the model idles: restarted when the model returns to Idle.</summary>
+        public bool IsIdleOnly { get; set; }
+
         public ManekiObj(_ATALObjResObj<GameObject> _resObj)
         {
             GameObject go = _resObj.createObj(_m_container);
