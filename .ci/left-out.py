@@ -2,7 +2,8 @@
 """Builds src/Game.csproj, leaving out the files that fail, until the rest builds. Writes the list into
 Game.csproj (between the marker comments) with each file's first error as its reason."""
 import re, subprocess, sys, os, collections
-root = os.path.abspath(sys.argv[1] if len(sys.argv) > 1 else os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
+args = [a for a in sys.argv[1:] if not a.startswith("--")]
+root = os.path.abspath(args[0] if args else os.path.join(os.path.dirname(os.path.abspath(__file__)), ".."))
 proj = os.path.join(root, "src/Game.csproj")
 BEGIN, END = "<!-- not-built:begin -->", "<!-- not-built:end -->"
 def read(): return open(proj).read()
