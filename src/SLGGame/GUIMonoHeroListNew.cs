@@ -6,5 +6,6 @@ namespace SLGGame
 	{
 		public static string assetPath { get { return "ui/ui_game"; } }
 		public static string objName { get { return "Win_HeroListNew"; } }
+		public GUIMonoHeroGrid monoHeroGrid;
 	}
 }

@@ -21,6 +21,14 @@ namespace SLGGame
 			get { return GUIMonoHeroInfoNEW.objName; }
 		}
 
+		/// <summary>The rune page of the hero.</summary>
+		public GUIWndHeroRune HeroRune { get; private set; }
+
+		protected override void _onWndInitDone()
+		{
+			HeroRune = new GUIWndHeroRune(wnd.monoHeroRune);
+		}
+
 		/// <summary>A red dot on the hero button; no hero data is held here, so there is nothing to point at.</summary>
 		public bool GetShowRed()
 		{

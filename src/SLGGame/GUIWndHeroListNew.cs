@@ -20,5 +20,13 @@ namespace SLGGame
 		{
 			get { return GUIMonoHeroListNew.objName; }
 		}
+
+		/// <summary>The grid of the player's heroes.</summary>
+		public GUIWndHeroGrid HeroGrid { get; private set; }
+
+		protected override void _onWndInitDone()
+		{
+			HeroGrid = new GUIWndHeroGrid(wnd.monoHeroGrid);
+		}
 	}
 }

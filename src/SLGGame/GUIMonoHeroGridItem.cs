@@ -1,0 +1,10 @@
+using GarvaFen;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+    public class GUIMonoHeroGridItem : _AALBasicUIWndMono
+    {
+        public Button btnSelect;
+    }
+}

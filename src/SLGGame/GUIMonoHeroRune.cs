@@ -1,0 +1,9 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+    public class GUIMonoHeroRune : _AALBasicUIWndMono
+    {
+        public GUIMonoRuneView monoRuneView;
+    }
+}

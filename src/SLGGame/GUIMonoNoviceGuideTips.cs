@@ -1,0 +1,12 @@
+using GarvaFen;
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public class GUIMonoNoviceGuideTips : _AALBasicUIWndMono
+	{
+		public static string assetPath { get { return "ui/ui_game"; } }
+		public static string objName { get { return "Win_NoviceGuideTips"; } }
+		public Text txtTip;
+	}
+}

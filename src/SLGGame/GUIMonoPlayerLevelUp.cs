@@ -1,0 +1,10 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	public class GUIMonoPlayerLevelUp : _AALBasicUIWndMono
+	{
+		public static string assetPath { get { return "ui/ui_game"; } }
+		public static string objName { get { return "Win_PlayerLevelUp"; } }
+	}
+}

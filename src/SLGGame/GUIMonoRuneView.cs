@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using GarvaFen;
+
+namespace SLGGame
+{
+    public class GUIMonoRuneView : _AALBasicUIWndMono
+    {
+        public List<GUIMonoRuneItem> runeItemList;
+    }
+}

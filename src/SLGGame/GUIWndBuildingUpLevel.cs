@@ -1,0 +1,24 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The window that tells a building has gone up a level.
+	/// </summary>
+	public class GUIWndBuildingUpLevel : SLGBasicUIWnd<GUIWndBuildingUpLevel, GUIMonoBuildingUpLevel>
+	{
+		public GUIWndBuildingUpLevel() : base(EALUIWndLayer.NORMAL)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoBuildingUpLevel.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoBuildingUpLevel.objName; }
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The window that tells the player has gone up a level.
+	/// </summary>
+	public class GUIWndPlayerLevelUp : SLGBasicUIWnd<GUIWndPlayerLevelUp, GUIMonoPlayerLevelUp>
+	{
+		public GUIWndPlayerLevelUp() : base(EALUIWndLayer.ADDITION)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoPlayerLevelUp.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoPlayerLevelUp.objName; }
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The player's talent window, opened on a talent page.
+	/// </summary>
+	public class GUIWndPlayerSKill : SLGBasicUIWnd<GUIWndPlayerSKill, GUIMonoPlayerSKill>
+	{
+		public GUIWndPlayerSKill() : base(EALUIWndLayer.NORMAL)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoPlayerSKill.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoPlayerSKill.objName; }
+		}
+
+		private int _m_iTalentType;
+
+		/// <summary>The talent page shown: 1 economics, 2 strategy.</summary>
+		public int TalentType { get { return _m_iTalentType; } }
+
+		public void OpenWnd(int _talentType)
+		{
+			_m_iTalentType = _talentType;
+			OpenWnd();
+		}
+	}
+}

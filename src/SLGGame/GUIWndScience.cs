@@ -1,0 +1,24 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The research institute window with the science trees.
+	/// </summary>
+	public class GUIWndScience : SLGBasicUIWnd<GUIWndScience, GUIMonoScience>
+	{
+		public GUIWndScience() : base(EALUIWndLayer.NORMAL)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoScience.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoScience.objName; }
+		}
+	}
+}

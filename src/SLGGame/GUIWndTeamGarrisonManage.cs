@@ -1,0 +1,24 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+	/// <summary>
+	/// The player's teams garrisoned in allies' cities.
+	/// </summary>
+	public class GUIWndTeamGarrisonManage : SLGBasicUIWnd<GUIWndTeamGarrisonManage, GUIMonoTeamGarrisonManage>
+	{
+		public GUIWndTeamGarrisonManage() : base(EALUIWndLayer.NORMAL)
+		{
+		}
+
+		protected override string _monoAssetPath
+		{
+			get { return GUIMonoTeamGarrisonManage.assetPath; }
+		}
+
+		protected override string _monoObjName
+		{
+			get { return GUIMonoTeamGarrisonManage.objName; }
+		}
+	}
+}
