@@ -12,5 +12,7 @@ namespace SLGGame
 		public Button btnSure;
 		public Button btnCancel;
 		public Button btnClose;
+		public Text txtSure;
+		public Text txtCancel;
 	}
 }

@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Window prefab Win_GeneralBanner, loaded from ui/ui_game.
     /// </summary>
-    public class GuiMonoResources : _AALBasicUIWndMono
+    public partial class GuiMonoResources : _AALBasicUIWndMono
     {
         public static string assetPath
         {

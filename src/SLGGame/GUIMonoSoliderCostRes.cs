@@ -9,7 +9,7 @@ namespace SLGGame
 	/// </summary>
 	public class GUIMonoSoliderCostRes : _AALBasicUIWndMono
 	{
-		public Image icon;
+		public Image imgIcon;
 		public Text txtNum;
 	}
 }

@@ -24,7 +24,7 @@ namespace SLGGame
                 RefData.General generalinfo = RefData.GeneralTable.Instance;
                 int s = generalinfo.HeroAttackType(index);
                 RefData.Actor actorInfo = RefData.ActorTable.ActorsByKey(dragHeroID);
-                if (actorInfo.HeroAttackType != (sbyte)s)
+                if ((sbyte)actorInfo.HeroAttackType != (sbyte)s)
                 {
                     string str;
                     // Slot type 1 shows one tip and every other type shows the other.

@@ -13,6 +13,10 @@ namespace SLGGame
 		private Action _m_dSure;
 		private Action _m_dCancel;
 		private bool _m_bShowCancel = true;
+		private string _m_sSureTxt;
+		private string _m_sCancelTxt;
+		private string _m_sDefSureTxt;
+		private string _m_sDefCancelTxt;
 
 		public GUIWndGeneralConfirm() : base(EALUIWndLayer.TOP)
 		{
@@ -33,16 +37,28 @@ namespace SLGGame
 			ALUGUICommon.combineBtnClick(wnd.btnSure, OnClickSure);
 			ALUGUICommon.combineBtnClick(wnd.btnCancel, OnClickCancel);
 			ALUGUICommon.combineBtnClick(wnd.btnClose, OnClickCancel);
+			_m_sDefSureTxt = null != wnd.txtSure ? wnd.txtSure.text : null;
+			_m_sDefCancelTxt = null != wnd.txtCancel ? wnd.txtCancel.text : null;
 		}
 
 		protected override void _onShowWnd()
 		{
 			ALUGUICommon.setLabelTxt(wnd.txtContent, _m_sContent);
 			ALUGUICommon.setGameObjEnable(wnd.btnCancel, _m_bShowCancel);
+			ALUGUICommon.setLabelTxt(wnd.txtSure, _m_sSureTxt ?? _m_sDefSureTxt);
+			ALUGUICommon.setLabelTxt(wnd.txtCancel, _m_sCancelTxt ?? _m_sDefCancelTxt);
 		}
 
 		public void OpenShowInfoWnd(string _content, Action _sure, Action _cancel = null, bool _showCancel = true)
 		{
+			OpenShowInfoWnd(_content, null, null, _sure, _cancel, _showCancel);
+		}
+
+		/// <summary>As above, with the sure and cancel buttons labelled _sureTxt and _cancelTxt (null keeps the usual label).</summary>
+		public void OpenShowInfoWnd(string _content, string _sureTxt, string _cancelTxt, Action _sure, Action _cancel = null, bool _showCancel = true)
+		{
+			_m_sSureTxt = _sureTxt;
+			_m_sCancelTxt = _cancelTxt;
 			_m_sContent = _content ?? string.Empty;
 			_m_dSure = _sure;
 			_m_dCancel = _cancel;

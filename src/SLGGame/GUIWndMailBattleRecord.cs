@@ -285,7 +285,7 @@ namespace SLGGame
                 }
                 else
                 {
-					GrandMapMonster _structMonsterInfo = null; 
+					GrandMapMonster _structMonsterInfo = default; 
 					// City defending troops use a fixed language key for their name and do not
 					// look up the monster table. Every other monster is shown as its localized
 					// name followed by "Lv" and its level, for example "Bandit" + "Lv" + 5 gives

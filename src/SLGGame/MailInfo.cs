@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
+using SLGGame.RefData;
 
 namespace SLGGame
 {
@@ -29,6 +30,17 @@ namespace SLGGame
 		public List<MailPlayerBaseInfo> spyPlayerBaseInfoList = new List<MailPlayerBaseInfo>();
 		public SLGBattle.MailDataRecord mailDataRecord;
 		public List<SLGBattle.TeamServerData> spyTeamServerData = new List<SLGBattle.TeamServerData>();
+		/// <summary>The report row of a battle or spy mail: its kind and background image.</summary>
+		public BattleReport battleReport;
+
+		/// <summary>Hands the mail with its details (report, records and teams as held) to _callBack.</summary>
+		public void GetMailDetails(Action<MailInfo> _callBack)
+		{
+			if (null != _callBack)
+			{
+				_callBack(this);
+			}
+		}
 
 		public static byte[] GetBytes(string _text)
 		{

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SLGBattle;
 using GC2GS.p100_NoticeOp;
+using SLGGame.RefData;
 
 namespace SLGGame
 {
@@ -38,6 +39,28 @@ namespace SLGGame
             {
                 _callBack(record);
             }
+        }
+
+        /// <summary>Win or Fail for a battle report, Other for a spy report, None when the mail has no report.</summary>
+        public MailBattleResult GetBattleResult(EnumBattleReport _type)
+        {
+            switch (_type)
+            {
+                case EnumBattleReport.WCBattleWin_Wall:
+                    return MailBattleResult.Win;
+                case EnumBattleReport.GatherAtkedBattle_Lose:
+                case EnumBattleReport.WCBattleLose_Wall:
+                    return MailBattleResult.Fail;
+                case EnumBattleReport.Spy_Success:
+                case EnumBattleReport.Spy_Fail:
+                    return MailBattleResult.Other;
+            }
+            return MailBattleResult.None;
+        }
+
+        public bool GetIsSpySuccess(EnumBattleReport _type)
+        {
+            return _type == EnumBattleReport.Spy_Success;
         }
 
         public int unReadNum

@@ -30,13 +30,25 @@ public struct CityMap : IFlatbufferObject
   public int PlayerLevel { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public int RankId { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public SLGGame.RefData.StructVector3? CameraPos { get { int o = __p.__offset(12); return o != 0 ? (SLGGame.RefData.StructVector3?)(new SLGGame.RefData.StructVector3()).__assign(o + __p.bb_pos, __p.bb) : null; } }
+  public int ActorId { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public string Talk { get { int o = __p.__offset(16); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
+#if ENABLE_SPAN_T
+  public Span<byte> GetTalkBytes() { return __p.__vector_as_span<byte>(16, 1); }
+#else
+  public ArraySegment<byte>? GetTalkBytes() { return __p.__vector_as_arraysegment(16); }
+#endif
+  public byte[] GetTalkArray() { return __p.__vector_as_array<byte>(16); }
+  public int MonsterPower { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
-  public static void StartCityMap(FlatBufferBuilder builder) { builder.StartTable(5); }
+  public static void StartCityMap(FlatBufferBuilder builder) { builder.StartTable(8); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
   public static void AddPlayerLevel(FlatBufferBuilder builder, int PlayerLevel) { builder.AddInt(2, PlayerLevel, 0); }
   public static void AddRankId(FlatBufferBuilder builder, int RankId) { builder.AddInt(3, RankId, 0); }
   public static void AddCameraPos(FlatBufferBuilder builder, Offset<SLGGame.RefData.StructVector3> CameraPosOffset) { builder.AddStruct(4, CameraPosOffset.Value, 0); }
+  public static void AddActorId(FlatBufferBuilder builder, int ActorId) { builder.AddInt(5, ActorId, 0); }
+  public static void AddTalk(FlatBufferBuilder builder, StringOffset TalkOffset) { builder.AddOffset(6, TalkOffset.Value, 0); }
+  public static void AddMonsterPower(FlatBufferBuilder builder, int MonsterPower) { builder.AddInt(7, MonsterPower, 0); }
   public static Offset<SLGGame.RefData.CityMap> EndCityMap(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.CityMap>(o);

@@ -24,14 +24,17 @@ public struct GrandMapCityLevelInfo : IFlatbufferObject
   public int Army { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public int ArmyPower { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public int PlayerTeam { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int Exp { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.GrandMapCityLevelInfo> CreateGrandMapCityLevelInfo(FlatBufferBuilder builder,
       int Id = 0,
       int Hp = 0,
       int Army = 0,
       int ArmyPower = 0,
-      int PlayerTeam = 0) {
-    builder.StartTable(5);
+      int PlayerTeam = 0,
+      int Exp = 0) {
+    builder.StartTable(6);
+    GrandMapCityLevelInfo.AddExp(builder, Exp);
     GrandMapCityLevelInfo.AddPlayerTeam(builder, PlayerTeam);
     GrandMapCityLevelInfo.AddArmyPower(builder, ArmyPower);
     GrandMapCityLevelInfo.AddArmy(builder, Army);
@@ -40,12 +43,13 @@ public struct GrandMapCityLevelInfo : IFlatbufferObject
     return GrandMapCityLevelInfo.EndGrandMapCityLevelInfo(builder);
   }
 
-  public static void StartGrandMapCityLevelInfo(FlatBufferBuilder builder) { builder.StartTable(5); }
+  public static void StartGrandMapCityLevelInfo(FlatBufferBuilder builder) { builder.StartTable(6); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddHp(FlatBufferBuilder builder, int Hp) { builder.AddInt(1, Hp, 0); }
   public static void AddArmy(FlatBufferBuilder builder, int Army) { builder.AddInt(2, Army, 0); }
   public static void AddArmyPower(FlatBufferBuilder builder, int ArmyPower) { builder.AddInt(3, ArmyPower, 0); }
   public static void AddPlayerTeam(FlatBufferBuilder builder, int PlayerTeam) { builder.AddInt(4, PlayerTeam, 0); }
+  public static void AddExp(FlatBufferBuilder builder, int Exp) { builder.AddInt(5, Exp, 0); }
   public static Offset<SLGGame.RefData.GrandMapCityLevelInfo> EndGrandMapCityLevelInfo(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.GrandMapCityLevelInfo>(o);

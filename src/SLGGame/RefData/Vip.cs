@@ -42,6 +42,8 @@ public struct Vip : IFlatbufferObject
   public ArraySegment<byte>? GetVipPrivilegeValueBytes() { return __p.__vector_as_arraysegment(18); }
 #endif
   public int[] GetVipPrivilegeValueArray() { return __p.__vector_as_array<int>(18); }
+  public int VipLv { get { int o = __p.__offset(20); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int VipExp { get { int o = __p.__offset(22); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.Vip> CreateVip(FlatBufferBuilder builder,
       int Id = 0,
@@ -51,8 +53,12 @@ public struct Vip : IFlatbufferObject
       int VipWarTokenLimit = 0,
       int VipHuntTokenLimit = 0,
       VectorOffset VipPrivilegeTypeOffset = default(VectorOffset),
-      VectorOffset VipPrivilegeValueOffset = default(VectorOffset)) {
-    builder.StartTable(8);
+      VectorOffset VipPrivilegeValueOffset = default(VectorOffset),
+      int VipLv = 0,
+      int VipExp = 0) {
+    builder.StartTable(10);
+    Vip.AddVipExp(builder, VipExp);
+    Vip.AddVipLv(builder, VipLv);
     Vip.AddVipPrivilegeValue(builder, VipPrivilegeValueOffset);
     Vip.AddVipPrivilegeType(builder, VipPrivilegeTypeOffset);
     Vip.AddVipHuntTokenLimit(builder, VipHuntTokenLimit);
@@ -64,7 +70,7 @@ public struct Vip : IFlatbufferObject
     return Vip.EndVip(builder);
   }
 
-  public static void StartVip(FlatBufferBuilder builder) { builder.StartTable(8); }
+  public static void StartVip(FlatBufferBuilder builder) { builder.StartTable(10); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddVipName(FlatBufferBuilder builder, StringOffset VipNameOffset) { builder.AddOffset(1, VipNameOffset.Value, 0); }
   public static void AddIcon(FlatBufferBuilder builder, VectorOffset IconOffset) { builder.AddOffset(2, IconOffset.Value, 0); }
@@ -84,6 +90,8 @@ public struct Vip : IFlatbufferObject
   public static VectorOffset CreateVipPrivilegeValueVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
   public static VectorOffset CreateVipPrivilegeValueVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
   public static void StartVipPrivilegeValueVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddVipLv(FlatBufferBuilder builder, int VipLv) { builder.AddInt(8, VipLv, 0); }
+  public static void AddVipExp(FlatBufferBuilder builder, int VipExp) { builder.AddInt(9, VipExp, 0); }
   public static Offset<SLGGame.RefData.Vip> EndVip(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Vip>(o);
