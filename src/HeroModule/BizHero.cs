@@ -58,5 +58,60 @@ namespace HeroModule
         {
             return new Dictionary<int, int>();
         }
+
+        /// <summary>
+        /// The hero as the hero windows read it (level and star as above); null for an id that
+        /// no actor row names.
+        /// </summary>
+        public static DataHero GetDataHero(int _heroID)
+        {
+            if (null == ActorTable.ActorsByKey(_heroID).ByteBuffer)
+            {
+                return null;
+            }
+            return new DataHero { hero_id = _heroID, Level = GetHeroLvl(_heroID), StarLevel = GetStarLvl(_heroID) };
+        }
+
+        /// <summary>
+        /// The icon of a troop kind (the general table's icon of that kind); an unknown kind gives unset ids.
+        /// </summary>
+        public static WCGGSpriteIndex GetArmyTypeSprite(EnumArmyKindType _type)
+        {
+            General g = GeneralTable.Instance;
+            StructGuildFlag? icon = _type == EnumArmyKindType.Dwarf ? g.Dwarf : _type == EnumArmyKindType.Raider ? g.Raider
+                : _type == EnumArmyKindType.Wing ? g.Wing : _type == EnumArmyKindType.Archer ? g.Archer
+                : _type == EnumArmyKindType.Witch ? g.Witch : null;
+            return ToSpriteIndex(icon);
+        }
+
+        /// <summary>
+        /// The icon of a faction (the general table's camp icons); None gives unset ids.
+        /// </summary>
+        public static WCGGSpriteIndex GetCampTypeSprite(EnumActorCampType _type)
+        {
+            General g = GeneralTable.Instance;
+            StructGuildFlag? icon = _type == EnumActorCampType.Myth ? g.ActorCampTypeIconMyth : _type == EnumActorCampType.Fantasy
+                ? g.ActorCampTypeIconFantasy : _type == EnumActorCampType.History ? g.ActorCampTypeIconHistory : null;
+            return ToSpriteIndex(icon);
+        }
+
+        /// <summary>
+        /// The faction's name: the language text keyed by its name, as troop kinds are.
+        /// </summary>
+        public static string GetCampTypeDesc(EnumActorCampType _type)
+        {
+            return SLGGame.SLGLanguageSqlite.instance.getLanguage(_type.ToString());
+        }
+
+        private static WCGGSpriteIndex ToSpriteIndex(StructGuildFlag? _icon)
+        {
+            WCGGSpriteIndex ret = new WCGGSpriteIndex();
+            if (_icon.HasValue)
+            {
+                ret.mainId = _icon.Value.MainId;
+                ret.subId = _icon.Value.SubId;
+            }
+            return ret;
+        }
     }
 }

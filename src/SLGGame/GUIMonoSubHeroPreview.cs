@@ -10,8 +10,8 @@ namespace SLGGame
 		public Image imgStyle;
 		public Image imgCamp;
 		public RawImage imgHeroAvatar;
-		public Button btnArm;
-		public Button btnCamp;
+		public GameObject btnArm;
+		public GameObject btnCamp;
 		public Text txtPower;
 		public GameObject goArm;
 		public Text txtArm;

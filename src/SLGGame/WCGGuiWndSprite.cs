@@ -23,6 +23,11 @@ namespace SLGGame
             _load("ui/icon/" + _mainId, _subId.ToString());
         }
 
+        public void setTexture(WCGGSpriteIndex _index)
+        {
+            setTexture(_index.mainId, _index.subId);
+        }
+
         public void setTexture(int _iconId)
         {
             _load("ui/icon/head", _iconId.ToString());

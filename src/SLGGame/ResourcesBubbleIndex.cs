@@ -1,0 +1,11 @@
+using GarvaFen;
+
+namespace SLGGame
+{
+    /// <summary>
+    /// The ids of a bubble effect asset.
+    /// </summary>
+    public class ResourcesBubbleIndex : ALResIndex
+    {
+    }
+}
