@@ -81,7 +81,7 @@ namespace Tests
             Assert.Equal(5, Singleton<GuildMgr>.instance.guildInfo.guildLevel);
         }
 
-        [Fact(Skip = "the 100 dealers need TaskNewMgr and SettingMgr members, not in the build yet")]
+        [Fact]
         public void NoticeFromTheServerReachesItsNoticeDealer()
         {
             GameServer server = _login(70002);
@@ -99,7 +99,7 @@ namespace Tests
             Assert.Equal(7, Singleton<ActivityMgr>.instance.huntingRank);
         }
 
-        [Fact(Skip = "the 001 dealers need WCGGame, not in the build yet")]
+        [Fact]
         public void LoginAsksForTheBasicInfoAndItsReplyEndsTheLoginStep()
         {
             bool done = false;
@@ -111,7 +111,7 @@ namespace Tests
             Assert.True(server.requests.IndexOf("1_1") < server.requests.IndexOf("1_11"));
         }
 
-        [Fact(Skip = "the 001 dealers need WCGGame, not in the build yet")]
+        [Fact]
         public void NameTakenByAnotherPlayerIsReportedToTheNameInput()
         {
             GameServer server = _login(70005);
@@ -123,7 +123,7 @@ namespace Tests
             Assert.Equal(CheckNameResEnum.Sussess, _m_nameChecks[1].checkRes);
         }
 
-        [Fact(Skip = "the 001 dealers need WCGGame, not in the build yet")]
+        [Fact]
         public void LostConnectionLogsInAgainWithTheReloginKeyOnRetry()
         {
             bool reconnected = false;
