@@ -130,7 +130,7 @@ namespace GarvaFen
 
 		internal void _loadAssetFromFile(string _assetPath, string _fullPath, _assetDownloadedDelegate _delegate, _assetDownloadedDelegate _lateDelegate)
 		{
-			ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(() =>
+			// A local bundle loads at once (as the engine's LoadFromFile does): a shown window's mono is there on return.
 			{
 				ALAssetBundleObj obj;
 				if (!_m_dAssetBundleDic.TryGetValue(_assetPath, out obj))
@@ -155,7 +155,7 @@ namespace GarvaFen
 				}
 				obj._retain();
 				_deliver(true, obj, _delegate, _lateDelegate);
-			}));
+			}
 		}
 
 		private void _deliver(bool _isSuc, ALAssetBundleObj _obj, _assetDownloadedDelegate _delegate, _assetDownloadedDelegate _lateDelegate)
