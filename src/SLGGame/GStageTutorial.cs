@@ -48,6 +48,8 @@ namespace SLGGame
                 {
                     Singleton<TutorialMapMgr>.instance.OnEnter();
                     setStageInited();
+                    // A new player's first stage after the login: the login's loading bar ends here.
+                    EnterMainStageProgress.EnterMainStageDone();
                 });
             });
         }

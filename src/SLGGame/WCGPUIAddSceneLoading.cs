@@ -5,7 +5,8 @@ namespace SLGGame
 {
     /// <summary>
     /// The start's loading bar laid over the login stage. The bar climbs to each progress set (at
-    /// INCREASE_SPEED a second while increase is on, at once when it is off) and shows its percentage.
+    /// INCREASE_SPEED a second while increase is on, at once when it is off) and shows its percentage;
+    /// at 100% it goes.
     /// </summary>
     public class WCGPUIAddSceneLoading : _NORRADORBasicAdditionUIScene<WCGPUIAddSceneLoading>
     {
@@ -74,6 +75,12 @@ namespace SLGGame
 
         private void _onFrame()
         {
+            // The bar is left once it has shown 100% for a frame; the next wait enters it again.
+            if (ProgressComplete)
+            {
+                quitScene();
+                return;
+            }
             if (_m_fShowProgress < _m_fTargetProgress)
             {
                 _m_fShowProgress = Mathf.Min(_m_fTargetProgress, _m_fShowProgress + INCREASE_SPEED * Time.unscaledDeltaTime);

@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using GarvaFen;
+using Host;
+using SLGGame;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Tests
+{
+    /// <summary>
+    /// Job 1: the host's first scene started as `dotnet run --project host` does: the start's loading bar to
+    /// 100%, the SDK login window with its platforms; with the PHP stand-in down, the retry popup.
+    /// </summary>
+    [Collection("Engine")]
+    public class StartTests : IDisposable
+    {
+        private readonly string _m_dir = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly string _m_oldDir = Engine.PersistentPath;
+
+        public StartTests()
+        {
+            Engine.Reset();
+            Engine.PersistentPath = _m_dir;
+        }
+
+        public void Dispose()
+        {
+            if (null != StandIns.php) StandIns.php.Stop();
+            if (null != StandIns.login) StandIns.login.Stop();
+            Engine.Reset();
+            Engine.PersistentPath = _m_oldDir;
+            try { Directory.Delete(_m_dir, true); } catch (IOException) { }
+        }
+
+        // Frames until the condition holds (the stand-ins answer on their own threads).
+        private static bool _runUntil(Func<bool> _cond, float _seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(_seconds);
+            while (!_cond())
+            {
+                if (DateTime.Now > end) return false;
+                System.Threading.Thread.Sleep(2);
+                Engine.Tick(1f / 30f);
+            }
+            return true;
+        }
+
+        private static void _start(bool _phpDown)
+        {
+            Engine.RunInitializeOnLoadMethods(typeof(WCGMainCameraMono).Assembly);
+            StandIns.start(_phpDown);
+            FirstScene.build(typeof(WCGMainCameraMono).Assembly);
+        }
+
+        [Fact]
+        public void StartShowsTheLoadingBarToTheEndAndThenTheSdkLoginWindowWithItsPlatforms()
+        {
+            _start(false);
+            string bar = null;
+            Assert.True(_runUntil(() => (bar = TextScreen.Render()).Contains("Win_LoadingBk/txtProgress: 100%"), 20f), "the bar reaches 100%");
+            string login = null;
+            Assert.True(_runUntil(() => (login = TextScreen.Render()).Contains("Win_SDKLogin"), 20f), "the login window opens");
+            Console.WriteLine(login);
+        }
+    }
+}
