@@ -138,8 +138,8 @@ namespace Tests
             GUIWndGuild.instance.OpenGuildWnd(GuildTogType.GuildCity);
             Engine.Tick(0.1f);
             screen = TextScreen.Render();
-            int high = screen.IndexOf("Lv.3 " + GrandMapCityTable.GrandMapCitysByKey(4).Name);
-            int low = screen.IndexOf("Lv.1 " + GrandMapCityTable.GrandMapCitysByKey(2).Name);
+            int high = screen.IndexOf("Lv.3 " + SLGLanguageSqlite.instance.GetLanguage(GrandMapCityTable.GrandMapCitysByKey(4).Name));
+            int low = screen.IndexOf("Lv.1 " + SLGLanguageSqlite.instance.GetLanguage(GrandMapCityTable.GrandMapCitysByKey(2).Name));
             Assert.True(high >= 0 && low > high);
             Assert.DoesNotContain("Gather at noon", screen);
         }

@@ -189,7 +189,7 @@ namespace Tests
             Engine.Tick(0.1f);
             _tapTile(new Vector2(205, 202));
             Assert.True(GUIWndMobInfo.instance.isShow);
-            Assert.Contains("Monster_Name_2", UnityEngine.UI.TextScreen.Render());
+            Assert.Contains(SLGLanguageSqlite.instance.GetLanguage("Monster_Name_2"), UnityEngine.UI.TextScreen.Render());
         }
 
         static void _putTask(ALProtocolBuffer _buf, int _id, int _value, TaskStatusType _state)
@@ -233,7 +233,7 @@ namespace Tests
             Engine.Run(0.5f);
             Assert.True(GUIWndTaskListNew.instance.isShow);
             string screen = UnityEngine.UI.TextScreen.Render();
-            Assert.Contains("Task_Desc_RecruitSoldier", screen);
+            Assert.Contains(SLGLanguageSqlite.instance.getLanguage("Task_Desc_RecruitSoldier", SLGLanguageSqlite.instance.GetLanguage(ActorTable.ActorsByKey(2001).Name), "50"), screen);
 
             // The server reports 1001 reached: it moves to the claimable tasks.
             ALProtocolBuffer update = new ALProtocolBuffer();
