@@ -12,7 +12,7 @@ namespace Tests
     /// Job 1: the host's first scene started as `dotnet run --project host` does: the start's loading bar to
     /// 100%, the SDK login window with its platforms; with the PHP stand-in down, the retry popup.
     /// </summary>
-    [Collection("Engine")]
+    [Collection("Start")]
     public class StartTests : IDisposable
     {
         private readonly string _m_dir = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
@@ -53,15 +53,30 @@ namespace Tests
             FirstScene.build(typeof(WCGMainCameraMono).Assembly);
         }
 
+        // The start runs once a process, as the program's does: the PHP stand-in is down at first.
         [Fact]
-        public void StartShowsTheLoadingBarToTheEndAndThenTheSdkLoginWindowWithItsPlatforms()
+        public void StartRetriesTheConfigThenShowsTheBarToTheEndTheLoginWindowAndLogsInAsGuest()
         {
-            _start(false);
-            string bar = null;
-            Assert.True(_runUntil(() => (bar = TextScreen.Render()).Contains("Win_LoadingBk/txtProgress: 100%"), 20f), "the bar reaches 100%");
+            _start(true);
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Mes_OneBtn/txtConfirm"), 20f), "the retry popup");
+            Assert.DoesNotContain("Win_SDKLogin", TextScreen.Render());
+
+            StandIns.php.Start();
+            Assert.True(TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NOTICE/Win_Mes_OneBtn/btnConfirm"));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_LoadingBk/txtProgress: 100%"), 20f), "the bar reaches 100%");
             string login = null;
             Assert.True(_runUntil(() => (login = TextScreen.Render()).Contains("Win_SDKLogin"), 20f), "the login window opens");
-            Console.WriteLine(login);
+            Assert.Contains("txtName: Guest", login);
+            Assert.Contains("txtName: Google", login);
+            Assert.Contains("txtName: Facebook", login);
+
+            // Job 2: the start's guest login goes on through the login server to the game server; a new
+            // player's first stage (the tutorial) ends the login's loading bar.
+            Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.TUTORIAL, 30f), "the tutorial stage is entered");
+            Assert.True(_runUntil(() => !WCGPUIAddSceneLoading.instance.isEntered, 10f), "the loading bar goes");
+            Assert.Equal(100001L, Singleton<CharacterMgr>.instance.PlayerId);
+            Assert.Contains("Win_Main", TextScreen.Render());
+            Assert.Empty(Engine.Exceptions);
         }
     }
 }
