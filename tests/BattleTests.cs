@@ -79,6 +79,8 @@ namespace Tests
             var record = battle.Contexts.meta.replayData.RecordData;
             battle.DestroyBattle();
 
+            // A replay always has its view: its life bars come from the blood window, which the battle scene shows.
+            SLGGame.WCGGGUIWndBlood.instance.showWnd();
             var replay = new BattleController();
             replay.CreateBattleReplay(record);
             replay.Update(true);
@@ -93,6 +95,7 @@ namespace Tests
                 Assert.Equal(final.RemainingSoldier, left);
             }
             replay.DestroyBattle();
+            SLGGame.WCGGGUIWndBlood.instance.discard();
         }
 
         // A monster row as a caller-built battle list holds it (what BattleController does for levels).

@@ -20,6 +20,9 @@ namespace Tests
 
         public ProtocolTests()
         {
+            // The popup queue is the game's and outlives Engine.Reset: a popup an earlier test left open (its window
+            // wiped by the reset) would hold back every later one. A fresh queue, as at the program's start.
+            typeof(WCGPMesMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             SlgMsgSend.RegisterMsg(SlgMsgType.RECEIVE_PROTOCOL, _onProtocol);
             SlgMsgSend.RegisterMsg(SlgMsgType.UPDATE_NAME_CHECK, _onNameCheck);
         }

@@ -110,6 +110,7 @@ namespace GarvaFen
                 return;
             }
             _m_goWnd = go;
+            _m_bIsShow = false;
             _onWndInitDone();
 
             Action done = _m_dLoadDone;
