@@ -13,7 +13,7 @@ namespace GarvaFen
 		{
 			get
 			{
-				if (null == (object)_g_instance)
+				if (null == _g_instance)
 				{
 					GameObject go = new GameObject("ALCoroutineDealerMgr");
 					DontDestroyOnLoad(go);
