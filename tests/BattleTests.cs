@@ -7,7 +7,8 @@ using UnityEngine;
 namespace Tests
 {
     // The battle as the game runs it: the tutorial fight of two monster teams (GuideBattleStage's
-    // CreateGuildBattle), fought headless to its end, recorded and replayed; then a few of its rules.
+    // CreateGuildBattle), fought headless to its end and recorded; then a few of its rules. (A record is
+    // replayed only in its stage, with the view: BattleViewTests.)
     public class BattleTests
     {
         static readonly object _g_lock = new object();
@@ -69,30 +70,6 @@ namespace Tests
             Assert.Contains(record.Data, d => d.ComponentType == "CastSkillCommand");
             Assert.Contains(record.Data, d => d.ComponentType == "PlayerSkillCommand");
             battle.DestroyBattle();
-        }
-
-        [Fact]
-        public void ReplayOfTheRecordEndsTheSame()
-        {
-            var battle = tutorialBattle(11);
-            battle.Update(true);
-            var record = battle.Contexts.meta.replayData.RecordData;
-            battle.DestroyBattle();
-
-            var replay = new BattleController();
-            replay.CreateBattleReplay(record);
-            replay.Update(true);
-
-            Assert.True(replay.IsOver);
-            Assert.Equal(record.Head.Victory, replay.Contexts.logic.battleState.Victory);
-            Assert.Equal(record.Head.TotalFrameCount, (int)replay.Contexts.logic.time.FrameCount);
-            foreach (var final in record.FinalActors)
-            {
-                var e = replay.Contexts.logic.GetEntityWithActorInstanceInstanceId(final.ActorSid);
-                int left = e == null || e.isActorDead ? 0 : (int)(e.actorHp.Hp / e.actorInstance.Properties.SoldierHp);
-                Assert.Equal(final.RemainingSoldier, left);
-            }
-            replay.DestroyBattle();
         }
 
         // A monster row as a caller-built battle list holds it (what BattleController does for levels).

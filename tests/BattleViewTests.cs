@@ -43,11 +43,19 @@ namespace Tests
             }
             WCGCameraController.instance.setControlCamera(new GameObject("Main Camera", typeof(Camera)).GetComponent<Camera>());
             Engine.AddSceneComponent(new GameObject("BattleController"), typeof(BattleControllerMono));
+            // The common settings (the main stage's camera and scene) are loaded at start by GameInitJob.
+            SLGGameCommonInfo.instance.init(null);
             Singleton<SettingMgr>.instance.battleSpeed = 2f;
         }
 
+        // A test leaves its battle stage as the game's Quit buttons do (to the main stage), so the
+        // battle, its scene and its windows are let go before the engine's objects are.
         public void Dispose()
         {
+            if (ALGameStageCore.instance.curGameStage is _ASLGStageBattle)
+            {
+                WCGGStageMain.instance.enterStage();
+            }
             Time.timeScale = 1f;
             Engine.Reset();
         }
@@ -105,6 +113,28 @@ namespace Tests
             Assert.Contains("Win_ReplaySettlement/btnPlayback [button]", result);
             Assert.True(TextScreen.Click("Win_ReplaySettlement/btnQuit"));
             Assert.Same(WCGGStageMain.instance, ALGameStageCore.instance.curGameStage);
+        }
+
+        // A replay is shown in its stage; Skip runs the rest at once, to the record's end.
+        [Fact]
+        public void ReplayOfTheRecordEndsTheSame()
+        {
+            BattleRecord record = _record();
+            new ReplayBattleStage(record).enterStage();
+            Assert.True(_runUntil(() => doing, 30f));
+            Assert.True(TextScreen.Click("Win_Battle/btnSkip"));
+            Assert.True(_runUntil(() => GUIWndReplaySettlement.instance.isShow, 5f));
+
+            BattleController replay = BattleControllerMono.Instance.CurrentBattle;
+            Assert.True(replay.IsOver);
+            Assert.Equal(record.Head.Victory, logic.battleState.Victory);
+            Assert.Equal(record.Head.TotalFrameCount, (int)logic.time.FrameCount);
+            foreach (var final in record.FinalActors)
+            {
+                var e = logic.GetEntityWithActorInstanceInstanceId(final.ActorSid);
+                int left = e == null || e.isActorDead ? 0 : (int)(e.actorHp.Hp / e.actorInstance.Properties.SoldierHp);
+                Assert.Equal(final.RemainingSoldier, left);
+            }
         }
 
         // The bar shows hp over full hp, and a shield on top of it: 800 of 1000 hp with a 500 shield fills
