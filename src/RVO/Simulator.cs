@@ -81,8 +81,13 @@ namespace RVO
             return agents_[_agentNo].position_;
         }
 
+        /// <summary>Agent -1 is a unit with no agent (only soldiers have one): nothing to move.</summary>
         public void setAgentPosition(int _agentNo, Vector2 _position)
         {
+            if (_agentNo < 0)
+            {
+                return;
+            }
             agents_[_agentNo].position_ = _position;
         }
 
