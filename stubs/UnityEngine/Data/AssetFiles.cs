@@ -31,6 +31,7 @@ namespace UnityEngine
             {
                 case ".png": case ".jpg": case ".jpeg": case ".tga": return typeof(Texture2D);
                 case ".mat": return typeof(Material);
+                case ".rendertexture": return typeof(RenderTexture);
                 case ".wav": case ".mp3": case ".ogg": return typeof(AudioClip);
                 default: return typeof(GameObject);
             }
