@@ -90,7 +90,7 @@ namespace SLGGame
             _onCameraMoved(true);
         }
 
-        /// <summary>Puts the camera over a point (the focus offset added) and tells that it is done.</summary>
+        /// <summary>Puts the camera over a point (the focus offset added); the move is told done the next frame, as a move ends after its caller's frame.</summary>
         public void setPos(Vector3 _pos)
         {
             Camera cam = _camera;
@@ -101,7 +101,7 @@ namespace SLGGame
             Vector2 target = _clamp(new Vector2(_pos.x + _m_vFocus.x, _pos.y + _m_vFocus.y));
             cam.transform.position = new Vector3(target.x, target.y, cam.transform.position.z);
             _m_bDragging = false;
-            _onCameraMoved(true);
+            ALMonoTaskMgr.instance.addNextFrameTask(new ALCommonActionMonoTask(() => _onCameraMoved(true)));
         }
 
         /// <summary>Pinch: the camera size follows the change of the distance between the fingers.</summary>

@@ -37,6 +37,22 @@ namespace Servers
             public int activity;
             public readonly List<Task> mainLineTasks = new List<Task>();
             public readonly List<int> giftIds = new List<int>();
+            public int cityX = 200, cityY = 200;
+            /// <summary>March speed in the server's units (thousandths of a tile a second).</summary>
+            public int marchSpeed = 500;
+        }
+
+        /// <summary>A monster on the world map.</summary>
+        public class Monster
+        {
+            public int mid, refId, x, y, state;
+        }
+
+        /// <summary>A team on its way: stage 1 marching (out from the city), 4 back to the city.</summary>
+        public class March
+        {
+            public long uid;
+            public int teamId, cityX, cityY, targetX, targetY, stageType, speed, startTm, startX, startY, marchType;
         }
 
         /// <summary>
@@ -125,6 +141,10 @@ namespace Servers
         /// Every request received, as "main_sub", in order.
         /// </summary>
         public readonly List<string> requests = new List<string>();
+
+        /// <summary>The world's monsters and marches, sent with the world around a view (005_001).</summary>
+        public readonly List<Monster> monsters = new List<Monster>();
+        public readonly List<March> marches = new List<March>();
 
         readonly Dictionary<long, Player> _m_players = new Dictionary<long, Player>();
         readonly Dictionary<long, string> _m_checkCodes = new Dictionary<long, string>();
@@ -386,6 +406,33 @@ namespace Servers
                 case 1018:
                     _send(_s, 1, 18, new Pack().putBool(p.firstBind));
                     break;
+                case 5001:
+                {
+                    int x = _r.getInt(), y = _r.getInt(), radius = _r.getInt();
+                    // A world with nothing placed in it (the tests' start) has nothing to send.
+                    lock (_m_lock) if (0 == monsters.Count && 0 == marches.Count) break;
+                    _sendWorld(_s, x, y, radius);
+                    break;
+                }
+                case 5011:
+                {
+                    int x = _r.getInt(), y = _r.getInt(), teamId = _r.getInt(), mid = _r.getInt();
+                    bool ok;
+                    lock (_m_lock)
+                    {
+                        ok = monsters.Any(m => m.mid == mid && m.x == x && m.y == y)
+                            && !marches.Any(m => m.uid == p.uid && m.teamId == teamId);
+                        if (ok)
+                        {
+                            marches.Add(new March { uid = p.uid, teamId = teamId, cityX = p.cityX, cityY = p.cityY, targetX = x, targetY = y, stageType = 1,
+                                speed = p.marchSpeed, startTm = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), startX = p.cityX, startY = p.cityY, marchType = 1 });
+                        }
+                    }
+                    _send(_s, 5, 11, new Pack().putInt(ok ? 0 : 1));
+                    // The new march reaches the player's view with the world around it.
+                    if (ok) _sendWorld(_s, x, y, 15);
+                    break;
+                }
                 case 7002:
                 {
                     int type = _r.getInt();
@@ -430,6 +477,25 @@ namespace Servers
                     break;
                 }
             }
+        }
+
+        void _sendWorld(Session _s, int _x, int _y, int _radius)
+        {
+            Pack pk = new Pack().putInt(0);
+            lock (_m_lock)
+            {
+                List<Monster> near = monsters.Where(m => Math.Abs(m.x - _x) <= _radius && Math.Abs(m.y - _y) <= _radius).ToList();
+                pk.putInt(near.Count);
+                foreach (Monster m in near) pk.putInt(m.mid).putInt(m.refId).putInt(m.x).putInt(m.y).putInt(m.state);
+                pk.putInt(0).putInt(marches.Count);
+                foreach (March m in marches)
+                {
+                    pk.putLong(m.uid).putInt(m.teamId).putInt(m.cityX).putInt(m.cityY).putInt(m.targetX).putInt(m.targetY).putInt(m.stageType)
+                        .putInt(m.speed).putInt(m.startTm).putInt(m.startX).putInt(m.startY).putInt(m.marchType).putInt(0).putLong(0);
+                }
+            }
+            pk.putInt(0);
+            _send(_s, 5, 1, pk);
         }
 
         void _sendTaskList(Session _s)
