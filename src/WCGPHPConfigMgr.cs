@@ -75,6 +75,9 @@ public class WCGPHPConfigMgr : WCGSingleton<WCGPHPConfigMgr>
             }
             _m_bIsDownloadSuc = true;
             Debug.Log("php配置下载成功 url:" + urlList[i]);
+            // The configs read from the PHP server's sign address: function switches and the goods catalogue.
+            WCGSingleton<WCGPHPGameFunctionConfigMgr>.instance.reqDownloadPHPGameFunctionConfig(null);
+            WCGSingleton<WCGPHPGoodsConfigMgr>.instance.reqGameGoodsInfo(null);
             if (null != _onDownSuc)
             {
                 _onDownSuc();

@@ -378,6 +378,7 @@ public class WCGPHPGoodsConfigMgr : WCGSingleton<WCGPHPGoodsConfigMgr>
 			this._m_lGameGoodsInfoList = new List<WCGPHPGameGoodsInfoConfig>();
 		}
 		this._m_lGameGoodsInfoList.Clear();
+		this.__m_iGetPriceIdx = 0;
 		for (int i = 0; i < jsonData2.Count; i++)
 		{
 			jsonData4 = jsonData2[i];

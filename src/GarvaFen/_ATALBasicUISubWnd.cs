@@ -10,12 +10,24 @@ namespace GarvaFen
     {
         private T _m_wWnd;
         private bool _m_bIsShow;
+        private bool _m_bIsInited;
 
-        protected _ATALBasicUISubWnd(T _wnd)
+        protected _ATALBasicUISubWnd(T _wnd) : this(_wnd, true)
+        {
+        }
+
+        /// <summary>
+        /// With _initNow off, _onWndInitDone waits for the first show (once the subclass's constructor has run).
+        /// </summary>
+        protected _ATALBasicUISubWnd(T _wnd, bool _initNow)
         {
             _m_wWnd = _wnd;
             _m_bIsShow = false;
-            _onWndInitDone();
+            if (_initNow)
+            {
+                _m_bIsInited = true;
+                _onWndInitDone();
+            }
         }
 
         public T wnd { get { return _m_wWnd; } }
@@ -37,6 +49,11 @@ namespace GarvaFen
             if (null != _m_wWnd)
             {
                 _m_wWnd.gameObject.SetActive(true);
+            }
+            if (!_m_bIsInited)
+            {
+                _m_bIsInited = true;
+                _onWndInitDone();
             }
             if (_m_bIsShow)
             {

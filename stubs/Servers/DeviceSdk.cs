@@ -52,7 +52,8 @@ namespace Servers
         public string regIp = "127.0.0.1";
         public string nation = "US";
         public bool paid;
-        public Dictionary<string, string> productPrices = new Dictionary<string, string>();
+        // The store's local prices by product id.
+        public Dictionary<string, string> productPrices = new Dictionary<string, string> { { "gift.first", "US$0.99" }, { "gift.month", "US$4.99" }, { "gift.diamond", "US$9.99" } };
         public List<string> userCenterMsgs = new List<string>();
 
         // What the device was asked.

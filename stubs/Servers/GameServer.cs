@@ -36,7 +36,7 @@ namespace Servers
             public string reloginKey = string.Empty;
             public int activity;
             public readonly List<Task> mainLineTasks = new List<Task>();
-            public readonly List<int> giftIds = new List<int>();
+            public readonly List<int> giftIds = new List<int> { 1, 2, 3 };
         }
 
         /// <summary>

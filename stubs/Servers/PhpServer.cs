@@ -44,7 +44,11 @@ namespace Servers
         // The other answers (JSON as the client reads it).
         public string beforeNoticeJson = "[]";
         public string functionConfigJson = "[]";
-        public string goodsJson = "[[],{}]";
+        // Goods: [store id pairs, details by game goods id]; the game goods ids are the gift bags' ids.
+        public string goodsJson = "[[{\"AppGoodID\":\"gift.first\",\"GameGoodID\":\"1\"},{\"AppGoodID\":\"gift.month\",\"GameGoodID\":\"2\"},{\"AppGoodID\":\"gift.diamond\",\"GameGoodID\":\"3\"}],"
+            + "{\"1\":{\"Sort\":1,\"GameGoodID\":1,\"GamesName\":\"Gift_Name_1\",\"des\":\"Gift_Desc_1\",\"showPrice\":\"$0.99\",\"RechargePrice\":\"0.99\",\"rechargePricePercent\":\"0\",\"gemCount\":0,\"rewardList\":\"1001,1;2,10000\",\"guildReward\":\"\"},"
+            + "\"2\":{\"Sort\":2,\"GameGoodID\":2,\"GamesName\":\"Gift_Name_2\",\"des\":\"Gift_Desc_2\",\"showPrice\":\"$4.99\",\"RechargePrice\":\"4.99\",\"rechargePricePercent\":\"50\",\"gemCount\":300,\"rewardList\":\"1,300\",\"guildReward\":\"1,20\"},"
+            + "\"3\":{\"Sort\":3,\"GameGoodID\":3,\"GamesName\":\"Gift_Name_3\",\"des\":\"Gift_Desc_3\",\"showPrice\":\"$9.99\",\"RechargePrice\":\"9.99\",\"rechargePricePercent\":\"0\",\"gemCount\":980,\"rewardList\":\"1,980\",\"guildReward\":\"\"}}]";
 
         /// <summary>
         /// The key of the guest login's md5 sign (the client's KeyUtils.SignKey).

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GarvaFen;
+using SLGGame;
+using SLGGame.RefData;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Tests
+{
+    /// <summary>
+    /// The PHP configs (job 7: function switches, goods with the store's prices), payment from the recharge gift
+    /// window through SDK protocol 003 (job 8: unpaid is refused) and the tracking points (job 9).
+    /// </summary>
+    [Collection("Engine")]
+    public class SdkTests : IDisposable
+    {
+        static bool _g_tables;
+        private readonly string _m_dir = Path.Combine(Path.GetTempPath(), "sdk-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly string _m_oldDir = Engine.PersistentPath;
+        private readonly Servers.PhpServer _m_php = new Servers.PhpServer();
+        private readonly WCGPlatLoginInfo _m_plat;
+        private readonly List<string> _m_oldUrls;
+
+        public SdkTests()
+        {
+            Engine.Reset();
+            Engine.PersistentPath = _m_dir;
+            typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            if (!_g_tables)
+            {
+                _g_tables = true;
+                Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);
+                CLRefDataModule.Init(null);
+            }
+            if (null == _AALMonoMain.instance)
+            {
+                Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
+            }
+            Engine.Tick(0.1f);
+            Servers.DeviceSdk.reset();
+            _m_php.Start();
+            _m_plat = WCGGame.instance.mainCamera.platInfo;
+            _m_oldUrls = _m_plat.phpUrlForLoginList;
+            _m_plat.phpUrlForLoginList = new List<string> { _m_php.configUrl };
+        }
+
+        public void Dispose()
+        {
+            if (GuiWndRechargeGift.instance.isShow) GuiWndRechargeGift.instance.hideWnd(null);
+            if (null != WCGGSClientListener.instance) WCGGSClientListener.instance.logout();
+            Servers.GameServer.reset();
+            _AWCGBasicUIScene.quitCurUIScene();
+            _m_plat.phpUrlForLoginList = _m_oldUrls;
+            _m_php.Stop();
+            Servers.DeviceSdk.reset();
+            Engine.Reset();
+            Engine.PersistentPath = _m_oldDir;
+            try { Directory.Delete(_m_dir, true); } catch (IOException) { }
+        }
+
+        static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
+        {
+            DateTime end = DateTime.Now.AddSeconds(_seconds);
+            while (!_cond())
+            {
+                if (DateTime.Now > end) return false;
+                System.Threading.Thread.Sleep(5);
+                Engine.Tick(1f / 30f);
+            }
+            return true;
+        }
+
+        /// <summary>The start's PHP config download (it brings the function switches and the goods with it).</summary>
+        void _downloadPhpConfig()
+        {
+            bool done = false;
+            WCGGame.instance.mainCamera.StartCoroutine(WCGSingleton<WCGPHPConfigMgr>.instance.DownloadPhpConfigTxtCoroutine(() => done = true));
+            Assert.True(_runUntil(() => done), "the PHP config");
+        }
+
+        /// <summary>As after login: logged in to the game server stand-in, the main stage entered.</summary>
+        static Servers.GameServer _enterMainStage(long _uid)
+        {
+            Servers.GameServer.reset();
+            Servers.GameServer server = Servers.GameServer.instance;
+            server.start();
+            WCGGSClientListener.onLocalResLoadOver();
+            WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
+            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && ALGameStageCore.instance.curGameStage is WCGPStageLogin));
+            Singleton<TutorialMgr>.instance.InitRefData();
+            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
+            Singleton<TutorialMgr>.instance.CompleteTutorial();
+            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
+            WCGGStageMain.instance.enterStage();
+            Engine.Run(2f);
+            Assert.True(GUIWndMain.instance.isShow);
+            return server;
+        }
+
+        static int _sdkCalls(int _main, int _sub)
+        {
+            return Servers.DeviceSdk.instance.requests.Count(r => r.Contains("\"mainId\":" + _main + ",\"subId\":" + _sub + ","));
+        }
+
+        const string GIFT = "Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_RechargeGift/";
+        const string DETAILS = "Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_RechargeGiftBagDetails/";
+
+        // Job 8: the gift window lists the server's gift bags with the store's prices; buying one from its
+        // details asks the SDK for an order, which it refuses while unpaid: nothing is bought and the window
+        // stays. Once the store says paid, the order, the payment and its check go through and it closes.
+        [Fact]
+        public void GiftIsNotBoughtUnpaidAndGoesThroughTheStoreWhenPaid()
+        {
+            _downloadPhpConfig();
+            WCGSDKAPIPayMgr.instance.init();
+            _enterMainStage(300001);
+            Servers.DeviceSdk sdk = Servers.DeviceSdk.instance;
+            Assert.True(TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_Main/btnAddDiamond"));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains(GIFT + "grid/itemTemplate1/priceTxt: US$4.99")), TextScreen.Render());
+            Assert.Contains(GIFT + "grid/itemTemplate1/nameTxt: Monthly Card", TextScreen.Render());
+
+            Assert.True(TextScreen.Click(GIFT + "grid/itemTemplate1/detailsBtn"));
+            Engine.Tick(0.1f);
+            Assert.Contains(DETAILS + "priceTxt: US$4.99", TextScreen.Render());
+            Assert.True(TextScreen.Click(DETAILS + "buyBtn"));
+            Assert.True(_runUntil(() => sdk.trackedEvents.Any(e => e.StartsWith("2003|"))), "the order is refused");
+            Engine.Run(0.5f);
+            Assert.Equal(1, _sdkCalls(3, 3));
+            Assert.Equal(0, _sdkCalls(3, 2));
+            Assert.DoesNotContain(sdk.appsFlyerEvents, e => e.StartsWith("af_purchase"));
+            Assert.True(GuiWndRechargeGiftBagDetails.instance.isShow);
+
+            sdk.paid = true;
+            Assert.True(TextScreen.Click(DETAILS + "buyBtn"));
+            Assert.True(_runUntil(() => !GuiWndRechargeGiftBagDetails.instance.isShow), "paid, the details close");
+            Assert.Contains(sdk.trackedEvents, e => e.StartsWith("2002|") && e.Contains("|GO"));
+            Assert.Contains(sdk.trackedEvents, e => e.StartsWith("2005|"));
+            Assert.Equal(1, _sdkCalls(3, 2));
+            Assert.True(_runUntil(() => _sdkCalls(3, 6) == 1), "the payment check");
+            Assert.Contains("af_purchase af_revenue=4.99,af_currency=USD", sdk.appsFlyerEvents);
+            Assert.Empty(Engine.Exceptions);
+        }
+    }
+}
