@@ -100,6 +100,13 @@ namespace Tests
             return server;
         }
 
+        /// <summary>As the SDK's init does: asks how the platform pays; the store-price walk it starts ends first.</summary>
+        static void _payInit()
+        {
+            WCGSDKAPIPayMgr.instance.init();
+            Engine.Run(1f);
+        }
+
         static int _sdkCalls(int _main, int _sub)
         {
             return Servers.DeviceSdk.instance.requests.Count(r => r.Contains("\"mainId\":" + _main + ",\"subId\":" + _sub + ","));
@@ -114,8 +121,8 @@ namespace Tests
         [Fact]
         public void GiftIsNotBoughtUnpaidAndGoesThroughTheStoreWhenPaid()
         {
+            _payInit();
             _downloadPhpConfig();
-            WCGSDKAPIPayMgr.instance.init();
             _enterMainStage(300001);
             Servers.DeviceSdk sdk = Servers.DeviceSdk.instance;
             Assert.True(TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_Main/btnAddDiamond"));
@@ -142,6 +149,101 @@ namespace Tests
             Assert.True(_runUntil(() => _sdkCalls(3, 6) == 1), "the payment check");
             Assert.Contains("af_purchase af_revenue=4.99,af_currency=USD", sdk.appsFlyerEvents);
             Assert.Empty(Engine.Exceptions);
+        }
+    
+        // Job 7: the switches come with the PHP config; only "st" 1 enables, an absent id or "st" stays on;
+        // an unreadable answer is not taken, and what it cleared reads as on.
+        [Fact]
+        public void FunctionSwitchesComeWithThePhpConfig()
+        {
+            _m_php.functionConfigJson = "[{\"id\":1,\"st\":0},{\"id\":2,\"st\":1},{\"id\":3,\"st\":2},{\"id\":4},{\"st\":0}]";
+            _downloadPhpConfig();
+            WCGPHPGameFunctionConfigMgr cfg = WCGSingleton<WCGPHPGameFunctionConfigMgr>.instance;
+            Assert.True(cfg.isDownloadSuc);
+            Assert.False(cfg.isEnable((EWCGPHPGameFunctionId)1));
+            Assert.True(cfg.isEnable((EWCGPHPGameFunctionId)2));
+            Assert.False(cfg.isEnable((EWCGPHPGameFunctionId)3));
+            Assert.True(cfg.isEnable((EWCGPHPGameFunctionId)4));
+            Assert.True(cfg.isEnable((EWCGPHPGameFunctionId)5));
+
+            _m_php.functionConfigJson = "[{\"id\":\"x\"}]";
+            _downloadPhpConfig();
+            Assert.False(cfg.isDownloadSuc);
+            Assert.True(cfg.isEnable((EWCGPHPGameFunctionId)1));
+        }
+
+        // Job 7: the catalogue takes the store's price where the store has one, the PHP price elsewhere; a
+        // product without details fails the catalogue, which keeps what it read before it.
+        [Fact]
+        public void GoodsTakeTheStorePricesAndABadEntryFailsTheCatalogue()
+        {
+            Servers.DeviceSdk.instance.productPrices.Remove("gift.diamond");
+            _payInit();
+            _downloadPhpConfig();
+            WCGPHPGoodsConfigMgr goods = WCGSingleton<WCGPHPGoodsConfigMgr>.instance;
+            Assert.True(_runUntil(() => _sdkCalls(3, 5) == 3 && null != goods.getGoodsInfo(2L) && goods.getGoodsInfo(2L).getShowPrice() == "US$4.99"), "the store's prices");
+            Engine.Run(0.3f);
+            Assert.Equal("$9.99", goods.getGoodsInfo("gift.diamond").getShowPrice());
+            Assert.Equal(980, goods.getGoodsInfo(3L).gem_count);
+            Assert.Equal(20L, goods.getGoodsInfo(2L).guildReward_list.Single().num);
+
+            bool? ok = null;
+            _m_php.goodsJson = "[[{\"AppGoodID\":\"gift.first\",\"GameGoodID\":\"1\"},{\"AppGoodID\":\"gift.none\",\"GameGoodID\":\"9\"}],{\"1\":{\"Sort\":1,\"GameGoodID\":1,\"showPrice\":\"$0.99\",\"RechargePrice\":\"0.99\"}}]";
+            goods.reqGameGoodsInfo(_r => ok = _r);
+            Assert.True(_runUntil(() => ok.HasValue));
+            Assert.False(ok.Value);
+            Assert.Single(goods.goodsInfoCfgList);
+            Assert.Null(goods.getGoodsInfo(2L));
+        }
+
+        // Job 9: a login point reaches the SDK only while the PHP config's switch is on (AppsFlyer gets it
+        // anyway); main points need either log flag, detail points the detail flag; the SDK's own event
+        // (6/1) is tracked too; the tutorial is sent once, and the next launch sends no steps but purchases.
+        [Fact]
+        public void TrackingPointsFollowThePhpSwitchAndTheLogFlags()
+        {
+            Servers.DeviceSdk sdk = Servers.DeviceSdk.instance;
+            LANRARIALoginLogPointMgr log = LANRARIALoginLogPointMgr.instance;
+            Func<EWCGMechanistPHPEventIndex, bool> sent = _e => sdk.trackedEvents.Any(t => t.StartsWith((int)_e + "|"));
+            _downloadPhpConfig();
+            log.addMainLog(EWCGMechanistPHPEventIndex.SDKLOGIN_BEGIN);
+            Engine.Run(0.2f);
+            Assert.False(sent(EWCGMechanistPHPEventIndex.SDKLOGIN_BEGIN));
+            Assert.Contains("SDKLOGIN_BEGIN af_content=", sdk.appsFlyerEvents);
+
+            _m_php.isOpenPHPAD = true;
+            _downloadPhpConfig();
+            try
+            {
+                log.addMainLog(EWCGMechanistPHPEventIndex.SDKLOGIN_SUC);
+                log.addDetailLog(EWCGMechanistPHPEventIndex.GAME_LOGIN);
+                log.setNeedMainLog(false);
+                log.addMainLog(EWCGMechanistPHPEventIndex.GAME_AUTO_LOGIN);
+                log.setNeedDetailLog(true);
+                log.addMainLog(EWCGMechanistPHPEventIndex.LS_ENTERGAME_SUC);
+            }
+            finally
+            {
+                log.setNeedMainLog(true);
+                log.setNeedDetailLog(false);
+            }
+            sdk.push(6, 1, "{\"eventId\":" + (int)EWCGMechanistPHPEventIndex.LAUNCH + ",\"Info\":\"from-sdk\"}");
+            Engine.Run(0.2f);
+            Assert.True(sent(EWCGMechanistPHPEventIndex.SDKLOGIN_SUC));
+            Assert.False(sent(EWCGMechanistPHPEventIndex.GAME_LOGIN));
+            Assert.False(sent(EWCGMechanistPHPEventIndex.GAME_AUTO_LOGIN));
+            Assert.True(sent(EWCGMechanistPHPEventIndex.LS_ENTERGAME_SUC));
+            Assert.Contains((int)EWCGMechanistPHPEventIndex.LAUNCH + "||from-sdk", sdk.trackedEvents);
+
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMechanistPHPEventIndex.TUTORIAL);
+            Engine.Run(0.2f);
+            Assert.True(sent(EWCGMechanistPHPEventIndex.TUTORIAL));
+            sdk.trackedEvents.Clear();
+            WCGSDKMainId004ProtocolMgr nextLaunch = new WCGSDKMainId004ProtocolMgr();
+            nextLaunch.processAD(string.Empty, EWCGMechanistPHPEventIndex.LAUNCH);
+            nextLaunch.processPurchaseEvent("7", MechanistPurchaseEvent.SDKPAY_FAIL);
+            Engine.Run(0.2f);
+            Assert.Equal(new[] { (int)MechanistPurchaseEvent.SDKPAY_FAIL + "|7|" }, sdk.trackedEvents);
         }
     }
 }
