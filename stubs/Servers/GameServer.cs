@@ -36,7 +36,7 @@ namespace Servers
             public string reloginKey = string.Empty;
             public int activity;
             public readonly List<Task> mainLineTasks = new List<Task>();
-            public readonly List<int> giftIds = new List<int>();
+            public readonly List<int> giftIds = new List<int> { 1, 2, 3 };
             public int cityX = 200, cityY = 200;
             /// <summary>March speed in the server's units (thousandths of a tile a second).</summary>
             public int marchSpeed = 500;
