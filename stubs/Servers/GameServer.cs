@@ -386,6 +386,13 @@ namespace Servers
                 case 1018:
                     _send(_s, 1, 18, new Pack().putBool(p.firstBind));
                     break;
+                case 6001:
+                {
+                    // An item used up: the server takes the used count out of the bag (100_006).
+                    int itemId = _r.getInt();
+                    _send(_s, 100, 6, new Pack().putInt(1).putInt(itemId).putInt(_r.getInt()));
+                    break;
+                }
                 case 7002:
                 {
                     int type = _r.getInt();

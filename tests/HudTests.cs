@@ -1,0 +1,309 @@
+using System;
+using System.Collections.Generic;
+using GarvaFen;
+using SLGGame;
+using SLGGame.RefData;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Tests
+{
+    /// <summary>
+    /// The main HUD fed by the game server's notices and its buttons (job 15), and the other windows' rules (job
+    /// 25): a first name's checks, resource bundles used in a batch, speed-up items, push switches, VIP levels.
+    /// </summary>
+    [Collection("Engine")]
+    public class HudTests : IDisposable
+    {
+        static bool _g_tables;
+
+        public HudTests()
+        {
+            Engine.Reset();
+            typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            if (!_g_tables)
+            {
+                _g_tables = true;
+                Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);
+                CLRefDataModule.Init(null);
+            }
+            if (null == _AALMonoMain.instance)
+            {
+                Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
+            }
+            SLGGameCommonInfo.instance.init(null);
+            Engine.Tick(0.1f);
+        }
+
+        public void Dispose()
+        {
+            if (null != WCGGSClientListener.instance)
+            {
+                WCGGSClientListener.instance.logout();
+            }
+            Servers.GameServer.reset();
+            _AWCGBasicUIScene.quitCurUIScene();
+            Engine.Reset();
+        }
+
+        static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
+        {
+            DateTime end = DateTime.Now.AddSeconds(_seconds);
+            while (!_cond())
+            {
+                if (DateTime.Now > end) return false;
+                System.Threading.Thread.Sleep(5);
+                Engine.Tick(1f / 30f);
+            }
+            return true;
+        }
+
+        static Servers.GameServer _enterMainStage(long _uid)
+        {
+            Servers.GameServer.reset();
+            Servers.GameServer server = Servers.GameServer.instance;
+            server.start();
+            WCGGSClientListener.onLocalResLoadOver();
+            WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
+            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && ALGameStageCore.instance.curGameStage is WCGPStageLogin));
+            Singleton<TutorialMgr>.instance.InitRefData();
+            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
+            Singleton<TutorialMgr>.instance.CompleteTutorial();
+            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
+            WCGGStageMain.instance.enterStage();
+            Engine.Run(2f);
+            Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);
+            Assert.True(GUIWndMain.instance.isShow);
+            return server;
+        }
+
+        const string Main = "UIRoot/NORMAL/Win_Main/";
+
+        /// <summary>Clicks a path and runs frames (the server answers on its own thread).</summary>
+        static void _click(string _path, float _seconds = 0.3f)
+        {
+            Assert.True(TextScreen.Click(_path), _path);
+            _runUntil(() => false, _seconds);
+        }
+
+        // Job 15: the game server's notices fill the HUD (resources, mail red dot, prosperity, VIP); each of its
+        // buttons opens its window, and the window's close button (or the return of a window opened over the
+        // HUD) brings the HUD back.
+        [Fact]
+        public void ServerNoticesFillTheHudAndItsButtonsOpenTheirWindows()
+        {
+            Servers.GameServer server = _enterMainStage(72001);
+            server.push(72001, 100, 5, new Servers.GameServer.Pack().putInt(2).putInt((int)EnumItemType.Gold).putLong(12345).putInt((int)EnumItemType.Wood).putLong(800));
+            server.push(72001, 100, 17, new Servers.GameServer.Pack().putLong(9).putInt(1));
+            server.push(72001, 100, 13, new Servers.GameServer.Pack().putInt(3).putInt(100));
+            server.push(72001, 100, 20, new Servers.GameServer.Pack().putInt(50).putInt(200));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Main/txtProsperity: 50/200")));
+            string hud = TextScreen.Render();
+            Assert.Contains("Win_Main/txtGold: " + StringUtil.UintConversion(12345), hud);
+            Assert.Contains("Win_Main/txtWood: 800", hud);
+            Assert.Contains("Win_Main/txtMailRedDotNum: 1", hud);
+            Assert.Contains("Win_Main/txtUpgradeQueue: 0/", hud);
+
+            // Button, the window it opens, a line that window shows, and its close button (null: opened over the HUD).
+            string[][] buttons =
+            {
+                new[] { "gUIMonoPlayerInfo/btnVip", "Win_Vip", "Win_Vip/txtLevel: 3", "Win_Vip/BtnClosed" },
+                new[] { "headBtn", "Win_PlayerInfoDetail", "Win_PlayerInfoDetail/txtVip: Vip 3", "Win_PlayerInfoDetail/btnClose" },
+                new[] { "monoMainChat/btnChat", "Win_Chat", "Win_Chat/tgWorld", "Win_Chat/btnClose" },
+                new[] { "btnGold", "Win_ResBundleUse", "Win_ResBundleUse/txtHave: " + StringUtil.UintConversion(12345), "Win_ResBundleUse/btnClose" },
+                new[] { "btnWood", "Win_ResBundleUse", "Win_ResBundleUse/txtHave: 800", "Win_ResBundleUse/btnClose" },
+                new[] { "btnProsperity", "Win_Prosperity", "Win_Prosperity/prosperityTxt: ", "Win_Prosperity/closeBtn" },
+                new[] { "btnMail", "Win_MailList", "Win_MailList/txtCount: 1/", "Win_MailList/btnClose" },
+                new[] { "btnBackpack", "Win_BackpackView", "Win_BackpackView/btnClose", "Win_BackpackView/btnClose" },
+                new[] { "btnBuffShop", "Win_PlayerBuff", "Win_PlayerBuff/txtShieldTime", "Win_PlayerBuff/btnClose" },
+                new[] { "btnShopBtn", "Win_Shop", "Win_Shop/txtTitle", "Win_Shop/btnClose" },
+                new[] { "btnRankSystem", "Win_LeaderBoard", "Win_LeaderBoard/LeaderBoardGridMono/itemTemplate0/txtName: Lord72001", "Win_LeaderBoard/btnClose" },
+                new[] { "btnSetting", "Win_SetUp", "Win_SetUp/btnClose", "Win_SetUp/btnClose" },
+                new[] { "btnBattleTeam", "Win_TeamEdit", "Win_TeamEdit/txtTeam", "Win_TeamEdit/btnClose" },
+                new[] { "btnTaskBar", "Win_NoviceGuideChapter", "Win_NoviceGuideChapter/txtChapter", "Win_NoviceGuideChapter/btnClose" },
+                new[] { "btnAddDiamond", "Win_RechargeGift", "Win_RechargeGift/closeBtn", "Win_RechargeGift/closeBtn" },
+                new[] { "btnCapital", "Win_WangchengContentionWar", "Win_WangchengContentionWar/btnClose", "Win_WangchengContentionWar/btnClose" },
+                new[] { "btnGoto", "Win_InputCoordinates", "Win_InputCoordinates/btnGo", "Win_InputCoordinates/btnClose" },
+                new[] { "btnHeroInfo", "Win_HeroListNew", "Win_HeroListNew/", null },
+                new[] { "btnBuidling", "GuiWndBuilding", null, null },
+                new[] { "btnLevel", "GUIWndChapter", null, null },
+            };
+            foreach (string[] b in buttons)
+            {
+                _click(Main + b[0]);
+                string screen = TextScreen.Render();
+                if (null != b[2])
+                {
+                    Assert.True(screen.Contains(b[2]), b[0] + " shows " + b[2]);
+                }
+                if (null != b[3])
+                {
+                    _click(b[3]);
+                    Assert.DoesNotContain(b[1] + "/", TextScreen.Render());
+                }
+                else
+                {
+                    // Opened over the HUD (OpenWnd): the HUD is hidden until the window returns.
+                    Assert.DoesNotContain("Win_Main/btnSetting", screen);
+                    string top = SlgUIMgr.instance.UiContext.Peek();
+                    Assert.StartsWith(b[1].StartsWith("Win_") ? "GUIWnd" : b[1], top);
+                    ((IUIController)SlgUIType.GetWnd(top)).GetType().GetMethod("OnReturn").Invoke(SlgUIType.GetWnd(top), null);
+                    _runUntil(() => false, 0.3f);
+                }
+                Assert.True(TextScreen.Render().Contains("Win_Main/btnSetting"), b[0] + " leaves the HUD shown again");
+            }
+
+            // The map button goes to the world map and the city button back.
+            _click(Main + "btnMap", 1f);
+            Assert.Equal(SLGUIViewType.WORLDMAP, _NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType);
+            _click(Main + "btnCity", 1f);
+            Assert.Equal(SLGUIViewType.MAINCITY, _NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType);
+            // With no queue running, the queue button keeps its panel shut.
+            _click(Main + "queueBtn");
+            Assert.DoesNotContain("Win_Main/queueRootGo/", TextScreen.Render());
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        // Job 25 (rename): a player who never named himself is sent from the map button to the name input; a
+        // badly formed name is refused there, a good one is checked by the server and, on sure, taken.
+        [Fact]
+        public void AFirstNameIsCheckedThenSentFromTheMapButton()
+        {
+            Servers.GameServer server = _enterMainStage(72002);
+            Singleton<CharacterMgr>.instance.ReNameTimes = 0;
+            _click(Main + "btnMap");
+            Assert.Contains("/txtInfo: " + SLGLanguageSqlite.instance.GetLanguage("PlayerNameFirst"), TextScreen.Render());
+            _runUntil(() => false, 1f);
+            _click(GUIMonoTipMessage.objName + "/btnClose");
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_GeneralTextInput/inputName")), "the name input opens after the tip");
+            Assert.Equal(SLGUIViewType.MAINCITY, _NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType);
+            string input = "Win_GeneralTextInput/inputName";
+
+            Assert.True(TextScreen.Type(input, "#Bad"));
+            Engine.Tick(0.1f);
+            Assert.Contains("Win_GeneralTextInput/txtTips: " + SLGLanguageSqlite.instance.GetLanguage("NameWrongFormat"), TextScreen.Render());
+            int asked = server.requests.Count;
+            Assert.True(TextScreen.Type(input, "A"));
+            Engine.Tick(0.1f);
+            Assert.Contains("Win_GeneralTextInput/txtTips: " + SLGLanguageSqlite.instance.GetLanguage("NameLengthShort"), TextScreen.Render());
+            Assert.DoesNotContain("7_2", server.requests.GetRange(asked, server.requests.Count - asked));
+
+            Assert.True(TextScreen.Type(input, "Arthur King"));
+            Assert.True(_runUntil(() => server.requests.Contains("7_2")));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_GeneralTextInput/txtTips: " + SLGLanguageSqlite.instance.GetLanguage("MasterNameLImit"))));
+            _click("Win_GeneralTextInput/btnSure");
+            Assert.True(_runUntil(() => "Arthur King" == server.player(72002).name && 1 == Singleton<CharacterMgr>.instance.ReNameTimes));
+            Assert.DoesNotContain("Win_GeneralTextInput/", TextScreen.Render());
+        }
+
+        // Job 25 (resource bundles): bundles from the server's item notice are listed under their resource;
+        // the batch window counts the bundles and their total, and use sends the count to the server, whose
+        // answer takes them out of the bag.
+        [Fact]
+        public void ResourceBundlesAreUsedInABatch()
+        {
+            Servers.GameServer server = _enterMainStage(72003);
+            server.push(72003, 100, 2, new Servers.GameServer.Pack().putInt(2).putInt(201).putInt(4).putInt(202).putInt(7));
+            Assert.True(_runUntil(() => 4 == Singleton<ItemMgr>.instance.GetItemCount(201)));
+            _click(Main + "btnWood");
+            string list = TextScreen.Render();
+            Assert.Contains("/txtCount: 4", list);
+            Assert.DoesNotContain("/txtCount: 7", list);
+            string use = null;
+            foreach (string l in list.Split('\n'))
+            {
+                if (l.Contains("Win_ResBundleUse/") && l.EndsWith("/btnUse [button]")) use = l.Substring(0, l.Length - 9);
+            }
+            _click(use);
+            string batch = "Win_ResBundleBatchUse/";
+            Assert.Contains(batch + "txtItemUse: 1", TextScreen.Render());
+            Assert.Contains(batch + "txtTotalNum: 1000", TextScreen.Render());
+            _click(batch + "btnAdd");
+            Assert.Contains(batch + "txtItemUse: 4", TextScreen.Render());
+            Assert.Contains(batch + "txtTotalNum: 4000", TextScreen.Render());
+            _click(batch + "btnReduce");
+            _click(batch + "btnAdd");
+            _click(batch + "btnUse");
+            Assert.True(_runUntil(() => 0 == Singleton<ItemMgr>.instance.GetItemCount(201)));
+            Assert.Contains("6_1", server.requests);
+            Assert.Equal(7, Singleton<ItemMgr>.instance.GetItemCount(202));
+            Assert.DoesNotContain(batch, TextScreen.Render());
+            _click("Win_ResBundleUse/btnClose");
+        }
+
+        /// <summary>An upgrade with some seconds left, as the speed-up window is given one.</summary>
+        class Upgrade : _SpeedUpWndInterface
+        {
+            public float left;
+            public int usedId, usedNum;
+            public SpeedWinType winType { get { return SpeedWinType.BuildingSpeed; } }
+            public float GetUpgradeTime() { return left; }
+            public void onClickMultipleBtn(int _itemId, int _num) { usedId = _itemId; usedNum = _num; }
+        }
+
+        // Job 25 (speed-up): the items proposed are the time past the free time over the item's time, one more
+        // allowed, all capped by the items held; none used is refused.
+        [Fact]
+        public void SpeedUpItemsCoverTheTimePastTheFreeTime()
+        {
+            _enterMainStage(72004);
+            Singleton<CharacterMgr>.instance.FreeTime = 300;
+            ItemInfo items = new ItemInfo(101, 20);
+            Upgrade up = new Upgrade { left = 1800 };
+            GuiWndSpeedUpItemUse wnd = SLGBasicUIWnd<GuiWndSpeedUpItemUse, GuiMonoSpeedUpItemUse>.instance;
+            wnd.showWnd();
+            Engine.Tick(0.1f);
+            wnd.initWnd(items, up);
+            string w = "Win_SpeedUpItemUse/";
+            // (1800 - 300) / 300 = 5 items, 6 at most.
+            Assert.Contains(w + "currentNum: 5", TextScreen.Render());
+            Assert.Contains(w + "totalNum: 6", TextScreen.Render());
+            _click(w + "addBtn");
+            _click(w + "addBtn");
+            Assert.Contains(w + "currentNum: 6", TextScreen.Render());
+            _click(w + "speedBtn");
+            Assert.Equal(101, up.usedId);
+            Assert.Equal(6, up.usedNum);
+
+            // Only 2 held: 2 proposed, 2 at most; none chosen is refused.
+            up.usedNum = 0;
+            wnd.initWnd(new ItemInfo(101, 2), up);
+            Assert.Contains(w + "totalNum: 2", TextScreen.Render());
+            _click(w + "minusBtn");
+            _click(w + "minusBtn");
+            _click(w + "speedBtn");
+            Assert.Equal(0, up.usedNum);
+            // Past the free time no more: the window goes.
+            up.left = 200;
+            SlgMsgSend.SendMsg(SlgMsgType.TimerInSecond, null);
+            Assert.False(wnd.isShow);
+        }
+
+        // Job 25 (push settings) and the VIP window: a push switch the server turns off (100_048) reads off, the
+        // others on; the VIP window's arrows walk the table's levels and their experience.
+        [Fact]
+        public void PushSwitchesFollowTheServerAndVipLevelsTheTable()
+        {
+            Servers.GameServer server = _enterMainStage(72005);
+            server.push(72005, 100, 48, new Servers.GameServer.Pack().putInt(3).putInt(0));
+            Assert.True(_runUntil(() => !Singleton<SettingMgr>.instance.GetPushToggle(3)));
+            Assert.True(Singleton<SettingMgr>.instance.GetPushToggle(4));
+
+            server.push(72005, 100, 13, new Servers.GameServer.Pack().putInt(1).putInt(120));
+            Assert.True(_runUntil(() => 1 == Singleton<CharacterMgr>.instance.VipLevel));
+            _click(Main + "gUIMonoPlayerInfo/btnVip");
+            string vip = TextScreen.Render();
+            Assert.Contains("Win_Vip/txtExpMax: " + VipTable.VipsByKey(1).VipExp, vip);
+            Assert.Contains("Win_Vip/txtLeftVipLevel: VIP 1", vip);
+            _click("Win_Vip/BtnArrowRight");
+            Assert.Contains("Win_Vip/txtLeftVipLevel: VIP 2", TextScreen.Render());
+            for (int i = 0; i < VipTable.Count; i++)
+            {
+                if (TextScreen.Render().Contains("Win_Vip/BtnArrowRight")) _click("Win_Vip/BtnArrowRight");
+            }
+            Assert.Contains("Win_Vip/txtRightVipLevel: VIP " + (VipTable.Count - 1), TextScreen.Render());
+            Assert.DoesNotContain("Win_Vip/BtnArrowRight", TextScreen.Render());
+            _click("Win_Vip/BtnClosed");
+        }
+    }
+}
