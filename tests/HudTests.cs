@@ -42,6 +42,9 @@ namespace Tests
                 WCGGSClientListener.instance.logout();
             }
             Servers.GameServer.reset();
+            // As the main stage does when it quits.
+            Singleton<WorldMapMgr>.instance.OnQuit();
+            Singleton<WorldMapMgr>.instance.OnDiscard();
             _AWCGBasicUIScene.quitCurUIScene();
             Engine.Reset();
         }
@@ -71,7 +74,8 @@ namespace Tests
             Singleton<TutorialMgr>.instance.CompleteTutorial();
             Singleton<CharacterMgr>.instance.ReNameTimes = 1;
             WCGGStageMain.instance.enterStage();
-            Engine.Run(2f);
+            Assert.True(_runUntil(() => SLGStageType.MAIN == _NORRADORBasicGameStage.curWCGGameStageType && GUIWndMain.instance.isShow));
+            Engine.Run(1f);
             Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);
             Assert.True(GUIWndMain.instance.isShow);
             return server;
@@ -157,6 +161,7 @@ namespace Tests
             _click(Main + "btnMap", 1f);
             Assert.Equal(SLGUIViewType.WORLDMAP, _NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType);
             _click(Main + "btnCity", 1f);
+            Assert.True(_runUntil(() => !WCGPUIAddSceneLoading.instance.isEntered && TextScreen.Render().Contains("Win_Main/btnSetting")));
             Assert.Equal(SLGUIViewType.MAINCITY, _NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType);
             // With no queue running, the queue button keeps its panel shut.
             _click(Main + "queueBtn");
