@@ -433,6 +433,13 @@ namespace Servers
                     if (ok) _sendWorld(_s, x, y, 15);
                     break;
                 }
+                case 6001:
+                {
+                    // An item used up: the server takes the used count out of the bag (100_006).
+                    int itemId = _r.getInt();
+                    _send(_s, 100, 6, new Pack().putInt(1).putInt(itemId).putInt(_r.getInt()));
+                    break;
+                }
                 case 7002:
                 {
                     int type = _r.getInt();
