@@ -44,6 +44,10 @@ namespace Tests
                 WCGGSClientListener.instance.logout();
             }
             Servers.GameServer.reset();
+            GUIWndLeaderBoard.instance.hideWnd(null);
+            BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
+            team.HeroList[0] = new TeamHeroInfo();
+            team.SetMarchingStatus(MarchingStatus.None);
             GUIWndTeamExpedition.instance.hideWnd(null);
             GUIWndMobInfo.instance.hideWnd(null);
             Singleton<WorldMapMgr>.instance.OnQuit();
@@ -84,29 +88,77 @@ namespace Tests
         }
 
 
-        // Job 17: on the world map the server's monster is known (005_001), the march request on it sends 005_011;
-        // the server answers and the march reaches the map as a march line.
+        static void _tapTile(Vector2 _tile)
+        {
+            Camera cam = WCGCameraController.instance.controlCamera;
+            MouseOrTouch touch = Singleton<WCGInputListener>.instance.GetTouch(EALGUIOpButtonType.OP_BTN);
+            _AWCGInput input = Singleton<WCGInputListener>.instance.currentInput;
+            touch.pressStarted = true;
+            touch.beginPos = touch.pos = cam.WorldToScreenPoint(Singleton<WorldMapMgr>.instance.GetArrayToScreenCoordinates(_tile));
+            input.OnPress(null, true);
+            touch.pressStarted = false;
+            input.OnPress(null, false);
+            Engine.Tick(0.1f);
+        }
+
+        // Job 17: on the world map the server's monster (005_001) stands on drawn ground; a tap opens its info, attack
+        // opens the expedition window, its march button sends 005_011 for team 1, the answer sets the team marching
+        // and draws the march line.
         [Fact]
-        public void TeamMarchesOnAMonsterAndItsLineIsDrawn()
+        public void MonsterIsAttackedFromItsInfoThroughTheExpeditionWindow()
         {
             const long uid = 72001;
             Vector2 tile = new Vector2(205, 202);
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
             Servers.GameServer server = _enterMainStage(uid);
+            // As the login server's basic info (001_001) sets it; this login goes straight to the game server.
+            Singleton<WCGAccountMgr>.instance.UID = uid;
+            Singleton<CharacterMgr>.instance.SetPlayerID();
+            // The team's heroes: no message of the client fills them, so the test puts one hero with soldiers in team 1.
+            BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
+            team.HeroList[0].HeroID = 1001;
+            team.HeroList[0].ArmyType = 2001;
+            team.HeroList[0].ArmyQuanity = 100;
             server.monsters.Add(new Servers.GameServer.Monster { mid = 91, refId = 2, x = 205, y = 202 });
             GUIWndMain.instance.GoToMainCity(false, true, false);
             Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(tile)));
-            // The march button's request (the expedition window's StartMarching on a monster tile).
-            Singleton<WorldMapMgr>.instance.RequestMarchMonster(new DLMapPos(tile), 0);
+            Engine.Run(0.5f);
+            Assert.Equal(MapObjectElement.Monster, Singleton<WorldMapMgr>.instance.GetGroundMapObjectRef(tile).mapObjectElement);
+
+            GUIWndMobInfo.instance.load(null);
+            Engine.Tick(0.1f);
+            _tapTile(tile);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_MobInfo/btnAttack"));
+            Engine.Tick(0.1f);
+            Assert.True(GUIWndTeamExpedition.instance.isShow);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_TeamExpedition/btnBattle"));
             Assert.True(_runUntil(() => 1 == server.marches.Count));
-            Assert.Contains("5_11", server.requests);
             Servers.GameServer.March march = server.marches.Single();
             Assert.Equal((uid, 0, 205, 202), (march.uid, march.teamId, march.targetX, march.targetY));
 
-            // The march comes back with the world around it, and its line is on the map.
-            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.GetPlayerAllMarch(uid).Count == 1));
+            Assert.True(_runUntil(() => MarchingStatus.Marching == team.MarchingStatu));
             MarchingPathMono line = UnityEngine.Object.FindObjectsOfType<MarchingPathMono>().Single(m => m.gameObject.activeInHierarchy);
             Assert.Equal(205, line.MarchPathInfo.targetX);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        // Job 19: the HUD's rank button opens the leaderboard with the server's rows (007_004); a server broadcast
+        // (100_047) reaches the HUD's chat strip; a new mail's notice (100_017) counts on the HUD's mail button.
+        [Fact]
+        public void LeaderboardChatAndMailReachTheHud()
+        {
+            const long uid = 72003;
+            Servers.GameServer server = _enterMainStage(uid);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Main/btnRankSystem"));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_LeaderBoard/LeaderBoardGridMono/itemTemplate0/txtName: Lord72003")));
+            Assert.Contains("7_4", server.requests);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_LeaderBoard/btnClose"));
+
+            Assert.True(server.pushMarquee(uid, 0, "Server restarts at noon"));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("monoMainChat/txtChatList: Server restarts at noon")));
+            int unread = Singleton<MailMgr>.instance.unReadNum + 1;
+            Assert.True(server.push(uid, 100, 17, new Servers.GameServer.Pack().putLong(501).putInt(1)));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_Main/txtMailRedDotNum: " + unread)));
             Assert.Empty(Engine.Exceptions);
         }
 

@@ -22,9 +22,16 @@ namespace SLGGame
 
         public MarchingStatus MarchingStatu { get; private set; }
 
+        /// <summary>A team has one slot for each slot's attack type in the general table (empty slots have hero 0).</summary>
         public BattleTeamInfo(int _index)
         {
             index = _index;
+            RefData.General general = RefData.GeneralTable.Instance;
+            int slots = null == general.ByteBuffer ? 0 : general.HeroAttackTypeLength;
+            for (int i = 0; i < slots; i++)
+            {
+                HeroList.Add(new TeamHeroInfo());
+            }
         }
 
         public void SetMarchingStatus(MarchingStatus _status)

@@ -42,6 +42,10 @@ namespace SLGGame
 				chatList.RemoveAt(0);
 			}
 			SlgMsgSend.SendMsg(SlgMsgType.UPDATE_CHAT_ALL, _info);
+			if (SLGBasicUIWnd<GUIWndMain, GUIMonoMain>.instance.isShow)
+			{
+				SLGBasicUIWnd<GUIWndMain, GUIMonoMain>.instance.RefreshMainChat();
+			}
 		}
 
 		public List<ChatInfo> GetChatInfoList(ChatChannel _channel)

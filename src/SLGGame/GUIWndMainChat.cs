@@ -48,7 +48,8 @@ namespace SLGGame
                     continue;
                 }
                 ChatInfo info = _chatList[index];
-                ALUGUICommon.setLabelTxt(wnd.txtChatList[i], info.isSystem ? info.content : StringUtil.StringBuild(info.senderName, ": ", info.content));
+                string content = info.isLanguage ? SLGLanguageSqlite.instance.getLanguage(info.content, info.args.ToArray()) : info.content;
+                ALUGUICommon.setLabelTxt(wnd.txtChatList[i], info.isSystem ? content : StringUtil.StringBuild(info.senderName, ": ", content));
             }
         }
 

@@ -49,7 +49,7 @@ namespace SLGGame
         public SOGrandMap GetGrandMap(int _mainId, int _subId)
         {
             _ATALObjResObj<SOGrandMap> resObj;
-            return _m_dLoaded.TryGetValue(ALCommon.mergeInt(_mainId, _subId), out resObj) ? resObj.obj : null;
+            return _m_dLoaded.TryGetValue(ALCommon.mergeInt(_mainId, _subId), out resObj) ? resObj.createObj(null) : null;
         }
 
         public void ClearGrandMap(int _mainId, int _subId)

@@ -14,7 +14,12 @@ namespace SLGGame
 		{
 		}
 
-		public ItemInfo(int _itemId, int _count = 0) : this(ItemTable.ItemsByKey(_itemId), _count)
+		/// <summary>The player's stack of an item: as many as the player holds.</summary>
+		public ItemInfo(int _itemId) : this(_itemId, Singleton<ItemMgr>.instance.GetItemCount(_itemId))
+		{
+		}
+
+		public ItemInfo(int _itemId, int _count) : this(ItemTable.ItemsByKey(_itemId), _count)
 		{
 		}
 

@@ -119,6 +119,8 @@ namespace SLGGame
             }
             belongAreaDic.Clear();
             dangerArea.Clear();
+            _m_grandMapWaiting.Clear();
+            mapObjsRef.Clear();
             InitRefObjDic();
             foreach (GroundMapObjectRef objRef in refObjDic.Values)
             {
@@ -429,9 +431,13 @@ namespace SLGGame
             SOGrandMap so = Singleton<GrandMapLoadMgr>.instance.GetGrandMap(_index, 0);
             if (null == so)
             {
-                if (_load)
+                if (_load && _m_grandMapWaiting.Add(_index))
                 {
-                    Singleton<GrandMapLoadMgr>.instance.LoadGrandMap(_index, 0, null);
+                    Singleton<GrandMapLoadMgr>.instance.LoadGrandMap(_index, 0, delegate
+                    {
+                        _m_grandMapWaiting.Remove(_index);
+                        _onGrandMapLoaded(_index);
+                    });
                 }
                 return null;
             }
@@ -458,6 +464,20 @@ namespace SLGGame
                 }
             }
             return tile;
+        }
+
+        /// <summary>Blocks asked of GrandMapLoadMgr whose data has not come in yet.</summary>
+        private HashSet<int> _m_grandMapWaiting = new HashSet<int>();
+
+        /// <summary>A block of the grand map came in: the tiles around the centre are shown again, with their objects.</summary>
+        private void _onGrandMapLoaded(int _index)
+        {
+            if (!isEnter || !isShow || null == Singleton<GrandMapLoadMgr>.instance.GetGrandMap(_index, 0))
+            {
+                return;
+            }
+            _refreshGround(lastCenterCoordinate);
+            RefreshTopObj();
         }
 
         private GroundMapObjectRef _worldCityAt(Vector2 _anchor)

@@ -40,6 +40,7 @@ namespace Servers
             public int cityX = 200, cityY = 200;
             /// <summary>March speed in the server's units (thousandths of a tile a second).</summary>
             public int marchSpeed = 500;
+            public int huntTokens = 5;
         }
 
         /// <summary>A monster on the world map.</summary>
@@ -368,6 +369,7 @@ namespace Servers
                     _send(_s, 1, 3, new Pack().putString(p.reloginKey));
                     _sendTaskList(_s);
                     _send(_s, 28, 1, new Pack().putInt(0));
+                    _send(_s, 100, 29, new Pack().putInt(p.huntTokens).putLong(0));
                     break;
                 case 1002:
                     _send(_s, 1, 2, new Pack());
