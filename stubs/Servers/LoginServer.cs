@@ -17,7 +17,8 @@ namespace Servers
     /// given before, 4 with an account and its password (a new account is made). Then messages (main
     /// byte, sub byte, fields): 1/1 asks the basic info (answer 1/1: long uid), 1/2 enters the game
     /// (answer 1/2: bool, the game server stand-in's gate ip and port, and the check code it issued; false
-    /// while it is not listening). Strings are a 2-byte length and UTF-8.
+    /// while it is not listening). Strings are a 2-byte length and UTF-8. Its accounts and game tokens are
+    /// kept in saveFile (by default under the data folder), so a token given before a restart still logs in.
     /// </summary>
     public class LoginServer
     {
@@ -40,6 +41,11 @@ namespace Servers
         /// </summary>
         public readonly List<string> log = new List<string>();
 
+        /// <summary>
+        /// Where the accounts and game tokens are kept; set at Start when empty.
+        /// </summary>
+        public string saveFile;
+
         public int port
         {
             get { return _m_port; }
@@ -51,6 +57,11 @@ namespace Servers
             {
                 return;
             }
+            if (string.IsNullOrEmpty(saveFile))
+            {
+                saveFile = Path.Combine(UnityEngine.Engine.PersistentPath, "servers", "loginServer.txt");
+            }
+            _load();
             TcpListener listener = new TcpListener(IPAddress.Loopback, _port);
             listener.Start();
             _m_listener = listener;
@@ -124,6 +135,7 @@ namespace Servers
                     {
                         return;
                     }
+                    _save();
                     while (true)
                     {
                         byte[] frame = _readFrame(stream);
@@ -217,6 +229,45 @@ namespace Servers
                 }
                 _m_gameToken[_uid] = _token;
                 return true;
+            }
+        }
+
+        // A line a token ("T", uid, token) or an account ("A", name, uid, password), tab-separated.
+        private void _load()
+        {
+            if (!File.Exists(saveFile))
+            {
+                return;
+            }
+            lock (_m_lock)
+            {
+                foreach (string line in File.ReadAllLines(saveFile))
+                {
+                    string[] f = line.Split('\t');
+                    if (f.Length == 3 && f[0] == "T")
+                    {
+                        _m_gameToken[long.Parse(f[1])] = f[2];
+                    }
+                    else if (f.Length == 4 && f[0] == "A")
+                    {
+                        long uid = long.Parse(f[2]);
+                        _m_accountUid[f[1]] = uid;
+                        _m_accountPwd[f[1]] = f[3];
+                        _m_nextAccountUid = Math.Max(_m_nextAccountUid, uid + 1);
+                    }
+                }
+            }
+        }
+
+        private void _save()
+        {
+            List<string> lines = new List<string>();
+            lock (_m_lock)
+            {
+                foreach (KeyValuePair<long, string> p in _m_gameToken) lines.Add("T\t" + p.Key + "\t" + p.Value);
+                foreach (KeyValuePair<string, long> p in _m_accountUid) lines.Add("A\t" + p.Key + "\t" + p.Value + "\t" + _m_accountPwd[p.Key]);
+                Directory.CreateDirectory(Path.GetDirectoryName(saveFile));
+                File.WriteAllLines(saveFile, lines);
             }
         }
 
