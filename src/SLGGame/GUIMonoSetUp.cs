@@ -21,5 +21,6 @@ namespace SLGGame
 		}
 
 		public Button btnClose;
+		public GUIMonoSubSetUpAccount accountPage;
 	}
 }

@@ -4,10 +4,12 @@ using UnityEngine;
 namespace SLGGame
 {
     /// <summary>
-    /// The settings window, opened from the main window.
+    /// The settings window, opened from the main window; its account page shows the login platform and bind state.
     /// </summary>
     public class GUIWndSetUp : SLGBasicUIWnd<GUIWndSetUp, GUIMonoSetUp>
     {
+        private GUIWndSubSetUpAccount _m_accountPage;
+
         public GUIWndSetUp()
             : base(EALUIWndLayer.NORMAL)
         {
@@ -26,6 +28,17 @@ namespace SLGGame
         protected override void _onWndInitDone()
         {
             ALUGUICommon.combineBtnClick(wnd.btnClose, OnClickClose);
+            _m_accountPage = new GUIWndSubSetUpAccount(wnd.accountPage);
+        }
+
+        protected override void _onShowWnd()
+        {
+            _m_accountPage.showWnd();
+        }
+
+        protected override void _onHideWnd()
+        {
+            _m_accountPage.hideWnd();
         }
 
         private void OnClickClose(GameObject _go)

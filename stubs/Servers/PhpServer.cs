@@ -250,7 +250,7 @@ namespace Servers
             catch (Exception)
             {
             }
-            if (string.IsNullOrEmpty(sign) || !string.Equals(sign, expect, StringComparison.OrdinalIgnoreCase) || string.IsNullOrEmpty(udid))
+            if (string.IsNullOrEmpty(sign) || !string.Equals(sign, expect, StringComparison.OrdinalIgnoreCase) || null == udid)
             {
                 ret["state"] = 1001;
                 ret["msg"] = "sign error";
@@ -271,7 +271,21 @@ namespace Servers
             ret["msg"] = "success";
             ret["id"] = uid;
             ret["token"] = token;
-            ret["player_info"] = playerInfo ?? string.Empty;
+            // The account's registration info, in the SDK's form: what the client posted, the address and orgfrom.
+            JsonObject player = null;
+            try
+            {
+                player = JsonNode.Parse(Uri.UnescapeDataString(playerInfo ?? string.Empty)) as JsonObject;
+            }
+            catch (Exception)
+            {
+            }
+            player = player ?? new JsonObject();
+            player["regip"] = "127.0.0.1";
+            player["nation"] = "US";
+            player["center_uid"] = uid.ToString();
+            player["orgfrom"] = "guest";
+            ret["player_info"] = Uri.EscapeDataString(player.ToJsonString(_g_jsonOpt));
             return ret.ToJsonString(_g_jsonOpt);
         }
 
