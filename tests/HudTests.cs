@@ -97,6 +97,7 @@ namespace Tests
         public void ServerNoticesFillTheHudAndItsButtonsOpenTheirWindows()
         {
             Servers.GameServer server = _enterMainStage(72001);
+            int unread = Singleton<MailMgr>.instance.unReadNum + 1;
             server.push(72001, 100, 5, new Servers.GameServer.Pack().putInt(2).putInt((int)EnumItemType.Gold).putLong(12345).putInt((int)EnumItemType.Wood).putLong(800));
             server.push(72001, 100, 17, new Servers.GameServer.Pack().putLong(9).putInt(1));
             server.push(72001, 100, 13, new Servers.GameServer.Pack().putInt(3).putInt(100));
@@ -105,7 +106,7 @@ namespace Tests
             string hud = TextScreen.Render();
             Assert.Contains("Win_Main/txtGold: " + StringUtil.UintConversion(12345), hud);
             Assert.Contains("Win_Main/txtWood: 800", hud);
-            Assert.Contains("Win_Main/txtMailRedDotNum: 1", hud);
+            Assert.Contains("Win_Main/txtMailRedDotNum: " + unread, hud);
             Assert.Contains("Win_Main/txtUpgradeQueue: 0/", hud);
 
             // Button, the window it opens, a line that window shows, and its close button (null: opened over the HUD).
@@ -117,7 +118,7 @@ namespace Tests
                 new[] { "btnGold", "Win_ResBundleUse", "Win_ResBundleUse/txtHave: " + StringUtil.UintConversion(12345), "Win_ResBundleUse/btnClose" },
                 new[] { "btnWood", "Win_ResBundleUse", "Win_ResBundleUse/txtHave: 800", "Win_ResBundleUse/btnClose" },
                 new[] { "btnProsperity", "Win_Prosperity", "Win_Prosperity/prosperityTxt: ", "Win_Prosperity/closeBtn" },
-                new[] { "btnMail", "Win_MailList", "Win_MailList/txtCount: 1/", "Win_MailList/btnClose" },
+                new[] { "btnMail", "Win_MailList", "Win_MailList/txtCount: " + unread + "/", "Win_MailList/btnClose" },
                 new[] { "btnBackpack", "Win_BackpackView", "Win_BackpackView/btnClose", "Win_BackpackView/btnClose" },
                 new[] { "btnBuffShop", "Win_PlayerBuff", "Win_PlayerBuff/txtShieldTime", "Win_PlayerBuff/btnClose" },
                 new[] { "btnShopBtn", "Win_Shop", "Win_Shop/txtTitle", "Win_Shop/btnClose" },
