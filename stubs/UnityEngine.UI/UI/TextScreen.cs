@@ -92,7 +92,7 @@ namespace UnityEngine.UI
                 return s.Trim().Length == 0 ? null : ": " + oneLine(s);
             }
             Selectable sel = _c as Selectable;
-            if (sel == null) return null;
+            if (sel == null) return _c is IPointerClickHandler && UIFind.get<Selectable>(_c) == null ? " [click]" : null;
             string off = sel.enabled && sel.IsInteractable() ? "" : " (disabled)";
             if (sel is Button) return " [button" + off + "]";
             if (sel is Toggle) return " [toggle " + (((Toggle)sel).isOn ? "on" : "off") + off + "]";
