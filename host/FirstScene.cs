@@ -1,5 +1,6 @@
 // The first scene's objects, as the engine's scene file would hold them: the main camera with the game's
-// start (WCGMainCameraMono), the UI and exhibition cameras, the canvas, the Lua main object and LoginMono.
+// start (WCGMainCameraMono) with its game setting's debug overlay prefab (LANRARIADebug), the UI and exhibition
+// cameras, the canvas, the Lua main object and LoginMono.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -26,6 +27,10 @@ namespace Host
             set(start, "fullCanvas", canvas.GetComponent<Canvas>());
             set(start, "tutorialExhibitionCamera", tutorialCamera);
             set(start, "heroExhibitionCamera", heroCamera);
+            GameObject debug = Engine.NewPrefab("LANRARIADebug");
+            add(debug, _game, "SLGGame.LANRARIADebug");
+            FieldInfo setting = start == null ? null : start.GetType().GetField("wcgGameSetting");
+            if (setting != null) set(setting.GetValue(start), "debug", debug);
             GameObject luaMain = new GameObject("LuaMain");
             add(luaMain, _game, "SLGGame.LuaMainMono");
             Component login = add(new GameObject("LoginMono"), _game, "LoginMono");
@@ -45,7 +50,7 @@ namespace Host
             return Engine.AddSceneComponent(_go, t);
         }
 
-        static void set(Component _c, string _field, object _value)
+        static void set(object _c, string _field, object _value)
         {
             FieldInfo f = _c == null ? null : _c.GetType().GetField(_field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (f == null) return;

@@ -43,6 +43,10 @@ namespace Servers
 
         // The other answers (JSON as the client reads it).
         public string beforeNoticeJson = "[]";
+        /// <summary>
+        /// The operator's notice file (JSON as the client reads it); when set, /Notice/before answers its text, read on each request.
+        /// </summary>
+        public string beforeNoticeFile;
         public string functionConfigJson = "[]";
         // Goods: [store id pairs, details by game goods id]; the game goods ids are the gift bags' ids.
         public string goodsJson = "[[{\"AppGoodID\":\"gift.first\",\"GameGoodID\":\"1\"},{\"AppGoodID\":\"gift.month\",\"GameGoodID\":\"2\"},{\"AppGoodID\":\"gift.diamond\",\"GameGoodID\":\"3\"}],"
@@ -179,7 +183,7 @@ namespace Servers
                     answer = _loginConfig();
                     break;
                 case "/Notice/before":
-                    answer = beforeNoticeJson;
+                    answer = string.IsNullOrEmpty(beforeNoticeFile) ? beforeNoticeJson : File.ReadAllText(beforeNoticeFile);
                     break;
                 case "/Source/index/type/702":
                     answer = _bindState(form);

@@ -1,4 +1,4 @@
-// Stand-in only (not Unity API): the active UI shown as text, and clicks/typing by path, for the host and tests.
+// Stand-in only (not Unity API): the active UI (and the last OnGUI pass, under gui/) shown as text, and clicks/typing by path, for the host and tests.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -12,11 +12,18 @@ namespace UnityEngine.UI
         {
             StringBuilder sb = new StringBuilder();
             foreach (Transform root in roots()) render(root, root.name, sb);
+            foreach (KeyValuePair<string, string> kv in GUI.lastPass)
+            {
+                if (kv.Key == "button") sb.Append("gui/").Append(oneLine(kv.Value)).Append(" [button]\n");
+                else if (kv.Key == "input") sb.Append("gui [input]: ").Append(oneLine(kv.Value)).Append('\n');
+                else if (kv.Value.Trim().Length > 0) sb.Append("gui: ").Append(oneLine(kv.Value)).Append('\n');
+            }
             return sb.ToString();
         }
 
         public static bool Click(string path)
         {
+            if (path != null && path.StartsWith("gui/")) return GUI.click(path.Substring(4));
             Component target = find(path, c => (c is Button || c is Toggle) && ((Selectable)c).IsInteractable());
             GameObject go = target != null ? target.gameObject : null;
             if (go == null)

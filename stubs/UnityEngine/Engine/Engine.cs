@@ -95,6 +95,16 @@ namespace UnityEngine
             {
                 if (mb._m_on && mb._m_started && !mb._m_destroyed) call(mb, "LateUpdate");
             }
+            // A waiting click is one more event: its pass, then the repaint pass, as the engine's OnGUI calls go.
+            for (int pass = GUI.clickWaiting ? 2 : 1; pass > 0; pass--)
+            {
+                GUI.beginPass();
+                foreach (MonoBehaviour mb in behaviours())
+                {
+                    if (mb._m_on && mb._m_started && !mb._m_destroyed) call(mb, "OnGUI");
+                }
+                GUI.endPass();
+            }
             runCoroutines(true);
             endOfFrame();
         }
@@ -109,6 +119,12 @@ namespace UnityEngine
         public static Component AddSceneComponent(GameObject _go, Type _type)
         {
             return addComponent(_go, _type, c => Blank.fillScene(c, _go));
+        }
+
+        // A prefab as a scene file references it: an asset, not in the scene, whose copies Instantiate makes.
+        public static GameObject NewPrefab(string _name)
+        {
+            return new GameObject(_name, true, false);
         }
 
         public static void Reset()
@@ -132,6 +148,7 @@ namespace UnityEngine
             Resources.reset();
             PlayerPrefs.reload();
             SceneManagement.SceneManager.reset();
+            GUI.reset();
         }
 
         public static void RunInitializeOnLoadMethods(Assembly _asm)

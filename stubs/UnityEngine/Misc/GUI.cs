@@ -1,4 +1,6 @@
-// Stand-in for UnityEngine's immediate-mode GUI: nothing is drawn, no control is pressed (the engine is not rebuilt; see README).
+// Stand-in for UnityEngine's immediate-mode GUI: each OnGUI pass records its labels, fields and buttons for the text screen; a button clicked by its label returns true in the next pass (the engine is not rebuilt; see README).
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class GUIStyleState
@@ -80,16 +82,73 @@ namespace UnityEngine
         public static int depth { get; set; }
         public static bool changed { get; set; }
 
-        public static void Label(Rect _position, string _text) { }
-        public static void Label(Rect _position, string _text, GUIStyle _style) { }
-        public static void Box(Rect _position, string _text) { }
-        public static void Box(Rect _position, string _text, GUIStyle _style) { }
-        public static bool Button(Rect _position, string _text) { return false; }
-        public static bool Button(Rect _position, string _text, GUIStyle _style) { return false; }
-        public static string TextField(Rect _position, string _text) { return _text; }
-        public static string TextField(Rect _position, string _text, GUIStyle _style) { return _text; }
-        public static bool Toggle(Rect _position, bool _value, string _text) { return _value; }
+        public static void Label(Rect _position, string _text) { drawn("label", _text); }
+        public static void Label(Rect _position, string _text, GUIStyle _style) { drawn("label", _text); }
+        public static void Box(Rect _position, string _text) { drawn("label", _text); }
+        public static void Box(Rect _position, string _text, GUIStyle _style) { drawn("label", _text); }
+        public static bool Button(Rect _position, string _text) { return pressed(_text); }
+        public static bool Button(Rect _position, string _text, GUIStyle _style) { return pressed(_text); }
+        public static string TextField(Rect _position, string _text) { drawn("input", _text); return _text; }
+        public static string TextField(Rect _position, string _text, GUIStyle _style) { drawn("input", _text); return _text; }
+        public static bool Toggle(Rect _position, bool _value, string _text) { return pressed(_text) ? !_value : _value; }
         public static void DrawTexture(Rect _position, Texture _image) { }
+
+        // ---- stand-in only: the pass the engine runs each frame, what it drew, and a click waiting for the next pass ----
+        static List<KeyValuePair<string, string>> _g_pass = new List<KeyValuePair<string, string>>();
+        static List<KeyValuePair<string, string>> _g_last = new List<KeyValuePair<string, string>>();
+        static string _g_click;
+
+        internal static void drawn(string _kind, string _text)
+        {
+            _g_pass.Add(new KeyValuePair<string, string>(_kind, _text ?? ""));
+        }
+
+        internal static bool pressed(string _text)
+        {
+            drawn("button", _text);
+            if (_g_click == null || _g_click != (_text ?? "")) return false;
+            _g_click = null;
+            return true;
+        }
+
+        internal static void beginPass()
+        {
+            _g_pass = new List<KeyValuePair<string, string>>();
+        }
+
+        internal static void endPass()
+        {
+            _g_last = _g_pass;
+            _g_click = null;
+        }
+
+        internal static bool clickWaiting
+        {
+            get { return _g_click != null; }
+        }
+
+        internal static List<KeyValuePair<string, string>> lastPass
+        {
+            get { return _g_last; }
+        }
+
+        internal static bool click(string _label)
+        {
+            foreach (KeyValuePair<string, string> kv in _g_last)
+            {
+                if (kv.Key != "button" || kv.Value != _label) continue;
+                _g_click = _label;
+                return true;
+            }
+            return false;
+        }
+
+        internal static void reset()
+        {
+            _g_pass = new List<KeyValuePair<string, string>>();
+            _g_last = _g_pass;
+            _g_click = null;
+        }
     }
 
     public static class GUILayout
@@ -112,15 +171,15 @@ namespace UnityEngine
         public static void EndScrollView() { }
         public static void Space(float _pixels) { }
         public static void FlexibleSpace() { }
-        public static void Label(string _text, params GUILayoutOption[] _options) { }
-        public static void Label(string _text, GUIStyle _style, params GUILayoutOption[] _options) { }
-        public static void Box(string _text, params GUILayoutOption[] _options) { }
-        public static bool Button(string _text, params GUILayoutOption[] _options) { return false; }
-        public static bool Button(string _text, GUIStyle _style, params GUILayoutOption[] _options) { return false; }
-        public static string TextField(string _text, params GUILayoutOption[] _options) { return _text; }
-        public static string TextField(string _text, GUIStyle _style, params GUILayoutOption[] _options) { return _text; }
-        public static string TextArea(string _text, params GUILayoutOption[] _options) { return _text; }
-        public static bool Toggle(bool _value, string _text, params GUILayoutOption[] _options) { return _value; }
+        public static void Label(string _text, params GUILayoutOption[] _options) { GUI.drawn("label", _text); }
+        public static void Label(string _text, GUIStyle _style, params GUILayoutOption[] _options) { GUI.drawn("label", _text); }
+        public static void Box(string _text, params GUILayoutOption[] _options) { GUI.drawn("label", _text); }
+        public static bool Button(string _text, params GUILayoutOption[] _options) { return GUI.pressed(_text); }
+        public static bool Button(string _text, GUIStyle _style, params GUILayoutOption[] _options) { return GUI.pressed(_text); }
+        public static string TextField(string _text, params GUILayoutOption[] _options) { GUI.drawn("input", _text); return _text; }
+        public static string TextField(string _text, GUIStyle _style, params GUILayoutOption[] _options) { GUI.drawn("input", _text); return _text; }
+        public static string TextArea(string _text, params GUILayoutOption[] _options) { GUI.drawn("input", _text); return _text; }
+        public static bool Toggle(bool _value, string _text, params GUILayoutOption[] _options) { return GUI.pressed(_text) ? !_value : _value; }
     }
 
     public enum FontStyle
