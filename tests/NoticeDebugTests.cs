@@ -107,7 +107,7 @@ namespace Tests
             Assert.Contains(NOTICE + "txtSubject: Update 1.1", screen);
             Assert.Contains(NOTICE + "txtContent: New heroes. | Thanks!", screen);
             Engine.Run(2f);
-            Assert.Null(WCGGSClientListener.instance);
+            Assert.False(_inGame());
             Assert.Empty(_m_login.log);
 
             Assert.True(TextScreen.Click(NOTICE + "btnClose"));
