@@ -26,6 +26,18 @@ namespace SLGBattle
                     Type type = _info.Type;
                     _info.CreateObject = () => RuntimeHelpers.GetUninitializedObject(type);
                 }
+                if (_info.Kind == JsonTypeInfoKind.Object)
+                {
+                    // Computed values (a vector's normalized, magnitude) are left out: only what can be set back.
+                    for (int i = _info.Properties.Count - 1; i >= 0; i--)
+                    {
+                        System.Reflection.PropertyInfo prop = _info.Properties[i].AttributeProvider as System.Reflection.PropertyInfo;
+                        if (null != prop && !prop.CanWrite)
+                        {
+                            _info.Properties.RemoveAt(i);
+                        }
+                    }
+                }
             });
             _m_options = new JsonSerializerOptions { IncludeFields = true, TypeInfoResolver = resolver };
             _m_options.Converters.Add(new FPConverter());

@@ -4,8 +4,9 @@ namespace SLGGame
 {
 	public partial class GUIWndBattleDetailPlayInfo
 	{
-		private List<GUIWndRecordHeroItem> _m_recordHeroItemList;
-		private List<WCGGuiWndSprite> _m_HaloList;
+		// Made before the base constructor runs _onWndInitDone (the constructor's own lists come after it).
+		private List<GUIWndRecordHeroItem> _m_recordHeroItemList = new List<GUIWndRecordHeroItem>();
+		private List<WCGGuiWndSprite> _m_HaloList = new List<WCGGuiWndSprite>();
 		private WCGGuiWndSprite _m_wSpecIcon;
 		private WCGGuiWndSprite _m_skillIcon1;
 		private WCGGuiWndSprite _m_skillIcon2;

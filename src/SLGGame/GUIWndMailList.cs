@@ -32,6 +32,8 @@ namespace SLGGame
         {
             ALUGUICommon.combineBtnClick(wnd.btnClose, OnClickClose);
             ALUGUICommon.setGameObjEnable(wnd.itemTemplate, false);
+            // A new copy of the window (after a stage let the old one go) makes its own lines.
+            _m_lItems.Clear();
         }
 
         protected override void _onShowWnd()
@@ -95,7 +97,7 @@ namespace SLGGame
         {
             if (_index < _m_lMails.Count)
             {
-                SLGBasicUIWnd<GUIWndMailBattleRecord, GUIMonoMailBattleRecord>.instance.OpenWnd(_m_lMails[_index]);
+                SLGBasicUIWnd<GUIWndMailBattleRecord, GUIMonoMailBattleRecord>.instance.GetRecordInfoOpenWnd(_m_lMails[_index]);
             }
         }
 
@@ -125,7 +127,7 @@ namespace SLGGame
             {
                 return;
             }
-            SLGBasicUIWnd<GUIWndMailBattleRecord, GUIMonoMailBattleRecord>.instance.OpenWnd(_m_lMails[GetMailIndex(_info) + (_next ? 1 : -1)]);
+            SLGBasicUIWnd<GUIWndMailBattleRecord, GUIMonoMailBattleRecord>.instance.GetRecordInfoOpenWnd(_m_lMails[GetMailIndex(_info) + (_next ? 1 : -1)]);
         }
 
         private void OnClickClose(GameObject _go)

@@ -32,10 +32,17 @@ namespace SLGGame
 		public List<SLGBattle.TeamServerData> spyTeamServerData = new List<SLGBattle.TeamServerData>();
 		/// <summary>The report row of a battle or spy mail: its kind and background image.</summary>
 		public BattleReport battleReport;
+		/// <summary>Whether the server's details (011_003) came.</summary>
+		public bool hasDetails;
 
-		/// <summary>Hands the mail with its details (report, records and teams as held) to _callBack.</summary>
+		/// <summary>Hands the mail with its details to _callBack: at once when held, else when the server's answer comes.</summary>
 		public void GetMailDetails(Action<MailInfo> _callBack)
 		{
+			if (!hasDetails)
+			{
+				Singleton<MailMgr>.instance.RequestMailDetails(this, _callBack);
+				return;
+			}
 			if (null != _callBack)
 			{
 				_callBack(this);

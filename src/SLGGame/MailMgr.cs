@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SLGBattle;
+using GC2GS.p011_MailOp;
 using GC2GS.p100_NoticeOp;
 using SLGGame.RefData;
 
@@ -68,9 +69,20 @@ namespace SLGGame
             get { return _m_unreadSet.Count; }
         }
 
-        /// <summary>A new mail arrived; it counts as unread.</summary>
+        /// <summary>Mails whose details were asked for (011_003), with who waits for them.</summary>
+        private Dictionary<long, Action<MailInfo>> _m_detailsWaiting = new Dictionary<long, Action<MailInfo>>();
+
+        /// <summary>A new mail arrived; it counts as unread. Its type is the row of its report (BattleReport).</summary>
         public void Recv_100_017_MailNotice(GC2GS_100_017_MailNotice _msg)
         {
+            if (!mailInfoDic.ContainsKey(_msg.getMailId()))
+            {
+                MailInfo info = new MailInfo();
+                info.sId = _msg.getMailId();
+                info.sTime = DateTime.Now;
+                info.battleReport = BattleReportTable.BattleReportsByKey(_msg.getMailType());
+                mailInfoDic[info.sId] = info;
+            }
             _m_unreadSet.Add(_msg.getMailId());
             SlgMsgSend.SendMsg(SlgMsgType.ON_ADD_MAIL, _msg.getMailId());
             SlgMsgSend.SendMsg(SlgMsgType.UPDATE_MAIL_UNREADNUM, unReadNum);
@@ -79,10 +91,56 @@ namespace SLGGame
         /// <summary>A mail changed state: 0 is unread, any other state is read.</summary>
         public void Recv_100_042_MailUpdateNoticeRes(GC2GS_100_042_MailUpdateNoticeRes _msg)
         {
+            MailInfo info;
+            if (mailInfoDic.TryGetValue(_msg.getMailId(), out info))
+            {
+                info.isRead = _msg.getState() != 0;
+            }
             bool changed = _msg.getState() == 0 ? _m_unreadSet.Add(_msg.getMailId()) : _m_unreadSet.Remove(_msg.getMailId());
             if (changed)
             {
                 SlgMsgSend.SendMsg(SlgMsgType.UPDATE_MAIL_UNREADNUM, unReadNum);
+            }
+        }
+
+        /// <summary>Asks the server for the mail's details (ReadMail); _callBack gets the mail once they come.</summary>
+        public void RequestMailDetails(MailInfo _info, Action<MailInfo> _callBack)
+        {
+            _m_detailsWaiting[_info.sId] = _callBack;
+            WCGGSClientListener.instance.sendMesByLog(GCWriter_011_003_ReadMail.make_011_003_ReadMail(_info.sId));
+        }
+
+        /// <summary>The details of a read mail: text, place, and the battle record kept for its replay.</summary>
+        public void Recv_011_003_ReadMailRes(GC2GS_011_003_ReadMailRes _msg)
+        {
+            MailInfo info;
+            if (!mailInfoDic.TryGetValue(_msg.getMailId(), out info))
+            {
+                return;
+            }
+            info.subTitle = _msg.getTitle();
+            info.content = System.Text.Encoding.UTF8.GetString(_msg.getContent());
+            info.sTime = DateTimeOffset.FromUnixTimeSeconds(_msg.getSendTime()).LocalDateTime;
+            info.coordinate = new UnityEngine.Vector2(_msg.getX(), _msg.getY());
+            info.monsterID = _msg.getMonsterId();
+            info.detailsID = _msg.getDetailsId();
+            info.hasDetails = true;
+            if (_msg.getBattleRecord().Length > 0)
+            {
+                BattleRecord record = SLGBattle.Services.JsonService.FromJson<BattleRecord>(System.Text.Encoding.UTF8.GetString(_msg.getBattleRecord()));
+                if (null != record)
+                {
+                    battleRecordDic[info.detailsID] = record;
+                }
+            }
+            Action<MailInfo> callBack;
+            if (_m_detailsWaiting.TryGetValue(info.sId, out callBack))
+            {
+                _m_detailsWaiting.Remove(info.sId);
+                if (null != callBack)
+                {
+                    callBack(info);
+                }
             }
         }
     }

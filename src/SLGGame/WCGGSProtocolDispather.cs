@@ -14,6 +14,7 @@ namespace SLGGame
             _regWorldCityOp();
             _regOtherOp();
             _regGuildOp();
+            _regMailOp();
             _regGarrisonTeamOp();
             _regMainCityOp();
             _regTaskOp();
@@ -26,6 +27,7 @@ namespace SLGGame
         partial void _regWorldCityOp();
         partial void _regOtherOp();
         partial void _regGuildOp();
+        partial void _regMailOp();
         partial void _regGarrisonTeamOp();
         partial void _regMainCityOp();
         partial void _regTaskOp();

@@ -41,6 +41,20 @@ namespace Servers
             /// <summary>March speed in the server's units (thousandths of a tile a second).</summary>
             public int marchSpeed = 500;
             public int huntTokens = 5;
+            public readonly List<Mail> mails = new List<Mail>();
+        }
+
+        /// <summary>
+        /// A mail: its type (the report's row), text (UTF-8), place, the monster fought (-1 a player), and the
+        /// battle record's raw string (UTF-8 bytes) under its details id.
+        /// </summary>
+        public class Mail
+        {
+            public long id, detailsId, sendTime;
+            public int type, x, y, monsterId = -1;
+            public string title;
+            public byte[] content = new byte[0], battleRecord = new byte[0];
+            public bool read, collected;
         }
 
         /// <summary>A monster on the world map.</summary>
@@ -76,6 +90,14 @@ namespace Servers
             public Pack putInt(int _v) { return put(4, b => BinaryPrimitives.WriteInt32BigEndian(b, _v)); }
             public Pack putLong(long _v) { return put(8, b => BinaryPrimitives.WriteInt64BigEndian(b, _v)); }
             public Pack putFloat(float _v) { return put(4, b => BinaryPrimitives.WriteSingleBigEndian(b, _v)); }
+
+            public Pack putBytes(byte[] _v)
+            {
+                _v = _v ?? new byte[0];
+                putInt(_v.Length);
+                _m_ms.Write(_v, 0, _v.Length);
+                return this;
+            }
 
             public Pack putString(string _v)
             {
@@ -232,6 +254,21 @@ namespace Servers
                 if (!_m_sessions.TryGetValue(_uid, out s)) return false;
             }
             return _send(s, _main, _sub, _fields);
+        }
+
+        static long _g_nextMailId = 1000;
+
+        /// <summary>Puts a mail in the player's box (a new id) and tells the player if online (100_017); returns the mail.</summary>
+        public Mail sendMail(long _uid, Mail _mail)
+        {
+            Player p = player(_uid);
+            lock (_m_lock)
+            {
+                _mail.id = ++_g_nextMailId;
+                p.mails.Add(_mail);
+            }
+            push(_uid, 100, 17, new Pack().putLong(_mail.id).putInt(_mail.type));
+            return _mail;
         }
 
         public bool pushMarquee(long _uid, int _type, string _content, params string[] _args)
@@ -466,6 +503,34 @@ namespace Servers
                 case 7005:
                     _send(_s, 7, 5, new Pack().putInt(_r.getInt()).putInt(0).putInt(0));
                     break;
+                case 11003:
+                {
+                    // A mail read: it turns read (100_042 state 1) and its details go back (011_003).
+                    long id = _r.getLong();
+                    Mail m;
+                    lock (_m_lock) m = p.mails.FirstOrDefault(x => x.id == id);
+                    if (null == m) break;
+                    if (!m.read)
+                    {
+                        m.read = true;
+                        _send(_s, 100, 42, new Pack().putLong(m.id).putInt(1));
+                    }
+                    _send(_s, 11, 3, new Pack().putLong(m.id).putString(m.title).putBytes(m.content).putLong(m.sendTime).putInt(m.x).putInt(m.y)
+                        .putInt(m.monsterId).putLong(m.detailsId).putBytes(m.battleRecord));
+                    break;
+                }
+                case 11004:
+                {
+                    long id = _r.getLong();
+                    lock (_m_lock) p.mails.RemoveAll(x => x.id == id);
+                    break;
+                }
+                case 11005:
+                {
+                    long id = _r.getLong();
+                    lock (_m_lock) foreach (Mail m in p.mails) if (m.id == id) m.collected = true;
+                    break;
+                }
                 case 24002:
                 {
                     int taskId = _r.getInt();
