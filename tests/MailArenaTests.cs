@@ -107,14 +107,13 @@ namespace Tests
                 sendTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), detailsId = _detailsId, battleRecord = _record };
         }
 
-        /// <summary>The HUD's mail button, then the mail list's line of the mail (the newest is first).</summary>
+        /// <summary>The HUD's mail button, then the mail's line in the mail list.</summary>
         static void _openFromHud(long _mailId)
         {
             Assert.True(TextScreen.Click("Win_Main/btnMail"));
             Assert.True(_runUntil(() => GUIWndMailList.instance.isShow));
-            Assert.Equal(0, GUIWndMailList.instance.GetMailIndex(Singleton<MailMgr>.instance.mailInfoDic[_mailId]));
-            string line = TextScreen.Render().Split('\n').First(l => l.Contains("btnOpen")).Trim();
-            Assert.True(TextScreen.Click(line.Substring(0, line.LastIndexOf(" ["))));
+            int index = GUIWndMailList.instance.GetMailIndex(Singleton<MailMgr>.instance.mailInfoDic[_mailId]);
+            Assert.True(TextScreen.Click("Win_MailList/itemTemplate" + index + "/btnOpen"));
         }
 
         // Jobs 19 and 14: the mailed report opens from the HUD through the list (ReadMail brings its details and

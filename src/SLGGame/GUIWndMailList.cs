@@ -78,6 +78,7 @@ namespace SLGGame
                 if (i >= _m_lItems.Count)
                 {
                     GUIMonoMailListItem item = Object.Instantiate(wnd.itemTemplate, wnd.itemTemplate.transform.parent);
+                    item.name = wnd.itemTemplate.name + i;
                     int index = i;
                     ALUGUICommon.combineBtnClick(item.btnOpen, (GameObject _go) => OnClickMail(index));
                     _m_lItems.Add(item);
