@@ -32,6 +32,8 @@ namespace SLGGame
         {
             ALUGUICommon.combineBtnClick(wnd.btnClose, OnClickClose);
             ALUGUICommon.setGameObjEnable(wnd.itemTemplate, false);
+            // A new copy of the window (after a stage let the old one go) makes its own lines.
+            _m_lItems.Clear();
         }
 
         protected override void _onShowWnd()
@@ -76,6 +78,7 @@ namespace SLGGame
                 if (i >= _m_lItems.Count)
                 {
                     GUIMonoMailListItem item = Object.Instantiate(wnd.itemTemplate, wnd.itemTemplate.transform.parent);
+                    item.name = wnd.itemTemplate.name + i;
                     int index = i;
                     ALUGUICommon.combineBtnClick(item.btnOpen, (GameObject _go) => OnClickMail(index));
                     _m_lItems.Add(item);
@@ -95,7 +98,7 @@ namespace SLGGame
         {
             if (_index < _m_lMails.Count)
             {
-                SLGBasicUIWnd<GUIWndMailBattleRecord, GUIMonoMailBattleRecord>.instance.OpenWnd(_m_lMails[_index]);
+                SLGBasicUIWnd<GUIWndMailBattleRecord, GUIMonoMailBattleRecord>.instance.GetRecordInfoOpenWnd(_m_lMails[_index]);
             }
         }
 
@@ -125,7 +128,7 @@ namespace SLGGame
             {
                 return;
             }
-            SLGBasicUIWnd<GUIWndMailBattleRecord, GUIMonoMailBattleRecord>.instance.OpenWnd(_m_lMails[GetMailIndex(_info) + (_next ? 1 : -1)]);
+            SLGBasicUIWnd<GUIWndMailBattleRecord, GUIMonoMailBattleRecord>.instance.GetRecordInfoOpenWnd(_m_lMails[GetMailIndex(_info) + (_next ? 1 : -1)]);
         }
 
         private void OnClickClose(GameObject _go)
