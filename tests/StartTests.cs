@@ -75,7 +75,8 @@ namespace Tests
             Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.TUTORIAL, 30f), "the tutorial stage is entered");
             Assert.True(_runUntil(() => !WCGPUIAddSceneLoading.instance.isEntered, 10f), "the loading bar goes");
             Assert.Equal(100001L, Singleton<CharacterMgr>.instance.PlayerId);
-            Assert.Contains("Win_Main", TextScreen.Render());
+            // The forced tutorial's first step shows there.
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Tutorial/stepList/nextStepBtn"), 10f), "the tutorial's step");
             Assert.Empty(Engine.Exceptions);
         }
     }

@@ -3,7 +3,7 @@ namespace SLGGame
     /// <summary>
     /// What a tutorial shows: the prefab that carries its steps, and for a step that leads on,
     /// the UI path to point at and the effect a click on it runs. Read from
-    /// "&lt;tutorial_info&gt;&lt;asset_path&gt;..&lt;/asset_path&gt;&lt;asset_name&gt;..&lt;/asset_name&gt;&lt;/tutorial_info&gt;";
+    /// "&lt;tutorial_info&gt;&lt;asset_path&gt;..&lt;/asset_path&gt;&lt;asset_name&gt;..&lt;/asset_name&gt;&lt;click_event&gt;..&lt;/click_event&gt;&lt;/tutorial_info&gt;";
     /// an empty info uses the common tutorial window.
     /// </summary>
     public class WCGBattleTutorialLevelInfo
@@ -31,7 +31,8 @@ namespace SLGGame
                 info.assetName = name;
             }
             info.detailPath = _detailPath ?? string.Empty;
-            info.clickEvent = _clickEvent ?? string.Empty;
+            // A tutorial row (no edge) may name its step's click effects itself.
+            info.clickEvent = string.IsNullOrEmpty(_clickEvent) ? WCGTutorialConditionGroupObj.readTag(body, "click_event") ?? string.Empty : _clickEvent;
             return info;
         }
     }

@@ -6,7 +6,8 @@ namespace SLGGame
     [Serializable]
     public class WCGGGUIMonoTutorialStepDealCondFunc
     {
-        public string tutorialCondition = string.Empty;
+        /// <summary>An entry that names no condition (a blank prefab's) never takes the click.</summary>
+        public string tutorialCondition = "FALSE";
         public string tutorialDealFunc = string.Empty;
     }
 }

@@ -1,0 +1,109 @@
+using System;
+using GarvaFen;
+using SLGGame;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Tests
+{
+    /// <summary>
+    /// Job 22: a new player (no guide info on the game server) is sent to the tutorial stage as the 001_011
+    /// reply does; the forced tutorials there are clicked through as the screen shows them (the step, the novice
+    /// guide dialogue, the last step), their progress reaches the server (001_009), and the tutorial's end
+    /// enters the main stage. The start runs once a process (StartTests), so this logs in to the game server
+    /// stand-in as WorldTests does, with a new player's id.
+    /// </summary>
+    [Collection("Engine")]
+    public class TutorialTests : IDisposable
+    {
+        const string Root = "Main Camera/uiRootRectTrans/UIRoot/NOTICE/";
+
+        public TutorialTests()
+        {
+            Engine.Reset();
+            typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            Engine.RunInitializeOnLoadMethods(typeof(TutorialMgr).Assembly);
+            SLGGame.RefData.CLRefDataModule.Init(null);
+            if (null == _AALMonoMain.instance)
+            {
+                Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
+            }
+            SLGGameCommonInfo.instance.init(null);
+            Engine.Tick(0.1f);
+        }
+
+        public void Dispose()
+        {
+            Singleton<WCGOutCombatTutorialMgr>.instance.clear();
+            if (null != WCGGSClientListener.instance)
+            {
+                WCGGSClientListener.instance.logout();
+            }
+            Servers.GameServer.reset();
+            GUIWndNoviceGuideDialogue.instance.hideWnd(null);
+            _AWCGBasicUIScene.quitCurUIScene();
+            Engine.Reset();
+        }
+
+        static bool _runUntil(Func<bool> _cond, float _seconds = 10f)
+        {
+            DateTime end = DateTime.Now.AddSeconds(_seconds);
+            while (!_cond())
+            {
+                if (DateTime.Now > end) return false;
+                System.Threading.Thread.Sleep(5);
+                Engine.Tick(1f / 30f);
+            }
+            return true;
+        }
+
+        static bool _click(string _path)
+        {
+            bool shown = _runUntil(() => TextScreen.Render().Contains(Root + _path));
+            return shown && TextScreen.Click(Root + _path);
+        }
+
+        [Fact]
+        public void NewPlayerClicksThroughTheForcedTutorialToTheMainStage()
+        {
+            Servers.GameServer.reset();
+            Servers.GameServer server = Servers.GameServer.instance;
+            server.start();
+            WCGGSClientListener.onLocalResLoadOver();
+            WCGGSClientListener.login(server.host, server.port, 72001, server.issueCheckCode(72001));
+            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && ALGameStageCore.instance.curGameStage is WCGPStageLogin));
+            // As the guide info reply (001_011) does for a new player (no guide info): the tutorial stage.
+            Singleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
+            Singleton<WCGOutCombatTutorialMgr>.instance.init();
+            Singleton<TutorialMgr>.instance.InitRefData();
+            Singleton<TutorialMgr>.instance.SetTutorialInfo(string.Empty);
+            Singleton<TutorialMgr>.instance.tutorialToggle = true;
+            Singleton<TutorialMapMgr>.instance.isBattle = !Singleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(DmConstant.Head_Tutorial_Id);
+            GStageTutorial.instance.enterStage();
+            Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.TUTORIAL), "the tutorial stage");
+            // The head tutorial (10) besieges the city on the tutorial map.
+            Assert.True(Singleton<TutorialMapMgr>.instance.isBattle);
+
+            // Its step opens the novice guide dialogue; the next forced step waits hidden behind it.
+            Assert.True(_click("Win_Tutorial/stepList/nextStepBtn"));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("txtMySelfDialogue: My lord, welcome to your new city!")));
+            Assert.True(_runUntil(() => server.requests.Contains("1_9")), "progress sent");
+            Assert.True(Singleton<TutorialMgr>.instance.GetTutorialInfo(10));
+            Assert.DoesNotContain("Win_Tutorial", TextScreen.Render());
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.True(TextScreen.Click(Root + "Win_NoviceGuideDialogue/btnContinue"));
+                Engine.Run(0.2f);
+            }
+            Assert.DoesNotContain("Win_NoviceGuideDialogue", TextScreen.Render());
+
+            // The last forced step ends the tutorial: the loading scene, the player info (001_018), the main stage.
+            Assert.True(_click("Win_Tutorial/stepList/nextStepBtn"));
+            Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.MAIN), "the main stage");
+            Assert.True(Singleton<TutorialMgr>.instance.GetTutorialInfo(30));
+            Assert.True(_runUntil(() => !WCGGUISceneLoading.instance.isEntered), "the loading scene goes");
+            Assert.True(GUIWndMain.instance.isShow);
+            Assert.Empty(Engine.Exceptions);
+        }
+    }
+}
