@@ -15,6 +15,8 @@ namespace Host
         public static int Main(string[] _args)
         {
             Assembly game = Assembly.Load("Game");
+            // Frames run in real time, as on a device: the servers and the client's timeouts count the same seconds.
+            Engine.Paced = true;
             Engine.RunInitializeOnLoadMethods(game);
             StandIns.start(Array.IndexOf(_args, "--php-down") >= 0);
             int notices = Array.IndexOf(_args, "--notices");

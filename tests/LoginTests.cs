@@ -49,6 +49,8 @@ namespace Tests
 
         public void Dispose()
         {
+            // The stage the login led to finishes entering before the game is left, as it does before a player acts.
+            _runUntil(() => null == GarvaFen.ALGameStageCore.instance.curGameStage || GarvaFen.ALGameStageCore.instance.curGameStage.isInited, 10f);
             WCGSingleton<WCGSDKDataMgr>.instance.deviceOSTye = EWCGDeviceOSType.Android;
             if (null != WCGLSClientListener.instance) WCGLSClientListener.instance.logout();
             if (null != WCGGSClientListener.instance) WCGGSClientListener.instance.logout();

@@ -47,6 +47,8 @@ namespace Tests
 
         public void Dispose()
         {
+            // The stage the login led to finishes entering before the game is left, as it does before a player acts.
+            _runUntil(() => null == GarvaFen.ALGameStageCore.instance.curGameStage || GarvaFen.ALGameStageCore.instance.curGameStage.isInited, 10f);
             ALSOGlobalSetting.Instance.isShowDebug = false;
             StandIns.php.beforeNoticeFile = null;
             if (null != WCGLSClientListener.instance) WCGLSClientListener.instance.logout();

@@ -26,6 +26,8 @@ namespace Tests
 
         public void Dispose()
         {
+            // The stage the login led to finishes entering before the game is left, as it does before a player acts.
+            _runUntil(() => null == GarvaFen.ALGameStageCore.instance.curGameStage || GarvaFen.ALGameStageCore.instance.curGameStage.isInited, 10f);
             if (null != StandIns.php) StandIns.php.Stop();
             if (null != StandIns.login) StandIns.login.Stop();
             Engine.Reset();
