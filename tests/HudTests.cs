@@ -15,22 +15,10 @@ namespace Tests
     [Collection("Engine")]
     public class HudTests : IDisposable
     {
-        static bool _g_tables;
 
         public HudTests()
         {
-            Engine.Reset();
-            typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            if (!_g_tables)
-            {
-                _g_tables = true;
-                Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);
-                CLRefDataModule.Init(null);
-            }
-            if (null == _AALMonoMain.instance)
-            {
-                Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
-            }
+            MainStage.setUp(GetType());
             SLGGameCommonInfo.instance.init(null);
             Engine.Tick(0.1f);
         }
@@ -51,28 +39,12 @@ namespace Tests
 
         static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(5);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds);
         }
 
         static Servers.GameServer _enterMainStage(long _uid)
         {
-            Servers.GameServer.reset();
-            Servers.GameServer server = Servers.GameServer.instance;
-            server.start();
-            WCGGSClientListener.onLocalResLoadOver();
-            WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
-            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && ALGameStageCore.instance.curGameStage is WCGPStageLogin));
-            Singleton<TutorialMgr>.instance.InitRefData();
-            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
-            Singleton<TutorialMgr>.instance.CompleteTutorial();
-            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
+            Servers.GameServer server = MainStage.login(_uid);
             WCGGStageMain.instance.enterStage();
             Assert.True(_runUntil(() => SLGStageType.MAIN == _NORRADORBasicGameStage.curWCGGameStageType && GUIWndMain.instance.isShow));
             Engine.Run(1f);

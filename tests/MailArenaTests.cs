@@ -17,26 +17,11 @@ namespace Tests
     [Collection("Engine")]
     public class MailArenaTests : IDisposable
     {
-        static bool _g_tables;
 
         public MailArenaTests()
         {
-            Engine.Reset();
-            typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            if (!_g_tables)
-            {
-                _g_tables = true;
-                Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);
-                CLRefDataModule.Init(null);
-            }
-            if (null == _AALMonoMain.instance)
-            {
-                Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
-            }
-            SLGGameCommonInfo.instance.init(null);
-            Engine.Tick(0.1f);
-            SLGGameCommonInfo.instance.obj.worldMapCameraSettingInfo.cameraPosition = new Vector3(0f, 0f, -10f);
-            SLGGameCommonInfo.instance.obj.worldMapCameraSettingInfo.fieldOfView = 60f;
+            MainStage.setUp(GetType());
+            MainStage.loadCommonInfo();
         }
 
         public void Dispose()
@@ -62,33 +47,13 @@ namespace Tests
 
         static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(5);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds);
         }
 
         /// <summary>As WorldTests: logged in to the game server stand-in, past the tutorials, the main stage entered.</summary>
         static Servers.GameServer _enterMainStage(long _uid)
         {
-            Servers.GameServer.reset();
-            Servers.GameServer server = Servers.GameServer.instance;
-            server.start();
-            WCGGSClientListener.onLocalResLoadOver();
-            WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
-            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && ALGameStageCore.instance.curGameStage is WCGPStageLogin));
-            Singleton<TutorialMgr>.instance.InitRefData();
-            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
-            Singleton<TutorialMgr>.instance.CompleteTutorial();
-            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
-            WCGGStageMain.instance.enterStage();
-            Engine.Run(2f);
-            Assert.True(GUIWndMain.instance.isShow);
-            return server;
+            return MainStage.enter(_uid);
         }
 
         /// <summary>A battle fought without a view, its record as the server keeps it: the raw string's bytes.</summary>

@@ -17,7 +17,6 @@ namespace Tests
     [Collection("Engine")]
     public class SdkTests : IDisposable
     {
-        static bool _g_tables;
         private readonly string _m_dir = Path.Combine(Path.GetTempPath(), "sdk-tests-" + Guid.NewGuid().ToString("N"));
         private readonly string _m_oldDir = Engine.PersistentPath;
         private readonly Servers.PhpServer _m_php = new Servers.PhpServer();
@@ -26,19 +25,8 @@ namespace Tests
 
         public SdkTests()
         {
-            Engine.Reset();
+            MainStage.setUp(GetType());
             Engine.PersistentPath = _m_dir;
-            typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            if (!_g_tables)
-            {
-                _g_tables = true;
-                Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);
-                CLRefDataModule.Init(null);
-            }
-            if (null == _AALMonoMain.instance)
-            {
-                Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
-            }
             Engine.Tick(0.1f);
             Servers.DeviceSdk.reset();
             _m_php.Start();
@@ -67,14 +55,7 @@ namespace Tests
 
         static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(5);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds);
         }
 
         /// <summary>The start's PHP config download (it brings the function switches and the goods with it).</summary>
@@ -88,20 +69,7 @@ namespace Tests
         /// <summary>As after login: logged in to the game server stand-in, the main stage entered.</summary>
         static Servers.GameServer _enterMainStage(long _uid)
         {
-            Servers.GameServer.reset();
-            Servers.GameServer server = Servers.GameServer.instance;
-            server.start();
-            WCGGSClientListener.onLocalResLoadOver();
-            WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
-            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && ALGameStageCore.instance.curGameStage is WCGPStageLogin));
-            Singleton<TutorialMgr>.instance.InitRefData();
-            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
-            Singleton<TutorialMgr>.instance.CompleteTutorial();
-            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
-            WCGGStageMain.instance.enterStage();
-            Engine.Run(2f);
-            Assert.True(GUIWndMain.instance.isShow);
-            return server;
+            return MainStage.enter(_uid);
         }
 
         /// <summary>As the SDK's init does: asks how the platform pays; the store-price walk it starts ends first.</summary>

@@ -15,28 +15,12 @@ namespace Tests
     [Collection("Engine")]
     public class WorldTests : IDisposable
     {
-        static bool _g_tables;
 
         public WorldTests()
         {
-            Engine.Reset();
-            typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            if (!_g_tables)
-            {
-                _g_tables = true;
-                Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);
-                CLRefDataModule.Init(null);
-            }
-            if (null == _AALMonoMain.instance)
-            {
-                Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
-            }
+            MainStage.setUp(GetType());
             // The common settings (cameras of the city and the map) are loaded at start by GameInitJob.
-            SLGGameCommonInfo.instance.init(null);
-            Engine.Tick(0.1f);
-            // The map camera of the settings asset: looking at the map plane from 10 units in front.
-            SLGGameCommonInfo.instance.obj.worldMapCameraSettingInfo.cameraPosition = new Vector3(0f, 0f, -10f);
-            SLGGameCommonInfo.instance.obj.worldMapCameraSettingInfo.fieldOfView = 60f;
+            MainStage.loadCommonInfo();
         }
 
         public void Dispose()
@@ -75,14 +59,6 @@ namespace Tests
         }
 
         /// <summary>Enters the main stage on the city, then goes to the world map as the main window's map button does.</summary>
-        /// <summary>A player past every tutorial, so none starts on entering.</summary>
-        static void _tutorialsDone()
-        {
-            Singleton<TutorialMgr>.instance.InitRefData();
-            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
-            Singleton<TutorialMgr>.instance.CompleteTutorial();
-        }
-
         static Servers.GameServer _enterWorldMap(long _uid)
         {
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
@@ -95,14 +71,7 @@ namespace Tests
         /// <summary>Runs frames until the condition holds (the socket threads need real time between them).</summary>
         static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(5);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds);
         }
 
         /// <summary>
@@ -111,17 +80,7 @@ namespace Tests
         /// </summary>
         static Servers.GameServer _enterMainStage(long _uid, bool _tutorialsDone)
         {
-            Servers.GameServer.reset();
-            Servers.GameServer server = Servers.GameServer.instance;
-            server.start();
-            WCGGSClientListener.onLocalResLoadOver();
-            WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
-            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && GarvaFen.ALGameStageCore.instance.curGameStage is WCGPStageLogin));
-            if (_tutorialsDone)
-            {
-                WorldTests._tutorialsDone();
-            }
-            Singleton<CharacterMgr>.instance.ReNameTimes = 1;
+            Servers.GameServer server = MainStage.login(_uid, _tutorialsDone);
             WCGGStageMain.instance.enterStage();
             Engine.Run(2f);
             Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);
