@@ -25,23 +25,7 @@ namespace Tests
 
         public LoginTests()
         {
-            Engine.Reset();
-            Engine.PersistentPath = _m_dir;
-            // A fresh popup queue, as at the program's start (a popup an earlier test left would hold back the next).
-            typeof(WCGPMesMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            // A new device: no saved token.
-            WCGLoginTokenSetting.instance.ClearSettinInfo();
-            if (null == StandIns.php)
-            {
-                Engine.RunInitializeOnLoadMethods(typeof(WCGMainCameraMono).Assembly);
-                StandIns.start(false);
-                StandIns.login.Stop();
-            }
-            StandIns.php.Start();
-            DeviceSdk.reset();
-            GameServer.reset();
-            GameServer.instance.start();
-            _startLoginServer();
+            _m_login = StartAgain.setUp(_m_dir);
             // The program's start (its first scene again after the engine's reset): it logs in as guest on its own.
             FirstScene.build(typeof(WCGMainCameraMono).Assembly);
             Assert.True(_runUntil(_inGame, 30f), "the start's login " + _state());
@@ -49,40 +33,20 @@ namespace Tests
 
         public void Dispose()
         {
-            // The stage the login led to finishes entering before the game is left, as it does before a player acts.
-            _runUntil(() => null == GarvaFen.ALGameStageCore.instance.curGameStage || GarvaFen.ALGameStageCore.instance.curGameStage.isInited, 10f);
+            StartAgain.settle();
             WCGSingleton<WCGSDKDataMgr>.instance.deviceOSTye = EWCGDeviceOSType.Android;
-            if (null != WCGLSClientListener.instance) WCGLSClientListener.instance.logout();
-            if (null != WCGGSClientListener.instance) WCGGSClientListener.instance.logout();
-            _AWCGBasicUIScene.quitCurUIScene();
-            _m_login.Stop();
-            StandIns.php.Stop();
-            GameServer.reset();
-            Engine.Reset();
-            Engine.PersistentPath = _m_oldDir;
-            try { Directory.Delete(_m_dir, true); } catch (IOException) { }
+            StartAgain.tearDown(_m_login, _m_dir, _m_oldDir);
         }
 
-        // A login server (again, as after a restart: its saves are read back) the client's settings point at.
+        // A login server again, as after a restart: its saves are read back.
         private void _startLoginServer()
         {
-            if (null != _m_login) _m_login.Stop();
-            _m_login = new LoginServer();
-            _m_login.php = StandIns.php;
-            _m_login.Start();
-            StandIns.pointSettings(StandIns.php, _m_login);
+            _m_login = StartAgain.startLoginServer(_m_login);
         }
 
         private static bool _runUntil(Func<bool> _cond, float _seconds = 10f)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(2);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds, 2);
         }
 
         // Logged in to the game server and out of the login stage (a new player's tutorial or the main stage).

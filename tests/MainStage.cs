@@ -41,13 +41,13 @@ namespace Tests
         }
 
         /// <summary>Runs frames until the condition holds (the socket threads need real time between them).</summary>
-        public static bool runUntil(Func<bool> _cond, float _seconds = 5f)
+        public static bool runUntil(Func<bool> _cond, float _seconds = 5f, int _sleepMs = 5)
         {
             DateTime end = DateTime.Now.AddSeconds(_seconds);
             while (!_cond())
             {
                 if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(5);
+                System.Threading.Thread.Sleep(_sleepMs);
                 Engine.Tick(1f / 30f);
             }
             return true;

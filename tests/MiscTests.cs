@@ -27,14 +27,7 @@ namespace Tests
 
         private static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(2);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds, 2);
         }
 
         // Job 10: the login token survives a reload of its save; a half pair is never kept.

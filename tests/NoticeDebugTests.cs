@@ -24,54 +24,20 @@ namespace Tests
 
         public NoticeDebugTests()
         {
-            Engine.Reset();
-            Engine.PersistentPath = _m_dir;
-            Directory.CreateDirectory(_m_dir);
-            typeof(WCGPMesMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            WCGLoginTokenSetting.instance.ClearSettinInfo();
-            if (null == StandIns.php)
-            {
-                Engine.RunInitializeOnLoadMethods(typeof(WCGMainCameraMono).Assembly);
-                StandIns.start(false);
-                StandIns.login.Stop();
-            }
-            StandIns.php.Start();
-            DeviceSdk.reset();
-            GameServer.reset();
-            GameServer.instance.start();
-            _m_login = new LoginServer();
-            _m_login.php = StandIns.php;
-            _m_login.Start();
-            StandIns.pointSettings(StandIns.php, _m_login);
+            _m_login = StartAgain.setUp(_m_dir);
         }
 
         public void Dispose()
         {
-            // The stage the login led to finishes entering before the game is left, as it does before a player acts.
-            _runUntil(() => null == GarvaFen.ALGameStageCore.instance.curGameStage || GarvaFen.ALGameStageCore.instance.curGameStage.isInited, 10f);
+            StartAgain.settle();
             ALSOGlobalSetting.Instance.isShowDebug = false;
             StandIns.php.beforeNoticeFile = null;
-            if (null != WCGLSClientListener.instance) WCGLSClientListener.instance.logout();
-            if (null != WCGGSClientListener.instance) WCGGSClientListener.instance.logout();
-            _AWCGBasicUIScene.quitCurUIScene();
-            _m_login.Stop();
-            StandIns.php.Stop();
-            GameServer.reset();
-            Engine.Reset();
-            Engine.PersistentPath = _m_oldDir;
-            try { Directory.Delete(_m_dir, true); } catch (IOException) { }
+            StartAgain.tearDown(_m_login, _m_dir, _m_oldDir);
         }
 
         private static bool _runUntil(Func<bool> _cond, float _seconds = 20f)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(2);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds, 2);
         }
 
         private static bool _inGame()

@@ -54,14 +54,7 @@ namespace Tests
         /// </summary>
         static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                Thread.Sleep(5);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds);
         }
 
         static GameServer _login(long _uid)

@@ -26,8 +26,7 @@ namespace Tests
 
         public void Dispose()
         {
-            // The stage the login led to finishes entering before the game is left, as it does before a player acts.
-            _runUntil(() => null == GarvaFen.ALGameStageCore.instance.curGameStage || GarvaFen.ALGameStageCore.instance.curGameStage.isInited, 10f);
+            StartAgain.settle();
             if (null != StandIns.php) StandIns.php.Stop();
             if (null != StandIns.login) StandIns.login.Stop();
             Engine.Reset();
@@ -38,14 +37,7 @@ namespace Tests
         // Frames until the condition holds (the stand-ins answer on their own threads).
         private static bool _runUntil(Func<bool> _cond, float _seconds)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(2);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds, 2);
         }
 
         private static void _start(bool _phpDown)

@@ -47,14 +47,7 @@ namespace Tests
 
         static bool _runUntil(Func<bool> _cond, float _seconds = 10f)
         {
-            DateTime end = DateTime.Now.AddSeconds(_seconds);
-            while (!_cond())
-            {
-                if (DateTime.Now > end) return false;
-                System.Threading.Thread.Sleep(5);
-                Engine.Tick(1f / 30f);
-            }
-            return true;
+            return MainStage.runUntil(_cond, _seconds);
         }
 
         static bool _click(string _path)
