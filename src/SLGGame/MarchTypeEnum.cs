@@ -41,6 +41,8 @@ public enum MarchTypeEnum
     // 其他类型部队，去世界城市访问
     VisitCity,
 
+    GarrisonAttract,
+
     Gather = Collection,
 }
 }

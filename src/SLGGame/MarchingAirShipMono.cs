@@ -27,7 +27,7 @@ namespace SLGGame
                 bool isVisible = true;
                 // _pathInfo and its MarchPathInfo are read only when a flag exists, and must not
                 // be null then.
-                if (_pathInfo.MarchPathInfo.marchType == (int)MarchType.GarrisonAttract)
+                if (_pathInfo.MarchPathInfo.marchType == (int)MarchTypeEnum.GarrisonAttract)
                 {
                     // A garrison march shows its flag only while resting; every other march type
                     // always shows it.
