@@ -1,7 +1,8 @@
 // The host plays the engine's part: it builds the first scene, starts the server stand-ins, runs frames,
 // prints the screen as text and takes typed commands (wait SECONDS, screen, click PATH, type PATH TEXT, quit,
 // php stop, php start). With --php-down the PHP stand-in starts stopped; --debug turns the build's debug setting on
-// (the debug overlay); --notices FILE has the PHP stand-in serve the pre-login notices of that JSON file.
+// (the debug overlay); --notices FILE has the PHP stand-in serve the pre-login notices of that JSON file;
+// --php-data FILE gives the PHP and store stand-ins the operator's data (in the form of stubs/Servers/PhpServer.json).
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -21,6 +22,8 @@ namespace Host
             StandIns.start(Array.IndexOf(_args, "--php-down") >= 0);
             int notices = Array.IndexOf(_args, "--notices");
             if (notices >= 0 && notices + 1 < _args.Length) StandIns.php.beforeNoticeFile = System.IO.Path.GetFullPath(_args[notices + 1]);
+            int data = Array.IndexOf(_args, "--php-data");
+            if (data >= 0 && data + 1 < _args.Length) Servers.PhpServer.dataFile = System.IO.Path.GetFullPath(_args[data + 1]);
             if (Array.IndexOf(_args, "--debug") >= 0) GarvaFen.ALSOGlobalSetting.Instance.isShowDebug = true;
             FirstScene.build(game);
             Engine.Run(3f);

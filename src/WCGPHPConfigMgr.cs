@@ -38,7 +38,8 @@ public class WCGPHPConfigMgr : WCGSingleton<WCGPHPConfigMgr>
 
     public bool getIsOpenPHPAD()
     {
-        return _m_bIsDownloadSuc && null != _m_cLoginConfig && _m_cLoginConfig.isOpenPHPAD;
+        // Until the config arrives the tracking goes ahead, as the trackers' callers do when the switch can't be read.
+        return null == _m_cLoginConfig || _m_cLoginConfig.isOpenPHPAD;
     }
 
     /// <summary>

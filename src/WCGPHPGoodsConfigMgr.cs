@@ -502,6 +502,7 @@ public class WCGPHPGoodsConfigMgr : WCGSingleton<WCGPHPGoodsConfigMgr>
 				// A non-numeric gemCount becomes 0 instead of failing the product.
 				int.TryParse(_gameGoodsInfoJsonData["gemCount"].ToString(), out gem_count);
 				wCGPHPGameGoodsInfoConfig.gem_count = gem_count;
+				wCGPHPGameGoodsInfoConfig.goods_num = gem_count;
 			}
 			else
 			{

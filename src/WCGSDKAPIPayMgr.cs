@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Buying through the SDK (protocol 003): game order id when the SDK asks for one, then the
-/// platform payment, then the SDK's payment check.
+/// platform payment, then the SDK's payment check (whatever the payment answered).
 /// </summary>
 public class WCGSDKAPIPayMgr : WCGSingleton<WCGSDKAPIPayMgr>
 {
@@ -67,10 +67,7 @@ public class WCGSDKAPIPayMgr : WCGSingleton<WCGSDKAPIPayMgr>
         WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.reqBuyGoods(_payInfo, _gameOrderId, _money, _payInfo.currency, _sdkProductId, _gameProductId, _gameProductName, _sdkValue,
             delegate (bool _isSuc)
             {
-                if (_isSuc)
-                {
-                    WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.reqSDKCheckPay(_payInfo);
-                }
+                WCGSingleton<WCGSDKMainId003ProtocolMgr>.instance.reqSDKCheckPay(_payInfo);
                 if (null != _callback)
                 {
                     _callback(_isSuc);

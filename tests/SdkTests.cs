@@ -22,6 +22,7 @@ namespace Tests
         private readonly Servers.PhpServer _m_php = new Servers.PhpServer();
         private readonly WCGPlatLoginInfo _m_plat;
         private readonly List<string> _m_oldUrls;
+        private readonly string _m_oldData = Servers.PhpServer.dataFile;
 
         public SdkTests()
         {
@@ -47,6 +48,7 @@ namespace Tests
             _AWCGBasicUIScene.quitCurUIScene();
             _m_plat.phpUrlForLoginList = _m_oldUrls;
             _m_php.Stop();
+            Servers.PhpServer.dataFile = _m_oldData;
             Servers.DeviceSdk.reset();
             Engine.Reset();
             Engine.PersistentPath = _m_oldDir;
@@ -56,6 +58,16 @@ namespace Tests
         static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
             return MainStage.runUntil(_cond, _seconds);
+        }
+
+        /// <summary>The operator's data for the stand-ins: the shipped data with one entry replaced.</summary>
+        void _data(string _key, string _json)
+        {
+            System.Text.Json.Nodes.JsonNode data = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(_m_oldData));
+            data[_key] = System.Text.Json.Nodes.JsonNode.Parse(_json);
+            Directory.CreateDirectory(_m_dir);
+            Servers.PhpServer.dataFile = Path.Combine(_m_dir, "php.json");
+            File.WriteAllText(Servers.PhpServer.dataFile, data.ToJsonString());
         }
 
         /// <summary>The start's PHP config download (it brings the function switches and the goods with it).</summary>
@@ -87,28 +99,30 @@ namespace Tests
         const string GIFT = "Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_RechargeGift/";
         const string DETAILS = "Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_RechargeGiftBagDetails/";
 
-        // Job 8: the gift window lists the server's gift bags with the store's prices; buying one from its
-        // details asks the SDK for an order, which it refuses while unpaid: nothing is bought and the window
-        // stays. Once the store says paid, the order, the payment and its check go through and it closes.
+        // Job 8: the gift window lists the server's gift bags with the store's prices (as the operator set them);
+        // buying one from its details gets an order from the SDK, whose payment is refused while unpaid, then
+        // the payment check: nothing is bought and the window stays. Once the store says paid, the order, the
+        // payment and its check go through and it closes.
         [Fact]
         public void GiftIsNotBoughtUnpaidAndGoesThroughTheStoreWhenPaid()
         {
+            _data("storePrices", "{\"gift.first\":\"US$0.99\",\"gift.month\":\"US$3.99\",\"gift.diamond\":\"US$9.99\"}");
             _payInit();
             _downloadPhpConfig();
             _enterMainStage(300001);
             Servers.DeviceSdk sdk = Servers.DeviceSdk.instance;
             Assert.True(TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_Main/btnAddDiamond"));
-            Assert.True(_runUntil(() => TextScreen.Render().Contains(GIFT + "grid/itemTemplate1/priceTxt: US$4.99")), TextScreen.Render());
+            Assert.True(_runUntil(() => TextScreen.Render().Contains(GIFT + "grid/itemTemplate1/priceTxt: US$3.99")), TextScreen.Render());
             Assert.Contains(GIFT + "grid/itemTemplate1/nameTxt: Monthly Card", TextScreen.Render());
 
             Assert.True(TextScreen.Click(GIFT + "grid/itemTemplate1/detailsBtn"));
             Engine.Tick(0.1f);
-            Assert.Contains(DETAILS + "priceTxt: US$4.99", TextScreen.Render());
+            Assert.Contains(DETAILS + "priceTxt: US$3.99", TextScreen.Render());
             Assert.True(TextScreen.Click(DETAILS + "buyBtn"));
-            Assert.True(_runUntil(() => sdk.trackedEvents.Any(e => e.StartsWith("2003|"))), "the order is refused");
-            Engine.Run(0.5f);
+            Assert.True(_runUntil(() => sdk.trackedEvents.Any(e => e.StartsWith("2006|"))), "the payment is refused");
+            Assert.True(_runUntil(() => _sdkCalls(3, 6) == 1), "the payment check");
+            Assert.Contains(sdk.trackedEvents, e => e.StartsWith("2004|") && e.Contains("|GO"));
             Assert.Equal(1, _sdkCalls(3, 3));
-            Assert.Equal(0, _sdkCalls(3, 2));
             Assert.DoesNotContain(sdk.appsFlyerEvents, e => e.StartsWith("af_purchase"));
             Assert.True(GuiWndRechargeGiftBagDetails.instance.isShow);
 
@@ -117,8 +131,8 @@ namespace Tests
             Assert.True(_runUntil(() => !GuiWndRechargeGiftBagDetails.instance.isShow), "paid, the details close");
             Assert.Contains(sdk.trackedEvents, e => e.StartsWith("2002|") && e.Contains("|GO"));
             Assert.Contains(sdk.trackedEvents, e => e.StartsWith("2005|"));
-            Assert.Equal(1, _sdkCalls(3, 2));
-            Assert.True(_runUntil(() => _sdkCalls(3, 6) == 1), "the payment check");
+            Assert.Equal(2, _sdkCalls(3, 2));
+            Assert.True(_runUntil(() => _sdkCalls(3, 6) == 2), "the payment check");
             Assert.Contains("af_purchase af_revenue=4.99,af_currency=USD", sdk.appsFlyerEvents);
             Assert.Empty(Engine.Exceptions);
         }
@@ -128,7 +142,7 @@ namespace Tests
         [Fact]
         public void FunctionSwitchesComeWithThePhpConfig()
         {
-            _m_php.functionConfigJson = "[{\"id\":1,\"st\":0},{\"id\":2,\"st\":1},{\"id\":3,\"st\":2},{\"id\":4},{\"st\":0}]";
+            _data("functions", "[{\"id\":1,\"st\":0},{\"id\":2,\"st\":1},{\"id\":3,\"st\":2},{\"id\":4},{\"st\":0}]");
             _downloadPhpConfig();
             WCGPHPGameFunctionConfigMgr cfg = WCGSingleton<WCGPHPGameFunctionConfigMgr>.instance;
             Assert.True(cfg.isDownloadSuc);
@@ -138,18 +152,18 @@ namespace Tests
             Assert.True(cfg.isEnable((EWCGPHPGameFunctionId)4));
             Assert.True(cfg.isEnable((EWCGPHPGameFunctionId)5));
 
-            _m_php.functionConfigJson = "[{\"id\":\"x\"}]";
+            _data("functions", "[{\"id\":\"x\"}]");
             _downloadPhpConfig();
             Assert.False(cfg.isDownloadSuc);
             Assert.True(cfg.isEnable((EWCGPHPGameFunctionId)1));
         }
 
         // Job 7: the catalogue takes the store's price where the store has one, the PHP price elsewhere; a
-        // product without details fails the catalogue, which keeps what it read before it.
+        // product it can't read fails the catalogue, which keeps what it read before it.
         [Fact]
         public void GoodsTakeTheStorePricesAndABadEntryFailsTheCatalogue()
         {
-            Servers.DeviceSdk.instance.productPrices.Remove("gift.diamond");
+            _data("storePrices", "{\"gift.first\":\"US$0.99\",\"gift.month\":\"US$4.99\"}");
             _payInit();
             _downloadPhpConfig();
             WCGPHPGoodsConfigMgr goods = WCGSingleton<WCGPHPGoodsConfigMgr>.instance;
@@ -160,7 +174,7 @@ namespace Tests
             Assert.Equal(20L, goods.getGoodsInfo(2L).guildReward_list.Single().num);
 
             bool? ok = null;
-            _m_php.goodsJson = "[[{\"AppGoodID\":\"gift.first\",\"GameGoodID\":\"1\"},{\"AppGoodID\":\"gift.none\",\"GameGoodID\":\"9\"}],{\"1\":{\"Sort\":1,\"GameGoodID\":1,\"showPrice\":\"$0.99\",\"RechargePrice\":\"0.99\"}}]";
+            _data("goods", "[{\"AppGoodID\":\"gift.first\",\"Sort\":1,\"GameGoodID\":1,\"showPrice\":\"$0.99\",\"RechargePrice\":\"0.99\"},{\"AppGoodID\":\"gift.none\",\"Sort\":\"x\",\"GameGoodID\":9}]");
             goods.reqGameGoodsInfo(_r => ok = _r);
             Assert.True(_runUntil(() => ok.HasValue));
             Assert.False(ok.Value);
@@ -168,8 +182,8 @@ namespace Tests
             Assert.Null(goods.getGoodsInfo(2L));
         }
 
-        // Job 9: a login point reaches the SDK only while the PHP config's switch is on (AppsFlyer gets it
-        // anyway); main points need either log flag, detail points the detail flag; the SDK's own event
+        // Job 9: the start's points go before the PHP config arrives; then a login point reaches the SDK only
+        // while the config's switch is on (AppsFlyer gets it anyway); main points need either log flag, detail points the detail flag; the SDK's own event
         // (6/1) is tracked too; the tutorial is sent once, and the next launch sends no steps but purchases.
         [Fact]
         public void TrackingPointsFollowThePhpSwitchAndTheLogFlags()
@@ -177,13 +191,18 @@ namespace Tests
             Servers.DeviceSdk sdk = Servers.DeviceSdk.instance;
             LANRARIALoginLogPointMgr log = LANRARIALoginLogPointMgr.instance;
             Func<EWCGMechanistPHPEventIndex, bool> sent = _e => sdk.trackedEvents.Any(t => t.StartsWith((int)_e + "|"));
+            // As at the program's start: no config yet.
+            typeof(WCGSingleton<WCGPHPConfigMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMechanistPHPEventIndex.LAUNCH);
+            Engine.Run(0.2f);
+            Assert.True(sent(EWCGMechanistPHPEventIndex.LAUNCH));
             _downloadPhpConfig();
             log.addMainLog(EWCGMechanistPHPEventIndex.SDKLOGIN_BEGIN);
             Engine.Run(0.2f);
             Assert.False(sent(EWCGMechanistPHPEventIndex.SDKLOGIN_BEGIN));
             Assert.Contains("SDKLOGIN_BEGIN af_content=", sdk.appsFlyerEvents);
 
-            _m_php.isOpenPHPAD = true;
+            _data("isOpenPHPAD", "true");
             _downloadPhpConfig();
             try
             {

@@ -52,8 +52,6 @@ namespace Servers
         public string regIp = "127.0.0.1";
         public string nation = "US";
         public bool paid;
-        // The store's local prices by product id.
-        public Dictionary<string, string> productPrices = new Dictionary<string, string> { { "gift.first", "US$0.99" }, { "gift.month", "US$4.99" }, { "gift.diamond", "US$9.99" } };
         public List<string> userCenterMsgs = new List<string>();
 
         // What the device was asked.
@@ -84,6 +82,8 @@ namespace Servers
         private readonly Dictionary<int, Account> _m_byUid = new Dictionary<int, Account>();
         private int _m_nextUid = 100001;
         private int _m_orderSerial;
+        // The game order ids issued, with the product and price each was asked for.
+        private readonly Dictionary<string, string> _m_orders = new Dictionary<string, string>();
         private Account _m_cur;
         private string _m_unityObj = string.Empty;
 
@@ -268,24 +268,38 @@ namespace Servers
                     _res["isUsePlatformPayWnd"] = 0;
                     return 0;
                 case 302:
+                    {
+                        // An order id must be one issued for this product and price; billing: nothing is paid unless a test says so.
+                        string _order = _str(_data, "gameOrderId"), _asked;
+                        if (!string.IsNullOrEmpty(_order) && (!_m_orders.TryGetValue(_order, out _asked) || _asked != _str(_data, "sdkProductId") + "|" + _str(_data, "money")))
+                        {
+                            return ERR_REFUSED;
+                        }
+                        return paid ? 0 : ERR_REFUSED;
+                    }
                 case 306:
-                    // Billing: nothing is paid unless a test says so.
                     return paid ? 0 : ERR_REFUSED;
                 case 303:
-                    if (!paid)
                     {
-                        return ERR_REFUSED;
+                        // The game's order for the product and price asked.
+                        string _product = _str(_data, "sdkProductId"), _money = _str(_data, "money");
+                        if (string.IsNullOrEmpty(_product) || string.IsNullOrEmpty(_money))
+                        {
+                            return ERR_REFUSED;
+                        }
+                        string _order = "GO" + udid + "_" + (++_m_orderSerial);
+                        _m_orders[_order] = _product + "|" + _money;
+                        _res["orderId"] = _order;
+                        _res["sdkValue"] = string.Empty;
+                        return 0;
                     }
-                    _res["orderId"] = "GO" + udid + "_" + (++_m_orderSerial);
-                    _res["sdkValue"] = string.Empty;
-                    return 0;
                 case 304:
                     _res["isHaveSDKShowPrice"] = 1;
                     return 0;
                 case 305:
                     {
-                        string _price;
-                        if (!productPrices.TryGetValue(_str(_data, "sdkGoodsId") ?? string.Empty, out _price))
+                        string _price = (string)PhpServer.data()["storePrices"]?[_str(_data, "sdkGoodsId") ?? string.Empty];
+                        if (null == _price)
                         {
                             return ERR_REFUSED;
                         }

@@ -1,4 +1,5 @@
 // Stand-in for the game's PHP web server (login config, notices, bind state, function switches, goods, guest login) on 127.0.0.1; the server is not rebuilt, see README.
+// Its switches, goods, store prices and tracking switch come from a data file (PhpServer.json beside it, or the operator's).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,7 +38,6 @@ namespace Servers
         public int platformId = 4;
         public string carrier = "google";
         public string serverId = "1";
-        public bool isOpenPHPAD;
         public string minClientVersion = string.Empty;
         public string resUrl = string.Empty;
 
@@ -47,12 +47,17 @@ namespace Servers
         /// The operator's notice file (JSON as the client reads it); when set, /Notice/before answers its text, read on each request.
         /// </summary>
         public string beforeNoticeFile;
-        public string functionConfigJson = "[]";
-        // Goods: [store id pairs, details by game goods id]; the game goods ids are the gift bags' ids.
-        public string goodsJson = "[[{\"AppGoodID\":\"gift.first\",\"GameGoodID\":\"1\"},{\"AppGoodID\":\"gift.month\",\"GameGoodID\":\"2\"},{\"AppGoodID\":\"gift.diamond\",\"GameGoodID\":\"3\"}],"
-            + "{\"1\":{\"Sort\":1,\"GameGoodID\":1,\"GamesName\":\"Gift_Name_1\",\"des\":\"Gift_Desc_1\",\"showPrice\":\"$0.99\",\"RechargePrice\":\"0.99\",\"rechargePricePercent\":\"0\",\"gemCount\":0,\"rewardList\":\"1001,1;2,10000\",\"guildReward\":\"\"},"
-            + "\"2\":{\"Sort\":2,\"GameGoodID\":2,\"GamesName\":\"Gift_Name_2\",\"des\":\"Gift_Desc_2\",\"showPrice\":\"$4.99\",\"RechargePrice\":\"4.99\",\"rechargePricePercent\":\"50\",\"gemCount\":300,\"rewardList\":\"1,300\",\"guildReward\":\"1,20\"},"
-            + "\"3\":{\"Sort\":3,\"GameGoodID\":3,\"GamesName\":\"Gift_Name_3\",\"des\":\"Gift_Desc_3\",\"showPrice\":\"$9.99\",\"RechargePrice\":\"9.99\",\"rechargePricePercent\":\"0\",\"gemCount\":980,\"rewardList\":\"1,980\",\"guildReward\":\"\"}}]";
+        /// <summary>
+        /// The stand-ins' data (JSON, read on each request): "isOpenPHPAD", "functions" (the 103 answer), "goods" (each
+        /// with its store id AppGoodID, its details as 402 gives them, and optionally the "channel" and "systemType" it is
+        /// sold on; the game goods ids are the gift bags' ids), "storePrices" (the device store's prices by store id).
+        /// </summary>
+        public static string dataFile = Path.Combine(AppContext.BaseDirectory, "Servers", "PhpServer.json");
+
+        public static JsonNode data()
+        {
+            return JsonNode.Parse(File.ReadAllText(dataFile));
+        }
 
         /// <summary>
         /// The key of the guest login's md5 sign (the client's KeyUtils.SignKey).
@@ -189,13 +194,13 @@ namespace Servers
                     answer = _bindState(form);
                     break;
                 case "/Source/index/type/103":
-                    answer = functionConfigJson;
+                    answer = data()["functions"].ToJsonString(_g_jsonOpt);
                     break;
                 case "/Source/index/type/402":
-                    answer = goodsJson;
+                    answer = _goods(form);
                     break;
                 case "/Login/UidReg":
-                    answer = _guestLogin(form);
+                    answer = _guestLogin(form, _ctx.Request.RemoteEndPoint.Address.ToString());
                     break;
                 default:
                     _ctx.Response.StatusCode = 404;
@@ -219,11 +224,37 @@ namespace Servers
             config["platformId"] = platformId;
             config["carrier"] = carrier;
             config["serverId"] = serverId;
-            config["isOpenPHPAD"] = isOpenPHPAD;
+            config["isOpenPHPAD"] = (bool)data()["isOpenPHPAD"];
             config["minClientVersion"] = minClientVersion;
             config["noticeUrl"] = baseUrl + "/Notice/before";
             config["resUrl"] = resUrl;
             return config.ToJsonString(_g_jsonOpt);
+        }
+
+        // [store id pairs, details by game goods id] of the goods sold to what the client posts: this game and platform,
+        // its channel and system type.
+        private string _goods(Dictionary<string, string> _form)
+        {
+            JsonArray pairs = new JsonArray();
+            JsonObject details = new JsonObject();
+            bool ours = _posted(_form, "gameid", gameId) && _posted(_form, "platform", platformId.ToString());
+            foreach (JsonNode good in data()["goods"].AsArray())
+            {
+                if (ours && (null == good["channel"] || _posted(_form, "channel", (string)good["channel"]))
+                    && (null == good["systemType"] || _posted(_form, "systemType", (string)good["systemType"])))
+                {
+                    string id = good["GameGoodID"].ToString();
+                    pairs.Add(new JsonObject { ["AppGoodID"] = (string)good["AppGoodID"], ["GameGoodID"] = id });
+                    details[id] = good.DeepClone();
+                }
+            }
+            return new JsonArray(pairs, details).ToJsonString(_g_jsonOpt);
+        }
+
+        private static bool _posted(Dictionary<string, string> _form, string _key, string _value)
+        {
+            string v;
+            return _form.TryGetValue(_key, out v) && v == _value;
         }
 
         // "status" is true while the account has no platform bound.
@@ -242,7 +273,7 @@ namespace Servers
         }
 
         // login_data and player_info arrive url-escaped; sign = md5(login_data + player_info + signKey).
-        private string _guestLogin(Dictionary<string, string> _form)
+        private string _guestLogin(Dictionary<string, string> _form, string _address)
         {
             string loginData, playerInfo, sign;
             _form.TryGetValue("login_data", out loginData);
@@ -289,7 +320,7 @@ namespace Servers
             {
             }
             player = player ?? new JsonObject();
-            player["regip"] = "127.0.0.1";
+            player["regip"] = _address;
             player["nation"] = "US";
             player["center_uid"] = uid.ToString();
             player["orgfrom"] = "guest";
