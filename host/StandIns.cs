@@ -13,10 +13,12 @@ namespace Host
         /// <summary>
         /// Starts the PHP, login and game server stand-ins on free loopback ports (the PHP one stays stopped
         /// when _phpDown) and points the platform's settings at the first two (the login server hands out
-        /// the game server's gate).
+        /// the game server's gate, whose check codes the game server asks it of).
         /// </summary>
         public static void start(bool _phpDown)
         {
+            // The game server keeps its players under the data folder, as the login server keeps its accounts.
+            GameServer.instance.saveFile = System.IO.Path.Combine(UnityEngine.Engine.PersistentPath, "servers", "gameServer.json");
             GameServer.instance.start();
             php = new PhpServer();
             php.signKey = KeyUtils.SignKey;
@@ -48,6 +50,8 @@ namespace Host
             info.phpUrlForLoginList = new List<string> { _php.configUrl };
             info.connectServerIp = "127.0.0.1";
             info.connectServerPort = _login.port;
+            // The gate opens for the check codes this login server hands out.
+            GameServer.instance.loginServer = _login;
         }
     }
 }

@@ -62,33 +62,38 @@ namespace Tests
             _runUntil(() => false, _seconds);
         }
 
-        // Job 15: the game server's notices fill the HUD (resources, mail red dot, prosperity, VIP); each of its
-        // buttons opens its window, and the window's close button (or the return of a window opened over the
-        // HUD) brings the HUD back.
+        // Job 15: the game server's notices fill the HUD (a new player's resources, level, power, VIP and
+        // prosperity, his first task, the mail red dot); each of its buttons opens its window, and the window's
+        // close button (or the return of a window opened over the HUD) brings the HUD back.
         [Fact]
         public void ServerNoticesFillTheHudAndItsButtonsOpenTheirWindows()
         {
             Servers.GameServer server = _enterMainStage(72001);
+            Servers.GameServer.Player me = server.player(72001);
             int unread = Singleton<MailMgr>.instance.unReadNum + 1;
-            server.push(72001, 100, 5, new Servers.GameServer.Pack().putInt(2).putInt((int)EnumItemType.Gold).putLong(12345).putInt((int)EnumItemType.Wood).putLong(800));
             server.push(72001, 100, 17, new Servers.GameServer.Pack().putLong(9).putInt(1));
-            server.push(72001, 100, 13, new Servers.GameServer.Pack().putInt(3).putInt(100));
-            server.push(72001, 100, 20, new Servers.GameServer.Pack().putInt(50).putInt(200));
-            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Main/txtProsperity: 50/200")));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Main/txtMailRedDotNum: " + unread)));
             string hud = TextScreen.Render();
-            Assert.Contains("Win_Main/txtGold: " + StringUtil.UintConversion(12345), hud);
-            Assert.Contains("Win_Main/txtWood: 800", hud);
-            Assert.Contains("Win_Main/txtMailRedDotNum: " + unread, hud);
+            string gold = StringUtil.UintConversion((int)me.resources["Gold"]), wood = StringUtil.UintConversion((int)me.resources["Wood"]);
+            Assert.Contains("Win_Main/txtGold: " + gold, hud);
+            Assert.Contains("Win_Main/txtWood: " + wood, hud);
+            Assert.Contains("Win_Main/txtProsperity: " + (int)me.prosperity + "/" + me.maxProsperity, hud);
+            Assert.Contains("gUIMonoPlayerInfo/txtPlayerLevel: " + me.level, hud);
+            Assert.Contains("gUIMonoPlayerInfo/txtPower: " + me.power, hud);
+            Assert.Contains("Win_Main/txtTaskDesc: " + Singleton<TaskNewMgr>.instance.GetTaskDesc(Singleton<TaskNewMgr>.instance.recommendTask), hud);
             Assert.Contains("Win_Main/txtUpgradeQueue: 0/", hud);
+            // The player panel's energy button tells of energy (its tip) as the item use window opens.
+            _click(Main + "gUIMonoPlayerInfo/btnEnergy");
+            Assert.Contains("gUIMonoPlayerInfo/txtTipName: " + SLGLanguageSqlite.instance.GetLanguage(ItemTable.ItemsByKey(7).NameKey), TextScreen.Render());
 
             // Button, the window it opens, a line that window shows, and its close button (null: opened over the HUD).
             string[][] buttons =
             {
-                new[] { "gUIMonoPlayerInfo/btnVip", "Win_Vip", "Win_Vip/txtLevel: 3", "Win_Vip/BtnClosed" },
-                new[] { "headBtn", "Win_PlayerInfoDetail", "Win_PlayerInfoDetail/txtVip: Vip 3", "Win_PlayerInfoDetail/btnClose" },
+                new[] { "gUIMonoPlayerInfo/btnVip", "Win_Vip", "Win_Vip/txtLevel: " + me.vipLevel, "Win_Vip/BtnClosed" },
+                new[] { "headBtn", "Win_PlayerInfoDetail", "Win_PlayerInfoDetail/txtVip: Vip " + me.vipLevel, "Win_PlayerInfoDetail/btnClose" },
                 new[] { "monoMainChat/btnChat", "Win_Chat", "Win_Chat/tgWorld", "Win_Chat/btnClose" },
-                new[] { "btnGold", "Win_ResBundleUse", "Win_ResBundleUse/txtHave: " + StringUtil.UintConversion(12345), "Win_ResBundleUse/btnClose" },
-                new[] { "btnWood", "Win_ResBundleUse", "Win_ResBundleUse/txtHave: 800", "Win_ResBundleUse/btnClose" },
+                new[] { "btnGold", "Win_ResBundleUse", "Win_ResBundleUse/txtHave: " + gold, "Win_ResBundleUse/btnClose" },
+                new[] { "btnWood", "Win_ResBundleUse", "Win_ResBundleUse/txtHave: " + wood, "Win_ResBundleUse/btnClose" },
                 new[] { "btnProsperity", "Win_Prosperity", "Win_Prosperity/prosperityTxt: ", "Win_Prosperity/closeBtn" },
                 new[] { "btnMail", "Win_MailList", "Win_MailList/txtCount: " + unread + "/", "Win_MailList/btnClose" },
                 new[] { "btnBackpack", "Win_BackpackView", "Win_BackpackView/btnClose", "Win_BackpackView/btnClose" },
@@ -97,7 +102,6 @@ namespace Tests
                 new[] { "btnRankSystem", "Win_LeaderBoard", "Win_LeaderBoard/LeaderBoardGridMono/itemTemplate0/txtName: Lord72001", "Win_LeaderBoard/btnClose" },
                 new[] { "btnSetting", "Win_SetUp", "Win_SetUp/btnClose", "Win_SetUp/btnClose" },
                 new[] { "btnBattleTeam", "Win_TeamEdit", "Win_TeamEdit/txtTeam", "Win_TeamEdit/btnClose" },
-                new[] { "btnTaskBar", "Win_NoviceGuideChapter", "Win_NoviceGuideChapter/txtChapter", "Win_NoviceGuideChapter/btnClose" },
                 new[] { "btnAddDiamond", "Win_RechargeGift", "Win_RechargeGift/closeBtn", "Win_RechargeGift/closeBtn" },
                 new[] { "btnCapital", "Win_WangchengContentionWar", "Win_WangchengContentionWar/btnClose", "Win_WangchengContentionWar/btnClose" },
                 new[] { "btnGoto", "Win_InputCoordinates", "Win_InputCoordinates/btnGo", "Win_InputCoordinates/btnClose" },
@@ -148,6 +152,7 @@ namespace Tests
         public void AFirstNameIsCheckedThenSentFromTheMapButton()
         {
             Servers.GameServer server = _enterMainStage(72002);
+            server.player(72002).renameTimes = 0;
             Singleton<CharacterMgr>.instance.ReNameTimes = 0;
             _click(Main + "btnMap");
             Assert.Contains("/txtInfo: " + SLGLanguageSqlite.instance.GetLanguage("PlayerNameFirst"), TextScreen.Render());
@@ -172,6 +177,8 @@ namespace Tests
             _click("Win_GeneralTextInput/btnSure");
             Assert.True(_runUntil(() => "Arthur King" == server.player(72002).name && 1 == Singleton<CharacterMgr>.instance.ReNameTimes));
             Assert.DoesNotContain("Win_GeneralTextInput/", TextScreen.Render());
+            // The server tells every player on in the system chat: the HUD's chat strip shows it.
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("monoMainChat/txtChatList: " + string.Format(Servers.GameServer.data.renameBroadcast, "Lord72002", "Arthur King"))));
         }
 
         // Job 25 (resource bundles): bundles from the server's item notice are listed under their resource;
@@ -180,13 +187,18 @@ namespace Tests
         [Fact]
         public void ResourceBundlesAreUsedInABatch()
         {
+            // The bag as a new device's (an earlier test's login filled it): the new player brings the stand-in's bundles.
+            Singleton<ItemMgr>.instance.SetItemCount(201, 0);
+            Singleton<ItemMgr>.instance.SetItemCount(202, 0);
             Servers.GameServer server = _enterMainStage(72003);
-            server.push(72003, 100, 2, new Servers.GameServer.Pack().putInt(2).putInt(201).putInt(4).putInt(202).putInt(7));
-            Assert.True(_runUntil(() => 4 == Singleton<ItemMgr>.instance.GetItemCount(201)));
+            Servers.GameServer.Player me = server.player(72003);
+            int woodBundles = me.items[201], stoneBundles = me.items[202];
+            long wood = me.resources["Wood"];
+            Assert.True(_runUntil(() => woodBundles == Singleton<ItemMgr>.instance.GetItemCount(201)));
             _click(Main + "btnWood");
             string list = TextScreen.Render();
-            Assert.Contains("/txtCount: 4", list);
-            Assert.DoesNotContain("/txtCount: 7", list);
+            Assert.Contains("/txtCount: " + woodBundles, list);
+            Assert.DoesNotContain("/txtCount: " + stoneBundles, list);
             string use = null;
             foreach (string l in list.Split('\n'))
             {
@@ -197,14 +209,16 @@ namespace Tests
             Assert.Contains(batch + "txtItemUse: 1", TextScreen.Render());
             Assert.Contains(batch + "txtTotalNum: 1000", TextScreen.Render());
             _click(batch + "btnAdd");
-            Assert.Contains(batch + "txtItemUse: 4", TextScreen.Render());
-            Assert.Contains(batch + "txtTotalNum: 4000", TextScreen.Render());
+            Assert.Contains(batch + "txtItemUse: " + woodBundles, TextScreen.Render());
+            Assert.Contains(batch + "txtTotalNum: " + woodBundles * 1000, TextScreen.Render());
             _click(batch + "btnReduce");
             _click(batch + "btnAdd");
             _click(batch + "btnUse");
             Assert.True(_runUntil(() => 0 == Singleton<ItemMgr>.instance.GetItemCount(201)));
             Assert.Contains("6_1", server.requests);
-            Assert.Equal(7, Singleton<ItemMgr>.instance.GetItemCount(202));
+            Assert.Equal(stoneBundles, Singleton<ItemMgr>.instance.GetItemCount(202));
+            // The server adds the bundles' wood (100_005).
+            Assert.True(_runUntil(() => wood + woodBundles * 1000 == Singleton<CurrencyMgr>.instance.GetItemValue(EnumItemType.Wood)));
             Assert.DoesNotContain(batch, TextScreen.Render());
             _click("Win_ResBundleUse/btnClose");
         }

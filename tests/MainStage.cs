@@ -70,6 +70,8 @@ namespace Tests
             Servers.GameServer.reset();
             Servers.GameServer server = Servers.GameServer.instance;
             server.start();
+            // A player who has taken his first name (the account info, 001_018, tells the client so).
+            server.player(_uid).renameTimes = 1;
             WCGGSClientListener.onLocalResLoadOver();
             WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
             Assert.True(runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && ALGameStageCore.instance.curGameStage is WCGPStageLogin));

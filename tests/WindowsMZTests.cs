@@ -134,8 +134,8 @@ namespace Tests
         {
             CityBuildModel city = Singleton<CityBuildModel>.instance;
             _deal(new GSSubDealer_100_007_CreateSuccessNotify(), _building(91001, 2, 3, 4));
-            BaseBuildingModel warehouse = city.GetBuildingInfoByBuildingType(SLGGame.RefData.EnumBuildingType.Warehouse);
-            Assert.Equal(91001, warehouse.BuildingUid);
+            BaseBuildingModel warehouse = city.buildingDic[91001];
+            Assert.Equal(SLGGame.RefData.EnumBuildingType.Warehouse, warehouse.RefData.BuildingType);
             Assert.Equal(1, warehouse.Level);
             Assert.Equal(10000, SLGGame.RefData.BuildingWarehouseTable.BuildingWarehousesByKey(city.GetBuildingUpgradeId(warehouse.RefData.Id, warehouse.Level)).Capacity);
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ALBasicProtocolPack;
 using GarvaFen;
 using SLGGame;
@@ -123,32 +124,23 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 16: the world around the view comes from the server (005_001); a tap on a monster it placed
-        // opens the monster's info instead of the tile menu.
+        // Job 16: the world around the view comes from the server (005_001): the monsters the stand-in placed
+        // around a new player's city; a tap on one opens the monster's info instead of the tile menu.
         [Fact]
         public void LoadedMonsterIsTappedForItsInfo()
         {
-            _enterWorldMap(71003);
-            ALProtocolBuffer buf = new ALProtocolBuffer();
-            buf.putInt(0);
-            buf.putInt(1);
-            buf.putInt(77);
-            buf.putInt(2);
-            buf.putInt(205);
-            buf.putInt(202);
-            buf.putInt(0);
-            buf.putInt(0);
-            buf.putInt(0);
-            buf.putInt(0);
-            _deal(new WCGSGMainDealer_005_WorldCityOp(), 1, buf);
-            Assert.True(Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(new Vector2(205, 202)));
+            Servers.GameServer server = _enterWorldMap(71003);
+            Servers.GameServer.Player me = server.player(71003);
+            Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
+            Vector2 tile = new Vector2(near.x, near.y);
+            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(tile)));
 
             // The window is loaded ahead, as its bundle would be in the game, so the tap fills it at once.
             GUIWndMobInfo.instance.load(null);
             Engine.Tick(0.1f);
-            _tapTile(new Vector2(205, 202));
+            _tapTile(tile);
             Assert.True(GUIWndMobInfo.instance.isShow);
-            Assert.Contains(SLGLanguageSqlite.instance.GetLanguage("Monster_Name_2"), UnityEngine.UI.TextScreen.Render());
+            Assert.Contains(SLGLanguageSqlite.instance.GetLanguage(GrandMapMonsterTable.GrandMapMonstersByKey(near.refId).NameKey), UnityEngine.UI.TextScreen.Render());
         }
 
         static void _putTask(ALProtocolBuffer _buf, int _id, int _value, TaskStatusType _state)
@@ -204,12 +196,15 @@ namespace Tests
             GUIWndTaskListNew.instance.hideWnd(null);
         }
 
-        // Job 21: a kill-monsters task with no monster known jumps to the world map around the player's city.
+        // Job 21: a kill-monsters task jumps to the world map, on the nearest of the monsters the server placed
+        // around the player's city.
         [Fact]
         public void MonsterTaskJumpsToTheWorldMap()
         {
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
-            _enterMainStage(71004, true);
+            Servers.GameServer server = _enterMainStage(71004, true);
+            Servers.GameServer.Player me = server.player(71004);
+            Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
 
             ALProtocolBuffer list = new ALProtocolBuffer();
             list.putInt(0);
@@ -227,9 +222,8 @@ namespace Tests
             Engine.Run(1f);
             Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
             Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
-            // The camera looks at the player's city.
             Vector3 cam = WCGCameraController.instance.controlCamera.transform.position;
-            Assert.Equal(new Vector2(200, 200), Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
+            Assert.Equal(new Vector2(near.x, near.y), Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
         }
 
         // Job 22: with no tutorial done, the city triggers forced tutorial 1 (its end node is the city); its

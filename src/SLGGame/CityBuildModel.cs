@@ -132,6 +132,8 @@ namespace SLGGame
                         bool recruit = _type == TimerTypeEnum.BARRACKS_RECRUIT;
                         army.StartManage(recruit ? ArmyBuildingState.Recruit : ArmyBuildingState.Cure, recruit ? (army.recruiting ?? new ArmyBuildingModel.RecruitOrCureModel(0, 0)) : null, _endTime);
                         SlgMsgSend.SendMsg(SlgMsgType.UPDATE_ARMYQUEUE_CALLBACK, army);
+                        // The building's work has begun: the window that asked for it takes it (its batch, then closes).
+                        SlgMsgSend.SendMsg(SlgMsgType.MANAGE_BUILDING_CALLBACK, army);
                     }
                     break;
                 case TimerTypeEnum.CityWall_WallMHPStore:

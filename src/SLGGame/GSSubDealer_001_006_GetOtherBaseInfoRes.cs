@@ -24,6 +24,7 @@ namespace SLGGame
             info.guildId = _msg.getGuildId();
             info.guildName = _msg.getGuildName();
             info.guildCode = _msg.getGuildCode();
+            info.militaryRank = _msg.getMilitaryRank();
             SlgMsgSend.SendMsg(SlgMsgType.GET_OTHERPLAYER_INFO, info);
         }
     }

@@ -1545,7 +1545,6 @@ namespace SLGGame {
 				gUIWndPlayerInfo = new GUIWndPlayerInfo(wnd.gUIMonoPlayerInfo);
 
 			}
-			else
 			{
 				gUIWndPlayerInfo.showWnd();
 			}

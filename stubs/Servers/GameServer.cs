@@ -18,30 +18,30 @@ namespace Servers
     /// byte, its fields (big-endian; a string is an int16 byte count and UTF-8, a list an int32 count). It
     /// answers the client's requests from one Player per uid and pushes what a test asks.
     /// </summary>
-    public class GameServer
+    public partial class GameServer
     {
         public class Task
         {
             public int taskId, curValue, state;
         }
 
-        public class Player
+        public partial class Player
         {
             public long uid;
             public string name;
-            public int level = 12, vipLevel = 1, icon = 1, renameTimes;
-            public long power = 15000;
+            public int level, vipLevel, icon, renameTimes;
+            public long power;
             public string guideInfo = string.Empty;
             public bool firstBind;
             public string reloginKey = string.Empty;
             public int activity;
-            public readonly List<Task> mainLineTasks = new List<Task>();
-            public readonly List<int> giftIds = new List<int> { 1, 2, 3 };
+            public List<Task> mainLineTasks = new List<Task>();
+            public List<int> giftIds = new List<int> { 1, 2, 3 };
             public int cityX = 200, cityY = 200;
             /// <summary>March speed in the server's units (thousandths of a tile a second).</summary>
             public int marchSpeed = 500;
-            public int huntTokens = 5;
-            public readonly List<Mail> mails = new List<Mail>();
+            public int huntTokens;
+            public List<Mail> mails = new List<Mail>();
         }
 
         /// <summary>
@@ -181,10 +181,12 @@ namespace Servers
         public int start()
         {
             if (null != _m_listener) return port;
+            _load();
             _m_listener = new TcpListener(IPAddress.Loopback, 0);
             _m_listener.Start();
             port = ((IPEndPoint)_m_listener.LocalEndpoint).Port;
             new Thread(_accept) { IsBackground = true }.Start();
+            _scheduleActivities();
             return port;
         }
 
@@ -193,6 +195,7 @@ namespace Servers
             TcpListener l = _m_listener;
             _m_listener = null;
             if (null != l) l.Stop();
+            lock (_m_timers) foreach (Timer t in _m_timers) t.Dispose();
             lock (_m_lock)
             {
                 foreach (Session s in _m_sessions.Values) s.client.Close();
@@ -217,7 +220,7 @@ namespace Servers
                 Player p;
                 if (!_m_players.TryGetValue(_uid, out p))
                 {
-                    p = new Player { uid = _uid, name = "Lord" + _uid };
+                    p = _newPlayer(_uid);
                     _m_players[_uid] = p;
                 }
                 return p;
@@ -367,6 +370,8 @@ namespace Servers
                 _sendFrame(s, new Pack().putInt(ok ? 0 : 1).putString(string.Empty).toArray());
                 if (!ok) return;
                 s.player = player(uid);
+                // Logged in elsewhere: an earlier connection of the player is told so (001_016 reason 1), then closed.
+                pushForceOffline(uid, 1);
                 Session old;
                 lock (_m_lock)
                 {
@@ -379,6 +384,7 @@ namespace Servers
                 {
                     lock (_m_lock) requests.Add(frame[0] + "_" + frame[1]);
                     _answer(s, frame[0], frame[1], new Reader(frame, 2));
+                    if (1 != frame[0] || 2 != frame[1]) _save();
                 }
             }
             catch (Exception)
@@ -405,15 +411,21 @@ namespace Servers
                     _send(_s, 1, 1, new Pack().putString(resVersion).putInt(timezone));
                     _send(_s, 1, 3, new Pack().putString(p.reloginKey));
                     _sendTaskList(_s);
-                    _send(_s, 28, 1, new Pack().putInt(0));
+                    _sendState(_s);
                     _send(_s, 100, 29, new Pack().putInt(p.huntTokens).putLong(0));
                     break;
                 case 1002:
                     _send(_s, 1, 2, new Pack());
                     break;
                 case 1006:
-                    _sendBase(_s, 6, player(_r.getLong()));
+                {
+                    long uid = _r.getLong();
+                    Player other;
+                    lock (_m_lock) _m_players.TryGetValue(uid, out other);
+                    if (null == other) _send(_s, 1, 6, new Pack().putInt(1).putLong(uid).putString("").putInt(0).putInt(0).putInt(0).putLong(0).putLong(0).putString("").putString("").putInt(0));
+                    else _sendBase(_s, 6, other);
                     break;
+                }
                 case 1008:
                 {
                     string name = _r.getString();
@@ -431,10 +443,31 @@ namespace Servers
                     _send(_s, 1, 11, new Pack().putString(p.guideInfo));
                     break;
                 case 1012:
-                    p.name = _r.getString();
-                    p.renameTimes++;
+                {
+                    // A name no other player has; after the first, a rename costs General's RePlayerName diamonds.
+                    string name = _r.getString(), old = p.name;
+                    bool ok;
+                    lock (_m_lock)
+                    {
+                        ok = !_m_players.Values.Any(x => x.name == name && x != p)
+                            && (0 == p.renameTimes || _pay(p, new Dictionary<string, long> { { "Diamond", (long)_general("RePlayerName") } }));
+                        if (ok)
+                        {
+                            p.name = name;
+                            p.renameTimes++;
+                        }
+                    }
+                    if (!ok)
+                    {
+                        _send(_s, 1, 12, new Pack().putInt(1).putString(p.name).putInt(p.renameTimes));
+                        break;
+                    }
+                    if (p.renameTimes > 1) _send(_s, 100, 5, _resources(p, new[] { "Diamond" }));
                     _send(_s, 1, 12, new Pack().putInt(0).putString(p.name).putInt(p.renameTimes));
+                    // Every player on hears of it in the system chat (100_047, an announcement).
+                    _broadcast(100, 47, new Pack().putInt(0).putString(string.Format(data.renameBroadcast, old, name)).putInt(0));
                     break;
+                }
                 case 1013:
                     _send(_s, 1, 13, new Pack().putInt(serverId));
                     break;
@@ -443,13 +476,14 @@ namespace Servers
                     _send(_s, 1, 14, new Pack().putInt(0));
                     break;
                 case 1018:
-                    _send(_s, 1, 18, new Pack().putBool(p.firstBind));
+                    _send(_s, 1, 18, new Pack().putBool(p.firstBind).putString(p.name).putInt(p.renameTimes).putInt(p.cityX).putInt(p.cityY));
+                    break;
+                case 3006:
+                    _recruit(_s, _r.getInt(), _r.getInt(), _r.getInt(), _r.getLong());
                     break;
                 case 5001:
                 {
                     int x = _r.getInt(), y = _r.getInt(), radius = _r.getInt();
-                    // A world with nothing placed in it (the tests' start) has nothing to send.
-                    lock (_m_lock) if (0 == monsters.Count && 0 == marches.Count) break;
                     _sendWorld(_s, x, y, radius);
                     break;
                 }
@@ -472,13 +506,31 @@ namespace Servers
                     if (ok) _sendWorld(_s, x, y, 15);
                     break;
                 }
-                case 6001:
+                case 5039:
                 {
-                    // An item used up: the server takes the used count out of the bag (100_006).
-                    int itemId = _r.getInt();
-                    _send(_s, 100, 6, new Pack().putInt(1).putInt(itemId).putInt(_r.getInt()));
+                    // Every world city (the GrandMapCity table) as the server holds it: none taken yet.
+                    List<System.Text.Json.JsonElement> cities = _rows("GrandMapCity").ToList();
+                    Pack pk = new Pack().putInt(cities.Count);
+                    foreach (System.Text.Json.JsonElement c in cities)
+                    {
+                        pk.putInt(c.GetProperty("Id").GetInt32()).putInt(0).putInt(c.GetProperty("DefaultLevel").GetInt32()).putInt(0).putLong(0).putString("").putString("")
+                            .putInt(0).putInt(0).putInt(0);
+                    }
+                    _send(_s, 5, 39, pk);
                     break;
                 }
+                case 5049:
+                {
+                    // A task's monster: the nearest to the player's city (none: 0).
+                    _r.getInt();
+                    Monster m;
+                    lock (_m_lock) m = monsters.OrderBy(x => Math.Abs(x.x - p.cityX) + Math.Abs(x.y - p.cityY)).FirstOrDefault();
+                    _send(_s, 5, 49, null == m ? new Pack().putInt(0).putInt(0).putLong(0) : new Pack().putInt(m.x).putInt(m.y).putLong(m.mid));
+                    break;
+                }
+                case 6001:
+                    _useItem(_s, _r.getInt(), _r.getInt());
+                    break;
                 case 7002:
                 {
                     int type = _r.getInt();
@@ -490,12 +542,13 @@ namespace Servers
                 }
                 case 7004:
                 {
+                    int type = _r.getInt();
                     List<Player> all;
-                    lock (_m_lock) all = _m_players.Values.OrderByDescending(x => x.power).ToList();
-                    Pack pk = new Pack().putInt(_r.getInt()).putInt(all.IndexOf(p) + 1).putInt(all.Count);
+                    lock (_m_lock) all = _m_players.Values.OrderByDescending(x => _rankValue(x, type)).ToList();
+                    Pack pk = new Pack().putInt(type).putInt(all.IndexOf(p) + 1).putInt(all.Count);
                     for (int i = 0; i < all.Count; i++)
                     {
-                        pk.putLong(all[i].uid).putString(all[i].name).putString("").putInt(all[i].level).putInt(all[i].icon).putLong(all[i].power).putInt(i + 1);
+                        pk.putLong(all[i].uid).putString(all[i].name).putString("").putInt(all[i].level).putInt(all[i].icon).putLong(_rankValue(all[i], type)).putInt(i + 1);
                     }
                     _send(_s, 7, 4, pk);
                     break;
@@ -531,6 +584,9 @@ namespace Servers
                     lock (_m_lock) foreach (Mail m in p.mails) if (m.id == id) m.collected = true;
                     break;
                 }
+                case 13001:
+                    _restoreProsperity(_s);
+                    break;
                 case 24002:
                 {
                     int taskId = _r.getInt();
@@ -555,20 +611,34 @@ namespace Servers
 
         void _sendWorld(Session _s, int _x, int _y, int _radius)
         {
-            Pack pk = new Pack().putInt(0);
+            Pack pk = new Pack();
+            Func<int, int, bool> inView = (x, y) => Math.Abs(x - _x) <= _radius && Math.Abs(y - _y) <= _radius;
             lock (_m_lock)
             {
-                List<Monster> near = monsters.Where(m => Math.Abs(m.x - _x) <= _radius && Math.Abs(m.y - _y) <= _radius).ToList();
+                List<Player> users = _m_players.Values.Where(u => inView(u.cityX, u.cityY)).ToList();
+                pk.putInt(users.Count);
+                foreach (Player u in users)
+                {
+                    Building castle = u.buildings.FirstOrDefault(b => 1 == b.id);
+                    pk.putLong(u.uid).putString(u.name).putInt(u.cityX).putInt(u.cityY).putInt(null == castle ? 1 : castle.level).putLong(0).putString("").putString("")
+                        .putBool(false).putBool(false).putBool(false);
+                }
+                List<Monster> near = monsters.Where(m => inView(m.x, m.y)).ToList();
                 pk.putInt(near.Count);
                 foreach (Monster m in near) pk.putInt(m.mid).putInt(m.refId).putInt(m.x).putInt(m.y).putInt(m.state);
-                pk.putInt(0).putInt(marches.Count);
+                List<ResourceTile> tiles = resourceTiles.Where(r => inView(r.x, r.y)).ToList();
+                pk.putInt(tiles.Count);
+                foreach (ResourceTile r in tiles) pk.putLong(r.rid).putInt(r.refId).putInt(r.x).putInt(r.y).putFloat(r.value).putBool(false);
+                pk.putInt(marches.Count);
                 foreach (March m in marches)
                 {
                     pk.putLong(m.uid).putInt(m.teamId).putInt(m.cityX).putInt(m.cityY).putInt(m.targetX).putInt(m.targetY).putInt(m.stageType)
                         .putInt(m.speed).putInt(m.startTm).putInt(m.startX).putInt(m.startY).putInt(m.marchType).putInt(0).putLong(0);
                 }
             }
-            pk.putInt(0);
+            List<System.Text.Json.JsonElement> cities = _rows("GrandMapCity").Where(c => inView(c.GetProperty("PosX").GetInt32(), c.GetProperty("PosY").GetInt32())).ToList();
+            pk.putInt(cities.Count);
+            foreach (System.Text.Json.JsonElement c in cities) pk.putInt(c.GetProperty("Id").GetInt32()).putInt(c.GetProperty("DefaultLevel").GetInt32()).putLong(0).putString("").putString("").putString("");
             _send(_s, 5, 1, pk);
         }
 
@@ -586,8 +656,10 @@ namespace Servers
 
         void _sendBase(Session _s, byte _sub, Player _o)
         {
-            _send(_s, 1, _sub, new Pack().putInt(0).putLong(_o.uid).putString(_o.name).putInt(_o.level).putInt(_o.vipLevel)
-                .putInt(_o.icon).putLong(_o.power).putLong(0).putString("").putString(""));
+            Pack pk = new Pack().putInt(0).putLong(_o.uid).putString(_o.name).putInt(_o.level).putInt(_o.vipLevel)
+                .putInt(_o.icon).putLong(_o.power).putLong(0).putString("").putString("");
+            // Another player's info (001_006) also tells his military rank.
+            _send(_s, 1, _sub, 6 == _sub ? pk.putInt(_o.militaryRank) : pk);
         }
 
         bool _send(Session _s, byte _main, byte _sub, Pack _fields)

@@ -178,7 +178,15 @@ namespace UnityEngine
 
         public AnimationState this[string _name]
         {
-            get { return _m_states.Find(s => s.name == _name); }
+            get { return _m_states.Find(s => s.name == _name) ?? _blankState(_name); }
+        }
+
+        // A blank placeholder holds the clips its prefab would: the one asked for is made.
+        AnimationState _blankState(string _name)
+        {
+            if (!gameObject._m_isBlank) return null;
+            AddClip(new AnimationClip { name = _name }, _name);
+            return _m_states[_m_states.Count - 1];
         }
 
         public int GetClipCount()
