@@ -181,6 +181,26 @@ namespace Tests
             Assert.True(_runUntil(() => TextScreen.Render().Contains("monoMainChat/txtChatList: " + string.Format(Servers.GameServer.data.renameBroadcast, "Lord72002", "Arthur King"))));
         }
 
+        // Job 25 (prosperity): the HUD and the prosperity window show the server's prosperity (100_020) against one
+        // maximum; buying it back (013_001) costs the missing points' diamonds and fills both.
+        [Fact]
+        public void ProsperityIsBoughtBackToItsMaximum()
+        {
+            Servers.GameServer server = _enterMainStage(72006);
+            Servers.GameServer.Player me = server.player(72006);
+            string shown = (int)me.prosperity + "/" + me.maxProsperity, full = me.maxProsperity + "/" + me.maxProsperity;
+            long diamonds = me.resources["Diamond"];
+            Assert.Contains("Win_Main/txtProsperity: " + shown, TextScreen.Render());
+            _click(Main + "btnProsperity");
+            Assert.Contains("Win_Prosperity/prosperityTxt: " + shown, TextScreen.Render());
+            _click("Win_Prosperity/buyBtn");
+            _click("Win_GeneralConfirm/btnSure");
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Prosperity/prosperityTxt: " + full) && TextScreen.Render().Contains("Win_Main/txtProsperity: " + full)));
+            Assert.True(me.resources["Diamond"] < diamonds);
+            Assert.Equal(me.resources["Diamond"], Singleton<CurrencyMgr>.instance.Diamond);
+            _click("Win_Prosperity/closeBtn");
+        }
+
         // Job 25 (resource bundles): bundles from the server's item notice are listed under their resource;
         // the batch window counts the bundles and their total, and use sends the count to the server, whose
         // answer takes them out of the bag.

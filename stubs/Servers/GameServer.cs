@@ -117,6 +117,7 @@ namespace Servers
             public Reader(byte[] _b, int _pos) { _m_b = _b; _m_pos = _pos; }
             public int getInt() { int v = BinaryPrimitives.ReadInt32BigEndian(_m_b.AsSpan(_m_pos)); _m_pos += 4; return v; }
             public long getLong() { long v = BinaryPrimitives.ReadInt64BigEndian(_m_b.AsSpan(_m_pos)); _m_pos += 8; return v; }
+            public byte[] getBytes() { int n = getInt(); byte[] v = _m_b.AsSpan(_m_pos, n).ToArray(); _m_pos += n; return v; }
             public string getString()
             {
                 int n = (ushort)BinaryPrimitives.ReadInt16BigEndian(_m_b.AsSpan(_m_pos));
@@ -556,6 +557,22 @@ namespace Servers
                 case 7005:
                     _send(_s, 7, 5, new Pack().putInt(_r.getInt()).putInt(0).putInt(0));
                     break;
+                case 11002:
+                {
+                    // A player's mail: each recipient the server knows finds it in his box (100_017 when on).
+                    List<long> to = new List<long>();
+                    for (int n = _r.getInt(); n > 0; n--) to.Add(_r.getLong());
+                    string title = _r.getString();
+                    byte[] content = _r.getBytes();
+                    int type = _r.getInt();
+                    foreach (long uid in to)
+                    {
+                        bool known;
+                        lock (_m_lock) known = _m_players.ContainsKey(uid);
+                        if (known) sendMail(uid, new Mail { type = type, title = title, content = content, sendTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+                    }
+                    break;
+                }
                 case 11003:
                 {
                     // A mail read: it turns read (100_042 state 1) and its details go back (011_003).
