@@ -143,6 +143,26 @@ namespace Tests
             Assert.Contains(SLGLanguageSqlite.instance.GetLanguage(GrandMapMonsterTable.GrandMapMonstersByKey(near.refId).NameKey), UnityEngine.UI.TextScreen.Render());
         }
 
+        // Job 16: the HUD's radar lists the monsters around the city (the world around it, 005_001), nearest first;
+        // the mini map opens on the world cities the server holds (005_039).
+        [Fact]
+        public void RadarListsTheMonstersAroundTheCityAndTheMiniMapOpens()
+        {
+            Servers.GameServer server = _enterWorldMap(71006);
+            Servers.GameServer.Player me = server.player(71006);
+            Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Main/btnRadar"));
+            string item = "Win_Radar/radarContainer/itemTemplate0/";
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains(item + "lblPos: " + near.x + "," + near.y)), UnityEngine.UI.TextScreen.Render());
+            Assert.Contains(item + "lblObjName: " + SLGLanguageSqlite.instance.GetLanguage(GrandMapMonsterTable.GrandMapMonstersByKey(near.refId).NameKey), UnityEngine.UI.TextScreen.Render());
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Radar/btnClose"));
+            Engine.Tick(0.1f);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Main/btnMiniMap"));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_MiniMap/btnClose")));
+            Assert.Contains("5_39", server.requests);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_MiniMap/btnClose"));
+        }
+
         static void _putTask(ALProtocolBuffer _buf, int _id, int _value, TaskStatusType _state)
         {
             _buf.putInt(_id);
