@@ -114,6 +114,10 @@ namespace Tests
             Assert.NotNull(select);
             Assert.True(select.gameObject.activeSelf);
             Assert.Equal(tile, Singleton<WorldMapMgr>.instance.GetLastOpCoordinate());
+            // On the player's own city the menu shows its prosperity, asked of the server (013_010).
+            Servers.GameServer.Player me = server.player(71002);
+            _tapTile(new Vector2(me.cityX, me.cityY));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("worldmapSelect/txtProsperity: " + (int)me.prosperity + "/" + me.maxProsperity)));
 
             // The city button leaves the map: the city's input again.
             GUIWndMain.instance.GoToMainCity(true, false, false);

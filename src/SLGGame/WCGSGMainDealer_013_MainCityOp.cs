@@ -12,6 +12,7 @@ namespace SLGGame
         {
             regDealer(new GSSubDealer_013_006_GarrisonWallRes());
             regDealer(new GSSubDealer_013_007_WithdrawGarrisonWallRes());
+            regDealer(new GSSubDealer_013_010_UserProsperityRes());
         }
     }
 }

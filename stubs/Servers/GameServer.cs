@@ -604,6 +604,15 @@ namespace Servers
                 case 13001:
                     _restoreProsperity(_s);
                     break;
+                case 13010:
+                {
+                    // A player's prosperity, asked by the tile menu of his city.
+                    Player other;
+                    long uid = _r.getLong();
+                    lock (_m_lock) _m_players.TryGetValue(uid, out other);
+                    if (null != other) _send(_s, 13, 10, new Pack().putLong(uid).putInt((int)_prosperity(other)).putInt(other.maxProsperity));
+                    break;
+                }
                 case 24002:
                 {
                     int taskId = _r.getInt();
