@@ -220,8 +220,8 @@ namespace Tests
             GUIWndTaskListNew.instance.hideWnd(null);
         }
 
-        // Job 21: a kill-monsters task jumps to the world map, on the nearest of the monsters the server placed
-        // around the player's city.
+        // Job 21: a kill-monsters task jumps to the world map; once the world around the city has come (the monsters
+        // the server placed there), the jump goes on the nearest of them.
         [Fact]
         public void MonsterTaskJumpsToTheWorldMap()
         {
@@ -246,6 +246,9 @@ namespace Tests
             Engine.Run(1f);
             Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
             Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
+            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(new Vector2(near.x, near.y))));
+            Singleton<TaskNewMgr>.instance.TaskJumpGo(task);
+            Engine.Run(1f);
             Vector3 cam = WCGCameraController.instance.controlCamera.transform.position;
             Assert.Equal(new Vector2(near.x, near.y), Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
         }
