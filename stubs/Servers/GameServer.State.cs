@@ -102,22 +102,27 @@ namespace Servers
             }
         }
 
-        /// <summary>The rows of a game table (Assets/RefData/NAME.json).</summary>
-        static IEnumerable<JsonElement> _rows(string _table)
+        /// <summary>A game table (Assets/RefData/NAME.json), read once.</summary>
+        static JsonElement _table(string _name)
         {
             lock (_g_tables)
             {
                 JsonElement t;
-                if (!_g_tables.TryGetValue(_table, out t))
+                if (!_g_tables.TryGetValue(_name, out t))
                 {
-                    using (JsonDocument d = JsonDocument.Parse(File.ReadAllText(Path.Combine(UnityEngine.Engine.DataPath, "RefData", _table + ".json"))))
+                    using (JsonDocument d = JsonDocument.Parse(File.ReadAllText(Path.Combine(UnityEngine.Engine.DataPath, "RefData", _name + ".json"))))
                     {
-                        t = d.RootElement.GetProperty(_table + "s").Clone();
+                        t = d.RootElement.Clone();
                     }
-                    _g_tables[_table] = t;
+                    _g_tables[_name] = t;
                 }
-                return t.EnumerateArray().ToList();
+                return t;
             }
+        }
+
+        static IEnumerable<JsonElement> _rows(string _name)
+        {
+            return _table(_name).GetProperty(_name + "s").EnumerateArray();
         }
 
         static JsonElement _row(string _table, int _id)
@@ -177,10 +182,10 @@ namespace Servers
                 {
                     _send(_s, 100, 7, new Pack().putLong(b.uid).putInt(b.id).putInt(b.x).putInt(b.y));
                     if (b.level > 1) _send(_s, 100, 1, new Pack().putLong(b.uid).putInt(b.id).putInt(b.level));
-                    if (b.recruitEnd > 0) timers.putInt(2).putLong(b.uid).putLong(b.recruitEnd);
+                    if (b.recruitEnd > 0) timers.putInt(2).putLong(b.uid).putLong(b.recruitEnd); // a barracks' recruit timer
                 }
                 _send(_s, 100, 28, timers);
-                _send(_s, 100, 27, _soldiers(p));
+                _send(_s, 100, 27, _items(p.soldiers));
             }
             _sendActivities(_s);
         }
@@ -198,17 +203,11 @@ namespace Servers
             return pk;
         }
 
+        /// <summary>Ids and counts (items, soldiers).</summary>
         static Pack _items(Dictionary<int, int> _items)
         {
             Pack pk = new Pack().putInt(_items.Count);
             foreach (KeyValuePair<int, int> i in _items) pk.putInt(i.Key).putInt(i.Value);
-            return pk;
-        }
-
-        static Pack _soldiers(Player _p)
-        {
-            Pack pk = new Pack().putInt(_p.soldiers.Count);
-            foreach (KeyValuePair<int, int> i in _p.soldiers) pk.putInt(i.Key).putInt(i.Value);
             return pk;
         }
 
@@ -242,9 +241,24 @@ namespace Servers
             return _p.putInt(_a.activityId).putInt(_a.refId).putLong(begin).putLong(begin).putLong(begin + _a.length).putBool(false);
         }
 
-        /// <summary>An activity that begins while players are on is pushed to them (028_004) as it begins.</summary>
-        void _scheduleActivities()
+        /// <summary>
+        /// What the world does at its times (once the server listens): an activity that begins while players are on is
+        /// pushed to them (028_004) as it begins; a recruit kept from before a restart ends at its time.
+        /// </summary>
+        void _schedule()
         {
+            lock (_m_lock)
+            {
+                foreach (Player p in _m_players.Values)
+                {
+                    foreach (Building b in p.buildings.Where(x => x.recruitEnd > 0))
+                    {
+                        Player pl = p;
+                        Building bl = b;
+                        _at(b.recruitEnd, () => _recruitDone(pl, bl));
+                    }
+                }
+            }
             foreach (ActivityData a in data.activities.Where(x => _m_worldStart + x.begin > _now))
             {
                 ActivityData act = a;
@@ -316,20 +330,22 @@ namespace Servers
 
         void _recruitDone(Player _p, Building _b)
         {
-            List<Task> done;
+            List<Task> done = new List<Task>();
             lock (_m_lock)
             {
                 if (0 == _b.recruitEnd) return;
                 int have;
                 _p.soldiers[_b.recruitSoldier] = (_p.soldiers.TryGetValue(_b.recruitSoldier, out have) ? have : 0) + _b.recruitCount;
                 push(_p.uid, 100, 3, new Pack().putLong(_b.uid).putInt(_b.recruitSoldier).putInt(_b.recruitCount));
-                push(_p.uid, 100, 27, _soldiers(_p));
-                done = _p.mainLineTasks.Where(t => 0 == t.state && "RecruitSoldier" == _row("TaskListDoc", t.taskId).GetProperty("TaskType").GetString()
-                    && _row("TaskListDoc", t.taskId).GetProperty("RequireList")[0].GetInt32() == _b.recruitSoldier).ToList();
-                foreach (Task t in done)
+                push(_p.uid, 100, 27, _items(_p.soldiers));
+                foreach (Task t in _p.mainLineTasks.Where(x => 0 == x.state))
                 {
+                    JsonElement row = _row("TaskListDoc", t.taskId);
+                    if (row.ValueKind == JsonValueKind.Undefined || "RecruitSoldier" != row.GetProperty("TaskType").GetString()
+                        || row.GetProperty("RequireList")[0].GetInt32() != _b.recruitSoldier) continue;
                     t.curValue += _b.recruitCount;
-                    if (t.curValue >= _row("TaskListDoc", t.taskId).GetProperty("RequireList")[1].GetInt32()) t.state = 1;
+                    if (t.curValue >= row.GetProperty("RequireList")[1].GetInt32()) t.state = 1;
+                    done.Add(t);
                 }
                 _b.recruitEnd = 0;
             }
@@ -356,19 +372,7 @@ namespace Servers
 
         static double _general(string _field)
         {
-            lock (_g_tables)
-            {
-                JsonElement t;
-                if (!_g_tables.TryGetValue("General", out t))
-                {
-                    using (JsonDocument d = JsonDocument.Parse(File.ReadAllText(Path.Combine(UnityEngine.Engine.DataPath, "RefData", "General.json"))))
-                    {
-                        t = d.RootElement.Clone();
-                    }
-                    _g_tables["General"] = t;
-                }
-                return t.GetProperty(_field).GetDouble();
-            }
+            return _table("General").GetProperty(_field).GetDouble();
         }
 
         /// <summary>An item used (006_001): it leaves the bag (100_006); a resource bundle (ResBundle) adds its resources (100_005).</summary>
@@ -402,12 +406,6 @@ namespace Servers
             }
         }
 
-        /// <summary>Sends a message to every player online.</summary>
-        void _broadcast(byte _main, byte _sub, Pack _fields)
-        {
-            foreach (long uid in _online()) push(uid, _main, _sub, _fields);
-        }
-
         void _load()
         {
             if (string.IsNullOrEmpty(saveFile) || !File.Exists(saveFile)) return;
@@ -419,15 +417,6 @@ namespace Servers
                 resourceTiles.AddRange(s.resourceTiles);
                 _m_worldStart = s.worldStart;
                 _m_nextId = s.nextId;
-                foreach (Player p in _m_players.Values)
-                {
-                    foreach (Building b in p.buildings.Where(x => x.recruitEnd > 0))
-                    {
-                        Player pl = p;
-                        Building bl = b;
-                        _at(b.recruitEnd, () => _recruitDone(pl, bl));
-                    }
-                }
             }
         }
 

@@ -37,7 +37,7 @@ namespace Servers
             public int activity;
             public List<Task> mainLineTasks = new List<Task>();
             public List<int> giftIds = new List<int> { 1, 2, 3 };
-            public int cityX = 200, cityY = 200;
+            public int cityX, cityY;
             /// <summary>March speed in the server's units (thousandths of a tile a second).</summary>
             public int marchSpeed = 500;
             public int huntTokens;
@@ -187,7 +187,7 @@ namespace Servers
             _m_listener.Start();
             port = ((IPEndPoint)_m_listener.LocalEndpoint).Port;
             new Thread(_accept) { IsBackground = true }.Start();
-            _scheduleActivities();
+            _schedule();
             return port;
         }
 
@@ -466,7 +466,7 @@ namespace Servers
                     if (p.renameTimes > 1) _send(_s, 100, 5, _resources(p, new[] { "Diamond" }));
                     _send(_s, 1, 12, new Pack().putInt(0).putString(p.name).putInt(p.renameTimes));
                     // Every player on hears of it in the system chat (100_047, an announcement).
-                    _broadcast(100, 47, new Pack().putInt(0).putString(string.Format(data.renameBroadcast, old, name)).putInt(0));
+                    foreach (long uid in _online()) pushMarquee(uid, 0, string.Format(data.renameBroadcast, old, name));
                     break;
                 }
                 case 1013:
