@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ALBasicProtocolPack;
 using GarvaFen;
 using SLGGame;
@@ -113,6 +114,10 @@ namespace Tests
             Assert.NotNull(select);
             Assert.True(select.gameObject.activeSelf);
             Assert.Equal(tile, Singleton<WorldMapMgr>.instance.GetLastOpCoordinate());
+            // On the player's own city the menu shows its prosperity, asked of the server (013_010).
+            Servers.GameServer.Player me = server.player(71002);
+            _tapTile(new Vector2(me.cityX, me.cityY));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("worldmapSelect/txtProsperity: " + (int)me.prosperity + "/" + me.maxProsperity)));
 
             // The city button leaves the map: the city's input again.
             GUIWndMain.instance.GoToMainCity(true, false, false);
@@ -123,32 +128,43 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 16: the world around the view comes from the server (005_001); a tap on a monster it placed
-        // opens the monster's info instead of the tile menu.
+        // Job 16: the world around the view comes from the server (005_001): the monsters the stand-in placed
+        // around a new player's city; a tap on one opens the monster's info instead of the tile menu.
         [Fact]
         public void LoadedMonsterIsTappedForItsInfo()
         {
-            _enterWorldMap(71003);
-            ALProtocolBuffer buf = new ALProtocolBuffer();
-            buf.putInt(0);
-            buf.putInt(1);
-            buf.putInt(77);
-            buf.putInt(2);
-            buf.putInt(205);
-            buf.putInt(202);
-            buf.putInt(0);
-            buf.putInt(0);
-            buf.putInt(0);
-            buf.putInt(0);
-            _deal(new WCGSGMainDealer_005_WorldCityOp(), 1, buf);
-            Assert.True(Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(new Vector2(205, 202)));
+            Servers.GameServer server = _enterWorldMap(71003);
+            Servers.GameServer.Player me = server.player(71003);
+            Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
+            Vector2 tile = new Vector2(near.x, near.y);
+            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(tile)));
 
             // The window is loaded ahead, as its bundle would be in the game, so the tap fills it at once.
             GUIWndMobInfo.instance.load(null);
             Engine.Tick(0.1f);
-            _tapTile(new Vector2(205, 202));
+            _tapTile(tile);
             Assert.True(GUIWndMobInfo.instance.isShow);
-            Assert.Contains(SLGLanguageSqlite.instance.GetLanguage("Monster_Name_2"), UnityEngine.UI.TextScreen.Render());
+            Assert.Contains(SLGLanguageSqlite.instance.GetLanguage(GrandMapMonsterTable.GrandMapMonstersByKey(near.refId).NameKey), UnityEngine.UI.TextScreen.Render());
+        }
+
+        // Job 16: the HUD's radar lists the monsters around the city (the world around it, 005_001), nearest first;
+        // the mini map opens on the world cities the server holds (005_039).
+        [Fact]
+        public void RadarListsTheMonstersAroundTheCityAndTheMiniMapOpens()
+        {
+            Servers.GameServer server = _enterWorldMap(71006);
+            Servers.GameServer.Player me = server.player(71006);
+            Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Main/btnRadar"));
+            string item = "Win_Radar/radarContainer/itemTemplate0/";
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains(item + "lblPos: " + near.x + "," + near.y)), UnityEngine.UI.TextScreen.Render());
+            Assert.Contains(item + "lblObjName: " + SLGLanguageSqlite.instance.GetLanguage(GrandMapMonsterTable.GrandMapMonstersByKey(near.refId).NameKey), UnityEngine.UI.TextScreen.Render());
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Radar/btnClose"));
+            Engine.Tick(0.1f);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Main/btnMiniMap"));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_MiniMap/btnClose")));
+            Assert.Contains("5_39", server.requests);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_MiniMap/btnClose"));
         }
 
         static void _putTask(ALProtocolBuffer _buf, int _id, int _value, TaskStatusType _state)
@@ -204,12 +220,15 @@ namespace Tests
             GUIWndTaskListNew.instance.hideWnd(null);
         }
 
-        // Job 21: a kill-monsters task with no monster known jumps to the world map around the player's city.
+        // Job 21: a kill-monsters task jumps to the world map; once the world around the city has come (the monsters
+        // the server placed there), the jump goes on the nearest of them.
         [Fact]
         public void MonsterTaskJumpsToTheWorldMap()
         {
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
-            _enterMainStage(71004, true);
+            Servers.GameServer server = _enterMainStage(71004, true);
+            Servers.GameServer.Player me = server.player(71004);
+            Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
 
             ALProtocolBuffer list = new ALProtocolBuffer();
             list.putInt(0);
@@ -227,9 +246,11 @@ namespace Tests
             Engine.Run(1f);
             Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
             Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
-            // The camera looks at the player's city.
+            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(new Vector2(near.x, near.y))));
+            Singleton<TaskNewMgr>.instance.TaskJumpGo(task);
+            Engine.Run(1f);
             Vector3 cam = WCGCameraController.instance.controlCamera.transform.position;
-            Assert.Equal(new Vector2(200, 200), Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
+            Assert.Equal(new Vector2(near.x, near.y), Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
         }
 
         // Job 22: with no tutorial done, the city triggers forced tutorial 1 (its end node is the city); its
