@@ -33,6 +33,16 @@ namespace Tests
 
         public void Dispose()
         {
+            if (null != WCGGSClientListener.instance)
+            {
+                WCGGSClientListener.instance.logout();
+                Servers.GameServer.reset();
+                GUIWndGuildNoneBehavior.instance.hideWnd(null);
+                GUIWndGuildDailyGoals.instance.hideWnd(null);
+                Singleton<WorldMapMgr>.instance.OnQuit();
+                Singleton<WorldMapMgr>.instance.OnDiscard();
+                _AWCGBasicUIScene.quitCurUIScene();
+            }
             GUIWndGuild.instance.hideWnd(null);
             GUIWndGeneralConfirm.instance.hideWnd(null);
             GUIWndGuildDonate.instance.hideWnd(null);
@@ -77,6 +87,9 @@ namespace Tests
             buf.putLong(_power);
             buf.putInt((int)_job);
             buf.putLong(0);
+            buf.putInt(1);
+            buf.putInt(200);
+            buf.putInt(200);
             _deal010(25, buf);
         }
 
@@ -89,6 +102,87 @@ namespace Tests
         }
 
         static long _self { get { return Singleton<CharacterMgr>.instance.PlayerId; } }
+
+        /// <summary>As after login: the main stage with the game server stand-in, the guild function open.</summary>
+        static Servers.GameServer _enter(long _uid)
+        {
+            MainStage.setUp(typeof(WindowsALTests));
+            MainStage.loadCommonInfo();
+            Servers.GameServer server = MainStage.enter(_uid);
+            Singleton<WCGAccountMgr>.instance.UID = _uid;
+            Singleton<CharacterMgr>.instance.SetPlayerID();
+            Singleton<UnlockFunctionMgr>.instance.unlockFunctionSet.Add(EnumFunctionType.Guild);
+            return server;
+        }
+
+        static void _click(string _path)
+        {
+            Assert.True(MainStage.runUntil(() => TextScreen.Click(_path)), _path);
+            Engine.Tick(0.1f);
+        }
+
+        static void _see(string _text)
+        {
+            Assert.True(MainStage.runUntil(() => TextScreen.Render().Contains(_text)), _text);
+        }
+
+        // Job 18 through the stand-in: from the HUD a new player creates a guild (010_001) and enters it, every player
+        // hears of it in the chat (100_047); the members page (010_010), a donation (010_054: gold, prosperity, the day's
+        // count) and the daily goals with their reward (010_061/062) follow the server's guild.
+        [Fact]
+        public void APlayerCreatesAGuildDonatesAndTakesTheDailyGoalsReward()
+        {
+            const long uid = 72101;
+            Servers.GameServer server = _enter(uid);
+            server.player(uid).resources["Gold"] = 5000;
+            // The player's gold as the server tells it (100_005).
+            server.push(uid, 100, 5, new Servers.GameServer.Pack().putInt(1).putInt((int)EnumItemType.Gold).putLong(5000));
+            _click("Win_Main/btnGuild");
+            _click("Win_GuildNone/btnCreateGuild");
+            Assert.True(TextScreen.Type("Win_GuildNoneBehavior/inputName", "Iron Wolves"));
+            Assert.True(TextScreen.Type("Win_GuildNoneBehavior/inputCode", "IWF"));
+            _click("Win_GuildNoneBehavior/btnCreate");
+            _see("monoSubGuildInfo/txtGuildName: [IWF]Iron Wolves");
+            Assert.True(Singleton<GuildMgr>.instance.IsPresident());
+
+            _click("Win_Guild/tgMember");
+            _see("monoMemberGrid/itemTemplate0/txtName: Lord72101");
+            _click("Win_Guild/tgInfo");
+            _click("monoSubGuildInfo/btnDonate");
+            _click("Win_GuildDonate/btnNormalDonate");
+            _see("monoSubGuildInfo/txtProsperity: 5");
+            Assert.Equal(4000, Singleton<CurrencyMgr>.instance.GetItemValue(EnumItemType.Gold));
+            Assert.Equal(1, Singleton<DailyRefreshMgr>.instance.GetDailyRefreshValue(DailyRefreshValueType.GuildDonate));
+            _click("Win_GuildDonate/btnClose");
+
+            _click("monoSubGuildInfo/btnDailyGoals");
+            _see("itemTemplate/txtProgress: 1/10");
+            _click("Win_GuildDailyGoals/btnGetRereward");
+            _see("Win_GuildDailyGoals/btnGetRereward [button (disabled)]");
+            Assert.Equal(10, Singleton<CurrencyMgr>.instance.Diamond);
+            _click("Win_GuildDailyGoals/btnClose");
+            _click("Win_Guild/btnClose");
+            _see("monoMainChat/txtChatList: Lord72101 founded the guild [IWF]Iron Wolves");
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        // A player without a guild finds another player's guild in the join list (010_002) and joins it (010_003).
+        [Fact]
+        public void APlayerJoinsAGuildFromTheJoinList()
+        {
+            const long uid = 72102, boss = 72103;
+            Servers.GameServer server = _enter(uid);
+            server.guilds.Add(new Servers.GameServer.Guild { id = 5, name = "Dawn", code = "DWN", flag = "1:1;2:2;3:3", language = 1, members = { boss } });
+            server.player(boss).guildId = 5;
+            _click("Win_Main/btnGuild");
+            _click("Win_GuildNone/btnJoinGuild");
+            _see("monoJoinGrid/itemTemplate0/txtGuildName: [DWN]Dawn");
+            _click("monoJoinGrid/itemTemplate0/btnJoin");
+            _see("Win_Guild/monoSubGuildInfo/txtMember: 2/25");
+            Assert.Equal(5, server.player(uid).guildId);
+            Assert.False(Singleton<GuildMgr>.instance.IsPresident());
+            Assert.Empty(Engine.Exceptions);
+        }
 
         // Job 18: the guild's info and its prosperity come from the server through the 010 dealers into GuildMgr,
         // and the guild window's guild page shows them, following a later change.

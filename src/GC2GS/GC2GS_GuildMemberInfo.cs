@@ -14,6 +14,9 @@ namespace GC2GS
         private long _m_power;
         private int _m_guildJob;
         private long _m_lastOnlineTime;
+        private int _m_serverId;
+        private int _m_cityX;
+        private int _m_cityY;
 
         public long getUid() { return _m_uid; }
         public string getName() { return _m_name; }
@@ -22,6 +25,9 @@ namespace GC2GS
         public long getPower() { return _m_power; }
         public int getGuildJob() { return _m_guildJob; }
         public long getLastOnlineTime() { return _m_lastOnlineTime; }
+        public int getServerId() { return _m_serverId; }
+        public int getCityX() { return _m_cityX; }
+        public int getCityY() { return _m_cityY; }
 
         public void writePackage(ALProtocolBuffer _buf)
         {
@@ -32,6 +38,9 @@ namespace GC2GS
             _buf.putLong(_m_power);
             _buf.putInt(_m_guildJob);
             _buf.putLong(_m_lastOnlineTime);
+            _buf.putInt(_m_serverId);
+            _buf.putInt(_m_cityX);
+            _buf.putInt(_m_cityY);
         }
 
         public void readPackage(ALProtocolBuffer _buf)
@@ -43,6 +52,9 @@ namespace GC2GS
             _m_power = _buf.getLong();
             _m_guildJob = _buf.getInt();
             _m_lastOnlineTime = _buf.getLong();
+            _m_serverId = _buf.getInt();
+            _m_cityX = _buf.getInt();
+            _m_cityY = _buf.getInt();
         }
     }
 }

@@ -4,7 +4,7 @@ using GarvaFen;
 namespace SLGGame
 {
 	/// <summary>The guilds a player without a guild can join, a row each.</summary>
-	public class GUIWndGuildJoinGrid : _AALUGUIBasicGridSubWnd<GUIMonoGuildListItem, GUIMonoGuildJoinGrid, GUIWndGuildListItem>
+	public class GUIWndGuildJoinGrid : _AALUGUIBasicGridSubWnd<GUIMonoGuildListItem, GUIMonoGuildJoinGrid, GUIWndGuildJoinItem>
 	{
 		private List<GuildApplyInfo> _m_lList = new List<GuildApplyInfo>();
 
@@ -12,16 +12,16 @@ namespace SLGGame
 		{
 		}
 
-		protected override GUIWndGuildListItem _createItemWnd(GUIMonoGuildListItem _itemMono)
+		protected override GUIWndGuildJoinItem _createItemWnd(GUIMonoGuildListItem _itemMono)
 		{
-			return new GUIWndGuildListItem(_itemMono);
+			return new GUIWndGuildJoinItem(_itemMono);
 		}
 
-		protected override void _refreshItemwnd(GUIWndGuildListItem _itemWnd, int _itemIdx)
+		protected override void _refreshItemwnd(GUIWndGuildJoinItem _itemWnd, int _itemIdx)
 		{
 			if (_itemIdx < _m_lList.Count)
 			{
-				_itemWnd.SetGuildInfo(_m_lList[_itemIdx]);
+				_itemWnd.SetJoinInfo(_m_lList[_itemIdx]);
 			}
 		}
 

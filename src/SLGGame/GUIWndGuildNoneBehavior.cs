@@ -99,7 +99,7 @@ namespace SLGGame
 			}
 			else
 			{
-				_m_wJoin.showWnd();
+				_m_wJoin.OpenWnd();
 			}
 		}
 

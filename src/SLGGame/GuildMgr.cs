@@ -102,7 +102,26 @@ namespace SLGGame
 			_member.fightPoewr = _info.getPower();
 			_member.guildJob = (GuildJob)_info.getGuildJob();
 			_member.lastOnlineTime = _info.getLastOnlineTime();
+			_member.serverId = _info.getServerId();
+			_member.cityPosX = _info.getCityX();
+			_member.cityPosY = _info.getCityY();
 			return _member;
+		}
+
+		private static GuildInfo _toGuild(GC2GS_GuildInfo _info, GuildInfo _guild)
+		{
+			_guild.guildSid = _info.getGuildId();
+			_guild.guildName = _info.getGuildName();
+			_guild.guildCode = _info.getGuildCode();
+			_guild.guildLevel = _info.getGuildLevel();
+			_guild.guildProsperity = _info.getGuildProsperity();
+			_guild.applyMode = (GuildApplyMode)_info.getApplyMode();
+			_guild.flagInfo = _info.getFlagInfo();
+			_guild.guildLang = StringUtil.StringBuild("GuildLanguage_", _info.getLanguage());
+			_guild.guildMember = _info.getMemberCount();
+			_guild.guildExternalAnnouce = _info.getExternalAnnounce();
+			_guild.guildInternalAnnouce = _info.getInternalAnnounce();
+			return _guild;
 		}
 
 		private GuildCityInfo _toCity(GC2GS_GuildCityInfo _info)
@@ -151,6 +170,55 @@ namespace SLGGame
 				return;
 			}
 			guildHelpOtherAcce[_help.helpId] = _help;
+		}
+
+		/// <summary>A search's guilds: the first page replaces the join list, a later one adds to it.</summary>
+		public void Recv_010_002_GuildListRes(GC2GS_010_002_GuildListRes _msg)
+		{
+			if (_msg.getPage() == 0)
+			{
+				guildJoinList.Clear();
+			}
+			for (int i = 0; i < _msg.getGuildList().Count; i++)
+			{
+				GC2GS_GuildJoinInfo info = _msg.getGuildList()[i];
+				GuildApplyInfo guild = (GuildApplyInfo)_toGuild(info.getGuildInfo(), new GuildApplyInfo());
+				guild.guildFightPower = info.getPower();
+				guild.occupyCity = info.getOccupyCity();
+				guild.isApplyed = info.getIsApplyed();
+				guildJoinList.Add(guild);
+			}
+			SlgMsgBool append = new SlgMsgBool();
+			append.value = _msg.getPage() > 0;
+			SlgMsgSend.SendMsg(SlgMsgType.GUILD_UPDATE_JOIN, append);
+		}
+
+		/// <summary>The player's application waits for the guild's leaders (a guild that takes all sends the guild itself, 040).</summary>
+		public void Recv_010_003_GuildApplyRes(GC2GS_010_003_GuildApplyRes _msg)
+		{
+			for (int i = 0; i < guildJoinList.Count; i++)
+			{
+				if (guildJoinList[i].guildSid == _msg.getGuildId())
+				{
+					guildJoinList[i].isApplyed = true;
+				}
+			}
+			SlgMsgSend.SendMsg(SlgMsgType.GUILD_UPDATE_JOIN, new SlgMsgBool());
+		}
+
+		/// <summary>The whole member list, handed to the window that asked for it.</summary>
+		public void Recv_010_010_GuildMemberInfoListRes(GC2GS_010_010_GuildMemberInfoListRes _msg)
+		{
+			memberList.Clear();
+			for (int i = 0; i < _msg.getMemberList().Count; i++)
+			{
+				_setMember(_msg.getMemberList()[i]);
+			}
+			guildInfo.guildMember = memberList.Count;
+			if (null != GetGuildMemberInfoCB)
+			{
+				GetGuildMemberInfoCB(memberList);
+			}
 		}
 
 		public void Recv_010_020_GuildExternalAnnouceUpdateRes(GC2GS_010_020_GuildExternalAnnouceUpdateRes _msg)
@@ -330,17 +398,7 @@ namespace SLGGame
 				return;
 			}
 			bool enter = guildInfo.guildSid != info.getGuildId();
-			guildInfo.guildSid = info.getGuildId();
-			guildInfo.guildName = info.getGuildName();
-			guildInfo.guildCode = info.getGuildCode();
-			guildInfo.guildLevel = info.getGuildLevel();
-			guildInfo.guildProsperity = info.getGuildProsperity();
-			guildInfo.applyMode = (GuildApplyMode)info.getApplyMode();
-			guildInfo.flagInfo = info.getFlagInfo();
-			guildInfo.guildLang = StringUtil.StringBuild("GuildLanguage_", info.getLanguage());
-			guildInfo.guildMember = info.getMemberCount();
-			guildInfo.guildExternalAnnouce = info.getExternalAnnounce();
-			guildInfo.guildInternalAnnouce = info.getInternalAnnounce();
+			_toGuild(info, guildInfo);
 			if (enter)
 			{
 				SlgMsgSend.SendMsg(SlgMsgType.GUILD_ENTER);
@@ -417,6 +475,22 @@ namespace SLGGame
 			SlgMsgSend.SendMsg(SlgMsgType.UPDATE_GUILD_PROSPERITY);
 		}
 
+		public void Recv_010_061_GuildGoalInfoRes(GC2GS_010_061_GuildGoalInfoRes _msg)
+		{
+			guildTaskDic.Clear();
+			for (int i = 0; i < _msg.getTaskList().Count; i++)
+			{
+				GC2GS_GuildTaskInfo info = _msg.getTaskList()[i];
+				GuildTask task = new GuildTask();
+				task.taskId = info.getTaskId();
+				task.progress = info.getProgress();
+				task.targets.AddRange(info.getTargetList());
+				task.rewardState.AddRange(info.getRewardStateList());
+				guildTaskDic[task.taskId] = task;
+			}
+			SlgMsgSend.SendMsg(SlgMsgType.GUILD_UPDATE_DAILYTASK);
+		}
+
 		private static void _send(ALBasicProtocolPack._IALProtocolStructure _mes)
 		{
 			WCGGSClientListener.instance.sendMesByLog(_mes);
@@ -425,6 +499,11 @@ namespace SLGGame
 		public void Send_GCWriter_010_002_GuildList(int _page, string _name, string _lang, bool _onlyFree)
 		{
 			_send(GCWriter_010_002_GuildList.make_010_002_GuildList(_page, _name, _lang, _onlyFree));
+		}
+
+		public void Send_GCWriter_010_003_GuildApply(long _guildId)
+		{
+			_send(GCWriter_010_003_GuildApply.make_010_003_GuildApply(_guildId));
 		}
 
 		public void Send_GCWriter_010_009_GuildPresidentInvite(long _uid)

@@ -10,6 +10,9 @@ namespace SLGGame
         public WCGSGMainDealer_010_GuildOp()
             : base(10, 70)
         {
+            regDealer(new GSSubDealer_010_002_GuildListRes());
+            regDealer(new GSSubDealer_010_003_GuildApplyRes());
+            regDealer(new GSSubDealer_010_010_GuildMemberInfoListRes());
             regDealer(new GSSubDealer_010_020_GuildExternalAnnouceUpdateRes());
             regDealer(new GSSubDealer_010_021_GuildInternalAnnouceUpdateRes());
             regDealer(new GSSubDealer_010_022_GuildJobUpdateRes());
@@ -36,6 +39,8 @@ namespace SLGGame
             regDealer(new GSSubDealer_010_048_GuildOwnCityDelRes());
             regDealer(new GSSubDealer_010_049_GuildCityLevelUpRes());
             regDealer(new GSSubDealer_010_051_GuildProsperityUpdateRes());
+            regDealer(new GSSubDealer_010_054_GuildDonateRes());
+            regDealer(new GSSubDealer_010_061_GuildGoalInfoRes());
         }
     }
 }

@@ -18,14 +18,14 @@ namespace Servers
     /// byte, its fields (big-endian; a string is an int16 byte count and UTF-8, a list an int32 count). It
     /// answers the client's requests from one Player per uid and pushes what a test asks.
     /// </summary>
-    public class GameServer
+    public partial class GameServer
     {
         public class Task
         {
             public int taskId, curValue, state;
         }
 
-        public class Player
+        public partial class Player
         {
             public long uid;
             public string name;
@@ -116,6 +116,7 @@ namespace Servers
             int _m_pos;
             public Reader(byte[] _b, int _pos) { _m_b = _b; _m_pos = _pos; }
             public int getInt() { int v = BinaryPrimitives.ReadInt32BigEndian(_m_b.AsSpan(_m_pos)); _m_pos += 4; return v; }
+            public byte getByte() { return _m_b[_m_pos++]; }
             public long getLong() { long v = BinaryPrimitives.ReadInt64BigEndian(_m_b.AsSpan(_m_pos)); _m_pos += 8; return v; }
             public string getString()
             {
@@ -390,6 +391,7 @@ namespace Servers
                 {
                     Session cur;
                     if (null != s.player && _m_sessions.TryGetValue(s.player.uid, out cur) && cur == s) _m_sessions.Remove(s.player.uid);
+                    if (null != s.player) s.player.lastOnline = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 }
                 _client.Close();
             }
@@ -407,6 +409,7 @@ namespace Servers
                     _sendTaskList(_s);
                     _send(_s, 28, 1, new Pack().putInt(0));
                     _send(_s, 100, 29, new Pack().putInt(p.huntTokens).putLong(0));
+                    if (0 != p.guildId) _sendGuild(_s, p);
                     break;
                 case 1002:
                     _send(_s, 1, 2, new Pack());
@@ -501,7 +504,18 @@ namespace Servers
                     break;
                 }
                 case 7005:
-                    _send(_s, 7, 5, new Pack().putInt(_r.getInt()).putInt(0).putInt(0));
+                    _sendGuildRank(_s, _r.getInt());
+                    break;
+                case 10001:
+                case 10002:
+                case 10003:
+                case 10010:
+                case 10032:
+                case 10038:
+                case 10054:
+                case 10061:
+                case 10062:
+                    lock (_m_lock) _answerGuild(_s, p, _sub, _r);
                     break;
                 case 11003:
                 {

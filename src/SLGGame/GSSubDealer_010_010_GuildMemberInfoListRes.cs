@@ -1,0 +1,21 @@
+using GC2GS.p010_GuildOp;
+using XLua;
+
+namespace SLGGame
+{
+    [Hotfix]
+	public class GSSubDealer_010_010_GuildMemberInfoListRes: WCGSubDealer<GC2GS_010_010_GuildMemberInfoListRes>
+	{
+		/// <summary>
+		/// The guild's members go to GuildMgr; a failed request shows the GuildError_ tip.
+		/// </summary>
+		protected override void _dealProtocolByLog (ALBasicProtocolPack._IALProtocolDealer _dealer, GC2GS_010_010_GuildMemberInfoListRes _msg)
+		{
+			if (_msg.getResultCode () == (int)GuildResEnum.Success) {
+				Singleton<GuildMgr>.instance.Recv_010_010_GuildMemberInfoListRes (_msg);
+			} else {
+				SLGBasicUIWnd<GUIWndTipMessage, GUIMonoTipMessage>.instance.showTextInfo (SLGLanguageSqlite.instance.GetLanguage("GuildError_"+((GuildResEnum)_msg.getResultCode()).ToString()));
+			}
+		}
+	}
+}
