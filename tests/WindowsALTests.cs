@@ -153,15 +153,17 @@ namespace Tests
             _click("monoSubGuildInfo/btnDonate");
             _click("Win_GuildDonate/btnNormalDonate");
             _see("monoSubGuildInfo/txtProsperity: 5");
-            Assert.Equal(4000, Singleton<CurrencyMgr>.instance.GetItemValue(EnumItemType.Gold));
+            Assert.Equal(5000 - GuildDonateTable.GuildDonatesByKey(1).DonateCost(0).Value.ItemNum, Singleton<CurrencyMgr>.instance.GetItemValue(EnumItemType.Gold));
             Assert.Equal(1, Singleton<DailyRefreshMgr>.instance.GetDailyRefreshValue(DailyRefreshValueType.GuildDonate));
             _click("Win_GuildDonate/btnClose");
 
             _click("monoSubGuildInfo/btnDailyGoals");
             _see("itemTemplate/txtProgress: 1/10");
+            long diamonds;
+            server.player(uid).resources.TryGetValue("Diamond", out diamonds);
             _click("Win_GuildDailyGoals/btnGetRereward");
             _see("Win_GuildDailyGoals/btnGetRereward [button (disabled)]");
-            Assert.Equal(10, Singleton<CurrencyMgr>.instance.Diamond);
+            Assert.Equal(diamonds + server.guildGoalDiamonds, Singleton<CurrencyMgr>.instance.Diamond);
             _click("Win_GuildDailyGoals/btnClose");
             _click("Win_Guild/btnClose");
             _see("monoMainChat/txtChatList: Lord72101 founded the guild [IWF]Iron Wolves");
