@@ -70,6 +70,9 @@ namespace Servers
             /// <summary>The client's number for each currency type name.</summary>
             public Dictionary<string, int> resourceTypes;
             public string renameBroadcast;
+            /// <summary>The guilds' daily goals (1 donations, 2 prosperity gained today): their reward steps' targets; a step taken gives diamonds.</summary>
+            public long[][] guildGoals;
+            public int guildGoalDiamonds;
         }
 
         class Saved
@@ -77,6 +80,7 @@ namespace Servers
             public Dictionary<long, Player> players;
             public List<Monster> monsters;
             public List<ResourceTile> resourceTiles;
+            public List<Guild> guilds;
             public long worldStart, nextId;
         }
 
@@ -415,6 +419,7 @@ namespace Servers
                 foreach (KeyValuePair<long, Player> p in s.players) _m_players[p.Key] = p.Value;
                 monsters.AddRange(s.monsters);
                 resourceTiles.AddRange(s.resourceTiles);
+                if (null != s.guilds) guilds.AddRange(s.guilds);
                 _m_worldStart = s.worldStart;
                 _m_nextId = s.nextId;
             }
@@ -425,7 +430,7 @@ namespace Servers
             if (string.IsNullOrEmpty(saveFile)) return;
             lock (_m_lock)
             {
-                Saved s = new Saved { players = _m_players, monsters = monsters, resourceTiles = resourceTiles, worldStart = _m_worldStart, nextId = _m_nextId };
+                Saved s = new Saved { players = _m_players, monsters = monsters, resourceTiles = resourceTiles, guilds = guilds, worldStart = _m_worldStart, nextId = _m_nextId };
                 Directory.CreateDirectory(Path.GetDirectoryName(saveFile));
                 File.WriteAllText(saveFile, JsonSerializer.Serialize(s, _g_json));
             }
