@@ -159,11 +159,14 @@ namespace Tests
 
             Assert.True(TextScreen.Type(input, "#Bad"));
             Engine.Tick(0.1f);
-            Assert.Contains("Win_GeneralTextInput/txtTips: " + SLGLanguageSqlite.instance.GetLanguage("NameWrongFormat"), TextScreen.Render());
+            Assert.Contains("Win_GeneralTextInput/txtTips: Use letters, digits and single spaces only.", TextScreen.Render());
             int asked = server.requests.Count;
             Assert.True(TextScreen.Type(input, "A"));
             Engine.Tick(0.1f);
-            Assert.Contains("Win_GeneralTextInput/txtTips: " + SLGLanguageSqlite.instance.GetLanguage("NameLengthShort"), TextScreen.Render());
+            Assert.Contains("Win_GeneralTextInput/txtTips: The name is too short.", TextScreen.Render());
+            Assert.True(TextScreen.Type(input, "Admin Arthur"));
+            Engine.Tick(0.1f);
+            Assert.Contains("Win_GeneralTextInput/txtTips: The name holds a word that is not allowed.", TextScreen.Render());
             Assert.DoesNotContain("7_2", server.requests.GetRange(asked, server.requests.Count - asked));
 
             Assert.True(TextScreen.Type(input, "Arthur King"));

@@ -123,6 +123,28 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
+        // Job 16 (coordinates): the main window's fields follow the map's centre, the coordinate window opens on them,
+        // refuses a place off the map and goes to one on it.
+        [Fact]
+        public void CoordinateWindowRefusesAPlaceOffTheMap()
+        {
+            _enterWorldMap(71009);
+            const string Win = "Main Camera/uiRootRectTrans/UIRoot/ADDITION/Win_InputCoordinates/";
+            Assert.Contains("Win_Main/lbl_PosX: 200\n", UnityEngine.UI.TextScreen.Render());
+            Assert.True(UnityEngine.UI.TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_Main/btnGoto"));
+            Assert.Contains(Win + "inputY [input]: 200", UnityEngine.UI.TextScreen.Render());
+            UnityEngine.UI.TextScreen.Type(Win + "inputX", "5000");
+            UnityEngine.UI.TextScreen.Type(Win + "inputY", "-20");
+            Assert.True(UnityEngine.UI.TextScreen.Click(Win + "btnGo"));
+            Assert.Contains("Win_TipMessage/txtInfo: Invalid coordinates.", UnityEngine.UI.TextScreen.Render());
+            UnityEngine.UI.TextScreen.Type(Win + "inputX", "12");
+            UnityEngine.UI.TextScreen.Type(Win + "inputY", "30");
+            Assert.True(UnityEngine.UI.TextScreen.Click(Win + "btnGo"));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_Main/lbl_PosX: 12\n")));
+            Assert.DoesNotContain("Win_InputCoordinates/", UnityEngine.UI.TextScreen.Render());
+            Assert.Empty(Engine.Exceptions);
+        }
+
         // Job 16: the world around the view comes from the server (005_001); a tap on a monster it placed
         // opens the monster's info instead of the tile menu.
         [Fact]

@@ -50,15 +50,13 @@ namespace SLGGame
 
 		private void OnClickGo(GameObject _go)
 		{
-			int x;
-			int y;
-			if (!int.TryParse(wnd.inputX.text, out x) || !int.TryParse(wnd.inputY.text, out y))
+			if (!Singleton<WorldMapMgr>.instance.ValidateCoordinate(wnd.inputX.text) || !Singleton<WorldMapMgr>.instance.ValidateCoordinate(wnd.inputY.text))
 			{
 				SLGBasicUIWnd<GUIWndTipMessage, GUIMonoTipMessage>.instance.showTextInfo(SLGLanguageSqlite.instance.GetLanguage("InputCoordinatesError"));
 				return;
 			}
 			hideWnd();
-			Singleton<WorldMapMgr>.instance.GoToCoordinate(new Vector2(x, y));
+			Singleton<WorldMapMgr>.instance.GoToCoordinate(new Vector2(int.Parse(wnd.inputX.text), int.Parse(wnd.inputY.text)));
 		}
 
 		private void OnClickClose(GameObject _go)

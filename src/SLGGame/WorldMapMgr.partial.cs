@@ -496,6 +496,7 @@ namespace SLGGame
         /// <summary>Shows the tiles around a centre tile: ground, top object and remembered decoration.</summary>
         private void _refreshGround(Vector2 _center)
         {
+            SLGBasicUIWnd<GUIWndMain, GUIMonoMain>.instance.RefreshCenterPos(_center);
             if (null == detailMapRoot)
             {
                 return;
