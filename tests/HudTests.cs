@@ -94,6 +94,7 @@ namespace Tests
                 new[] { "btnBackpack", "Win_BackpackView", "Win_BackpackView/btnClose", "Win_BackpackView/btnClose" },
                 new[] { "btnBuffShop", "Win_PlayerBuff", "Win_PlayerBuff/txtShieldTime", "Win_PlayerBuff/btnClose" },
                 new[] { "btnShopBtn", "Win_Shop", "Win_Shop/txtTitle", "Win_Shop/btnClose" },
+                new[] { "btnRechargeShop", "Win_Shop", "Win_Shop/txtTitle: Diamond shop", "Win_Shop/btnClose" },
                 new[] { "btnRankSystem", "Win_LeaderBoard", "Win_LeaderBoard/LeaderBoardGridMono/itemTemplate0/txtName: Lord72001", "Win_LeaderBoard/btnClose" },
                 new[] { "btnSetting", "Win_SetUp", "Win_SetUp/btnClose", "Win_SetUp/btnClose" },
                 new[] { "btnBattleTeam", "Win_TeamEdit", "Win_TeamEdit/txtTeam", "Win_TeamEdit/btnClose" },
@@ -101,8 +102,9 @@ namespace Tests
                 new[] { "btnAddDiamond", "Win_RechargeGift", "Win_RechargeGift/closeBtn", "Win_RechargeGift/closeBtn" },
                 new[] { "btnCapital", "Win_WangchengContentionWar", "Win_WangchengContentionWar/btnClose", "Win_WangchengContentionWar/btnClose" },
                 new[] { "btnGoto", "Win_InputCoordinates", "Win_InputCoordinates/btnGo", "Win_InputCoordinates/btnClose" },
-                new[] { "btnHeroInfo", "Win_HeroListNew", "Win_HeroListNew/", null },
-                new[] { "btnBuidling", "GuiWndBuilding", null, null },
+                new[] { "btnHeroInfo", "Win_HeroListNew", "Win_HeroListNew/btnClose", "Win_HeroListNew/btnClose" },
+                new[] { "btnBuidling", "Win_Building", "Win_Building/btnClose", "Win_Building/btnClose" },
+                new[] { "btnArmyBuilding", "Win_SoliderManage", "Win_SoliderManage/btnClose", "Win_SoliderManage/btnClose" },
                 new[] { "btnLevel", "GUIWndChapter", null, null },
             };
             foreach (string[] b in buttons)

@@ -9,8 +9,8 @@ namespace Tests
     /// <summary>
     /// Job 22: a new player (no guide info on the game server) is sent to the tutorial stage as the 001_011
     /// reply does; the forced tutorials there are clicked through as the screen shows them (the step, the novice
-    /// guide dialogue, the last step), their progress reaches the server (001_009), and the tutorial's end
-    /// enters the main stage. The start runs once a process (StartTests), so this logs in to the game server
+    /// guide dialogue, the step that leads to the tutorial battle and back, the last step), their progress reaches
+    /// the server (001_009), and the tutorial's end enters the main stage. The start runs once a process (StartTests), so this logs in to the game server
     /// stand-in as WorldTests does, with a new player's id.
     /// </summary>
     [Collection("Engine")]
@@ -28,6 +28,7 @@ namespace Tests
             {
                 Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
             }
+            Engine.AddSceneComponent(new GameObject("BattleController"), typeof(BattleControllerMono));
             SLGGameCommonInfo.instance.init(null);
             Engine.Tick(0.1f);
         }
@@ -90,12 +91,58 @@ namespace Tests
             }
             Assert.DoesNotContain("Win_NoviceGuideDialogue", TextScreen.Render());
 
+            // The next step leads to the tutorial battle; once it is over, back to the tutorial stage.
+            Assert.True(_click("Win_Tutorial/stepList/nextStepBtn"));
+            Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.GUIDE), "the tutorial battle");
+            Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.TUTORIAL, 120f), "back from the battle");
+            Assert.True(Singleton<TutorialMgr>.instance.GetTutorialInfo(20));
+
             // The last forced step ends the tutorial: the loading scene, the player info (001_018), the main stage.
             Assert.True(_click("Win_Tutorial/stepList/nextStepBtn"));
             Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.MAIN), "the main stage");
             Assert.True(Singleton<TutorialMgr>.instance.GetTutorialInfo(30));
             Assert.True(_runUntil(() => !WCGGUISceneLoading.instance.isEntered), "the loading scene goes");
             Assert.True(GUIWndMain.instance.isShow);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        // Job 22: past the forced tutorials, the main city's tutorials point at the HUD's buttons: the team button
+        // enters the team view, the team window's close and the map button lead on; back in the city the dialogues
+        // follow, and when all are done only the HUD is left.
+        [Fact]
+        public void MainCityTutorialsLeadThroughTheHudAndLeaveOnlyIt()
+        {
+            MainStage.login(72002, false);
+            Singleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
+            Singleton<WCGOutCombatTutorialMgr>.instance.init();
+            Singleton<TutorialMgr>.instance.InitRefData();
+            // The progress the server keeps for a player who has just left the tutorial stage (001_011).
+            Singleton<TutorialMgr>.instance.SetTutorialInfo("10,20,30;0;00;00");
+            Singleton<TutorialMgr>.instance.tutorialToggle = true;
+            WCGGStageMain.instance.enterStage();
+            // As a player does: each step shown is clicked, each dialogue read on; from the map, back to the city.
+            bool team = false;
+            long[] ids = { 1, 2, 3, 1001, 2001, 2002 };
+            Assert.True(_runUntil(() =>
+            {
+                team |= WCGGUISceneMain.instance.viewType == SLGUIViewType.TEAM && GUIWndTeamEdit.instance.isShow;
+                if (Array.TrueForAll(ids, _id => Singleton<TutorialMgr>.instance.GetTutorialInfo(_id)))
+                {
+                    return true;
+                }
+                if (!TextScreen.Click(Root + "Win_Tutorial/stepList/nextStepBtn") && !TextScreen.Click(Root + "Win_NoviceGuideDialogue/btnContinue")
+                    && WCGGUISceneMain.instance.viewType == SLGUIViewType.WORLDMAP)
+                {
+                    TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_Main/btnCity");
+                }
+                return false;
+            }, 30f), "the main city's tutorials and dialogues");
+            Assert.True(team, "the team button's step entered the team view");
+            Engine.Run(3f);
+            string screen = TextScreen.Render();
+            Assert.DoesNotContain("Win_Tutorial", screen);
+            Assert.DoesNotContain("Win_NoviceGuideDialogue", screen);
+            Assert.Contains("Win_Main/btnSetting", screen);
             Assert.Empty(Engine.Exceptions);
         }
     }

@@ -174,12 +174,16 @@ namespace GarvaFen
             {
                 _m_bIsShow = false;
                 _onHideWnd();
-                if (null != _m_goWnd)
+                // A window shown again from its own hide (a dialogue that chains the next) stays shown.
+                if (null != _m_goWnd && !_m_bIsShow)
                 {
                     _m_goWnd.SetActive(false);
                 }
             }
-            _m_bIsShow = false;
+            else
+            {
+                _m_bIsShow = false;
+            }
             if (null != _delegate)
             {
                 _delegate();

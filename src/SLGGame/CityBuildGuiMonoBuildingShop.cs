@@ -19,5 +19,6 @@ namespace SLGGame
         }
 
         public Button btnClose;
+        public Text txtName;
     }
 }

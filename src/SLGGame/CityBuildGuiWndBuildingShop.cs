@@ -1,3 +1,4 @@
+using SLGGame.RefData;
 using GarvaFen;
 using UnityEngine;
 
@@ -18,6 +19,11 @@ namespace SLGGame
 
         protected override string _monoAssetPath { get { return CityBuildGuiMonoBuildingShop.assetPath; } }
         protected override string _monoObjName { get { return CityBuildGuiMonoBuildingShop.objName; } }
+
+        protected override void _onShowWnd()
+        {
+            ALUGUICommon.setLabelTxt(wnd.txtName, _m_iBuildingRefId <= 0 ? string.Empty : SLGLanguageSqlite.instance.GetLanguage(BuildingInfoTable.BuildingInfosByKey(_m_iBuildingRefId).BuildingName));
+        }
 
         protected override void _onWndInitDone()
         {

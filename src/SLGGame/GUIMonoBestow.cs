@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Reward window; its prefab is found in the shared game bundle under the objName shown below.
     /// </summary>
-    public class GUIMonoBestow : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoBestow : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {

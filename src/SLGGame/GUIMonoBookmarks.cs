@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Describes the asset location of the bookmarks window.
 	/// </summary>
-	public class GUIMonoBookmarks : _AALBasicUIWndMono
+	public partial class GUIMonoBookmarks : _AALBasicUIWndMono
 	{
 		/// <summary>
 		/// 界面资源路径

@@ -7,7 +7,7 @@ namespace SLGGame
 	/// <summary>
 	/// Describes the asset location of the bookmarks view window.
 	/// </summary>
-	public class GUIMonoBookmarksView : _AALBasicUIWndMono
+	public partial class GUIMonoBookmarksView : _AALBasicUIWndMono
 	{
 		/// <summary>
 		/// 界面资源路径

@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Window prefab Win_HaloOverview, loaded from ui/ui_game.
     /// </summary>
-    public class GUIMonoHaloOverview : _AALBasicUIWndMono
+    public partial class GUIMonoHaloOverview : _AALBasicUIWndMono
     {
         public static string assetPath
         {

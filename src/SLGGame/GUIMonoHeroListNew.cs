@@ -1,4 +1,5 @@
 using GarvaFen;
+using UnityEngine.UI;
 
 namespace SLGGame
 {
@@ -7,5 +8,6 @@ namespace SLGGame
 		public static string assetPath { get { return "ui/ui_game"; } }
 		public static string objName { get { return "Win_HeroListNew"; } }
 		public GUIMonoHeroGrid monoHeroGrid;
+		public Button btnClose;
 	}
 }

@@ -9,5 +9,6 @@ namespace SLGGame
 		public static string objName { get { return "Win_RewardBagInfo"; } }
 		public Button btnClose;
 		public Text txtBoxId;
+		public Text txtReward;
 	}
 }

@@ -22,5 +22,6 @@ namespace SLGGame
 
 		public Button btnClose;
 		public Text txtTitle;
+		public GUIMonoRechargeShopItem itemTemplate;
 	}
 }

@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Entry in soldier selection with no behaviour of its own.
     /// </summary>
-    public class GUIMonoSoliderSelectItem : _AALBasicUIWndMono
+    public partial class GUIMonoSoliderSelectItem : _AALBasicUIWndMono
     {
         public GUIMonoSoliderSelectItem()
         {

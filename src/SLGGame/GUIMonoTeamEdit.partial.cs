@@ -9,5 +9,6 @@ namespace SLGGame
 	{
 		public Button btnClose;
 		public Text txtTeam;
+		public Button btnAllocate;
 	}
 }

@@ -1,3 +1,5 @@
+using UnityEngine;
+using SLGGame.RefData;
 using GarvaFen;
 
 namespace SLGGame
@@ -19,6 +21,17 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GUIMonoBookmarks.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => hideWnd());
+		}
+
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtName, _m_vInfo.getName());
+			ALUGUICommon.setLabelTxt(wnd.txtPos, _m_vInfo.getPos().getX() + "," + _m_vInfo.getPos().getY());
 		}
 
 		private GC2GS.GC2GS_BookmarkInfo _m_vInfo;

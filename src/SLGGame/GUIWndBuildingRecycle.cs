@@ -1,3 +1,5 @@
+using UnityEngine;
+using SLGGame.RefData;
 using GarvaFen;
 
 namespace SLGGame
@@ -19,6 +21,16 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GUIMonoBuildingRecycle.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => OnReturn());
+		}
+
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtTitle, SLGLanguageSqlite.instance.GetLanguage("Recycle_" + _m_eType));
 		}
 
 		private RecycleType _m_eType;

@@ -1,3 +1,4 @@
+using UnityEngine;
 using SLGGame.RefData;
 using GarvaFen;
 
@@ -20,6 +21,17 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GUIMonoDungeonInfo.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => hideWnd());
+		}
+
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtName, SLGLanguageSqlite.instance.GetLanguage(_m_vLevel.Name));
+			ALUGUICommon.setLabelTxt(wnd.txtLevelNum, _m_vLevel.LevelNum);
 		}
 
 		private LevelDoc _m_vLevel;

@@ -1,3 +1,5 @@
+using UnityEngine;
+using SLGGame.RefData;
 using GarvaFen;
 
 namespace SLGGame
@@ -19,6 +21,17 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GUIMonoGuildJobSet.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => hideWnd());
+		}
+
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtName, _m_vMember.name);
+			ALUGUICommon.setLabelTxt(wnd.txtJob, SLGLanguageSqlite.instance.GetLanguage("GuildJob_" + _m_vMember.guildJob));
 		}
 
 		private GuildMemberInfo _m_vMember;

@@ -1,3 +1,5 @@
+using UnityEngine;
+using SLGGame.RefData;
 using System.Collections.Generic;
 using GarvaFen;
 
@@ -20,6 +22,16 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GUIMonoHaloOverview.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => hideWnd());
+		}
+
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtHalos, string.Join("\n", _m_lHalos.ConvertAll(_id => SLGLanguageSqlite.instance.GetLanguage(HaloDocTable.HaloDocsByKey(_id).HaloName) + ": " + SLGLanguageSqlite.instance.GetLanguage(HaloDocTable.HaloDocsByKey(_id).HaloIntroduce))));
 		}
 
 		private List<int> _m_lHalos = new List<int>();

@@ -1,4 +1,5 @@
 using GarvaFen;
+using UnityEngine;
 
 namespace SLGGame
 {
@@ -27,6 +28,7 @@ namespace SLGGame
 		protected override void _onWndInitDone()
 		{
 			HeroGrid = new GUIWndHeroGrid(wnd.monoHeroGrid);
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => OnReturn());
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using UnityEngine;
 using SLGGame.RefData;
 using GarvaFen;
 
@@ -20,6 +21,16 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GUIMonoItemUse.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => hideWnd());
+		}
+
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtItems, string.Join("\n", Singleton<ItemMgr>.instance.GetBackpackItemList(_m_eType)));
 		}
 
 		private EnumItemType _m_eType;

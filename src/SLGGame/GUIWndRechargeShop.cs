@@ -47,29 +47,35 @@ namespace SLGGame
 
         private void RefreshGoods()
         {
+            RefreshGoods(wnd.itemTemplate, _m_lItems);
+        }
+
+        /// <summary>The goods config's products, a line each (lines made from _template as needed); a line's buy button buys it.</summary>
+        public static void RefreshGoods(GUIMonoRechargeShopItem _template, List<GUIMonoRechargeShopItem> _items)
+        {
             List<WCGPHPGameGoodsInfoConfig> goods = WCGSingleton<WCGPHPGoodsConfigMgr>.instance.goodsInfoCfgList;
             int count = null == goods ? 0 : goods.Count;
             for (int i = 0; i < count; i++)
             {
-                if (i >= _m_lItems.Count)
+                if (i >= _items.Count)
                 {
-                    GUIMonoRechargeShopItem item = Object.Instantiate(wnd.itemTemplate, wnd.itemTemplate.transform.parent);
+                    GUIMonoRechargeShopItem item = Object.Instantiate(_template, _template.transform.parent);
                     int index = i;
                     ALUGUICommon.combineBtnClick(item.btnBuy, (GameObject _go) => OnClickBuy(index));
-                    _m_lItems.Add(item);
+                    _items.Add(item);
                 }
-                ALUGUICommon.setGameObjEnable(_m_lItems[i], true);
-                ALUGUICommon.setLabelTxt(_m_lItems[i].txtName, goods[i].getName());
-                ALUGUICommon.setLabelTxt(_m_lItems[i].txtNum, goods[i].getShowNum());
-                ALUGUICommon.setLabelTxt(_m_lItems[i].txtPrice, goods[i].getShowPrice());
+                ALUGUICommon.setGameObjEnable(_items[i], true);
+                ALUGUICommon.setLabelTxt(_items[i].txtName, goods[i].getName());
+                ALUGUICommon.setLabelTxt(_items[i].txtNum, goods[i].getShowNum());
+                ALUGUICommon.setLabelTxt(_items[i].txtPrice, goods[i].getShowPrice());
             }
-            for (int i = count; i < _m_lItems.Count; i++)
+            for (int i = count; i < _items.Count; i++)
             {
-                ALUGUICommon.setGameObjEnable(_m_lItems[i], false);
+                ALUGUICommon.setGameObjEnable(_items[i], false);
             }
         }
 
-        private void OnClickBuy(int _index)
+        private static void OnClickBuy(int _index)
         {
             List<WCGPHPGameGoodsInfoConfig> goods = WCGSingleton<WCGPHPGoodsConfigMgr>.instance.goodsInfoCfgList;
             if (null == goods || _index >= goods.Count)
@@ -80,7 +86,7 @@ namespace SLGGame
             WCGSingleton<WCGSDKAPIPayMgr>.instance.buy(info.recharge_price, info.getShowNum(), info.game_goods_id.ToString(), info.getName(), info.sdkGoodsId, string.Empty, BuyCallBack);
         }
 
-        private void BuyCallBack(bool _isPaid)
+        private static void BuyCallBack(bool _isPaid)
         {
             SLGBasicUIWnd<GUIWndTipMessage, GUIMonoTipMessage>.instance.showTextInfo(SLGLanguageSqlite.instance.GetLanguage(_isPaid ? "PaySuccess" : "PayFail"));
         }

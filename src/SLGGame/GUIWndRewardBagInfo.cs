@@ -32,6 +32,17 @@ namespace SLGGame
 		protected override void _onShowWnd()
 		{
 			ALUGUICommon.setLabelTxt(wnd.txtBoxId, null == _m_box ? string.Empty : _m_box.boxId.ToString());
+			// The chest's reward row (NormalReward, keyed by the chest's id): a line for each item.
+			System.Collections.Generic.List<ItemInfo> items = new System.Collections.Generic.List<ItemInfo>();
+			if (null != _m_box && RefData.NormalRewardTable.ContainsKey(_m_box.boxId))
+			{
+				RefData.NormalReward reward = RefData.NormalRewardTable.NormalRewardsByKey(_m_box.boxId);
+				for (int i = 0; i < reward.RewardLength; i++)
+				{
+					items.Add(new ItemInfo(reward.Reward(i).Value.ItemId, reward.Reward(i).Value.ItemNum));
+				}
+			}
+			ALUGUICommon.setLabelTxt(wnd.txtReward, string.Join("\n", items));
 		}
 
 		public void OpenWnd(GUIWndTaskBoxItem _item)

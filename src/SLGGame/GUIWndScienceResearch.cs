@@ -1,3 +1,5 @@
+using UnityEngine;
+using SLGGame.RefData;
 using GarvaFen;
 
 namespace SLGGame
@@ -19,6 +21,16 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GUIMonoScienceResearch.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => OnReturn());
+		}
+
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtName, SLGLanguageSqlite.instance.GetLanguage(ScienceTypeDocTable.ScienceTypeDocsByKey(_m_iScienceId).ScienceName));
 		}
 
 		private int _m_iScienceId;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using GarvaFen;
 using SLGGame.RefData;
 using UnityEngine;
@@ -5,7 +6,8 @@ using UnityEngine;
 namespace SLGGame
 {
     /// <summary>
-    /// A shop of one type; the main window opens it on its merchant, diamond or general page.
+    /// A shop of one type; the main window opens it on its merchant, diamond or general page. It lists the goods
+    /// config's products as the recharge shop does.
     /// </summary>
     public class GUIWndShop : SLGBasicUIWnd<GUIWndShop, GUIMonoShop>
     {
@@ -27,13 +29,16 @@ namespace SLGGame
         protected override void _onWndInitDone()
         {
             ALUGUICommon.combineBtnClick(wnd.btnClose, OnClickClose);
+            ALUGUICommon.setGameObjEnable(wnd.itemTemplate, false);
         }
 
         private EnumShopType _m_eShopType;
+        private List<GUIMonoRechargeShopItem> _m_lItems = new List<GUIMonoRechargeShopItem>();
 
         protected override void _onShowWnd()
         {
             ALUGUICommon.setLabelTxt(wnd.txtTitle, SLGLanguageSqlite.instance.getLanguage(StringUtil.StringBuild("ShopName_", _m_eShopType)));
+            GUIWndRechargeShop.RefreshGoods(wnd.itemTemplate, _m_lItems);
         }
 
         public void OpenWindow(EnumShopType _shopType)

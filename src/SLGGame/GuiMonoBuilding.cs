@@ -1,4 +1,5 @@
 using GarvaFen;
+using UnityEngine.UI;
 
 namespace SLGGame
 {
@@ -16,5 +17,7 @@ namespace SLGGame
         {
             get { return "Win_Building"; }
         }
+
+        public Button btnClose;
     }
 }

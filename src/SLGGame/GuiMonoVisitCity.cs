@@ -6,7 +6,7 @@ namespace SLGGame
 	/// <summary>
 	/// Window prefab Win_VisitCity, loaded from ui/ui_game.
 	/// </summary>
-	public class GuiMonoVisitCity : _AALBasicUIWndMono
+	public partial class GuiMonoVisitCity : _AALBasicUIWndMono
 	{
 		public static string assetPath
 		{

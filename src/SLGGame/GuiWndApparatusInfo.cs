@@ -1,3 +1,5 @@
+using UnityEngine;
+using SLGGame.RefData;
 using GarvaFen;
 
 namespace SLGGame
@@ -19,6 +21,17 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GuiMonoApparatusInfo.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => hideWnd());
+		}
+
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtName, SLGLanguageSqlite.instance.GetLanguage(ArmyApparatusTable.ArmyApparatussByKey(_m_iId).Appname));
+			ALUGUICommon.setLabelTxt(wnd.txtLevel, _m_iLevel);
 		}
 
 		private EArmsType _m_eType;

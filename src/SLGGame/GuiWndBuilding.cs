@@ -1,4 +1,5 @@
 using GarvaFen;
+using UnityEngine;
 
 namespace SLGGame
 {
@@ -14,5 +15,10 @@ namespace SLGGame
 
         protected override string _monoAssetPath { get { return GuiMonoBuilding.assetPath; } }
         protected override string _monoObjName { get { return GuiMonoBuilding.objName; } }
+
+        protected override void _onWndInitDone()
+        {
+            ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => OnReturn());
+        }
     }
 }

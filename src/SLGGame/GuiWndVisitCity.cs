@@ -1,3 +1,5 @@
+using UnityEngine;
+using SLGGame.RefData;
 using GarvaFen;
 
 namespace SLGGame
@@ -19,6 +21,16 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GuiMonoVisitCity.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => hideWnd());
+		}
+
+		protected override void _onShowWnd()
+		{
+			ALUGUICommon.setLabelTxt(wnd.txtCity, SLGLanguageSqlite.instance.GetLanguage(_m_vCity.refData.Name));
 		}
 
 		private WorldCityInfo _m_vCity;

@@ -34,6 +34,12 @@ namespace SLGGame
 			count = _count;
 		}
 
+		/// <summary>The item's name and the count, as a list line shows them.</summary>
+		public override string ToString()
+		{
+			return SLGLanguageSqlite.instance.GetLanguage(itemRef.NameKey) + " x" + count;
+		}
+
 		/// <summary>Points the stack at an item of the table by its id.</summary>
 		public void SetData(int _itemId)
 		{

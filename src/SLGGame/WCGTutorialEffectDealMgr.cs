@@ -7,6 +7,7 @@ namespace SLGGame
     /// <summary>
     /// Runs a step's effects through the dealer of each type. A dealer that waits for something
     /// leaves recAction to stop waiting; it runs before the next effects and once the thing came.
+    /// END_ADVENTURE holds the effects after it until the tutorial battle has ended.
     /// </summary>
     public class WCGTutorialEffectDealMgr : Singleton<WCGTutorialEffectDealMgr>
     {
@@ -33,8 +34,22 @@ namespace SLGGame
                 return;
             }
             _clearRec();
-            foreach (WCGTutorialEffectSerializeInfo info in _list)
+            for (int i = 0; i < _list.Count; i++)
             {
+                WCGTutorialEffectSerializeInfo info = _list[i];
+                if (info.effectType == SLGTutorialEffectType.END_ADVENTURE)
+                {
+                    List<WCGTutorialEffectSerializeInfo> rest = _list.GetRange(i + 1, _list.Count - i - 1);
+                    MsgCallBack onEnd = null;
+                    onEnd = delegate(object _obj)
+                    {
+                        // The battle sends it from its own systems: the effects go on in the next frame.
+                        SlgMsgSend.UnregisterMsg(SlgMsgType.TUTORIAL_END_ADVENTURE, onEnd);
+                        ALMonoTaskMgr.instance.addNextFrameTask(new ALCommonActionMonoTask(() => dealTutorialEffect(rest, _timeline)));
+                    };
+                    SlgMsgSend.RegisterMsg(SlgMsgType.TUTORIAL_END_ADVENTURE, onEnd);
+                    return;
+                }
                 WCGTutorialEffectDealer dealer;
                 if (_m_dDealer.TryGetValue(info.effectType, out dealer))
                 {

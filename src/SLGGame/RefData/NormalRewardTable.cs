@@ -12,6 +12,11 @@ namespace SLGGame.RefData
 
         private static NormalRewardTable _m_instace;
 
+        public static bool ContainsKey(int _key)
+        {
+            return isLoaded && _m_RefData.NormalRewardsByKey(_key).HasValue;
+        }
+
         public static NormalReward NormalRewardsByKey(int _key)
         {
             return _m_RefData.NormalRewardsByKey(_key).GetValueOrDefault();

@@ -12,6 +12,19 @@ namespace SLGGame.RefData
 
         private static SoliderDocTable _m_instace;
 
+        public static int Count
+        {
+            get
+            {
+                return isLoaded ? _m_RefData.SoliderDocsLength : 0;
+            }
+        }
+
+        public static SoliderDoc SoliderDocs(int _index)
+        {
+            return _m_RefData.SoliderDocs(_index).Value;
+        }
+
         public static SoliderDoc SoliderDocsByKey(int _key)
         {
             return _m_RefData.SoliderDocsByKey(_key).GetValueOrDefault();

@@ -1,0 +1,10 @@
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public partial class GUIMonoBestow
+	{
+		public Text txtCity;
+		public Button btnClose;
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public partial class GUIMonoHaloOverview
+	{
+		public Text txtHalos;
+		public Button btnClose;
+	}
+}

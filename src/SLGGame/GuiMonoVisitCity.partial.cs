@@ -1,0 +1,10 @@
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public partial class GuiMonoVisitCity
+	{
+		public Text txtCity;
+		public Button btnClose;
+	}
+}
