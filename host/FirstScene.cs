@@ -1,6 +1,6 @@
 // The first scene's objects, as the engine's scene file would hold them: the main camera with the game's
-// start (WCGMainCameraMono) with its game setting's debug overlay prefab (LANRARIADebug), the UI and exhibition
-// cameras, the canvas, the Lua main object and LoginMono.
+// start (WCGMainCameraMono) with its game setting's debug overlay prefab (LANRARIADebug with its cheat and debug
+// panels), the UI and exhibition cameras, the canvas, the Lua main object, the push SDK's callback object and LoginMono.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -29,6 +29,9 @@ namespace Host
             set(start, "heroExhibitionCamera", heroCamera);
             GameObject debug = Engine.NewPrefab("LANRARIADebug");
             add(debug, _game, "SLGGame.LANRARIADebug");
+            add(debug, _game, "SLGGame.DebugCheat");
+            add(debug, _game, "SLGGame.DebugPart");
+            add(new GameObject("JPushMono"), _game, "SLGGame.JPushMono");
             FieldInfo setting = start == null ? null : start.GetType().GetField("wcgGameSetting");
             if (setting != null) set(setting.GetValue(start), "debug", debug);
             GameObject luaMain = new GameObject("LuaMain");

@@ -97,13 +97,31 @@ namespace Tests
             Engine.Tick(1f / 30f);
             string menu = TextScreen.Render();
             Assert.Contains("gui: 平台：GOOGLE", menu);
-            Assert.Contains("gui [input]: 127.0.0.1", menu);
+            Assert.Contains("gui/平台：GOOGLE [input]: 127.0.0.1", menu);
             Assert.Contains("gui/重登录 [button]", menu);
 
             int logins = _m_login.log.Count(l => l.StartsWith("login "));
             Assert.True(TextScreen.Click("gui/重登录"));
             Assert.True(_runUntil(() => ALGameStageCore.instance.curGameStage is WCGPStageLogin), "back to the login stage");
             Assert.True(_runUntil(() => _inGame() && _m_login.log.Count(l => l.StartsWith("login ")) > logins, 30f), "logged in again");
+
+            // The address field keeps what is typed; the debug panel shows the push SDK's answer and the cheat panel its
+            // commands, each closing back to the overlay.
+            Assert.True(TextScreen.Type("gui/平台：GOOGLE", "10.0.0.9"));
+            Engine.Tick(1f / 30f);
+            Assert.Contains("gui/平台：GOOGLE [input]: 10.0.0.9", TextScreen.Render());
+            Assert.True(TextScreen.Click("gui/调试"));
+            Engine.Tick(1f / 30f);
+            Assert.Contains("gui: JPush：JPush on get registration Id: jp", TextScreen.Render());
+            Assert.DoesNotContain("gui/重登录", TextScreen.Render());
+            Assert.True(TextScreen.Click("gui/关闭"));
+            Engine.Tick(1f / 30f);
+            Assert.True(TextScreen.Click("gui/作弊命令"));
+            Engine.Tick(1f / 30f);
+            Assert.Contains("gui/完成所有引导 [button]", TextScreen.Render());
+            Assert.True(TextScreen.Click("gui/关闭"));
+            Engine.Tick(1f / 30f);
+            Assert.Contains("gui/重登录 [button]", TextScreen.Render());
 
             Assert.True(TextScreen.Click("gui/隐藏"));
             Engine.Tick(1f / 30f);

@@ -1,4 +1,7 @@
-// Stand-in for the JPush push SDK binding (no push service runs here): keeps the callback object's name and the debug flag.
+// Stand-in for the JPush push SDK binding (no push service runs here): keeps the callback object's name and the debug flag,
+// and answers Init with the device's registration id on that object, as the SDK's callback does.
+using UnityEngine;
+
 namespace JPush
 {
     public static class JPushBinding
@@ -9,6 +12,8 @@ namespace JPush
         public static void Init(string _gameObject)
         {
             gameObjectName = _gameObject;
+            GameObject go = GameObject.Find(_gameObject);
+            if (go != null) go.SendMessage("OnGetRegistrationId", "jp" + SystemInfo.deviceUniqueIdentifier, SendMessageOptions.DontRequireReceiver);
         }
 
         public static void SetDebug(bool _enable)

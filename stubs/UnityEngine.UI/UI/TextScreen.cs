@@ -15,7 +15,7 @@ namespace UnityEngine.UI
             foreach (KeyValuePair<string, string> kv in GUI.lastPass)
             {
                 if (kv.Key == "button") sb.Append("gui/").Append(oneLine(kv.Value)).Append(" [button]\n");
-                else if (kv.Key == "input") sb.Append("gui [input]: ").Append(oneLine(kv.Value)).Append('\n');
+                else if (kv.Key.StartsWith("input/")) sb.Append("gui/").Append(oneLine(kv.Key.Substring(6))).Append(" [input]: ").Append(oneLine(kv.Value)).Append('\n');
                 else if (kv.Value.Trim().Length > 0) sb.Append("gui: ").Append(oneLine(kv.Value)).Append('\n');
             }
             return sb.ToString();
@@ -46,6 +46,7 @@ namespace UnityEngine.UI
 
         public static bool Type(string path, string text)
         {
+            if (path != null && path.StartsWith("gui/")) return GUI.type(path.Substring(4), text);
             InputField input = (InputField)find(path, c => c is InputField && ((InputField)c).IsInteractable() && !((InputField)c).readOnly);
             if (input == null) return false;
             input.ActivateInputField();

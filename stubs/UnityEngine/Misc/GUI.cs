@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's immediate-mode GUI: each OnGUI pass records its labels, fields and buttons for the text screen; a button clicked by its label returns true in the next pass (the engine is not rebuilt; see README).
+// Stand-in for UnityEngine's immediate-mode GUI: each OnGUI pass records its labels, fields and buttons for the text screen; a button clicked by its label returns true in the next pass, a field (named by the label drawn before it) returns the text typed into it (the engine is not rebuilt; see README).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -88,8 +88,8 @@ namespace UnityEngine
         public static void Box(Rect _position, string _text, GUIStyle _style) { drawn("label", _text); }
         public static bool Button(Rect _position, string _text) { return pressed(_text); }
         public static bool Button(Rect _position, string _text, GUIStyle _style) { return pressed(_text); }
-        public static string TextField(Rect _position, string _text) { drawn("input", _text); return _text; }
-        public static string TextField(Rect _position, string _text, GUIStyle _style) { drawn("input", _text); return _text; }
+        public static string TextField(Rect _position, string _text) { return field(_text); }
+        public static string TextField(Rect _position, string _text, GUIStyle _style) { return field(_text); }
         public static bool Toggle(Rect _position, bool _value, string _text) { return pressed(_text) ? !_value : _value; }
         public static void DrawTexture(Rect _position, Texture _image) { }
 
@@ -97,10 +97,36 @@ namespace UnityEngine
         static List<KeyValuePair<string, string>> _g_pass = new List<KeyValuePair<string, string>>();
         static List<KeyValuePair<string, string>> _g_last = new List<KeyValuePair<string, string>>();
         static string _g_click;
+        static string _g_label = "";
+        static KeyValuePair<string, string>? _g_typed;
 
         internal static void drawn(string _kind, string _text)
         {
             _g_pass.Add(new KeyValuePair<string, string>(_kind, _text ?? ""));
+            if (_kind == "label") _g_label = _text ?? "";
+        }
+
+        // A field is named by the label drawn before it in the pass ("input/<label>"); text typed into it comes back once.
+        internal static string field(string _text)
+        {
+            string name = "input/" + _g_label;
+            drawn(name, _text);
+            if (_g_typed == null || _g_typed.Value.Key != name) return _text;
+            string typed = _g_typed.Value.Value;
+            _g_typed = null;
+            changed = true;
+            return typed;
+        }
+
+        internal static bool type(string _label, string _text)
+        {
+            foreach (KeyValuePair<string, string> kv in _g_last)
+            {
+                if (kv.Key != "input/" + _label) continue;
+                _g_typed = new KeyValuePair<string, string>(kv.Key, _text ?? "");
+                return true;
+            }
+            return false;
         }
 
         internal static bool pressed(string _text)
@@ -114,17 +140,19 @@ namespace UnityEngine
         internal static void beginPass()
         {
             _g_pass = new List<KeyValuePair<string, string>>();
+            _g_label = "";
         }
 
         internal static void endPass()
         {
             _g_last = _g_pass;
             _g_click = null;
+            _g_typed = null;
         }
 
         internal static bool clickWaiting
         {
-            get { return _g_click != null; }
+            get { return _g_click != null || _g_typed != null; }
         }
 
         internal static List<KeyValuePair<string, string>> lastPass
@@ -148,6 +176,7 @@ namespace UnityEngine
             _g_pass = new List<KeyValuePair<string, string>>();
             _g_last = _g_pass;
             _g_click = null;
+            _g_typed = null;
         }
     }
 
@@ -176,9 +205,9 @@ namespace UnityEngine
         public static void Box(string _text, params GUILayoutOption[] _options) { GUI.drawn("label", _text); }
         public static bool Button(string _text, params GUILayoutOption[] _options) { return GUI.pressed(_text); }
         public static bool Button(string _text, GUIStyle _style, params GUILayoutOption[] _options) { return GUI.pressed(_text); }
-        public static string TextField(string _text, params GUILayoutOption[] _options) { GUI.drawn("input", _text); return _text; }
-        public static string TextField(string _text, GUIStyle _style, params GUILayoutOption[] _options) { GUI.drawn("input", _text); return _text; }
-        public static string TextArea(string _text, params GUILayoutOption[] _options) { GUI.drawn("input", _text); return _text; }
+        public static string TextField(string _text, params GUILayoutOption[] _options) { return GUI.field(_text); }
+        public static string TextField(string _text, GUIStyle _style, params GUILayoutOption[] _options) { return GUI.field(_text); }
+        public static string TextArea(string _text, params GUILayoutOption[] _options) { return GUI.field(_text); }
         public static bool Toggle(bool _value, string _text, params GUILayoutOption[] _options) { return GUI.pressed(_text) ? !_value : _value; }
     }
 
