@@ -110,18 +110,17 @@ namespace Tests
             Assert.True(TextScreen.Type("gui/平台：GOOGLE", "10.0.0.9"));
             Engine.Tick(1f / 30f);
             Assert.Contains("gui/平台：GOOGLE [input]: 10.0.0.9", TextScreen.Render());
-            Assert.True(TextScreen.Click("gui/调试"));
-            Engine.Tick(1f / 30f);
-            Assert.Contains("gui: JPush：JPush on get registration Id: jp", TextScreen.Render());
-            Assert.DoesNotContain("gui/重登录", TextScreen.Render());
-            Assert.True(TextScreen.Click("gui/关闭"));
-            Engine.Tick(1f / 30f);
-            Assert.True(TextScreen.Click("gui/作弊命令"));
-            Engine.Tick(1f / 30f);
-            Assert.Contains("gui/完成所有引导 [button]", TextScreen.Render());
-            Assert.True(TextScreen.Click("gui/关闭"));
-            Engine.Tick(1f / 30f);
-            Assert.Contains("gui/重登录 [button]", TextScreen.Render());
+            string[][] panels = { new[] { "gui/调试", "gui: JPush：JPush on get registration Id: jp" }, new[] { "gui/作弊命令", "gui/完成所有引导 [button]" } };
+            foreach (string[] p in panels)
+            {
+                Assert.True(TextScreen.Click(p[0]));
+                Engine.Tick(1f / 30f);
+                Assert.Contains(p[1], TextScreen.Render());
+                Assert.DoesNotContain("gui/重登录", TextScreen.Render());
+                Assert.True(TextScreen.Click("gui/关闭"));
+                Engine.Tick(1f / 30f);
+                Assert.Contains("gui/重登录 [button]", TextScreen.Render());
+            }
 
             Assert.True(TextScreen.Click("gui/隐藏"));
             Engine.Tick(1f / 30f);
