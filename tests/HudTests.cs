@@ -288,5 +288,24 @@ namespace Tests
             Assert.DoesNotContain("Win_Vip/BtnArrowRight", TextScreen.Render());
             _click("Win_Vip/BtnClosed");
         }
+
+        // Job 17 (recruit): the army buildings' window lists the troops of the city's barracks (the server's create
+        // notice, 100_007); a line opens that troop's recruit window; closing both gives the HUD back.
+        [Fact]
+        public void ArmyBuildingsListTheBarracksTroopsAndOpenTheirRecruitWindow()
+        {
+            Servers.GameServer server = _enterMainStage(72006);
+            server.push(72006, 100, 7, new Servers.GameServer.Pack().putLong(91003).putInt(3).putInt(5).putInt(6));
+            Assert.True(_runUntil(() => null != Singleton<CityBuildModel>.instance.GetBuildingInfoByBuildingType(EnumBuildingType.Barracks)));
+            _click(Main + "btnArmyBuilding");
+            Assert.DoesNotContain("Win_Main/btnSetting", TextScreen.Render());
+            Assert.Contains("Win_SoliderManage/itemTemplate(Clone)/txtName: Dwarf Warrior", TextScreen.Render());
+            _click("Win_SoliderManage/itemTemplate(Clone)/btnSelect");
+            Assert.Contains("Win_SoliderInfo/soliderNameTxt_0: Dwarf Warrior", TextScreen.Render());
+            _click("Win_SoliderInfo/closeBtn");
+            _click("Win_SoliderManage/btnClose");
+            Assert.Contains("Win_Main/btnSetting", TextScreen.Render());
+            Assert.Empty(Engine.Exceptions);
+        }
     }
 }
