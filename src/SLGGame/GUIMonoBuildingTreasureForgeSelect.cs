@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Window behaviour for choosing treasure to forge; prefab comes from the shared game bundle.
     /// </summary>
-    public class GUIMonoBuildingTreasureForgeSelect : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoBuildingTreasureForgeSelect : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {

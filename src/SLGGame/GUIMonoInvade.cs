@@ -5,7 +5,7 @@ namespace SLGGame
     /// <summary>
     /// Invasion window; its prefab is found in the shared game bundle.
     /// </summary>
-    public class GUIMonoInvade : GarvaFen._AALBasicUIWndMono
+    public partial class GUIMonoInvade : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
         {

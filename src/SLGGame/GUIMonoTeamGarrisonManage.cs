@@ -6,7 +6,7 @@ namespace SLGGame
     /// <summary>
     /// Window prefab Win_TeamGarrisonManage, loaded from ui/ui_game.
     /// </summary>
-    public class GUIMonoTeamGarrisonManage : _AALBasicUIWndMono
+    public partial class GUIMonoTeamGarrisonManage : _AALBasicUIWndMono
     {
         public static string assetPath
         {

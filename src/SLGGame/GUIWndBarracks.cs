@@ -1,4 +1,5 @@
 using GarvaFen;
+using UnityEngine;
 
 namespace SLGGame
 {
@@ -19,6 +20,11 @@ namespace SLGGame
 		protected override string _monoObjName
 		{
 			get { return GUIMonoBarracks.objName; }
+		}
+
+		protected override void _onWndInitDone()
+		{
+			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => OnReturn());
 		}
 	}
 }

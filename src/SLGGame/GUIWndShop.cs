@@ -30,6 +30,7 @@ namespace SLGGame
         {
             ALUGUICommon.combineBtnClick(wnd.btnClose, OnClickClose);
             ALUGUICommon.setGameObjEnable(wnd.itemTemplate, false);
+            _m_lItems.Clear();
         }
 
         private EnumShopType _m_eShopType;

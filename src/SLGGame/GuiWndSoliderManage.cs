@@ -32,6 +32,7 @@ namespace SLGGame
 		{
 			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => OnReturn());
 			ALUGUICommon.setGameObjEnable(wnd.itemTemplate, false);
+			_m_lItems.Clear();
 		}
 
 		protected override void _onShowWnd()

@@ -1,0 +1,9 @@
+using UnityEngine.UI;
+
+namespace SLGGame
+{
+	public partial class GUIMonoTeamGarrisonManage
+	{
+		public Button btnClose;
+	}
+}
