@@ -282,8 +282,8 @@ namespace Tests
             Assert.False(tutorials.GetTutorialInfo(2));
             Assert.Equal(2, Singleton<WCGOutCombatTutorialMgr>.instance.curTutorial.id);
             show = WCGGGUIAddSceneOutCombatTutorial.instance.currentTutorial;
-            Assert.Equal("GUIWndMain/btnTeam", show.Info.detailPath);
-            Assert.Equal("GUIWndMain/btnTeam", show.Wnd.wnd.stepList[0].moveMaskRectStr);
+            Assert.Equal("GUIWndMain/btnBattleTeam", show.Info.detailPath);
+            Assert.Equal("GUIWndMain/btnBattleTeam", show.Wnd.wnd.stepList[0].moveMaskRectStr);
             Assert.True(WCGGame.instance.isInTutorial);
         }
 
