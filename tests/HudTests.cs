@@ -99,14 +99,16 @@ namespace Tests
                 new[] { "btnBackpack", "Win_BackpackView", "Win_BackpackView/btnClose", "Win_BackpackView/btnClose" },
                 new[] { "btnBuffShop", "Win_PlayerBuff", "Win_PlayerBuff/txtShieldTime", "Win_PlayerBuff/btnClose" },
                 new[] { "btnShopBtn", "Win_Shop", "Win_Shop/txtTitle", "Win_Shop/btnClose" },
+                new[] { "btnRechargeShop", "Win_Shop", "Win_Shop/txtTitle: Diamond shop", "Win_Shop/btnClose" },
                 new[] { "btnRankSystem", "Win_LeaderBoard", "Win_LeaderBoard/LeaderBoardGridMono/itemTemplate0/txtName: Lord72001", "Win_LeaderBoard/btnClose" },
                 new[] { "btnSetting", "Win_SetUp", "Win_SetUp/btnClose", "Win_SetUp/btnClose" },
                 new[] { "btnBattleTeam", "Win_TeamEdit", "Win_TeamEdit/txtTeam", "Win_TeamEdit/btnClose" },
                 new[] { "btnAddDiamond", "Win_RechargeGift", "Win_RechargeGift/closeBtn", "Win_RechargeGift/closeBtn" },
                 new[] { "btnCapital", "Win_WangchengContentionWar", "Win_WangchengContentionWar/btnClose", "Win_WangchengContentionWar/btnClose" },
                 new[] { "btnGoto", "Win_InputCoordinates", "Win_InputCoordinates/btnGo", "Win_InputCoordinates/btnClose" },
-                new[] { "btnHeroInfo", "Win_HeroListNew", "Win_HeroListNew/", null },
-                new[] { "btnBuidling", "GuiWndBuilding", null, null },
+                new[] { "btnHeroInfo", "Win_HeroListNew", "Win_HeroListNew/btnClose", "Win_HeroListNew/btnClose" },
+                new[] { "btnBuidling", "Win_Building", "Win_Building/btnClose", "Win_Building/btnClose" },
+                new[] { "btnArmyBuilding", "Win_SoliderManage", "Win_SoliderManage/btnClose", "Win_SoliderManage/btnClose" },
                 new[] { "btnLevel", "GUIWndChapter", null, null },
             };
             foreach (string[] b in buttons)
@@ -164,11 +166,14 @@ namespace Tests
 
             Assert.True(TextScreen.Type(input, "#Bad"));
             Engine.Tick(0.1f);
-            Assert.Contains("Win_GeneralTextInput/txtTips: " + SLGLanguageSqlite.instance.GetLanguage("NameWrongFormat"), TextScreen.Render());
+            Assert.Contains("Win_GeneralTextInput/txtTips: Use letters, digits and single spaces only.", TextScreen.Render());
             int asked = server.requests.Count;
             Assert.True(TextScreen.Type(input, "A"));
             Engine.Tick(0.1f);
-            Assert.Contains("Win_GeneralTextInput/txtTips: " + SLGLanguageSqlite.instance.GetLanguage("NameLengthShort"), TextScreen.Render());
+            Assert.Contains("Win_GeneralTextInput/txtTips: The name is too short.", TextScreen.Render());
+            Assert.True(TextScreen.Type(input, "Admin Arthur"));
+            Engine.Tick(0.1f);
+            Assert.Contains("Win_GeneralTextInput/txtTips: The name holds a word that is not allowed.", TextScreen.Render());
             Assert.DoesNotContain("7_2", server.requests.GetRange(asked, server.requests.Count - asked));
 
             Assert.True(TextScreen.Type(input, "Arthur King"));
@@ -316,6 +321,25 @@ namespace Tests
             Assert.Contains("Win_Vip/txtRightVipLevel: VIP " + (VipTable.Count - 1), TextScreen.Render());
             Assert.DoesNotContain("Win_Vip/BtnArrowRight", TextScreen.Render());
             _click("Win_Vip/BtnClosed");
+        }
+
+        // Job 17 (recruit): the army buildings' window lists the troops of the city's barracks (the server's create
+        // notice, 100_007); a line opens that troop's recruit window; closing both gives the HUD back.
+        [Fact]
+        public void ArmyBuildingsListTheBarracksTroopsAndOpenTheirRecruitWindow()
+        {
+            Servers.GameServer server = _enterMainStage(72006);
+            server.push(72006, 100, 7, new Servers.GameServer.Pack().putLong(91003).putInt(3).putInt(5).putInt(6));
+            Assert.True(_runUntil(() => null != Singleton<CityBuildModel>.instance.GetBuildingInfoByBuildingType(EnumBuildingType.Barracks)));
+            _click(Main + "btnArmyBuilding");
+            Assert.DoesNotContain("Win_Main/btnSetting", TextScreen.Render());
+            Assert.Contains("Win_SoliderManage/itemTemplate(Clone)/txtName: Dwarf Warrior", TextScreen.Render());
+            _click("Win_SoliderManage/itemTemplate(Clone)/btnSelect");
+            Assert.Contains("Win_SoliderInfo/soliderNameTxt_0: Dwarf Warrior", TextScreen.Render());
+            _click("Win_SoliderInfo/closeBtn");
+            _click("Win_SoliderManage/btnClose");
+            Assert.Contains("Win_Main/btnSetting", TextScreen.Render());
+            Assert.Empty(Engine.Exceptions);
         }
     }
 }
