@@ -1,22 +1,46 @@
 using System.Collections.Generic;
+using GC2GS;
+using GC2GS.p100_NoticeOp;
+using SLGGame;
 using SLGGame.RefData;
 
 namespace HeroModule
 {
     /// <summary>
     /// The player's heroes as battles read them: fight attributes, star and level, soldier
-    /// bonuses and city passives. Those numbers arrive with the hero data of the game server,
-    /// which this tree does not hold, so every hero reads as not yet sent: zero attributes,
-    /// level and star 0, no soldier bonus and no passive.
+    /// bonuses and city passives. Level, star and rank arrive with the game server's hero data
+    /// (100_008); attributes are the actor row's base values and the level row's gains per level
+    /// above 1; soldier values come from the soldier rows.
     /// </summary>
     public static class BizHero
     {
+        private static readonly Dictionary<int, DataHero> _g_heroes = new Dictionary<int, DataHero>();
+
+        /// <summary>The player's heroes (the whole list each time).</summary>
+        public static void Recv_100_008_ActorInfoNoticeRes(GC2GS_100_008_ActorInfoNoticeRes _msg)
+        {
+            _g_heroes.Clear();
+            foreach (GC2GS_GarrisonActorInfo info in _msg.getActorList())
+            {
+                _g_heroes[info.getActorItemId()] = new DataHero { hero_id = info.getActorItemId(), Level = info.getLevel(), StarLevel = info.getStarLevel(), RundStage = info.getGrade() };
+            }
+            SlgMsgSend.SendMsg(SlgMsgType.UPDATE_HERO_LEVEL, null);
+        }
+
+        /// <summary>The heroes the player owns, in the server's order.</summary>
+        public static List<DataHero> GetHeroList()
+        {
+            return new List<DataHero>(_g_heroes.Values);
+        }
+
         public static Dictionary<EnumAttribute, float> GetHeroFightAttribute(int _heroID)
         {
             var result = new Dictionary<EnumAttribute, float>();
+            ActorLvl lvlData = ActorLvlTable.ActorLvlsByKey(_heroID);
+            int heroLvl = GetHeroLvl(_heroID);
             foreach (EnumAttribute type in System.Enum.GetValues(typeof(EnumAttribute)))
             {
-                result[type] = 0;
+                result[type] = GetHeroLevelProperties(type, lvlData, heroLvl);
             }
             return result;
         }
@@ -31,45 +55,81 @@ namespace HeroModule
 
         public static int GetStarLvl(int _heroID)
         {
-            return 0;
+            DataHero hero;
+            return _g_heroes.TryGetValue(_heroID, out hero) ? hero.StarLevel : 0;
         }
 
         public static int GetHeroLvl(int _heroID)
         {
-            return 0;
+            DataHero hero;
+            return _g_heroes.TryGetValue(_heroID, out hero) ? hero.Level : 0;
         }
 
+        /// <summary>An attribute at a level: the actor row's base value and the level row's gain for each level above 1.</summary>
         public static float GetHeroLevelProperties(EnumAttribute _type, ActorLvl _lvlData, int _heroLvl)
         {
-            return 0;
+            if (null == _lvlData.ByteBuffer)
+            {
+                return 0;
+            }
+            Actor actor = ActorTable.ActorsByKey(_lvlData.Id);
+            float baseValue = null == actor.ByteBuffer ? 0 : _find(actor.Attribute, actor.AttributeLength, _type);
+            return baseValue + _find(_lvlData.LevelAttribute, _lvlData.LevelAttributeLength, _type) * System.Math.Max(0, _heroLvl - 1);
         }
 
+        /// <summary>The soldier kind's bonus on one of its values (the row's addition, in ten-thousandths).</summary>
         public static float GetArmyProperties(int _armyID, EnumAttribute _type)
         {
-            return 0;
+            SoliderDoc doc = SoliderDocTable.SoliderDocsByKey(_armyID);
+            return null == doc.ByteBuffer ? 0 : _find(doc.Addition, doc.AdditionLength, _type) * 0.0001f;
         }
 
+        /// <summary>A soldier's own value at its level (the soldier row).</summary>
         public static float GetArmyLevelAdditionProperties(int _armyID, EnumAttribute _type)
         {
-            return 0;
+            SoliderDoc doc = SoliderDocTable.SoliderDocsByKey(_armyID);
+            return null == doc.ByteBuffer ? 0 : _find(doc.Attribute, doc.AttributeLength, _type);
         }
 
+        /// <summary>The city's passive effects (100_022) by type; they count for every team.</summary>
         public static Dictionary<int, int> GetPassiveEffectDic(int _teamID)
         {
-            return new Dictionary<int, int>();
+            var result = new Dictionary<int, int>();
+            foreach (EnumPassiveEffectType type in System.Enum.GetValues(typeof(EnumPassiveEffectType)))
+            {
+                int value = (int)Singleton<MainCityModel>.instance.GetValueByPassiveEffectType(type, BuffValueType.FixedValue);
+                if (0 != value)
+                {
+                    result[(int)type] = value;
+                }
+            }
+            return result;
+        }
+
+        private static int _find(System.Func<int, StructAttribute?> _list, int _length, EnumAttribute _type)
+        {
+            for (int i = 0; i < _length; i++)
+            {
+                if (_list(i).Value.Type == _type)
+                {
+                    return _list(i).Value.Value;
+                }
+            }
+            return 0;
         }
 
         /// <summary>
-        /// The hero as the hero windows read it (level and star as above); null for an id that
-        /// no actor row names.
+        /// The hero as the hero windows read it: the player's own, or level and star 0 for a hero the
+        /// player doesn't own; null for an id that no actor row names.
         /// </summary>
         public static DataHero GetDataHero(int _heroID)
         {
+            DataHero hero;
             if (null == ActorTable.ActorsByKey(_heroID).ByteBuffer)
             {
                 return null;
             }
-            return new DataHero { hero_id = _heroID, Level = GetHeroLvl(_heroID), StarLevel = GetStarLvl(_heroID) };
+            return _g_heroes.TryGetValue(_heroID, out hero) ? hero : new DataHero { hero_id = _heroID };
         }
 
         /// <summary>

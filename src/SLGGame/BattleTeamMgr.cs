@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GC2GS;
 using GC2GS.p100_NoticeOp;
 using SLGGame.RefData;
@@ -148,6 +149,7 @@ namespace SLGGame
         /// <summary>Swaps the heroes of slot _from and slot _to of a team.</summary>
         public void RequestTeamExchange(int _from, int _to, int _teamId)
         {
+            // The first commit has no team request (no writer for teams), so the change stays in the client.
             List<TeamHeroInfo> heroes = GetBattleTeamInfo(_teamId).HeroList;
             if (_from < 0 || _to < 0 || _from >= heroes.Count || _to >= heroes.Count || _from == _to)
             {
@@ -162,6 +164,7 @@ namespace SLGGame
         /// <summary>Fills (or, with _fill false, empties) a team's heroes up to their troop caps from the city's soldiers.</summary>
         public void RequestTeamAutoAllocation(int _teamId, bool _fill, Action _callBack)
         {
+            // No team request in the first commit (no writer for teams): the soldiers move in the client.
             BattleTeamInfo team = GetBattleTeamInfo(_teamId);
             team.IsAutoBattleArmy = _fill;
             foreach (TeamHeroInfo hero in team.HeroList)
@@ -187,6 +190,7 @@ namespace SLGGame
         /// <summary>Sets the soldiers each hero of a team leads (actor, soldier type, count).</summary>
         public void RequestAutoSetActorSoldiers(int _teamId, List<GC2GS_ActorSoldierInfo> _list, Action _callBack)
         {
+            // No team request in the first commit (no writer for teams): the soldiers are set in the client.
             BattleTeamInfo team = GetBattleTeamInfo(_teamId);
             foreach (GC2GS_ActorSoldierInfo info in _list)
             {
@@ -220,6 +224,21 @@ namespace SLGGame
             {
                 onTeamMemberChg(0);
             }
+        }
+
+        /// <summary>A team as the server holds it: a slot each (hero, soldier type, count); its halos follow its heroes.</summary>
+        public void Recv_100_009_TeamInfoNoticeRes(GC2GS_100_009_TeamInfoNoticeRes _msg)
+        {
+            BattleTeamInfo team = GetBattleTeamInfo(_msg.getTeamId());
+            List<SLGBattle.HeroServerData> heroes = new List<SLGBattle.HeroServerData>();
+            List<GC2GS_ActorSoldierInfo> slots = _msg.getActorList();
+            for (int i = 0; i < slots.Count && i < team.HeroList.Count; i++)
+            {
+                team.HeroList[i] = new TeamHeroInfo { HeroID = slots[i].getActorId(), ArmyType = slots[i].getType(), ArmyQuanity = slots[i].getQuanity() };
+                heroes.Add(new SLGBattle.HeroServerData { HeroId = slots[i].getActorId() });
+            }
+            GetTeamHaloList(ref team.TeamHaloList, heroes);
+            _teamChanged(team.index);
         }
 
         public int GetSingleArmyWeight(int _armyLevelId)
@@ -290,6 +309,9 @@ namespace SLGGame
 
         private void _teamChanged(int _teamId)
         {
+            BattleTeamInfo team = GetBattleTeamInfo(_teamId);
+            team.TotalTroops = team.HeroList.FindAll(h => h.HeroID != 0).Sum(h => h.ArmyQuanity);
+            team.TotalWeight = GetTeamTotalWeight(_teamId);
             if (null != onTeamMemberChg)
             {
                 onTeamMemberChg(_teamId);

@@ -12,7 +12,7 @@ namespace SLGGame
         public WCGSGMainDealer_100_NoticeOp()
              : base(100, 51)
         {
-            // Sub-numbers 008 to 011 have no dealer here, so those notices reach no handler of
+            // Sub-numbers 010 and 011 have no dealer here, so those notices reach no handler of
             // this dealer; add a regDealer line when a new notice class is written.
             regDealer(new GSSubDealer_100_001_UpgradeSuccessNotify());
             regDealer(new GSSubDealer_100_002_GainNewItemNotice());
@@ -21,6 +21,8 @@ namespace SLGGame
             regDealer(new GSSubDealer_100_005_UserResNotice());
             regDealer(new GSSubDealer_100_006_DeleteItemNotice());
             regDealer(new GSSubDealer_100_007_CreateSuccessNotify());
+            regDealer(new GSSubDealer_100_008_ActorInfoNoticeRes());
+            regDealer(new GSSubDealer_100_009_TeamInfoNoticeRes());
             regDealer(new GSSubDealer_100_012_UserExpNotice());
             regDealer(new GSSubDealer_100_013_UserVipNotice());
             regDealer(new GSSubDealer_100_014_EnergyNotice());

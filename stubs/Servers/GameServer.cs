@@ -42,6 +42,10 @@ namespace Servers
             public int marchSpeed = 500;
             public int huntTokens = 5;
             public readonly List<Mail> mails = new List<Mail>();
+            /// <summary>A new player's heroes (id, star, level, rank), teams (by id: a slot each of hero, soldier type, count) and soldiers in the city.</summary>
+            public List<int[]> heroes = new List<int[]> { new[] { 1001, 2, 5, 1 }, new[] { 1004, 1, 3, 0 }, new[] { 1002, 1, 3, 0 }, new[] { 1003, 1, 1, 0 } };
+            public Dictionary<int, int[][]> teams = new Dictionary<int, int[][]> { { 0, new[] { new[] { 1001, 2001, 100 }, new[] { 1004, 2002, 80 }, new[] { 1002, 2004, 60 }, new[] { 0, 0, 0 }, new[] { 0, 0, 0 } } } };
+            public Dictionary<int, int> soldiers = new Dictionary<int, int> { { 2001, 300 }, { 2002, 200 }, { 2004, 150 } };
         }
 
         /// <summary>
@@ -407,6 +411,7 @@ namespace Servers
                     _sendTaskList(_s);
                     _send(_s, 28, 1, new Pack().putInt(0));
                     _send(_s, 100, 29, new Pack().putInt(p.huntTokens).putLong(0));
+                    _sendHeroes(_s, p);
                     break;
                 case 1002:
                     _send(_s, 1, 2, new Pack());
@@ -582,6 +587,28 @@ namespace Servers
             }
             pk.putInt(0).putInt(_s.player.activity).putInt(0).putInt(1).putInt(0).putInt(0);
             _send(_s, 24, 1, pk);
+        }
+
+        /// <summary>The player's heroes (100_008: with the soldiers and slot each has in its team, slot -1 for none), teams (100_009) and soldiers (100_027).</summary>
+        void _sendHeroes(Session _s, Player _p)
+        {
+            Pack pk = new Pack().putInt(_p.heroes.Count);
+            foreach (int[] h in _p.heroes)
+            {
+                int slot = -1;
+                int[][] team = _p.teams.Values.FirstOrDefault(t => (slot = Array.FindIndex(t, x => x[0] == h[0])) >= 0);
+                pk.putInt(h[0]).putInt(h[1]).putInt(h[2]).putInt(h[3]).putInt(null == team ? 0 : team[slot][2]).putInt(slot);
+            }
+            _send(_s, 100, 8, pk);
+            foreach (KeyValuePair<int, int[][]> t in _p.teams)
+            {
+                pk = new Pack().putInt(t.Key).putInt(t.Value.Length);
+                foreach (int[] slot in t.Value) pk.putInt(slot[0]).putInt(slot[2]).putInt(slot[1]);
+                _send(_s, 100, 9, pk);
+            }
+            pk = new Pack().putInt(_p.soldiers.Count);
+            foreach (KeyValuePair<int, int> n in _p.soldiers) pk.putInt(n.Key).putInt(n.Value);
+            _send(_s, 100, 27, pk);
         }
 
         void _sendBase(Session _s, byte _sub, Player _o)

@@ -51,8 +51,10 @@ public struct Actor : IFlatbufferObject
   public float CenterHeight { get { int o = __p.__offset(36); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
   public float FootHeight { get { int o = __p.__offset(38); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
   public int BloodPosY { get { int o = __p.__offset(40); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructAttribute? Attribute(int j) { int o = __p.__offset(42); return o != 0 ? (SLGGame.RefData.StructAttribute?)(new SLGGame.RefData.StructAttribute()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int AttributeLength { get { int o = __p.__offset(42); return o != 0 ? __p.__vector_len(o) : 0; } }
 
-  public static void StartActor(FlatBufferBuilder builder) { builder.StartTable(19); }
+  public static void StartActor(FlatBufferBuilder builder) { builder.StartTable(20); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddName(FlatBufferBuilder builder, StringOffset NameOffset) { builder.AddOffset(1, NameOffset.Value, 0); }
   public static void AddActorType(FlatBufferBuilder builder, SLGGame.RefData.EnumActorType ActorType) { builder.AddSbyte(2, (sbyte)ActorType, 0); }
@@ -77,6 +79,8 @@ public struct Actor : IFlatbufferObject
   public static void AddCenterHeight(FlatBufferBuilder builder, float CenterHeight) { builder.AddFloat(16, CenterHeight, 0.0f); }
   public static void AddFootHeight(FlatBufferBuilder builder, float FootHeight) { builder.AddFloat(17, FootHeight, 0.0f); }
   public static void AddBloodPosY(FlatBufferBuilder builder, int BloodPosY) { builder.AddInt(18, BloodPosY, 0); }
+  public static void AddAttribute(FlatBufferBuilder builder, VectorOffset AttributeOffset) { builder.AddOffset(19, AttributeOffset.Value, 0); }
+  public static void StartAttributeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.Actor> EndActor(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Actor>(o);

@@ -42,8 +42,10 @@ public struct ActorLvl : IFlatbufferObject
   public float ModelShowPosY { get { int o = __p.__offset(28); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
   public float ModelShowScale { get { int o = __p.__offset(30); return o != 0 ? __p.bb.GetFloat(o + __p.bb_pos) : (float)0.0f; } }
   public int SoldierWeight { get { int o = __p.__offset(32); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public SLGGame.RefData.StructAttribute? LevelAttribute(int j) { int o = __p.__offset(34); return o != 0 ? (SLGGame.RefData.StructAttribute?)(new SLGGame.RefData.StructAttribute()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int LevelAttributeLength { get { int o = __p.__offset(34); return o != 0 ? __p.__vector_len(o) : 0; } }
 
-  public static void StartActorLvl(FlatBufferBuilder builder) { builder.StartTable(15); }
+  public static void StartActorLvl(FlatBufferBuilder builder) { builder.StartTable(16); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddAiId(FlatBufferBuilder builder, int AiId) { builder.AddInt(1, AiId, 0); }
   public static void AddDefenceAiId(FlatBufferBuilder builder, int DefenceAiId) { builder.AddInt(2, DefenceAiId, 0); }
@@ -65,6 +67,8 @@ public struct ActorLvl : IFlatbufferObject
   public static void AddModelShowPosY(FlatBufferBuilder builder, float ModelShowPosY) { builder.AddFloat(12, ModelShowPosY, 0.0f); }
   public static void AddModelShowScale(FlatBufferBuilder builder, float ModelShowScale) { builder.AddFloat(13, ModelShowScale, 0.0f); }
   public static void AddSoldierWeight(FlatBufferBuilder builder, int SoldierWeight) { builder.AddInt(14, SoldierWeight, 0); }
+  public static void AddLevelAttribute(FlatBufferBuilder builder, VectorOffset LevelAttributeOffset) { builder.AddOffset(15, LevelAttributeOffset.Value, 0); }
+  public static void StartLevelAttributeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.ActorLvl> EndActorLvl(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ActorLvl>(o);

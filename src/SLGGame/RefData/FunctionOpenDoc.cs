@@ -21,19 +21,27 @@ public struct FunctionOpenDoc : IFlatbufferObject
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public SLGGame.RefData.EnumFunctionType FunctionType { get { int o = __p.__offset(6); return o != 0 ? (SLGGame.RefData.EnumFunctionType)__p.bb.GetSbyte(o + __p.bb_pos) : SLGGame.RefData.EnumFunctionType.None; } }
+  public int PlayerLevel { get { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int CastleLevel { get { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.FunctionOpenDoc> CreateFunctionOpenDoc(FlatBufferBuilder builder,
       int Id = 0,
-      SLGGame.RefData.EnumFunctionType FunctionType = SLGGame.RefData.EnumFunctionType.None) {
-    builder.StartTable(2);
+      SLGGame.RefData.EnumFunctionType FunctionType = SLGGame.RefData.EnumFunctionType.None,
+      int PlayerLevel = 0,
+      int CastleLevel = 0) {
+    builder.StartTable(4);
+    FunctionOpenDoc.AddCastleLevel(builder, CastleLevel);
+    FunctionOpenDoc.AddPlayerLevel(builder, PlayerLevel);
     FunctionOpenDoc.AddId(builder, Id);
     FunctionOpenDoc.AddFunctionType(builder, FunctionType);
     return FunctionOpenDoc.EndFunctionOpenDoc(builder);
   }
 
-  public static void StartFunctionOpenDoc(FlatBufferBuilder builder) { builder.StartTable(2); }
+  public static void StartFunctionOpenDoc(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddFunctionType(FlatBufferBuilder builder, SLGGame.RefData.EnumFunctionType FunctionType) { builder.AddSbyte(1, (sbyte)FunctionType, 0); }
+  public static void AddPlayerLevel(FlatBufferBuilder builder, int PlayerLevel) { builder.AddInt(2, PlayerLevel, 0); }
+  public static void AddCastleLevel(FlatBufferBuilder builder, int CastleLevel) { builder.AddInt(3, CastleLevel, 0); }
   public static Offset<SLGGame.RefData.FunctionOpenDoc> EndFunctionOpenDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.FunctionOpenDoc>(o);

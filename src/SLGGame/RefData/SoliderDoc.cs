@@ -48,6 +48,10 @@ public struct SoliderDoc : IFlatbufferObject
   public ArraySegment<byte>? GetForbornBytes() { return __p.__vector_as_arraysegment(30); }
 #endif
   public SLGGame.RefData.EnumArmyKindType[] GetForbornArray() { int o = __p.__offset(30); if (o == 0) return null; int p = __p.__vector(o); int l = __p.__vector_len(o); SLGGame.RefData.EnumArmyKindType[] a = new SLGGame.RefData.EnumArmyKindType[l]; for (int i = 0; i < l; i++) { a[i] = (SLGGame.RefData.EnumArmyKindType)__p.bb.GetSbyte(p + i * 1); } return a; }
+  public SLGGame.RefData.StructAttribute? Attribute(int j) { int o = __p.__offset(32); return o != 0 ? (SLGGame.RefData.StructAttribute?)(new SLGGame.RefData.StructAttribute()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int AttributeLength { get { int o = __p.__offset(32); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public SLGGame.RefData.StructAttribute? Addition(int j) { int o = __p.__offset(34); return o != 0 ? (SLGGame.RefData.StructAttribute?)(new SLGGame.RefData.StructAttribute()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
+  public int AdditionLength { get { int o = __p.__offset(34); return o != 0 ? __p.__vector_len(o) : 0; } }
 
   public static Offset<SLGGame.RefData.SoliderDoc> CreateSoliderDoc(FlatBufferBuilder builder,
       int Id = 0,
@@ -63,8 +67,12 @@ public struct SoliderDoc : IFlatbufferObject
       int ProductPram = 0,
       VectorOffset CruitCostOffset = default(VectorOffset),
       VectorOffset RestrainOffset = default(VectorOffset),
-      VectorOffset ForbornOffset = default(VectorOffset)) {
-    builder.StartTable(14);
+      VectorOffset ForbornOffset = default(VectorOffset),
+      VectorOffset AttributeOffset = default(VectorOffset),
+      VectorOffset AdditionOffset = default(VectorOffset)) {
+    builder.StartTable(16);
+    SoliderDoc.AddAddition(builder, AdditionOffset);
+    SoliderDoc.AddAttribute(builder, AttributeOffset);
     SoliderDoc.AddForborn(builder, ForbornOffset);
     SoliderDoc.AddRestrain(builder, RestrainOffset);
     SoliderDoc.AddCruitCost(builder, CruitCostOffset);
@@ -82,7 +90,7 @@ public struct SoliderDoc : IFlatbufferObject
     return SoliderDoc.EndSoliderDoc(builder);
   }
 
-  public static void StartSoliderDoc(FlatBufferBuilder builder) { builder.StartTable(14); }
+  public static void StartSoliderDoc(FlatBufferBuilder builder) { builder.StartTable(16); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddBarracksType(FlatBufferBuilder builder, SLGGame.RefData.EnumBarracksType BarracksType) { builder.AddSbyte(1, (sbyte)BarracksType, 0); }
   public static void AddRequireId(FlatBufferBuilder builder, int RequireId) { builder.AddInt(2, RequireId, 0); }
@@ -108,6 +116,10 @@ public struct SoliderDoc : IFlatbufferObject
   public static VectorOffset CreateForbornVectorBlock(FlatBufferBuilder builder, ArraySegment<SLGGame.RefData.EnumArmyKindType> data) { builder.StartVector(1, data.Count, 1); builder.Add(data); return builder.EndVector(); }
   public static VectorOffset CreateForbornVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<SLGGame.RefData.EnumArmyKindType>(dataPtr, sizeInBytes); return builder.EndVector(); }
   public static void StartForbornVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(1, numElems, 1); }
+  public static void AddAttribute(FlatBufferBuilder builder, VectorOffset AttributeOffset) { builder.AddOffset(14, AttributeOffset.Value, 0); }
+  public static void StartAttributeVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddAddition(FlatBufferBuilder builder, VectorOffset AdditionOffset) { builder.AddOffset(15, AdditionOffset.Value, 0); }
+  public static void StartAdditionVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
   public static Offset<SLGGame.RefData.SoliderDoc> EndSoliderDoc(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.SoliderDoc>(o);
