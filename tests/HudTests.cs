@@ -96,6 +96,7 @@ namespace Tests
                 new[] { "btnShopBtn", "Win_Shop", "Win_Shop/txtTitle", "Win_Shop/btnClose" },
                 new[] { "btnRankSystem", "Win_LeaderBoard", "Win_LeaderBoard/LeaderBoardGridMono/itemTemplate0/txtName: Lord72001", "Win_LeaderBoard/btnClose" },
                 new[] { "btnSetting", "Win_SetUp", "Win_SetUp/btnClose", "Win_SetUp/btnClose" },
+                new[] { "btnGuild", "Win_GuildNone", "Win_GuildNone/btnJoinGuild", "Win_GuildNone/btnClose" },
                 new[] { "btnBattleTeam", "Win_TeamEdit", "Win_TeamEdit/txtTeam", "Win_TeamEdit/btnClose" },
                 new[] { "btnTaskBar", "Win_NoviceGuideChapter", "Win_NoviceGuideChapter/txtChapter", "Win_NoviceGuideChapter/btnClose" },
                 new[] { "btnAddDiamond", "Win_RechargeGift", "Win_RechargeGift/closeBtn", "Win_RechargeGift/closeBtn" },

@@ -4,8 +4,9 @@ using SLGGame.RefData;
 namespace SLGGame
 {
     /// <summary>
-    /// Which game functions the player has opened. A function of the open table is locked until it
-    /// joins unlockFunctionSet; a locked function asked for with _showTip says so in a tip.
+    /// Which game functions the player has opened. A function of the open table (its row's id is the
+    /// function's value) joins unlockFunctionSet once the player's level and the castle's level reach
+    /// the row's; a locked function asked for with _showTip says so in a tip.
     /// </summary>
     public class UnlockFunctionMgr : Singleton<UnlockFunctionMgr>
     {
@@ -13,21 +14,28 @@ namespace SLGGame
 
         public bool IsUnlock(EnumFunctionType _type, bool _showTip = false)
         {
+            FunctionOpenDoc doc = FunctionOpenDocTable.FunctionOpenDocsByKey((int)_type);
+            if (null != doc.ByteBuffer && Singleton<CharacterMgr>.instance.PlayerLevel >= doc.PlayerLevel
+                && Singleton<CityBuildModel>.instance.GetBuildingLevel(EnumBuildingType.Castle) >= doc.CastleLevel)
+            {
+                unlockFunctionSet.Add(_type);
+            }
             if (unlockFunctionSet.Contains(_type))
             {
                 return true;
             }
             if (_showTip)
             {
-                SLGBasicUIWnd<GUIWndTipMessage, GUIMonoTipMessage>.instance.showTextInfo(SLGLanguageSqlite.instance.getLanguage(StringUtil.StringBuild("FunctionLock_", _type)));
+                SLGBasicUIWnd<GUIWndTipMessage, GUIMonoTipMessage>.instance.showTextInfo(SLGLanguageSqlite.instance.getLanguage(StringUtil.StringBuild("FunctionLock_", _type), GetLimitLevel(_type)));
             }
             return false;
         }
 
-        /// <summary>The player level the function needs; the open table sets none, so 0.</summary>
+        /// <summary>The level the function needs: the player's, or the castle's where the row asks that.</summary>
         public int GetLimitLevel(EnumFunctionType _type)
         {
-            return 0;
+            FunctionOpenDoc doc = FunctionOpenDocTable.FunctionOpenDocsByKey((int)_type);
+            return null == doc.ByteBuffer ? 0 : doc.PlayerLevel > 0 ? doc.PlayerLevel : doc.CastleLevel;
         }
     }
 }
