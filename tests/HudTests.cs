@@ -143,6 +143,29 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
+        // Job 15 (heroes): the heroes and teams the server sends at login (100_008, 100_009) are listed; a hero's
+        // details show its attributes (the actor row's base and the level row's gain for each level above 1); the
+        // first team holds the heroes with their soldiers.
+        [Fact]
+        public void TheServersHeroesShowTheirAttributesAndFormTheFirstTeam()
+        {
+            _enterMainStage(72004);
+            _click(Main + "btnHeroInfo");
+            Assert.Contains("Win_HeroListNew/monoHeroGrid/heroItemList1/txtName: Kael the Raider", TextScreen.Render());
+            _click("Win_HeroListNew/monoHeroGrid/heroItemList/btnSelect");
+            string info = TextScreen.Render();
+            Assert.Contains("Win_HeroInfoNEW/monoHeroPreview/txtName: Borin Stonefist", info);
+            Assert.Contains("Win_HeroInfoNEW/txtLevel: Lv.5", info);
+            Assert.Contains("Win_HeroInfoNEW/txtTroops: 168", info);
+            Assert.Contains("Win_HeroInfoNEW/txtPhyAtk: 154", info);
+            _click("Win_HeroInfoNEW/btnClose");
+            Assert.DoesNotContain("Win_HeroInfoNEW/", TextScreen.Render());
+            BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
+            Assert.Equal(new[] { 1001, 1004, 1002, 0, 0 }, team.HeroList.ConvertAll(h => h.HeroID));
+            Assert.Equal(240, team.TotalTroops);
+            Assert.Empty(Engine.Exceptions);
+        }
+
         // Job 25 (rename): a player who never named himself is sent from the map button to the name input; a
         // badly formed name is refused there, a good one is checked by the server and, on sure, taken.
         [Fact]

@@ -20,6 +20,8 @@ namespace Tests
         {
             Engine.Reset();
             typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            // The music player keeps its sound objects, which the reset destroyed.
+            typeof(SLGGame.Singleton<PlayAudioMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             if (_g_tables.Add(_class))
             {
                 Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);

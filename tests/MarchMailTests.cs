@@ -79,11 +79,8 @@ namespace Tests
             // As the login server's basic info (001_001) sets it; this login goes straight to the game server.
             Singleton<WCGAccountMgr>.instance.UID = uid;
             Singleton<CharacterMgr>.instance.SetPlayerID();
-            // The team's heroes: no message of the client fills them, so the test puts one hero with soldiers in team 1.
+            // Team 1 holds the heroes and soldiers the server sent at login (100_009).
             BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
-            team.HeroList[0].HeroID = 1001;
-            team.HeroList[0].ArmyType = 2001;
-            team.HeroList[0].ArmyQuanity = 100;
             server.monsters.Add(new Servers.GameServer.Monster { mid = 91, refId = 2, x = 205, y = 202 });
             GUIWndMain.instance.GoToMainCity(false, true, false);
             Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(tile)));

@@ -6,5 +6,7 @@ namespace SLGGame
     public class GUIMonoHeroGridItem : _AALBasicUIWndMono
     {
         public Button btnSelect;
+        public Text txtName;
+        public Text txtLevel;
     }
 }

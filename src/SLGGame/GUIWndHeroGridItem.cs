@@ -1,4 +1,5 @@
 using GarvaFen;
+using HeroModule;
 using UnityEngine;
 
 namespace SLGGame
@@ -6,6 +7,7 @@ namespace SLGGame
     /// <summary>A hero of the hero list; selecting it opens the hero details.</summary>
     public class GUIWndHeroGridItem : _ATALBasicUISubWnd<GUIMonoHeroGridItem>
     {
+        public int HeroID { get; private set; }
 
         public GUIWndHeroGridItem(GUIMonoHeroGridItem _wnd) : base(_wnd)
         {
@@ -32,8 +34,17 @@ namespace SLGGame
         {
         }
 
+        /// <summary>Shows one of the player's heroes: its name and level.</summary>
+        public void SetData(DataHero _hero)
+        {
+            HeroID = _hero.hero_id;
+            ALUGUICommon.setLabelTxt(wnd.txtName, SLGLanguageSqlite.instance.GetLanguage(SLGGame.RefData.ActorTable.ActorsByKey(HeroID).Name));
+            ALUGUICommon.setLabelTxt(wnd.txtLevel, SLGLanguageSqlite.instance.getLanguage("Level", _hero.Level));
+        }
+
         private void OnClickSelect(GameObject _go)
         {
+            SLGBasicUIWnd<GUIWndHeroInfoNEW, GUIMonoHeroInfoNEW>.instance.HeroID = HeroID;
             SLGBasicUIWnd<GUIWndHeroInfoNEW, GUIMonoHeroInfoNEW>.instance.OpenWnd();
         }
     }

@@ -28,5 +28,10 @@ namespace SLGGame
 		{
 			HeroGrid = new GUIWndHeroGrid(wnd.monoHeroGrid);
 		}
+
+		protected override void _onShowWnd()
+		{
+			HeroGrid.Refresh();
+		}
 	}
 }
