@@ -16,6 +16,7 @@ namespace SLGGame
 		/// <summary>Tells _callBack once the ranking is at hand (it is kept from the last arena visit).</summary>
 		public void GetRankListInfo(Action _callBack)
 		{
+			// The arena's one request (026_002) asks an opponent's defence team, not the ranking, so the kept ranking stands.
 			if (null != _callBack)
 			{
 				_callBack();

@@ -10,8 +10,8 @@ namespace SLGGame
 	/// </summary>
 	public class ChatMgr : Singleton<ChatMgr>
 	{
-		/// <summary>The tables hold no block limit; this many players can be blocked.</summary>
-		public const int BlockLimit = 50;
+		/// <summary>How many players can be blocked (the general table's limit).</summary>
+		public static int BlockLimit { get { return RefData.GeneralTable.Instance.BalckListLimit; } }
 		/// <summary>How many of the newest messages the main window shows.</summary>
 		public const int RecentCount = 2;
 

@@ -3,7 +3,7 @@ using GC2GS.p001_BasicOp;
 namespace SLGGame
 {
     /// <summary>
-    /// 001_006 another player's base data: listeners of GET_OTHERPLAYER_INFO get it (null when the lookup failed).
+    /// 001_006 another player's base data: listeners of GET_OTHERPLAYER_INFO get it (null when the lookup failed); PlayerTitleMgr keeps the title.
     /// </summary>
     public class GSSubDealer_001_006_GetOtherBaseInfoRes : WCGSubDealer<GC2GS_001_006_GetOtherBaseInfoRes>
     {
@@ -24,6 +24,7 @@ namespace SLGGame
             info.guildId = _msg.getGuildId();
             info.guildName = _msg.getGuildName();
             info.guildCode = _msg.getGuildCode();
+            Singleton<PlayerTitleMgr>.instance.SetPlayerTitle(info.uid, _msg.getTitle());
             SlgMsgSend.SendMsg(SlgMsgType.GET_OTHERPLAYER_INFO, info);
         }
     }

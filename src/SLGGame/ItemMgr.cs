@@ -137,10 +137,10 @@ namespace SLGGame
 			return minId;
 		}
 
-		/// <summary>The tables hold no merge recipe, so no shard stack can be merged.</summary>
+		/// <summary>A shard stack holds the count its item row takes to merge.</summary>
 		public bool GetCanMerge(ItemReward _data)
 		{
-			return false;
+			return _data.itemRef.MergeNum > 0 && _data.count >= _data.itemRef.MergeNum;
 		}
 
 		/// <summary>"have/need", red when the player holds less than needed.</summary>

@@ -115,10 +115,22 @@ namespace SLGGame
 		}
 
 		/// <summary>
-		/// The tables hold no chapter star rewards, so none is ever waiting.
+		/// A star reward is waiting once the stars of the cleared levels reach one of the general table's star counts.
 		/// </summary>
 		public bool IsHaveLevelStarReward()
 		{
+			int stars = 0;
+			foreach (LevelProgressInfo info in _m_dProgressDic.Values)
+			{
+				stars += info.evaluate;
+			}
+			for (int i = 0; i < GeneralTable.Instance.LevelStarRewardLength; i++)
+			{
+				if (stars >= GeneralTable.Instance.LevelStarReward(i))
+				{
+					return true;
+				}
+			}
 			return false;
 		}
 

@@ -7,7 +7,8 @@ namespace SLGGame
 {
     /// <summary>
     /// Plays the game's effects by their main and sub ids: loads the effect, places it (under a parent
-    /// object when given) and hands it to the caller.
+    /// object when given) and hands it to the caller. An actor's effects are the Sfx rows its ActorEffect
+    /// row names: always, only while it idles, or with its random idle.
     /// </summary>
     public class ManekiMgr : Singleton<ManekiMgr>
     {
@@ -56,11 +57,45 @@ namespace SLGGame
         }
 
         /// <summary>
-        /// The effects an actor's model carries, from the actor's ActorEffect row. The rows hold no effect
-        /// ids (the table has only Id), so nothing is played and the callback is not called.
+        /// The effects an actor's model carries (its ActorEffect row: none without one), placed on the actor's
+        /// object; on a window (_isUI) they take the object's layer.
         /// </summary>
         public void PlaySfx(int _actorId, GameObject _actorGo, bool _isUI, Action<ManekiObj> _callBack)
         {
+            if (!ActorEffectTable.ContainsKey(_actorId))
+            {
+                return;
+            }
+            ActorEffect effect = ActorEffectTable.ActorEffectsByKey(_actorId);
+            for (int i = 0; i < effect.SfxIdLength; i++)
+            {
+                _playActorSfx(effect.SfxId(i), _actorGo, _isUI, false, false, _callBack);
+            }
+            for (int i = 0; i < effect.IdleSfxIdLength; i++)
+            {
+                _playActorSfx(effect.IdleSfxId(i), _actorGo, _isUI, true, false, _callBack);
+            }
+            for (int i = 0; i < effect.RandomIdleSfxIdLength; i++)
+            {
+                _playActorSfx(effect.RandomIdleSfxId(i), _actorGo, _isUI, false, true, _callBack);
+            }
+        }
+
+        private void _playActorSfx(int _sfxId, GameObject _actorGo, bool _isUI, bool _idleOnly, bool _randomIdle, Action<ManekiObj> _callBack)
+        {
+            PlaySfx(_actorGo.transform.position, SfxTable.SfxsByKey(_sfxId), (ManekiObj _obj) =>
+            {
+                _obj.IsIdleOnly = _idleOnly;
+                _obj.IsRandomIdleSfx = _randomIdle;
+                if (_isUI)
+                {
+                    _obj.sfxMono.setLayer(_actorGo.layer);
+                }
+                if (null != _callBack)
+                {
+                    _callBack(_obj);
+                }
+            }, _actorGo.transform);
         }
 
         /// <summary>The effects of a hero shown on a window (exhibition): its model's effects, as on the UI.</summary>

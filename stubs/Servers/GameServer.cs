@@ -46,6 +46,8 @@ namespace Servers
             public List<int[]> heroes = new List<int[]> { new[] { 1001, 2, 5, 1 }, new[] { 1004, 1, 3, 0 }, new[] { 1002, 1, 3, 0 }, new[] { 1003, 1, 1, 0 } };
             public Dictionary<int, int[][]> teams = new Dictionary<int, int[][]> { { 0, new[] { new[] { 1001, 2001, 100 }, new[] { 1004, 2002, 80 }, new[] { 1002, 2004, 60 }, new[] { 0, 0, 0 }, new[] { 0, 0, 0 } } } };
             public Dictionary<int, int> soldiers = new Dictionary<int, int> { { 2001, 300 }, { 2002, 200 }, { 2004, 150 } };
+            /// <summary>The map title held (a row of the title table; 0 every player's first).</summary>
+            public int title;
         }
 
         /// <summary>
@@ -613,8 +615,9 @@ namespace Servers
 
         void _sendBase(Session _s, byte _sub, Player _o)
         {
-            _send(_s, 1, _sub, new Pack().putInt(0).putLong(_o.uid).putString(_o.name).putInt(_o.level).putInt(_o.vipLevel)
-                .putInt(_o.icon).putLong(_o.power).putLong(0).putString("").putString(""));
+            Pack pk = new Pack().putInt(0).putLong(_o.uid).putString(_o.name).putInt(_o.level).putInt(_o.vipLevel)
+                .putInt(_o.icon).putLong(_o.power).putLong(0).putString("").putString("");
+            _send(_s, 1, _sub, 6 == _sub ? pk.putInt(_o.title) : pk);
         }
 
         bool _send(Session _s, byte _main, byte _sub, Pack _fields)

@@ -17,6 +17,7 @@ namespace GC2GS.p001_BasicOp
         private long _m_guildId;
         private string _m_guildName;
         private string _m_guildCode;
+        private int _m_title;
 
         public byte getMainOrder() { return 1; }
         public byte getSubOrder() { return 6; }
@@ -31,6 +32,7 @@ namespace GC2GS.p001_BasicOp
         public long getGuildId() { return _m_guildId; }
         public string getGuildName() { return _m_guildName; }
         public string getGuildCode() { return _m_guildCode; }
+        public int getTitle() { return _m_title; }
 
         public void writePackage(ALProtocolBuffer _buf)
         {
@@ -44,6 +46,7 @@ namespace GC2GS.p001_BasicOp
             _buf.putLong(_m_guildId);
             _buf.putString(_m_guildName);
             _buf.putString(_m_guildCode);
+            _buf.putInt(_m_title);
         }
 
         public void readPackage(ALProtocolBuffer _buf)
@@ -58,6 +61,7 @@ namespace GC2GS.p001_BasicOp
             _m_guildId = _buf.getLong();
             _m_guildName = _buf.getString();
             _m_guildCode = _buf.getString();
+            _m_title = _buf.getInt();
         }
     }
 }

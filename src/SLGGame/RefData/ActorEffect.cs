@@ -20,16 +20,64 @@ public struct ActorEffect : IFlatbufferObject
   public ActorEffect __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public int Id { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
+  public int SfxId(int j) { int o = __p.__offset(6); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int SfxIdLength { get { int o = __p.__offset(6); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetSfxIdBytes() { return __p.__vector_as_span<int>(6, 4); }
+#else
+  public ArraySegment<byte>? GetSfxIdBytes() { return __p.__vector_as_arraysegment(6); }
+#endif
+  public int[] GetSfxIdArray() { return __p.__vector_as_array<int>(6); }
+  public int IdleSfxId(int j) { int o = __p.__offset(8); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int IdleSfxIdLength { get { int o = __p.__offset(8); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetIdleSfxIdBytes() { return __p.__vector_as_span<int>(8, 4); }
+#else
+  public ArraySegment<byte>? GetIdleSfxIdBytes() { return __p.__vector_as_arraysegment(8); }
+#endif
+  public int[] GetIdleSfxIdArray() { return __p.__vector_as_array<int>(8); }
+  public int RandomIdleSfxId(int j) { int o = __p.__offset(10); return o != 0 ? __p.bb.GetInt(__p.__vector(o) + j * 4) : (int)0; }
+  public int RandomIdleSfxIdLength { get { int o = __p.__offset(10); return o != 0 ? __p.__vector_len(o) : 0; } }
+#if ENABLE_SPAN_T
+  public Span<int> GetRandomIdleSfxIdBytes() { return __p.__vector_as_span<int>(10, 4); }
+#else
+  public ArraySegment<byte>? GetRandomIdleSfxIdBytes() { return __p.__vector_as_arraysegment(10); }
+#endif
+  public int[] GetRandomIdleSfxIdArray() { return __p.__vector_as_array<int>(10); }
 
   public static Offset<SLGGame.RefData.ActorEffect> CreateActorEffect(FlatBufferBuilder builder,
-      int Id = 0) {
-    builder.StartTable(1);
+      int Id = 0,
+      VectorOffset SfxIdOffset = default(VectorOffset),
+      VectorOffset IdleSfxIdOffset = default(VectorOffset),
+      VectorOffset RandomIdleSfxIdOffset = default(VectorOffset)) {
+    builder.StartTable(4);
+    ActorEffect.AddRandomIdleSfxId(builder, RandomIdleSfxIdOffset);
+    ActorEffect.AddIdleSfxId(builder, IdleSfxIdOffset);
+    ActorEffect.AddSfxId(builder, SfxIdOffset);
     ActorEffect.AddId(builder, Id);
     return ActorEffect.EndActorEffect(builder);
   }
 
-  public static void StartActorEffect(FlatBufferBuilder builder) { builder.StartTable(1); }
+  public static void StartActorEffect(FlatBufferBuilder builder) { builder.StartTable(4); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
+  public static void AddSfxId(FlatBufferBuilder builder, VectorOffset SfxIdOffset) { builder.AddOffset(1, SfxIdOffset.Value, 0); }
+  public static VectorOffset CreateSfxIdVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateSfxIdVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateSfxIdVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateSfxIdVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartSfxIdVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddIdleSfxId(FlatBufferBuilder builder, VectorOffset IdleSfxIdOffset) { builder.AddOffset(2, IdleSfxIdOffset.Value, 0); }
+  public static VectorOffset CreateIdleSfxIdVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateIdleSfxIdVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateIdleSfxIdVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateIdleSfxIdVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartIdleSfxIdVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
+  public static void AddRandomIdleSfxId(FlatBufferBuilder builder, VectorOffset RandomIdleSfxIdOffset) { builder.AddOffset(3, RandomIdleSfxIdOffset.Value, 0); }
+  public static VectorOffset CreateRandomIdleSfxIdVector(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddInt(data[i]); return builder.EndVector(); }
+  public static VectorOffset CreateRandomIdleSfxIdVectorBlock(FlatBufferBuilder builder, int[] data) { builder.StartVector(4, data.Length, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRandomIdleSfxIdVectorBlock(FlatBufferBuilder builder, ArraySegment<int> data) { builder.StartVector(4, data.Count, 4); builder.Add(data); return builder.EndVector(); }
+  public static VectorOffset CreateRandomIdleSfxIdVectorBlock(FlatBufferBuilder builder, IntPtr dataPtr, int sizeInBytes) { builder.StartVector(1, sizeInBytes, 1); builder.Add<int>(dataPtr, sizeInBytes); return builder.EndVector(); }
+  public static void StartRandomIdleSfxIdVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<SLGGame.RefData.ActorEffect> EndActorEffect(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.ActorEffect>(o);

@@ -17,6 +17,11 @@ namespace SLGGame.RefData
             return isLoaded && _m_RefData.ActorEffectsByKey(_key).HasValue;
         }
 
+        public static ActorEffect ActorEffectsByKey(int _key)
+        {
+            return _m_RefData.ActorEffectsByKey(_key).GetValueOrDefault();
+        }
+
         [UnityEngine.RuntimeInitializeOnLoadMethod(UnityEngine.RuntimeInitializeLoadType.BeforeSceneLoad)]
         public static void Register()
         {

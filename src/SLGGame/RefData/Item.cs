@@ -39,6 +39,7 @@ public struct Item : IFlatbufferObject
   public int DiamondPrice { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
   public SLGGame.RefData.StructGuildFlag? Icon(int j) { int o = __p.__offset(16); return o != 0 ? (SLGGame.RefData.StructGuildFlag?)(new SLGGame.RefData.StructGuildFlag()).__assign(__p.__vector(o) + j * 8, __p.bb) : null; }
   public int IconLength { get { int o = __p.__offset(16); return o != 0 ? __p.__vector_len(o) : 0; } }
+  public int MergeNum { get { int o = __p.__offset(18); return o != 0 ? __p.bb.GetInt(o + __p.bb_pos) : (int)0; } }
 
   public static Offset<SLGGame.RefData.Item> CreateItem(FlatBufferBuilder builder,
       int Id = 0,
@@ -47,8 +48,10 @@ public struct Item : IFlatbufferObject
       SLGGame.RefData.EnumItemType ItemType = SLGGame.RefData.EnumItemType.None,
       SLGGame.RefData.EnumQuality Quality = SLGGame.RefData.EnumQuality.None,
       int DiamondPrice = 0,
-      VectorOffset IconOffset = default(VectorOffset)) {
-    builder.StartTable(7);
+      VectorOffset IconOffset = default(VectorOffset),
+      int MergeNum = 0) {
+    builder.StartTable(8);
+    Item.AddMergeNum(builder, MergeNum);
     Item.AddIcon(builder, IconOffset);
     Item.AddDiamondPrice(builder, DiamondPrice);
     Item.AddDes(builder, DesOffset);
@@ -59,7 +62,7 @@ public struct Item : IFlatbufferObject
     return Item.EndItem(builder);
   }
 
-  public static void StartItem(FlatBufferBuilder builder) { builder.StartTable(7); }
+  public static void StartItem(FlatBufferBuilder builder) { builder.StartTable(8); }
   public static void AddId(FlatBufferBuilder builder, int Id) { builder.AddInt(0, Id, 0); }
   public static void AddNameKey(FlatBufferBuilder builder, StringOffset NameKeyOffset) { builder.AddOffset(1, NameKeyOffset.Value, 0); }
   public static void AddDes(FlatBufferBuilder builder, StringOffset DesOffset) { builder.AddOffset(2, DesOffset.Value, 0); }
@@ -68,6 +71,7 @@ public struct Item : IFlatbufferObject
   public static void AddDiamondPrice(FlatBufferBuilder builder, int DiamondPrice) { builder.AddInt(5, DiamondPrice, 0); }
   public static void AddIcon(FlatBufferBuilder builder, VectorOffset IconOffset) { builder.AddOffset(6, IconOffset.Value, 0); }
   public static void StartIconVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(8, numElems, 4); }
+  public static void AddMergeNum(FlatBufferBuilder builder, int MergeNum) { builder.AddInt(7, MergeNum, 0); }
   public static Offset<SLGGame.RefData.Item> EndItem(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<SLGGame.RefData.Item>(o);
