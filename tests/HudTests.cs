@@ -102,6 +102,7 @@ namespace Tests
                 new[] { "btnRechargeShop", "Win_Shop", "Win_Shop/txtTitle: Diamond shop", "Win_Shop/btnClose" },
                 new[] { "btnRankSystem", "Win_LeaderBoard", "Win_LeaderBoard/LeaderBoardGridMono/itemTemplate0/txtName: Lord72001", "Win_LeaderBoard/btnClose" },
                 new[] { "btnSetting", "Win_SetUp", "Win_SetUp/btnClose", "Win_SetUp/btnClose" },
+                new[] { "btnGuild", "Win_GuildNone", "Win_GuildNone/btnJoinGuild", "Win_GuildNone/btnClose" },
                 new[] { "btnBattleTeam", "Win_TeamEdit", "Win_TeamEdit/txtTeam", "Win_TeamEdit/btnClose" },
                 new[] { "btnAddDiamond", "Win_RechargeGift", "Win_RechargeGift/closeBtn", "Win_RechargeGift/closeBtn" },
                 new[] { "btnCapital", "Win_WangchengContentionWar", "Win_WangchengContentionWar/btnClose", "Win_WangchengContentionWar/btnClose" },
@@ -145,6 +146,29 @@ namespace Tests
             // With no queue running, the queue button keeps its panel shut.
             _click(Main + "queueBtn");
             Assert.DoesNotContain("Win_Main/queueRootGo/", TextScreen.Render());
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        // Job 15 (heroes): the heroes and teams the server sends at login (100_008, 100_009) are listed; a hero's
+        // details show its attributes (the actor row's base and the level row's gain for each level above 1); the
+        // first team holds the heroes with their soldiers.
+        [Fact]
+        public void TheServersHeroesShowTheirAttributesAndFormTheFirstTeam()
+        {
+            _enterMainStage(72004);
+            _click(Main + "btnHeroInfo");
+            Assert.Contains("Win_HeroListNew/monoHeroGrid/heroItemList1/txtName: Kael the Raider", TextScreen.Render());
+            _click("Win_HeroListNew/monoHeroGrid/heroItemList/btnSelect");
+            string info = TextScreen.Render();
+            Assert.Contains("Win_HeroInfoNEW/monoHeroPreview/txtName: Borin Stonefist", info);
+            Assert.Contains("Win_HeroInfoNEW/txtLevel: Lv.5", info);
+            Assert.Contains("Win_HeroInfoNEW/txtTroops: 168", info);
+            Assert.Contains("Win_HeroInfoNEW/txtPhyAtk: 154", info);
+            _click("Win_HeroInfoNEW/btnClose");
+            Assert.DoesNotContain("Win_HeroInfoNEW/", TextScreen.Render());
+            BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
+            Assert.Equal(new[] { 1001, 1004, 1002, 0, 0 }, team.HeroList.ConvertAll(h => h.HeroID));
+            Assert.Equal(240, team.TotalTroops);
             Assert.Empty(Engine.Exceptions);
         }
 

@@ -30,5 +30,10 @@ namespace SLGGame
 			HeroGrid = new GUIWndHeroGrid(wnd.monoHeroGrid);
 			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => OnReturn());
 		}
+
+		protected override void _onShowWnd()
+		{
+			HeroGrid.Refresh();
+		}
 	}
 }

@@ -42,6 +42,11 @@ namespace Servers
             public int marchSpeed = 500;
             public int huntTokens;
             public List<Mail> mails = new List<Mail>();
+            /// <summary>The heroes (id, star, level, rank), teams (by id: a slot each of hero, soldier type, count).</summary>
+            public List<int[]> heroes = new List<int[]>();
+            public Dictionary<int, int[][]> teams = new Dictionary<int, int[][]>();
+            /// <summary>The map title held (a row of the title table; 0 every player's first).</summary>
+            public int title;
         }
 
         /// <summary>
@@ -417,6 +422,7 @@ namespace Servers
                     _sendState(_s);
                     _send(_s, 100, 29, new Pack().putInt(p.huntTokens).putLong(0));
                     if (0 != p.guildId) _sendGuild(_s, p);
+                    _sendHeroes(_s, p);
                     break;
                 case 1002:
                     _send(_s, 1, 2, new Pack());
@@ -426,7 +432,7 @@ namespace Servers
                     long uid = _r.getLong();
                     Player other;
                     lock (_m_lock) _m_players.TryGetValue(uid, out other);
-                    if (null == other) _send(_s, 1, 6, new Pack().putInt(1).putLong(uid).putString("").putInt(0).putInt(0).putInt(0).putLong(0).putLong(0).putString("").putString("").putInt(0));
+                    if (null == other) _send(_s, 1, 6, new Pack().putInt(1).putLong(uid).putString("").putInt(0).putInt(0).putInt(0).putLong(0).putLong(0).putString("").putString("").putInt(0).putInt(0));
                     else _sendBase(_s, 6, other);
                     break;
                 }
@@ -694,12 +700,31 @@ namespace Servers
             _send(_s, 24, 1, pk);
         }
 
+        /// <summary>The player's heroes (100_008: with the soldiers and slot each has in its team, slot -1 for none) and teams (100_009).</summary>
+        void _sendHeroes(Session _s, Player _p)
+        {
+            Pack pk = new Pack().putInt(_p.heroes.Count);
+            foreach (int[] h in _p.heroes)
+            {
+                int slot = -1;
+                int[][] team = _p.teams.Values.FirstOrDefault(t => (slot = Array.FindIndex(t, x => x[0] == h[0])) >= 0);
+                pk.putInt(h[0]).putInt(h[1]).putInt(h[2]).putInt(h[3]).putInt(null == team ? 0 : team[slot][2]).putInt(slot);
+            }
+            _send(_s, 100, 8, pk);
+            foreach (KeyValuePair<int, int[][]> t in _p.teams)
+            {
+                pk = new Pack().putInt(t.Key).putInt(t.Value.Length);
+                foreach (int[] slot in t.Value) pk.putInt(slot[0]).putInt(slot[2]).putInt(slot[1]);
+                _send(_s, 100, 9, pk);
+            }
+        }
+
         void _sendBase(Session _s, byte _sub, Player _o)
         {
             Pack pk = new Pack().putInt(0).putLong(_o.uid).putString(_o.name).putInt(_o.level).putInt(_o.vipLevel)
                 .putInt(_o.icon).putLong(_o.power).putLong(0).putString("").putString("");
-            // Another player's info (001_006) also tells his military rank.
-            _send(_s, 1, _sub, 6 == _sub ? pk.putInt(_o.militaryRank) : pk);
+            // Another player's info (001_006) also tells his military rank and title.
+            _send(_s, 1, _sub, 6 == _sub ? pk.putInt(_o.militaryRank).putInt(_o.title) : pk);
         }
 
         bool _send(Session _s, byte _main, byte _sub, Pack _fields)

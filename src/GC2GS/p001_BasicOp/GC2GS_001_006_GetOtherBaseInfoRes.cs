@@ -18,6 +18,7 @@ namespace GC2GS.p001_BasicOp
         private string _m_guildName;
         private string _m_guildCode;
         private int _m_militaryRank;
+        private int _m_title;
 
         public byte getMainOrder() { return 1; }
         public byte getSubOrder() { return 6; }
@@ -33,6 +34,7 @@ namespace GC2GS.p001_BasicOp
         public string getGuildName() { return _m_guildName; }
         public string getGuildCode() { return _m_guildCode; }
         public int getMilitaryRank() { return _m_militaryRank; }
+        public int getTitle() { return _m_title; }
 
         public void writePackage(ALProtocolBuffer _buf)
         {
@@ -47,6 +49,7 @@ namespace GC2GS.p001_BasicOp
             _buf.putString(_m_guildName);
             _buf.putString(_m_guildCode);
             _buf.putInt(_m_militaryRank);
+            _buf.putInt(_m_title);
         }
 
         public void readPackage(ALProtocolBuffer _buf)
@@ -62,6 +65,7 @@ namespace GC2GS.p001_BasicOp
             _m_guildName = _buf.getString();
             _m_guildCode = _buf.getString();
             _m_militaryRank = _buf.getInt();
+            _m_title = _buf.getInt();
         }
     }
 }
