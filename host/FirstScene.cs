@@ -1,6 +1,6 @@
 // The first scene's objects, as the engine's scene file would hold them: the main camera with the game's
 // start (WCGMainCameraMono) with its game setting's debug overlay prefab (LANRARIADebug), the UI and exhibition
-// cameras, the canvas, the Lua main object and LoginMono.
+// cameras, the canvas, the Lua main object, LoginMono and the battle scene's controller (BattleControllerMono).
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -36,6 +36,7 @@ namespace Host
             Component login = add(new GameObject("LoginMono"), _game, "LoginMono");
             set(login, "luaMain", luaMain);
             set(login, "mainCamera", main);
+            add(new GameObject("BattleController"), _game, "SLGGame.BattleControllerMono");
             return main;
         }
 

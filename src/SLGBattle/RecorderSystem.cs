@@ -76,7 +76,7 @@ namespace SLGBattle
         private List<ActorFinalInfo> _m_ActorFinalInfoList;
 
         /// <summary>
-        /// Runs for any change to the battle state; a state other than Doing or Over throws.
+        /// Runs for any change to the battle state; a state other than Doing, Stopping (a pause) or Over throws.
         /// </summary>
         protected override void Execute(List<LogicEntity> entities)
         {
@@ -84,12 +84,13 @@ namespace SLGBattle
             switch (state)
             {
                     case BattleState.Doing:
+                    case BattleState.Stopping:
                         break;
                     case BattleState.Over:
                         BattleOver();
                         break;
                     default:
-                        break;
+                        throw new ArgumentOutOfRangeException();
             }
         }
 
