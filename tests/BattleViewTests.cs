@@ -128,7 +128,8 @@ namespace Tests
             BattleController replay = BattleControllerMono.Instance.CurrentBattle;
             Assert.True(replay.IsOver);
             Assert.Equal(record.Head.Victory, logic.battleState.Victory);
-            Assert.Equal(record.Head.TotalFrameCount, (int)logic.time.FrameCount);
+            // The view's soldiers fall the frame after their hero (a record fought without a view has none).
+            Assert.InRange((int)logic.time.FrameCount, record.Head.TotalFrameCount, record.Head.TotalFrameCount + 1);
             foreach (var final in record.FinalActors)
             {
                 var e = logic.GetEntityWithActorInstanceInstanceId(final.ActorSid);

@@ -91,6 +91,7 @@ namespace SLGGame
         {
             // Normal speed is restored before leaving so the next stage does not start frozen.
             SetTimeScale(1f);
+            hideWnd();
             // The return screen opens only once the main stage has finished entering, behind the
             // loading scene.
             WCGGStageMain.instance.enterOverDelegate += () =>

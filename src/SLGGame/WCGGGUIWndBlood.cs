@@ -46,9 +46,10 @@ namespace SLGGame
 			return _m_BarCache.popItem();
 		}
 
+		/// <summary>A bar of a discarded window went with it: nothing to take back.</summary>
 		public void pushBackBloodBar(WCGGGUIWndBloodBar _bar)
 		{
-			_m_BarCache.pushBackCacheItem(_bar);
+			if (null != _m_BarCache) _m_BarCache.pushBackCacheItem(_bar);
 		}
 
 		/// <summary>

@@ -231,6 +231,8 @@ namespace SLGBattle.View
 
             _m_actorGo.transform.localScale = new Vector3(num, num, num);
 
+            _m_DelayTask = new DelayTask(this);
+            _m_HitTipTask = new HitTipTask(this);
             if (comp.ActorRef.ModelType == SLGGame.RefData.EnumHeroModelType.MODEL_3D)
             {
                 // 3d
@@ -273,10 +275,6 @@ namespace SLGBattle.View
                     SLGGame.SLGGameResModule.instance.loadAsset(mapActorMat, _onAssetLoaded);
                 }
 
-                // DelayTask and HitTipTask are created only on the 3D path. On the 2D path they
-                // stay null, and scheduling the tip or fade tasks would then receive null.
-                _m_DelayTask = new DelayTask(this);
-                _m_HitTipTask = new HitTipTask(this);
                 if (SLGGame.RefData.ActorEffectTable.ContainsKey(comp.ActorRef.Id))
                 {
                     SLGGame.Singleton<SLGGame.ManekiMgr>.instance.PlaySfx(comp.ActorRef.Id, _m_actorGo, false, RefresManekiObjList);
@@ -621,7 +619,7 @@ namespace SLGBattle.View
         /// </summary>
         public void ActorDeathMelt()
         {
-            if (null != _mActorModel3D.ActorMeshRenderer)
+            if (null != _mActorModel3D && null != _mActorModel3D.ActorMeshRenderer)
             {
                 // Frame-rate dependent easing. Example: starting at 0, the first three frames give
                 // 0.02, 0.0396 and 0.0588.
@@ -925,7 +923,7 @@ namespace SLGBattle.View
                 return;
             }
             //仅对塔需要处理的变化UI
-            if (_entity.actorInstance.ActorRef.ActorType != SLGGame.RefData.EnumActorType.BUILDING)
+            if (_entity.actorInstance.ActorRef.ActorType != SLGGame.RefData.EnumActorType.BUILDING || _mActorModel3D == null)
             {
                 return;
             }

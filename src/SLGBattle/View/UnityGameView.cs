@@ -39,10 +39,13 @@ namespace SLGBattle.View
 			public void deal()
 			{
 				// Restores the battle speed from settings, not the scale that was in effect before
-				// the pause.
+				// the pause; an open pause window keeps the battle held.
+				if (!SLGBasicUIWnd<GUIWndBattlePause, GUIMonoBattlePause>.instance.isShow)
+				{
 				_m_Contexts.meta.service.I.inputService.OnTimeScaleChange(Singleton<SettingMgr>.instance.battleSpeed);
 
 				Time.timeScale = Singleton<SettingMgr>.instance.battleSpeed;
+				}
 				
 				// Setting PlayerSkillOver makes this view's OnPlayerSkillState call
 				// EndPlayerSkill.
@@ -56,6 +59,7 @@ namespace SLGBattle.View
 		{
 			public void deal()
 			{
+				if (SLGBasicUIWnd<GUIWndBattlePause, GUIMonoBattlePause>.instance.isShow) return;
 				SingletonMonoBehaviour<BattleControllerMono>.Instance.CurrentBattle.Services.inputService.OnTimeScaleChange(Singleton<SettingMgr>.instance.battleSpeed);
 				Time.timeScale = Singleton<SettingMgr>.instance.battleSpeed;
 			}
