@@ -1,4 +1,5 @@
 using GarvaFen;
+using UnityEngine.UI;
 
 namespace SLGGame
 {
@@ -6,5 +7,8 @@ namespace SLGGame
 	{
 		public static string assetPath { get { return "ui/ui_game"; } }
 		public static string objName { get { return "Win_Chapter"; } }
+
+		public Button btnClose;
+		public GUIMonoChapterLevelItem itemTemplate;
 	}
 }

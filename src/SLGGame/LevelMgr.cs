@@ -153,6 +153,24 @@ namespace SLGGame
 		}
 
 		/// <summary>
+		/// The server's answer to the level commit: what the win gave is kept, then the commit's caller goes on.
+		/// </summary>
+		public void Recv_016_006_LevelCommitRes(GC2GS_016_006_LevelCommitRes _msg)
+		{
+			_m_lActorExpList = _msg.getActorExpList();
+			foreach (GC2GS_ItemInfo prize in _msg.getPrizeList())
+			{
+				_m_lCommitPrize.Add(new LevelReward { ItemId = prize.getItemId(), Num = prize.getCount() });
+			}
+			Action callBack = _m_dCommitCallBack;
+			_m_dCommitCallBack = null;
+			if (null != callBack)
+			{
+				callBack();
+			}
+		}
+
+		/// <summary>
 		/// The seignior map being fought is won: it joins the areas held and goes to the server.
 		/// </summary>
 		public void Send_GCWriter_013_011_UpdateArea()

@@ -17,6 +17,7 @@ namespace SLGGame
             _regMailOp();
             _regGarrisonTeamOp();
             _regMainCityOp();
+            _regLevelOp();
             _regTaskOp();
             _regActivityOp();
             _regGiftOp();
@@ -30,6 +31,7 @@ namespace SLGGame
         partial void _regMailOp();
         partial void _regGarrisonTeamOp();
         partial void _regMainCityOp();
+        partial void _regLevelOp();
         partial void _regTaskOp();
         partial void _regActivityOp();
         partial void _regGiftOp();

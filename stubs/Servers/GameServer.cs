@@ -531,6 +531,10 @@ namespace Servers
                     lock (_m_lock) foreach (Mail m in p.mails) if (m.id == id) m.collected = true;
                     break;
                 }
+                case 16006:
+                    // A level won: accepted; the stand-in keeps no level rewards, so it gives no experience and no prizes.
+                    _send(_s, 16, 6, new Pack().putInt(0).putInt(0).putInt(0));
+                    break;
                 case 24002:
                 {
                     int taskId = _r.getInt();

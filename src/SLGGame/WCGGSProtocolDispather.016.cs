@@ -1,0 +1,10 @@
+namespace SLGGame
+{
+    public partial class WCGGSProtocolDispather
+    {
+        partial void _regLevelOp()
+        {
+            RegProtocol(new WCGSGMainDealer_016_LevelOp());
+        }
+    }
+}
