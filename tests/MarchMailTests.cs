@@ -117,7 +117,7 @@ namespace Tests
             Assert.True(UnityEngine.UI.TextScreen.Click("Win_LeaderBoard/btnClose"));
 
             Assert.True(server.pushMarquee(uid, 0, "Server restarts at noon"));
-            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("monoMainChat/txtChatList4: Server restarts at noon")));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("monoMainChat/txtChatList: Server restarts at noon")));
             int unread = Singleton<MailMgr>.instance.unReadNum + 1;
             Assert.True(server.push(uid, 100, 17, new Servers.GameServer.Pack().putLong(501).putInt(1)));
             Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_Main/txtMailRedDotNum: " + unread)));

@@ -9,15 +9,6 @@ namespace UnityEngine
     internal static class Blank
     {
         const int MAX_DEPTH = 4;
-        // A list or array the prefab holds has as many elements as the windows fill (a team's five heroes, five
-        // stars), the first named after the field, the others after it with their index; a list the code makes
-        // itself gets one blank element when empty.
-        const int LIST_COUNT = 5;
-
-        static string element(string _name, int _index)
-        {
-            return _index == 0 ? _name : _name + _index;
-        }
 
         internal static GameObject prefab(string _name)
         {
@@ -83,16 +74,15 @@ namespace UnityEngine
                 Type et = _t.GetElementType();
                 if (_v is Array a && a.Length > 0) return _v;
                 if (!fillable(et)) return _v ?? Array.CreateInstance(et, 0);
-                Array n = Array.CreateInstance(et, LIST_COUNT);
-                for (int i = 0; i < LIST_COUNT; i++) n.SetValue(value(et, null, _go, element(_name, i), _depth), i);
+                Array n = Array.CreateInstance(et, 1);
+                n.SetValue(value(et, null, _go, _name, _depth), 0);
                 return n;
             }
             if (_t.IsGenericType && _t.GetGenericTypeDefinition() == typeof(List<>))
             {
                 Type et = _t.GetGenericArguments()[0];
                 IList l = (IList)(_v ?? Activator.CreateInstance(_t));
-                int count = _v == null ? LIST_COUNT : 1;
-                for (int i = 0; l.Count == i && i < count && fillable(et); i++) l.Add(value(et, null, _go, element(_name, i), _depth));
+                if (l.Count == 0 && fillable(et)) l.Add(value(et, null, _go, _name, _depth));
                 return l;
             }
             if (Cloner.isSerializableClass(_t))
