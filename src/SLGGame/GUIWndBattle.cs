@@ -162,9 +162,17 @@ namespace SLGGame
 
 		public void InitHeroItem(uint _instanceID, int _teamIndex, uint _sp, RefData.Actor _actorRef)
 		{
-			if (_teamIndex < 0 || _teamIndex >= _m_HeroItemList.Count)
+			if (_teamIndex < 0 || 0 == wnd.heroItemList.Count)
 			{
 				return;
+			}
+			// The window holds as many cards as its heroes: a team slot past the last card gets copies of the first.
+			while (_teamIndex >= wnd.heroItemList.Count)
+			{
+				GUIMonoBattleHeroItem card = UnityEngine.Object.Instantiate(wnd.heroItemList[0], wnd.heroItemList[0].transform.parent);
+				card.name = wnd.heroItemList[0].name + wnd.heroItemList.Count;
+				wnd.heroItemList.Add(card);
+				_m_HeroItemList.Add(new GUIWndBattleHeroItem(card));
 			}
 			_m_HeroItemList[_teamIndex].showWnd();
 			_m_HeroItemList[_teamIndex].InitInfo(_instanceID, _sp, _actorRef, _m_IsReplay);
