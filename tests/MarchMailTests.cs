@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using GarvaFen;
+using SLGBattle;
 using SLGGame;
 using SLGGame.RefData;
 using UnityEngine;
@@ -24,6 +25,10 @@ namespace Tests
 
         public void Dispose()
         {
+            if (ALGameStageCore.instance.curGameStage is _ASLGStageBattle)
+            {
+                WCGGStageMain.instance.enterStage();
+            }
             if (null != WCGGSClientListener.instance)
             {
                 WCGGSClientListener.instance.logout();
@@ -82,6 +87,7 @@ namespace Tests
             // Team 1 holds the heroes and soldiers the server sent at login (100_009).
             BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
             server.monsters.Add(new Servers.GameServer.Monster { mid = 91, refId = 2, x = 205, y = 202 });
+            server.player(uid).marchSpeed = 5000;
             GUIWndMain.instance.GoToMainCity(false, true, false);
             Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(tile)));
             Engine.Run(0.5f);
@@ -101,6 +107,25 @@ namespace Tests
             Assert.True(_runUntil(() => MarchingStatus.Marching == team.MarchingStatu));
             MarchingPathMono line = UnityEngine.Object.FindObjectsOfType<MarchingPathMono>().Single(m => m.gameObject.activeInHierarchy);
             Assert.Equal(205, line.MarchPathInfo.targetX);
+
+            // Issue 13: the march arrives (the host's clock moves it on), the fight of the team and the monster comes as a
+            // report mail (100_017) and the team goes back home; the report's record, as ReadMail brings it, replays to
+            // the recorded end.
+            Engine.AddSceneComponent(new GameObject("GameServerClock"), typeof(Host.StandIns.GameServerClock));
+            server.fight = Host.StandIns.fight;
+            Assert.True(_runUntil(() => MarchingStatus.BackCity == team.MarchingStatu, 15f), "arrived and back on the way");
+            Servers.GameServer.Mail mail = server.player(uid).mails.Single();
+            Assert.True(_runUntil(() => Singleton<MailMgr>.instance.mailInfoDic.ContainsKey(mail.id)));
+            Assert.True(_runUntil(() => team.IsMarchingFree(), 15f), "home");
+            MailInfo report = Singleton<MailMgr>.instance.mailInfoDic[mail.id];
+            BattleRecord record = null;
+            Singleton<MailMgr>.instance.RequestMailDetails(report, _m => Singleton<MailMgr>.instance.GetBattleRePlay(report.detailsID, _r => record = _r));
+            Assert.True(_runUntil(() => null != record));
+            Engine.AddSceneComponent(new GameObject("BattleController"), typeof(BattleControllerMono));
+            new ReplayBattleStage(record).enterStage();
+            Assert.True(_runUntil(() => GUIWndReplaySettlement.instance.isShow, 120f), "the replay's end");
+            Assert.Equal(record.Head.Victory, BattleControllerMono.Instance.CurrentBattle.Contexts.logic.battleState.Victory);
+            Assert.Equal(record.Head.Victory, !server.monsters.Any());
             Assert.Empty(Engine.Exceptions);
         }
 

@@ -67,7 +67,7 @@ namespace Servers
             public int mid, refId, x, y, state;
         }
 
-        /// <summary>A team on its way: stage 1 marching (out from the city), 4 back to the city.</summary>
+        /// <summary>A team on its way: stage 1 marching (out from the city), 4 back to the city, 8 arrived home.</summary>
         public class March
         {
             public long uid;
@@ -273,6 +273,57 @@ namespace Servers
             }
             push(_uid, 100, 17, new Pack().putLong(_mail.id).putInt(_mail.type));
             return _mail;
+        }
+
+        /// <summary>
+        /// The fight of a march on a monster, when it arrives: the battle record's bytes (as its raw string) and whether the
+        /// march won. The host hands it in: it computes the fight with the client's own battle code from the march's team
+        /// and the monster (the server's battle is not rebuilt).
+        /// </summary>
+        public Func<March, Monster, (byte[], bool)> fight;
+
+        /// <summary>
+        /// Moves the marches on as time passes; the host calls it each frame, on the client's thread, since a fight runs
+        /// the client's battle code. A march that reaches its monster fights it, mails the report (BattleReport row 6)
+        /// and goes back (stage 4; a monster beaten leaves the map); one back at the city arrives home (stage 8) and
+        /// leaves the world. The player sees each change with the world around it (005_001).
+        /// </summary>
+        public void update()
+        {
+            int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            List<March> due;
+            lock (_m_lock) due = marches.Where(m => (1 == m.stageType || 4 == m.stageType) && now >= m.startTm + _travelTime(m)).ToList();
+            foreach (March m in due)
+            {
+                Monster monster;
+                lock (_m_lock) monster = 4 == m.stageType ? null : monsters.FirstOrDefault(x => x.x == m.targetX && x.y == m.targetY);
+                if (null != monster && null != fight)
+                {
+                    (byte[] record, bool won) = fight(m, monster);
+                    if (won) lock (_m_lock) monsters.Remove(monster);
+                    Mail mail = sendMail(m.uid, new Mail { type = 6, title = won ? "Victory" : "Defeat", content = Encoding.UTF8.GetBytes("Team " + (m.teamId + 1)
+                        + " fought the monsters at " + m.targetX + "," + m.targetY), x = m.targetX, y = m.targetY, monsterId = monster.refId, sendTime = now, battleRecord = record });
+                    mail.detailsId = mail.id;
+                }
+                lock (_m_lock)
+                {
+                    m.stageType = 1 == m.stageType ? 4 : 8;
+                    m.startTm = now;
+                    m.startX = 4 == m.stageType ? m.targetX : m.cityX;
+                    m.startY = 4 == m.stageType ? m.targetY : m.cityY;
+                }
+                Session s;
+                lock (_m_lock) _m_sessions.TryGetValue(m.uid, out s);
+                if (null != s) _sendWorld(s, m.targetX, m.targetY, 15);
+                if (8 == m.stageType) lock (_m_lock) marches.Remove(m);
+            }
+        }
+
+        /// <summary>Seconds a march's stage takes: the way left over the speed (thousandths of a tile a second), rounded up.</summary>
+        static int _travelTime(March _m)
+        {
+            int toX = 1 == _m.stageType ? _m.targetX : _m.cityX, toY = 1 == _m.stageType ? _m.targetY : _m.cityY;
+            return (int)Math.Ceiling(Math.Sqrt((toX - _m.startX) * (toX - _m.startX) + (toY - _m.startY) * (toY - _m.startY)) * 1000 / Math.Max(1, _m.speed));
         }
 
         public bool pushMarquee(long _uid, int _type, string _content, params string[] _args)
