@@ -307,5 +307,19 @@ namespace Tests
             Assert.DoesNotContain("Win_Vip/BtnArrowRight", TextScreen.Render());
             _click("Win_Vip/BtnClosed");
         }
+
+        // Job 25 (territory lock challenge): a ground waiting for its boss has a monster in the city, tagged PatrolMonster;
+        // a tap on it (as the city's input hands it on) opens that ground's challenge.
+        [Fact]
+        public void CityPatrolMonsterOpensItsGroundsChallenge()
+        {
+            _enterMainStage(72006);
+            GameObject monster = GameObject.Find("PatrolMonster_1");
+            Assert.NotNull(monster);
+            Assert.Equal("PatrolMonster", monster.tag);
+            Singleton<WCGInputListener>.instance.currentInput.OnClick(monster);
+            Assert.True(SLGBasicUIWnd<GuiWndTerritoryLockChallenge, GuiMonoTerritoryLockChallenge>.instance.isShow);
+            Assert.Contains("Win_TerritoryLockChallenge/nameTxt: " + SLGLanguageSqlite.instance.GetLanguage(CityMapTable.CityMapsByKey(1).Name), TextScreen.Render());
+        }
     }
 }

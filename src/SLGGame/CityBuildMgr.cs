@@ -29,7 +29,7 @@ namespace SLGGame
             get { return Singleton<CityBuildModel>.instance.GetBuildingLevel(SLGGame.RefData.EnumBuildingType.Castle); }
         }
 
-        /// <summary>Shows the buildings of the city under its root.</summary>
+        /// <summary>Shows the buildings of the city under its root, and the monsters on its grounds waiting for their boss.</summary>
         public void InitBuilding()
         {
             buildingFactory.Clear();
@@ -38,12 +38,14 @@ namespace SLGGame
             {
                 buildingFactory.CreateBuildingView(model, root);
             }
+            Singleton<CityPatrolActorMgr>.instance.CreateMonsters(root);
             CurrentState = CityBuildingState.None;
         }
 
         public void Release()
         {
             buildingFactory.Clear();
+            Singleton<CityPatrolActorMgr>.instance.Release();
             CurrentBuildingView = null;
             CurrentState = CityBuildingState.None;
         }
