@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GarvaFen;
 using SLGBattle;
 using SLGGame;
@@ -105,6 +106,10 @@ namespace Tests
             Assert.True(BattleControllerMono.Instance.CurrentBattle.Contexts.meta.service.I.gameViewService.ActorCount > 0);
             string hud = TextScreen.Render();
             Assert.Contains("Win_Battle/btnSkip [button]", hud);
+            // A card for each attacking hero, each hero's soldiers (its army row's count) and hurt tips as blows land.
+            Assert.Contains("Win_Battle/heroItemList2/sldHp", hud);
+            Assert.Equal(18, logic.GetEntitiesWithActorInstanceComp(Comp.Attacker).Count(e => e.actorType.Value == EnumActorType.NORMAL));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Blood/hurtTip_Attack: "), 30f), "a hurt tip");
 
             Assert.True(_runUntil(() => GUIWndReplaySettlement.instance.isShow, 600f), "the settlement shows");
             Assert.False(GUIWndBattle.instance.isShow);
