@@ -364,6 +364,21 @@ namespace Tests
             _click("Win_SoliderManage/btnClose");
             Assert.Contains("Win_Main/btnSetting", TextScreen.Render());
             Assert.Empty(Engine.Exceptions);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        // Job 25 (territory lock challenge): a ground waiting for its boss has a monster in the city, tagged PatrolMonster;
+        // a tap on it (as the city's input hands it on) opens that ground's challenge.
+        [Fact]
+        public void CityPatrolMonsterOpensItsGroundsChallenge()
+        {
+            _enterMainStage(72007);
+            GameObject monster = GameObject.Find("PatrolMonster_1");
+            Assert.NotNull(monster);
+            Assert.Equal("PatrolMonster", monster.tag);
+            Singleton<WCGInputListener>.instance.currentInput.OnClick(monster);
+            Assert.True(SLGBasicUIWnd<GuiWndTerritoryLockChallenge, GuiMonoTerritoryLockChallenge>.instance.isShow);
+            Assert.Contains("Win_TerritoryLockChallenge/nameTxt: " + SLGLanguageSqlite.instance.GetLanguage(CityMapTable.CityMapsByKey(1).Name), TextScreen.Render());
         }
     }
 }
