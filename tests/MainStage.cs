@@ -20,6 +20,16 @@ namespace Tests
         {
             Engine.Reset();
             typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            // As at a start: the stage an earlier start left quit and none yet (the login stage waited for is this
+            // start's), no SDK permission request of an earlier start waiting (its answer would run that start's chain
+            // again), no tutorial running.
+            Singleton<WCGOutCombatTutorialMgr>.instance.clear();
+            if (null != ALGameStageCore.instance.curGameStage)
+            {
+                typeof(_AALBasicGameStage).GetMethod("_quitStage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ALGameStageCore.instance.curGameStage, null);
+            }
+            typeof(ALGameStageCore).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            typeof(WCGSingleton<WCGSDKMainId001ProtocolMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             if (_g_tables.Add(_class))
             {
                 Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);
@@ -63,7 +73,7 @@ namespace Tests
 
         /// <summary>
         /// As after login: logged in to the game server stand-in with the boot at the login stage, the tutorials
-        /// done when asked, the first name taken; the caller enters the main stage.
+        /// done when asked (their progress sent to the server), the first name taken.
         /// </summary>
         public static Servers.GameServer login(long _uid, bool _tutorialsDone = true)
         {
@@ -81,13 +91,21 @@ namespace Tests
             return server;
         }
 
-        /// <summary>Logged in (see login) and the main stage entered, its main window shown.</summary>
+        /// <summary>
+        /// Logged in (see login), the guide info asked as the game server login does once done: a player past the
+        /// tutorials enters the main stage from the login stage on its own; its main window shown.
+        /// </summary>
         public static Servers.GameServer enter(long _uid)
         {
             Servers.GameServer server = login(_uid);
-            WCGGStageMain.instance.enterStage();
-            Engine.Run(2f);
-            Assert.True(GUIWndMain.instance.isShow);
+            // The server keeps the progress of a player past every tutorial, the forced ones listed too.
+            Assert.True(runUntil(() => server.requests.Contains("1_9")));
+            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
+            server.player(_uid).guideInfo = Singleton<TutorialMgr>.instance.GetTutorialInfo();
+            // The login's loading bar, as the login stage shows it while it logs in.
+            WCGPStageLogin.startLoginWait();
+            WCGGSClientListener.instance.reqGuideInfo();
+            Assert.True(runUntil(() => WCGGStageMain.instance.isInited && GUIWndMain.instance.isShow, 10f), "the main stage from the login stage: " + string.Join(",", server.requests));
             return server;
         }
     }

@@ -25,10 +25,10 @@ namespace Tests
 
         public SdkTests()
         {
+            Servers.DeviceSdk.reset();
             MainStage.setUp(GetType());
             Engine.PersistentPath = _m_dir;
             Engine.Tick(0.1f);
-            Servers.DeviceSdk.reset();
             _m_php.Start();
             _m_plat = WCGGame.instance.mainCamera.platInfo;
             _m_oldUrls = _m_plat.phpUrlForLoginList;

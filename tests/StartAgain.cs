@@ -20,8 +20,13 @@ namespace Tests
             Directory.CreateDirectory(_dir);
             // A fresh popup queue, as at the program's start (a popup an earlier test left would hold back the next).
             typeof(WCGPMesMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            // A new device: no saved token.
+            // A new device: no saved token; as at a start, no SDK permission request of an earlier start waiting, no
+            // tutorial running or done, no loading bar up.
             WCGLoginTokenSetting.instance.ClearSettinInfo();
+            typeof(WCGSingleton<WCGSDKMainId001ProtocolMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            Singleton<WCGOutCombatTutorialMgr>.instance.clear();
+            Singleton<TutorialMgr>.instance.InitRefData();
+            if (WCGPUIAddSceneLoading.instance.isEntered) WCGPUIAddSceneLoading.instance.quitScene();
             if (null == StandIns.php)
             {
                 Engine.RunInitializeOnLoadMethods(typeof(WCGMainCameraMono).Assembly);

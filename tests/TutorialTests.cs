@@ -20,14 +20,7 @@ namespace Tests
 
         public TutorialTests()
         {
-            Engine.Reset();
-            typeof(ALMonoTaskMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            Engine.RunInitializeOnLoadMethods(typeof(TutorialMgr).Assembly);
-            SLGGame.RefData.CLRefDataModule.Init(null);
-            if (null == _AALMonoMain.instance)
-            {
-                Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
-            }
+            MainStage.setUp(GetType());
             SLGGameCommonInfo.instance.init(null);
             Engine.Tick(0.1f);
         }

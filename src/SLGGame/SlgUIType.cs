@@ -67,6 +67,18 @@ namespace SLGGame
             return wnd;
         }
 
+        /// <summary>Hides every shown window of a layer below _layer.</summary>
+        public static void hideAllBelow(EALUIWndLayer _layer)
+        {
+            foreach (IUIController wnd in new List<IUIController>(_g_wndDic.Values))
+            {
+                if (wnd.isOpened && wnd.wndLayer < _layer)
+                {
+                    wnd.hideWnd(null);
+                }
+            }
+        }
+
         /// <summary>The window's loaded object (IUIController itself does not declare it).</summary>
         public static GameObject getGameObj(this IUIController _wnd)
         {

@@ -178,6 +178,13 @@ namespace SLGGame
         /// </summary>
         public void Login(Action _enterLoginStageCallback)
         {
+            // A login again leaves a game stage: the windows shown in it close (the top layer's loading bars, popups
+            // and version are the application's own) and its running tutorial ends.
+            if (ALGameStageCore.instance.curGameStage is _NORRADORBasicGameStage)
+            {
+                SlgUIType.hideAllBelow(EALUIWndLayer.TOP);
+                Singleton<WCGOutCombatTutorialMgr>.instance.clear();
+            }
             if (null != WCGLSClientListener.instance)
             {
                 WCGLSClientListener.instance.logout();

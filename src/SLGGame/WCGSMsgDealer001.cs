@@ -209,6 +209,12 @@ namespace SLGGame
                     // Sits outside the inner try so player info is requested even when completing
                     // the tutorial throws.
                     Singleton<CharacterMgr>.instance.reqPlayerInfo();
+                    // A returning player's login goes on from the login stage into the main stage.
+                    if (GarvaFen.ALGameStageCore.instance.curGameStage is WCGPStageLogin)
+                    {
+                        WCGGStageMain.instance.FromLoginStage();
+                        WCGGStageMain.instance.enterStage();
+                    }
 
                 }
                 #endregion
