@@ -1,4 +1,5 @@
-// Stand-in only (not Unity API): the active UI (and the last OnGUI pass, under gui/) shown as text, and clicks/typing by path, for the host and tests.
+// Stand-in only (not Unity API): the active UI (and the last OnGUI pass, under gui/) shown as text, and clicks/typing by path, for the host and tests;
+// shown siblings of one name are told apart from the second on (name#2).
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -82,8 +83,19 @@ namespace UnityEngine.UI
             for (int i = 0; i < _t.childCount; i++)
             {
                 Transform child = _t.GetChild(i);
-                render(child, _path + "/" + child.name, _sb);
+                render(child, _path + "/" + segment(_t, child), _sb);
             }
+        }
+
+        // A child's name in a path; a name that shown children repeat takes its place from the second on (itemTemplate#2).
+        private static string segment(Transform _parent, Transform _child)
+        {
+            int before = 0;
+            for (int i = 0; i < _parent.childCount && _parent.GetChild(i) != _child; i++)
+            {
+                if (_parent.GetChild(i).name == _child.name && shown(_parent.GetChild(i))) before++;
+            }
+            return before == 0 ? _child.name : _child.name + "#" + (before + 1);
         }
 
         private static string oneLine(string _s) { return _s.Replace("\r\n", "\n").Replace("\n", " | "); }
@@ -145,7 +157,7 @@ namespace UnityEngine.UI
             for (int i = 0; i < _t.childCount; i++)
             {
                 Transform child = _t.GetChild(i);
-                Component hit = search(child, _path + "/" + child.name, _want, _match, ref _suffixHit);
+                Component hit = search(child, _path + "/" + segment(_t, child), _want, _match, ref _suffixHit);
                 if (hit != null) return hit;
             }
             return null;
