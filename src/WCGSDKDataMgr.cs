@@ -12,8 +12,9 @@ public class WCGSDKDataMgr : WCGSingleton<WCGSDKDataMgr>
     // Login platforms of this build, in the order the login window lists them.
     private static readonly EWCGAppLoginPlatformType[] _g_loginPlatforms = { EWCGAppLoginPlatformType.GUEST, EWCGAppLoginPlatformType.GOOGLE, EWCGAppLoginPlatformType.FACEBOOK };
 
-    // Mobile devices log in through the SDK; PC uses account and password.
-    public EWCGDeviceOSType deviceOSTye = EWCGDeviceOSType.Android;
+    // Mobile devices log in through the SDK; PC uses account and password. The build's platform decides.
+    public EWCGDeviceOSType deviceOSTye = Application.platform == RuntimePlatform.Android ? EWCGDeviceOSType.Android
+        : Application.platform == RuntimePlatform.IPhonePlayer ? EWCGDeviceOSType.IOS : EWCGDeviceOSType.PC;
     public bool isFristLogin = true;
     public bool isReAutoLogin;
     public EWCGAppLoginPlatformType reAutoLoginType;

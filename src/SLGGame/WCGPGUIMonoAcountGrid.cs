@@ -1,10 +1,11 @@
 using GarvaFen;
+using UnityEngine.UI;
 
 namespace SLGGame
 {
     /// <summary>
     /// Window prefab of the local account list (Win_AccountGrid in ui/ui_plat of the platform resources):
-    /// one item per account.
+    /// one item per account, and the account operation's button (another account).
     /// </summary>
     public class WCGPGUIMonoAcountGrid : _TALUGUIMonoGridWnd<WCGPGUIMonoAcountGridItem>
     {
@@ -17,5 +18,7 @@ namespace SLGGame
         {
             get { return "Win_AccountGrid"; }
         }
+
+        public Button btnAccountOp;
     }
 }

@@ -92,6 +92,7 @@ public partial class WCGPGUIWndAcountGrid : _AALUGUIBasicGridWnd<WCGPGUIMonoAcou
 
     protected override void _onWndInitDone()
     {
+        ALUGUICommon.combineBtnClick(wnd.btnAccountOp, _go => triggerAccountOp());
     }
 
     protected override void _refreshItemwnd(WCGPGUIWndAcountGridItem _itemMono, int _itemIdx)

@@ -4,7 +4,7 @@ namespace SLGGame
 {
     /// <summary>
     /// The login UI scene: its view decides which login window shows (SDK platforms, SDK start-up, logging
-    /// in, account list).
+    /// in, account list, another account typed in).
     /// </summary>
     public class WCGPUISceneLogin : _NORRADORBasicUIScene<WCGPUISceneLogin>
     {
@@ -102,6 +102,10 @@ namespace SLGGame
                 case UEWCGUISceneLoginViewEnum.ACCOUNT_SELECT:
                     _showAccountList();
                     break;
+                case UEWCGUISceneLoginViewEnum.INPUT_ACCOUNT:
+                    WCGPGUIWndAcountGrid.instance.hideWnd();
+                    _inputAccount();
+                    break;
                 default:
                     WCGPGUIWndAcountGrid.instance.hideWnd();
                     SLGBasicUIWnd<WCGPGUIWndSDKLogin, WCGPGUIMonoSDKLogin>.instance.hideWnd();
@@ -122,8 +126,19 @@ namespace SLGGame
                 list.Add(new LANRARIAAccountInfo(acc.userName, acc.password, acc.playerInfo));
             }
             WCGPGUIWndAcountGrid.instance.onSelectAccount = _onSelectAccount;
+            WCGPGUIWndAcountGrid.instance.onAccountOp = () => enterScene(UEWCGUISceneLoginViewEnum.INPUT_ACCOUNT);
             WCGPGUIWndAcountGrid.instance.setAccountList(list);
             WCGPGUIWndAcountGrid.instance.showWnd();
+        }
+
+        /// <summary>
+        /// Another account: its name, then its password, typed in the input box; the login stage logs in with them.
+        /// </summary>
+        private void _inputAccount()
+        {
+            WCGPGUIWndInputBox.instance.loadAndShowWnd("Account", "Next", string.Empty, _account =>
+                WCGPGUIWndInputBox.instance.loadAndShowWnd("Password", "Login", string.Empty, _password =>
+                    WCGPStageLogin.instance.loginLS(_account, _password)));
         }
 
         private void _onSelectAccount(string _account)

@@ -13,10 +13,11 @@ namespace UnityEngine
         public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
         public static string persistentDataPath { get { return Engine.PersistentPath.Replace('\\', '/').TrimEnd('/'); } }
         public static string temporaryCachePath { get { return persistentDataPath + "/Cache"; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+        // The build's platform (a device build by default; the host may run the build as another platform's).
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return true; } }
+        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
         public static bool isFocused { get { return true; } }
         public static string version { get; internal set; } = "1.0.0";
         public static string identifier { get; internal set; } = "com.game.client";
