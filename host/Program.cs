@@ -17,12 +17,16 @@ namespace Host
             Assembly game = Assembly.Load("Game");
             // Frames run in real time, as on a device: the servers and the client's timeouts count the same seconds.
             Engine.Paced = true;
+            // --pc runs the build as a PC build (account and password login instead of the device SDK's).
+            if (Array.IndexOf(_args, "--pc") >= 0) Application.platform = RuntimePlatform.WindowsPlayer;
             Engine.RunInitializeOnLoadMethods(game);
             StandIns.start(Array.IndexOf(_args, "--php-down") >= 0);
             int notices = Array.IndexOf(_args, "--notices");
             if (notices >= 0 && notices + 1 < _args.Length) StandIns.php.beforeNoticeFile = System.IO.Path.GetFullPath(_args[notices + 1]);
             if (Array.IndexOf(_args, "--debug") >= 0) GarvaFen.ALSOGlobalSetting.Instance.isShowDebug = true;
             FirstScene.build(game);
+            // --sdk-test adds the SDK test panel's scene (SDKLogin_Test: a button for each of its test calls, its log).
+            if (Array.IndexOf(_args, "--sdk-test") >= 0) SdkTestScene.build(game);
             Engine.Run(3f);
             Console.WriteLine(TextScreen.Render());
             string line;

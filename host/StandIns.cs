@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using GarvaFen;
 using Servers;
+using UnityEngine.Networking;
 
 namespace Host
 {
@@ -9,11 +10,12 @@ namespace Host
     {
         public static PhpServer php;
         public static LoginServer login;
+        public static TranslateServer translate;
 
         /// <summary>
-        /// Starts the PHP, login and game server stand-ins on free loopback ports (the PHP one stays stopped
-        /// when _phpDown) and points the platform's settings at the first two (the login server hands out
-        /// the game server's gate).
+        /// Starts the PHP, login, game server and translation stand-ins on free loopback ports (the PHP one stays
+        /// stopped when _phpDown) and points the platform's settings at the first two (the login server hands out
+        /// the game server's gate) and the fixed hosts of the code at the PHP and translation ones.
         /// </summary>
         public static void start(bool _phpDown)
         {
@@ -29,6 +31,12 @@ namespace Host
             login.php = php;
             login.Start();
             pointSettings(php, login);
+            translate = new TranslateServer();
+            translate.Start();
+            // The hosts the code names reach stand-ins here: GuestLogin's fallback address the PHP one, the chat's translation host
+            // the translation one.
+            UnityWebRequest.hostMap["203.0.113.10"] = php.baseUrl;
+            UnityWebRequest.hostMap["translation.googleapis.com"] = translate.baseUrl;
         }
 
         public static void pointSettings(PhpServer _php, LoginServer _login)

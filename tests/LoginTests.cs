@@ -59,7 +59,7 @@ namespace Tests
         private string _state()
         {
             return "LS: " + string.Join(",", _m_login.log) + " GS: " + string.Join(",", GameServer.instance.requests.Take(10)) + " stage: " + ALGameStageCore.instance.curGameStage
-                + " gs: " + (null == WCGGSClientListener.instance ? "none" : WCGGSClientListener.instance.isLogin.ToString()) + " sdk: " + string.Join("|", DeviceSdk.instance.requests.Select(r => r.Substring(0, Math.Min(40, r.Length))))
+                + " gs: " + (null == WCGGSClientListener.instance ? "none" : WCGGSClientListener.instance.isLogin.ToString()) + " bar: " + WCGPUIAddSceneLoading.instance.isEntered + " sdk: " + string.Join("|", DeviceSdk.instance.requests.Select(r => r.Substring(0, Math.Min(40, r.Length))))
                 + "\n" + string.Join("\n", Engine.Exceptions.Select(e => e.ToString()).Take(3)) + "\n" + TextScreen.Render();
         }
 
@@ -124,8 +124,9 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 3: a known account with another password is refused: the popup says so and the saved token goes;
-        // its button logs in again (on a PC: the account list again).
+        // Job 3: a known account typed in (the account list's other account: name, then password) with another
+        // password is refused: the popup says so and the saved token goes; its button logs in again (on a PC: the
+        // account list again).
         [Fact]
         public void WrongPasswordIsRefusedAndTheSavedTokenDropped()
         {
@@ -134,18 +135,21 @@ namespace Tests
             _startLoginServer();
             WCGLoginTokenSetting.instance.SaveLoginToken("rook", "old-token");
             WCGSingleton<WCGSDKDataMgr>.instance.deviceOSTye = EWCGDeviceOSType.PC;
-            Singleton<WCGAccountMgr>.instance.LoadUsers();
-            Singleton<WCGAccountMgr>.instance.RecordUser("rook", "pw-wrong");
             _loginAgain();
-            Assert.True(_runUntil(() => TextScreen.Render().Contains("txtAccount: rook")));
-            Assert.True(TextScreen.Click(_buttonBeside("txtAccount: rook", "btnSelect")));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_AccountGrid/btnAccountOp")), TextScreen.Render());
+            Assert.True(TextScreen.Click("Win_AccountGrid/btnAccountOp"));
+            Assert.True(TextScreen.Type("Win_InputBox/inputField", "rook"));
+            Assert.True(TextScreen.Click("Win_InputBox/btnConfirm"));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_InputBox/txtTip: Password")), TextScreen.Render());
+            Assert.True(TextScreen.Type("Win_InputBox/inputField", "pw-wrong"));
+            Assert.True(TextScreen.Click("Win_InputBox/btnConfirm"));
             Assert.True(_runUntil(() => TextScreen.Render().Contains("Wrong username or password")), TextScreen.Render());
             Assert.Contains("login 4 rook refused", _m_login.log);
             Assert.False(WCGLoginTokenSetting.instance.HasLoginToken());
             Assert.Null(WCGLSClientListener.instance);
 
             Assert.True(TextScreen.Click(_buttonBeside("txtConfirm: Confirm", "btnConfirm")));
-            Assert.True(_runUntil(() => !TextScreen.Render().Contains("Wrong username") && TextScreen.Render().Contains("txtAccount: rook")), TextScreen.Render());
+            Assert.True(_runUntil(() => !TextScreen.Render().Contains("Wrong username") && TextScreen.Render().Contains("Win_AccountGrid/btnAccountOp")), TextScreen.Render());
         }
 
         // Job 3: the local account list keeps one entry a user (a new password replaces the old), drops a deleted
@@ -166,23 +170,24 @@ namespace Tests
             Assert.DoesNotContain("queen", PlayerPrefs.GetString("RecordAccount"));
         }
 
-        // Jobs 4 and 6: the SDK test panel's guest button posts the signed guest login to the PHP server; the
-        // reply fills the panel's account and uid; its state button asks the bind state; SDKLogger lines show.
+        // Jobs 4 and 6: the SDK test panel as the host builds its scene (--sdk-test): its guest button posts the signed
+        // guest login to the PHP server; the reply fills the panel's account and uid; its state button asks the bind
+        // state; SDKLogger lines show.
         [Fact]
         public void SdkTestPanelLogsInAsGuestOverTheWebAndAsksTheBindState()
         {
-            GameObject go = new GameObject("SDKTest");
-            SDKLogin_Test panel = (SDKLogin_Test)Engine.AddSceneComponent(go, typeof(SDKLogin_Test));
-            panel.BtnClear();
-            panel.BtnGuestLogin();
+            GameObject go = SdkTestScene.build(typeof(SDKLogin_Test).Assembly);
+            SDKLogin_Test panel = go.GetComponent<SDKLogin_Test>();
+            Assert.True(TextScreen.Click("SDKTest/BtnClear"));
+            Assert.True(TextScreen.Click("SDKTest/BtnGuestLogin"));
             Assert.True(_runUntil(() => !string.IsNullOrEmpty(panel.UserName)), panel.outputContent.text);
             Assert.Contains("/Login/UidReg", StandIns.php.requests);
             Assert.Contains("-----sdk-登录验证成功", panel.outputContent.text);
             Assert.Contains("orgfrom:guest", panel.outputContent.text);
             Assert.Contains("userName:" + panel.UserName, panel.accountInfo.text.Replace(" ", string.Empty));
 
-            panel.BtnBindingState();
-            Assert.True(_runUntil(() => panel.outputContent.text.Contains("绑定状态 = 未绑定")), panel.outputContent.text);
+            Assert.True(TextScreen.Click("SDKTest/BtnBindingState"));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("绑定状态 = 未绑定")), panel.outputContent.text);
             UnityEngine.Object.Destroy(go);
             Engine.Tick(0.1f);
             SDKLogger.Log("after the panel");
@@ -212,6 +217,58 @@ namespace Tests
             }
         }
 
+        // On the settings window's account page: the account change window, its _button pressed (and the popup that
+        // asks, confirmed); the login stage is entered again.
+        private static void _changeAccount(string _button, bool _confirm)
+        {
+            Assert.True(TextScreen.Click(_buttonBeside("playerId: " + Singleton<CharacterMgr>.instance.PlayerId, "accountChangeBtn")));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains(_button)), TextScreen.Render());
+            Assert.True(TextScreen.Click(TextScreen.Render().Split('\n').First(l => l.Contains(_button)).Replace(" [button]", string.Empty)));
+            if (_confirm)
+            {
+                Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_GeneralConfirm")), TextScreen.Render());
+                Assert.True(TextScreen.Click(TextScreen.Render().Split('\n').First(l => l.Contains("Win_GeneralConfirm") && l.EndsWith("[button]")).Replace(" [button]", string.Empty)));
+            }
+            Assert.True(_runUntil(() => ALGameStageCore.instance.curGameStage is WCGPStageLogin), "back to the login stage");
+        }
+
+        // Jobs 2 and 5: a player past the forced tutorial (the game server keeps his guide info) who logs in again
+        // with the device account from the settings enters the main stage from the login stage, the loading bar to
+        // its end; the windows of the stage left are gone.
+        [Fact]
+        public void ReturningPlayerLogsInAgainToTheMainStage()
+        {
+            long player = Singleton<CharacterMgr>.instance.PlayerId;
+            GameServer.instance.player(player).guideInfo = "10,30;00;00;00";
+            SLGBasicUIWnd<GUIWndSetUp, GUIMonoSetUp>.instance.showWnd(null);
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("accountChangeBtn")), TextScreen.Render());
+            _changeAccount("deviceIdLoginBtn", false);
+            Assert.True(_runUntil(() => WCGGStageMain.instance.isInited && GUIWndMain.instance.isShow, 20f), "the main stage " + _state());
+            Assert.Equal(player, Singleton<CharacterMgr>.instance.PlayerId);
+            Assert.True(_runUntil(() => !TextScreen.Render().Contains("Win_LoadingBk")), "the loading bar goes");
+            string screen = TextScreen.Render();
+            Assert.DoesNotContain("Win_AppChange", screen);
+            Assert.DoesNotContain("Win_SetUp", screen);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        // Job 5: a switch to a new Google account from the settings, while the guest's tutorial runs: the windows of the
+        // stage left close, and the new player's tutorial shows.
+        [Fact]
+        public void SwitchToANewAccountClosesTheWindowsAndShowsItsTutorial()
+        {
+            long guest = Singleton<CharacterMgr>.instance.PlayerId;
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Tutorial/stepList/nextStepBtn")), "the guest's tutorial " + _state());
+            SLGBasicUIWnd<GUIWndSetUp, GUIMonoSetUp>.instance.showWnd(null);
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("accountChangeBtn")), TextScreen.Render());
+            _changeAccount("googleIdLoginBtn", true);
+            Assert.True(_runUntil(_inGame), "the Google login " + _state());
+            Assert.NotEqual(guest, Singleton<CharacterMgr>.instance.PlayerId);
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Tutorial/stepList/nextStepBtn")), "the new player's tutorial " + _state());
+            Assert.DoesNotContain("Win_AppChange", TextScreen.Render());
+            Assert.DoesNotContain("Win_SetUp", TextScreen.Render());
+        }
+
         // Job 5: in the game, the settings window's account page shows a guest unbound; its bind button binds the
         // guest to Google (the game server hears the first bind); switching account to Google (confirmed) logs in
         // again to the same player, now shown bound to the Google account.
@@ -227,12 +284,7 @@ namespace Tests
             Assert.True(_runUntil(() => GameServer.instance.requests.Contains("1_14") && Singleton<CharacterMgr>.instance.FirstBlind), TextScreen.Render());
             Assert.Contains(SLGLanguageSqlite.instance.getLanguage("#bindsuc"), TextScreen.Render());
 
-            Assert.True(TextScreen.Click(_buttonBeside("playerId: " + player, "accountChangeBtn")));
-            Assert.True(_runUntil(() => TextScreen.Render().Contains("googleIdLoginBtn")), TextScreen.Render());
-            Assert.True(TextScreen.Click(TextScreen.Render().Split('\n').First(l => l.Contains("googleIdLoginBtn")).Replace(" [button]", string.Empty)));
-            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_GeneralConfirm")), TextScreen.Render());
-            Assert.True(TextScreen.Click(TextScreen.Render().Split('\n').First(l => l.Contains("Win_GeneralConfirm") && l.Contains("Confirm") && l.EndsWith("[button]")).Replace(" [button]", string.Empty)));
-            Assert.True(_runUntil(() => ALGameStageCore.instance.curGameStage is WCGPStageLogin), "back to the login stage");
+            _changeAccount("googleIdLoginBtn", true);
             Assert.True(_runUntil(_inGame), "the Google login");
             Assert.Equal(player, Singleton<CharacterMgr>.instance.PlayerId);
             Assert.Equal(EWCGAppLoginPlatformType.GOOGLE, WCGSDKLocalSave.instance.LoginType);

@@ -53,6 +53,8 @@ namespace Tests
         {
             _start(true);
             Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Mes_OneBtn/txtConfirm"), 20f), "the retry popup");
+            // The packed data's probe bundle isn't there: the SDK is asked for the permissions.
+            Assert.Contains(Servers.DeviceSdk.instance.requests, r => r.Contains("\"mainId\":1,\"subId\":1,"));
             Assert.DoesNotContain("Win_SDKLogin", TextScreen.Render());
 
             StandIns.php.Start();

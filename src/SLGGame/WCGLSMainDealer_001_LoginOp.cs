@@ -11,6 +11,7 @@ namespace SLGGame
             regDealer (new WCGLSSubDealer_001_002_EnterGameRes());
 			regDealer (new WCGLSSubDealer_001_003_CancelQueueRes());
 			regDealer (new WCGLSSubDealer_001_004_EnterQueue());
+			regDealer (new WCGLSSubDealer_001_005_RetQueueHeadIdx());
 		}
 	}
 }

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.AssetBundle: a bundle is a folder or a zip file under Assets/, a missing one is blank (the engine is not rebuilt; see README).
+// Stand-in for UnityEngine.AssetBundle: a bundle is a folder or a zip file under Assets/, a missing one of a shipped resource folder is blank
+// (missing art), any other missing one null (the engine is not rebuilt; see README).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,9 +36,10 @@ namespace UnityEngine
 
         public static AssetBundle LoadFromFile(string _path, uint _crc, ulong _offset)
         {
-            AssetBundle b = new AssetBundle();
-            b.name = Path.GetFileName(_path ?? "");
             if (_path != null && _path.StartsWith("file://")) _path = _path.Substring(7);
+            if (_path == null || !Directory.Exists(_path) && !File.Exists(_path) && !missingArt(_path)) return null;
+            AssetBundle b = new AssetBundle();
+            b.name = Path.GetFileName(_path);
             if (_path != null && Directory.Exists(_path))
             {
                 foreach (string f in Directory.GetFiles(_path, "*", SearchOption.AllDirectories))
@@ -57,6 +59,15 @@ namespace UnityEngine
             }
             _g_loaded.Add(b);
             return b;
+        }
+
+        // Missing art: a bundle of a resource folder that Assets/StreamingAssets ships (wcg_game/...) loads blank; any other
+        // bundle that isn't there answers null, as the engine does.
+        static bool missingArt(string _path)
+        {
+            string rel = Path.GetRelativePath(Application.streamingAssetsPath, _path).Replace('\\', '/');
+            int cut = rel.IndexOf('/');
+            return cut > 0 && !rel.StartsWith("..") && Directory.Exists(Path.Combine(Application.streamingAssetsPath, rel.Substring(0, cut)));
         }
 
         public static AssetBundle LoadFromMemory(byte[] _binary)

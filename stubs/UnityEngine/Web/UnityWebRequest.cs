@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Networking.UnityWebRequest: real HTTP through HttpClient, finished on a later frame (the engine is not rebuilt; see README).
+// Stand-in for UnityEngine.Networking.UnityWebRequest: real HTTP through HttpClient, finished on a later frame, hosts of hostMap reached on this
+// machine (the engine is not rebuilt; see README).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,12 @@ namespace UnityEngine.Networking
         {
             InProgress = 0, Success = 1, ConnectionError = 2, ProtocolError = 3, DataProcessingError = 4
         }
+
+        /// <summary>
+        /// Stand-in setting (not Unity API): hosts that requests reach on this machine instead, each to its base
+        /// address there (http://127.0.0.1:PORT), the rest of the address kept.
+        /// </summary>
+        public static readonly Dictionary<string, string> hostMap = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         readonly Dictionary<string, string> _m_headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         Dictionary<string, string> _m_responseHeaders;
@@ -237,7 +244,7 @@ namespace UnityEngine.Networking
                 else
                 {
                     using (HttpClient c = client())
-                    using (HttpRequestMessage m = new HttpRequestMessage(new HttpMethod(method ?? kHttpVerbGET), u))
+                    using (HttpRequestMessage m = new HttpRequestMessage(new HttpMethod(method ?? kHttpVerbGET), mapped(u)))
                     {
                         if (uploadHandler != null && uploadHandler.data != null)
                         {
@@ -306,6 +313,14 @@ namespace UnityEngine.Networking
                 _m_done = true;
                 _m_op.finish();
             });
+        }
+
+        static string mapped(string _url)
+        {
+            Uri u;
+            string to;
+            if (!Uri.TryCreate(_url, UriKind.Absolute, out u) || !hostMap.TryGetValue(u.Host, out to)) return _url;
+            return to.TrimEnd('/') + u.PathAndQuery;
         }
 
         HttpClient client()
