@@ -8,6 +8,7 @@ using SLGBattle;
 using SLGGame;
 using SLGGame.RefData;
 using UnityEngine;
+using UnityEngine.Networking;
 
 namespace Host
 {
@@ -15,11 +16,12 @@ namespace Host
     {
         public static PhpServer php;
         public static LoginServer login;
+        public static TranslateServer translate;
 
         /// <summary>
-        /// Starts the PHP, login and game server stand-ins on free loopback ports (the PHP one stays stopped
-        /// when _phpDown) and points the platform's settings at the first two (the login server hands out
-        /// the game server's gate, whose check codes the game server asks it of).
+        /// Starts the PHP, login, game server and translation stand-ins on free loopback ports (the PHP one stays
+        /// stopped when _phpDown) and points the platform's settings at the first two (the login server hands out
+        /// the game server's gate) and the fixed hosts of the code at the PHP and translation ones.
         /// </summary>
         public static void start(bool _phpDown)
         {
@@ -39,6 +41,12 @@ namespace Host
             pointSettings(php, login);
             GameServer.instance.fight = fight;
             Engine.AddSceneComponent(new GameObject("GameServerClock"), typeof(GameServerClock));
+            translate = new TranslateServer();
+            translate.Start();
+            // The hosts the code names reach stand-ins here: GuestLogin's fallback address the PHP one, the chat's translation host
+            // the translation one.
+            UnityWebRequest.hostMap["203.0.113.10"] = php.baseUrl;
+            UnityWebRequest.hostMap["translation.googleapis.com"] = translate.baseUrl;
         }
 
         /// <summary>Moves the game server's marches on each frame (their fights run the client's battle code on its thread).</summary>
