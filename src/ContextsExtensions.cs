@@ -28,11 +28,6 @@ public static class ContextsExtensions
         return ((PrimaryEntityIndex<LogicEntity, int>)context.GetEntityIndex(Contexts.AI)).GetEntity(Id);
     }
 
-    public static LogicEntity GetEntityWithBattle(this LogicContext context, int Index)
-    {
-        return ((PrimaryEntityIndex<LogicEntity, int>)context.GetEntityIndex(Contexts.Battle)).GetEntity(Index);
-    }
-
     public static LogicEntity GetEntityWithBuffManage(this LogicContext context, uint HeroInstanceId)
     {
         return ((PrimaryEntityIndex<LogicEntity, uint>)context.GetEntityIndex(Contexts.BuffManage)).GetEntity(HeroInstanceId);
@@ -47,21 +42,6 @@ public static class ContextsExtensions
     public static LogicEntity GetEntityWithBuildArea(this LogicContext context, int Id)
     {
         return null;
-    }
-
-    public static LogicEntity GetEntityWithBulletInstance(this LogicContext context, int InstanceId)
-    {
-        return ((PrimaryEntityIndex<LogicEntity, int>)context.GetEntityIndex(Contexts.BulletInstance)).GetEntity(InstanceId);
-    }
-
-    public static LogicEntity GetEntityWithDotManage(this LogicContext context, uint HeroInstanceId)
-    {
-        return ((PrimaryEntityIndex<LogicEntity, uint>)context.GetEntityIndex(Contexts.DotManage)).GetEntity(HeroInstanceId);
-    }
-
-    public static LogicEntity GetEntityWithShieldManage(this LogicContext context, uint HeroInstanceId)
-    {
-        return ((PrimaryEntityIndex<LogicEntity, uint>)context.GetEntityIndex(Contexts.ShieldManage)).GetEntity(HeroInstanceId);
     }
 
     public static HashSet<LogicEntity> GetEntitiesWithSkill(this LogicContext context, uint OwerInstanceId)

@@ -21,11 +21,6 @@ public abstract class _ATALBasicSingleRefObj<T> where T : class
 		get { return _m_obj; }
 	}
 
-	public bool isInited
-	{
-		get { return null != _m_obj; }
-	}
-
 	public void init(Action _doneDelegate)
 	{
 		init(_doneDelegate, null);

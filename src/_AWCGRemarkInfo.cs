@@ -19,11 +19,6 @@ public abstract class _AWCGRemarkInfo
 		_m_bIsInit = false;
 	}
 
-	public EWCGClientDataType dataType
-	{
-		get { return _m_eDataType; }
-	}
-
 	public bool isInit
 	{
 		get { return _m_bIsInit; }

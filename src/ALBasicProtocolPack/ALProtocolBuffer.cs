@@ -75,7 +75,6 @@ namespace ALBasicProtocolPack
 		public void putInt(int _v) { BinaryPrimitives.WriteInt32BigEndian(_write(4), _v); }
 		public void putLong(long _v) { BinaryPrimitives.WriteInt64BigEndian(_write(8), _v); }
 		public void putFloat(float _v) { BinaryPrimitives.WriteSingleBigEndian(_write(4), _v); }
-		public void putDouble(double _v) { BinaryPrimitives.WriteDoubleBigEndian(_write(8), _v); }
 
 		public void putString(string _v)
 		{
@@ -91,13 +90,11 @@ namespace ALBasicProtocolPack
 			_v.CopyTo(_write(_v.Length));
 		}
 
-		public byte getByte() { return _read(1)[0]; }
 		public bool getBool() { return _read(1)[0] != 0; }
 		public short getShort() { return BinaryPrimitives.ReadInt16BigEndian(_read(2)); }
 		public int getInt() { return BinaryPrimitives.ReadInt32BigEndian(_read(4)); }
 		public long getLong() { return BinaryPrimitives.ReadInt64BigEndian(_read(8)); }
 		public float getFloat() { return BinaryPrimitives.ReadSingleBigEndian(_read(4)); }
-		public double getDouble() { return BinaryPrimitives.ReadDoubleBigEndian(_read(8)); }
 
 		public string getString()
 		{

@@ -34,11 +34,6 @@ namespace GarvaFen
 			get { return _m_abAssetBundle; }
 		}
 
-		public bool isStatic
-		{
-			get { return _m_bIsStatic; }
-		}
-
 		public UnityEngine.Object load(string _objName)
 		{
 			if (null == _m_abAssetBundle)

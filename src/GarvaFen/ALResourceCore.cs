@@ -17,7 +17,6 @@ namespace GarvaFen
 		protected string _m_sLocalFolderPath;
 		protected ALLocalPatchInfo _m_lpiPatchInfo;
 		protected Dictionary<string, ALAssetBundleObj> _m_dAssetBundleDic;
-		protected bool _m_bIsInited;
 		protected bool _m_bIsFullRes;
 
 		protected string _m_sRemoteUrl;
@@ -36,17 +35,11 @@ namespace GarvaFen
 			_m_lpiPatchInfo = new ALLocalPatchInfo(this, _localFolerPath + "_patch");
 			_m_dAssetBundleDic = new Dictionary<string, ALAssetBundleObj>();
 			_m_dRemoteVersionDic = new Dictionary<string, ALAssetBundleVersionInfo>();
-			_m_bIsInited = false;
 		}
 
 		public ALLocalPatchInfo _patchInfo
 		{
 			get { return _m_lpiPatchInfo; }
-		}
-
-		public string localFolderPath
-		{
-			get { return _m_sLocalFolderPath; }
 		}
 
 		/// <summary>
@@ -55,19 +48,6 @@ namespace GarvaFen
 		public string localFullPath
 		{
 			get { return Path.Combine(Application.streamingAssetsPath, _m_sLocalFolderPath); }
-		}
-
-		public bool isInited
-		{
-			get { return _m_bIsInited; }
-		}
-
-		/// <summary>
-		/// The full-resource build ships every bundle; the other builds download what they lack.
-		/// </summary>
-		public bool isFullRes
-		{
-			get { return _m_bIsFullRes; }
 		}
 
 		public long remoteVersionNum
@@ -86,7 +66,6 @@ namespace GarvaFen
 				Debug.LogError("Patch info init fail: " + _m_lpiPatchInfo.patchLocalFullPath);
 				_onDownloadError(_m_lpiPatchInfo.patchLocalFullPath, DownloadErrorType.pathInfo_init_error);
 			}
-			_m_bIsInited = true;
 			if (null != _doneDelegate)
 			{
 				_doneDelegate();

@@ -21,11 +21,6 @@ namespace GarvaFen
 			get { return _m_iDoneStepCount; }
 		}
 
-		public bool isAllDone
-		{
-			get { return _m_iTotalStepCount > 0 && _m_iDoneStepCount >= _m_iTotalStepCount; }
-		}
-
 		/// <summary>
 		/// Zeroes the total and the finished steps; the done delegate stays.
 		/// </summary>

@@ -30,11 +30,6 @@ namespace GarvaFen
             }
         }
 
-        public static void setLabelTxt(this InputField _input, object _value)
-        {
-            setLabelTxt(_input, null == _value ? string.Empty : _value.ToString());
-        }
-
         public static void setGameObjEnable(this GameObject _go, bool _enable = true)
         {
             if (null != _go && _go.activeSelf != _enable)
@@ -159,11 +154,6 @@ namespace GarvaFen
             {
                 _go.transform.localPosition = _pos;
             }
-        }
-
-        public static void setUIPos(Component _c, Vector3 _pos)
-        {
-            setUIPos(null == _c ? null : _c.gameObject, _pos);
         }
     }
 }

@@ -184,11 +184,6 @@ namespace GarvaFen
 			}
 		}
 
-		public long unzipSize
-		{
-			get { return _m_lUnzipSize; }
-		}
-
 		/// <summary>
 		/// Adds bytes unpacked.
 		/// </summary>

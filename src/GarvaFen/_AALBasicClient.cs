@@ -47,7 +47,6 @@ namespace GarvaFen
 		public int getClientType() { return _m_iClientType; }
 		public string getUserName() { return _m_sUserName; }
 		public string getUserPassword() { return _m_sPassword; }
-		public string getCustomMsg() { return _m_sCustomMsg; }
 
 		/// <summary>
 		/// Logged in and not yet logged out or disconnected.

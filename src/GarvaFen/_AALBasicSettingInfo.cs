@@ -19,11 +19,6 @@ namespace GarvaFen
 			init();
 		}
 
-		public string savePath
-		{
-			get { return _m_sSavePath; }
-		}
-
 		protected string _fullPath
 		{
 			get { return Path.Combine(Application.persistentDataPath, _m_sSavePath); }

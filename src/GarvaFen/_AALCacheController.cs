@@ -37,11 +37,6 @@ namespace GarvaFen
 			get { return true; }
 		}
 
-		public bool isInited
-		{
-			get { return _m_bIsInited; }
-		}
-
 		public void init(TTemplate _template)
 		{
 			_m_template = _template;

@@ -19,9 +19,6 @@ namespace GarvaFen
         {
         }
 
-        public GM wnd { get { return _m_wWnd; } }
-        public int totalCount { get { return _m_lItems.totalCount; } }
-
         protected abstract IW _createItemWnd(IM _itemMono);
         protected abstract void _refreshItemwnd(IW _itemWnd, int _itemIdx);
 

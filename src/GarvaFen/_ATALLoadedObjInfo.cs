@@ -15,7 +15,6 @@ namespace GarvaFen
 		private T _m_obj;
 		private bool _m_bIsLoading;
 		private bool _m_bIsLoaded;
-		private ALAssetBundleObj _m_abAssetBundleObj;
 		private List<Action<_ATALObjResObj<T>>> _m_lDelegateList = new List<Action<_ATALObjResObj<T>>>();
 
 		protected _ATALLoadedObjInfo(ALResIndex _indexInfo)
@@ -45,11 +44,6 @@ namespace GarvaFen
 		public T obj
 		{
 			get { return _m_obj; }
-		}
-
-		public bool isLoaded
-		{
-			get { return _m_bIsLoaded; }
 		}
 
 		protected abstract string _getAssetPath(int _mainId, int _subId);
@@ -105,7 +99,6 @@ namespace GarvaFen
 			_m_bIsLoading = false;
 			if (_isSuc && null != _assetObj)
 			{
-				_m_abAssetBundleObj = _assetObj;
 				_m_obj = _assetObj.load(_getObjName(_m_iMainId, _m_iSubId), typeof(T)) as T;
 				if (null != _m_obj)
 				{
@@ -122,21 +115,6 @@ namespace GarvaFen
 			for (int i = 0; i < list.Count; i++)
 			{
 				list[i](_m_bIsLoaded ? _createResObj() : null);
-			}
-		}
-
-		/// <summary>
-		/// Drops the loaded object and gives its bundle back.
-		/// </summary>
-		public void discard()
-		{
-			_onDiscard();
-			_m_obj = null;
-			_m_bIsLoaded = false;
-			if (null != _m_abAssetBundleObj)
-			{
-				_m_abAssetBundleObj.discard();
-				_m_abAssetBundleObj = null;
 			}
 		}
 	}

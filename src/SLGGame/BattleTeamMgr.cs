@@ -13,8 +13,6 @@ namespace SLGGame
     /// </summary>
     public class BattleTeamMgr : Singleton<BattleTeamMgr>
     {
-        public const int TeamCount = 5;
-
         private Dictionary<int, BattleTeamInfo> _m_dTeams = new Dictionary<int, BattleTeamInfo>();
         private List<MyMarchInfo> _m_lMyMarch = new List<MyMarchInfo>();
         /// <summary>Soldiers in the city by soldier (army level) id.</summary>

@@ -23,31 +23,6 @@ namespace SLGGame
             }
         }
 
-        public byte[] Get(int _size)
-        {
-            Stack<byte[]> stack;
-            if (_m_dCacheDic.TryGetValue(_size, out stack) && stack.Count > 0)
-            {
-                return stack.Pop();
-            }
-            return new byte[_size];
-        }
-
-        public void Release(byte[] _buf)
-        {
-            if (null == _buf)
-            {
-                return;
-            }
-            Stack<byte[]> stack;
-            if (!_m_dCacheDic.TryGetValue(_buf.Length, out stack))
-            {
-                stack = new Stack<byte[]>();
-                _m_dCacheDic.Add(_buf.Length, stack);
-            }
-            stack.Push(_buf);
-        }
-
         public void Reset()
         {
             _m_dCacheDic.Clear();

@@ -85,11 +85,6 @@ namespace SLGGame
 			return false;
 		}
 
-		public bool IsBanned()
-		{
-			return bannedEndTime > 0 && TimeUtil.GetDataTime(bannedEndTime) > TimeUtil.GetCurrentTimeByClient();
-		}
-
 		public void Recv_100_047_MarqueeNotice(GC2GS_100_047_MarqueeNotice _msg)
 		{
 			if (null != _msg.getInfo())

@@ -4,6 +4,5 @@ namespace SLGGame
     public class FixBuildingMsgModel
     {
         public CityBuildingState state;
-        public long buildingUid;
     }
 }

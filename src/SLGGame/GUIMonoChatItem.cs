@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GarvaFen;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace SLGGame
 {
@@ -10,6 +9,5 @@ namespace SLGGame
 	{
 		public GUIMonoChatInfoItem monoChatLeft;
 		public GUIMonoChatInfoItem monoChatRight;
-		public Text txtContent;
 	}
 }

@@ -1,9 +1,8 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace SLGGame
 {
-    /// <summary>The reward details window: a title and the items given.</summary>
+    /// <summary>The reward details window: the items given.</summary>
     public class GUIMonoCommRewardDetiles : GarvaFen._AALBasicUIWndMono
     {
         public static string assetPath
@@ -16,7 +15,6 @@ namespace SLGGame
             get { return "Win_CommRewardDetiles"; }
         }
 
-        public Text txtTitle;
         public Transform itemRoot;
         public GUIMonoBackpackItem itemTemplate;
         public GameObject btnClose;

@@ -35,9 +35,6 @@ namespace SLGGame
 
 		private int _m_iPassiveType;
 
-		/// <summary>The passive type the window researches.</summary>
-		public int PassiveType { get { return _m_iPassiveType; } }
-
 		public void OpenWnd(int _passiveType)
 		{
 			_m_iPassiveType = _passiveType;

@@ -35,8 +35,6 @@ namespace SLGGame
 
 		private RecycleType _m_eType;
 
-		public RecycleType CurType { get { return _m_eType; } }
-
 		public void OpenWnd(RecycleType _type)
 		{
 			_m_eType = _type;

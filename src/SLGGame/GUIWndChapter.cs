@@ -30,9 +30,6 @@ namespace SLGGame
 		private List<LevelDoc> _m_lLevels = new List<LevelDoc>();
 		private List<GUIMonoChapterLevelItem> _m_lItems = new List<GUIMonoChapterLevelItem>();
 
-		public EnumDungeonsType DungeonsType { get { return _m_eType; } }
-		public int LevelId { get { return _m_iLevelId; } }
-
 		protected override void _onWndInitDone()
 		{
 			ALUGUICommon.combineBtnClick(wnd.btnClose, (GameObject _go) => OnReturn());

@@ -13,8 +13,6 @@ namespace SLGGame
 		private ChatChannel _m_eChannel = ChatChannel.World;
 		private GUIWndChatContainer _m_wContainer;
 
-		public ChatChannel CurChannel { get { return _m_eChannel; } }
-
 		public GUIWndChat() : base(EALUIWndLayer.NORMAL)
 		{
 		}

@@ -36,8 +36,6 @@ namespace SLGGame
 
 		private LevelDoc _m_vLevel;
 
-		public LevelDoc Level { get { return _m_vLevel; } }
-
 		public void OpenLevelWnd(LevelDoc _level)
 		{
 			_m_vLevel = _level;

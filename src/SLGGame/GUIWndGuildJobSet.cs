@@ -36,8 +36,6 @@ namespace SLGGame
 
 		private GuildMemberInfo _m_vMember;
 
-		public GuildMemberInfo Member { get { return _m_vMember; } }
-
 		public void OpenGuildJobSet(GuildMemberInfo _member)
 		{
 			_m_vMember = _member;

@@ -36,8 +36,6 @@ namespace SLGGame
 
 		private List<int> _m_lHalos = new List<int>();
 
-		public List<int> Halos { get { return _m_lHalos; } }
-
 		public void ShowWnd(List<int> _halos)
 		{
 			_m_lHalos = null == _halos ? new List<int>() : new List<int>(_halos);

@@ -35,8 +35,6 @@ namespace SLGGame
 
 		private EnumItemType _m_eType;
 
-		public EnumItemType ItemType { get { return _m_eType; } }
-
 		public void OpenWindow(EnumItemType _type)
 		{
 			_m_eType = _type;

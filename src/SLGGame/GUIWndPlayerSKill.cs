@@ -35,9 +35,6 @@ namespace SLGGame
 
 		private int _m_iTalentType;
 
-		/// <summary>The talent page shown: 1 economics, 2 strategy.</summary>
-		public int TalentType { get { return _m_iTalentType; } }
-
 		public void OpenWnd(int _talentType)
 		{
 			_m_iTalentType = _talentType;

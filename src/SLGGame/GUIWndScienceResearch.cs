@@ -35,9 +35,6 @@ namespace SLGGame
 
 		private int _m_iScienceId;
 
-		/// <summary>The science the window researches.</summary>
-		public int ScienceId { get { return _m_iScienceId; } }
-
 		public void OpenWnd(int _scienceId)
 		{
 			_m_iScienceId = _scienceId;

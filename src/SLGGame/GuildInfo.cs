@@ -10,7 +10,6 @@ namespace SLGGame
 		public string guildName;
 		public string guildCode;
 		public int guildLevel;
-		public long guildExp;
 		public int guildMember;
 		public string guildLang;
 		public long guildFightPower;

@@ -6,6 +6,5 @@ namespace SLGGame
 	public class GuildMemberInfo : GuildMemberBasicInfo
 	{
 		public GuildJob guildJob = GuildJob.Member;
-		public long contribution;
 	}
 }

@@ -23,11 +23,6 @@ namespace SLGGame
             get { return "日志"; }
         }
 
-        public List<string> lines
-        {
-            get { return _m_lines; }
-        }
-
         private void _onLog(string _condition, string _stackTrace, LogType _type)
         {
             _m_lines.Add(_type == LogType.Log ? _condition : _type + ": " + _condition);

@@ -5,7 +5,6 @@ namespace SLGGame
 	/// </summary>
 	public class MailPlayerBaseInfo
 	{
-		public long Uid;
 		public string Name;
 		public string GuildCode;
 		public int VipLvl;

@@ -32,11 +32,6 @@ namespace SLGGame
             return _baseValue * (1f + GetValueByPassiveEffectType(_type, BuffValueType.Percent) / 100f) + GetValueByPassiveEffectType(_type, BuffValueType.FixedValue);
         }
 
-        public void SetPassiveEffect(EnumPassiveEffectType _type, BuffValueType _valueType, float _value)
-        {
-            (_valueType == BuffValueType.Percent ? _m_dicPercent : _m_dicFixed)[(int)_type] = _value;
-        }
-
         public void Recv_100_022_PassiveEffectInfosNoticeRes(GC2GS_100_022_PassiveEffectInfosNoticeRes _msg)
         {
             List<GC2GS_PassiveEffectInfo> effects = _msg.getEffects();

@@ -18,11 +18,6 @@ namespace SLGGame
         /// <summary>True while another player's city is shown.</summary>
         public bool IsLockOtherPlayerCityBuilding { get; private set; }
 
-        public PlayerBaseInfo OtherPlayerInfo
-        {
-            get { return _m_info; }
-        }
-
         /// <summary>The player whose city is asked for, and what runs when the visit ends.</summary>
         public void SetOtherPlayerInfo(PlayerBaseInfo _info, Action _returnAction)
         {

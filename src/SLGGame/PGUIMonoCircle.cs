@@ -1,5 +1,4 @@
 using GarvaFen;
-using UnityEngine;
 
 namespace SLGGame
 {
@@ -17,7 +16,5 @@ namespace SLGGame
         {
             get { return "Win_Circle"; }
         }
-
-        public GameObject goCircle;
     }
 }

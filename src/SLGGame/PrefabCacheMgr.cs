@@ -16,26 +16,6 @@ namespace SLGGame
             SLGGameResModule.instance.AddResCache(this);
         }
 
-        /// <summary>A copy of prefab _name; _callBack gets it once the bundle is loaded.</summary>
-        public void popItem(string _name, System.Action<GameObject> _callBack)
-        {
-            Stack<GameObject> stack;
-            if (_m_dCache.TryGetValue(_name, out stack) && stack.Count > 0)
-            {
-                GameObject go = stack.Pop();
-                go.SetActive(true);
-                _callBack(go);
-                return;
-            }
-            SLGGameResModule.instance.loadAsset(DmConstant.CommonPrefabPath, delegate(bool _isSuc, ALAssetBundleObj _assetObj)
-            {
-                GameObject prefab = (_isSuc && null != _assetObj) ? _assetObj.load(_name) as GameObject : null;
-                GameObject go = null != prefab ? Object.Instantiate(prefab) : new GameObject();
-                go.name = _name;
-                _callBack(go);
-            });
-        }
-
         public void pushBack2DCacheItem(string _name, GameObject _go)
         {
             if (null == _go)

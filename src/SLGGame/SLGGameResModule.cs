@@ -57,20 +57,5 @@ namespace SLGGame
 				_m_lResCacheList.Add(_cache);
 			}
 		}
-
-		/// <summary>
-		/// Calls discard on every registered object core and cache (they stay registered).
-		/// </summary>
-		public void discardAllRes()
-		{
-			for (int i = 0; i < _m_lResCacheList.Count; i++)
-			{
-				_m_lResCacheList[i].discard();
-			}
-			for (int i = 0; i < _m_lResCoreList.Count; i++)
-			{
-				_m_lResCoreList[i].discard();
-			}
-		}
 	}
 }

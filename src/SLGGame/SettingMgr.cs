@@ -84,11 +84,6 @@ namespace SLGGame
             }
         }
 
-        public EWCGLanguage language
-        {
-            get { return _m_eLanguage; }
-        }
-
         /// <summary>
         /// The device's language, used until the player chooses one (it is not saved).
         /// </summary>

@@ -1,17 +1,12 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace SLGGame
 {
     /// <summary>
-    /// A main city terrain asset: its size and the blocked tiles.
+    /// A main city terrain asset: where its bundle and object are.
     /// </summary>
     public class SoMap : ScriptableObject
     {
-        public int width;
-        public int height;
-        public List<Vector2> blockList = new List<Vector2>();
-
         public static string GetAssetPath(int _mainId)
         {
             return "map/citymap_" + _mainId + ".unity3d";

@@ -7,11 +7,6 @@ namespace SLGGame
     {
         private WCGIntRange _m_iRange;
 
-        public WCGIntRange Range
-        {
-            get { return _m_iRange; }
-        }
-
         public override SLGTutorialConditionType conditionType
         {
             get { return SLGTutorialConditionType.EXIST_HERO_NUM; }

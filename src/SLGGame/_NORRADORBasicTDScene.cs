@@ -33,21 +33,6 @@ namespace SLGGame
 		protected abstract ALResourceCore _resourceCore { get; }
 		protected abstract void _onSceneInited();
 
-		public bool isEntered
-		{
-			get { return _m_bIsEntered; }
-		}
-
-		public bool isInited
-		{
-			get { return _m_bIsInited; }
-		}
-
-		public GameObject sceneObj
-		{
-			get { return _m_goSceneObj; }
-		}
-
 		/// <summary>
 		/// Loads the scene of the index, then runs _onSceneInited and the delegate (also when the load fails).
 		/// </summary>
