@@ -1,7 +1,7 @@
 using ALBasicProtocolPack;
 
 /// <summary>
-/// GS -> GC 001_002: the answer to a heartbeat.
+/// GC <-> GS 001_002: the heartbeat and its answer.
 /// </summary>
 public class WCGGS2GC_001_002_HeartPack : _IALProtocolStructure
 {

@@ -205,7 +205,7 @@ namespace SLGGame
             _m_iHeartCount = 0;
             if (isLogin)
             {
-                sendMes(new GC2GS_001_002_HeartPack());
+                sendMes(new WCGGS2GC_001_002_HeartPack());
             }
         }
 
