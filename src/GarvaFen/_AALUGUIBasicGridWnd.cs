@@ -19,6 +19,8 @@ namespace GarvaFen
         {
         }
 
+        public GM wnd { get { return _m_wWnd; } }
+
         protected abstract IW _createItemWnd(IM _itemMono);
         protected abstract void _refreshItemwnd(IW _itemWnd, int _itemIdx);
 
