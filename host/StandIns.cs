@@ -25,9 +25,10 @@ namespace Host
         /// </summary>
         public static void start(bool _phpDown)
         {
-            // The game server keeps its players under the data folder, as the login server keeps its accounts.
+            // The game server keeps its players under the data folder, as the login server and the device SDK keep their accounts.
             GameServer.instance.saveFile = System.IO.Path.Combine(UnityEngine.Engine.PersistentPath, "servers", "gameServer.json");
             GameServer.instance.start();
+            DeviceSdk.instance.keepIn(System.IO.Path.Combine(UnityEngine.Engine.PersistentPath, "servers", "deviceSdk.txt"));
             php = new PhpServer();
             php.signKey = KeyUtils.SignKey;
             php.Start();

@@ -217,6 +217,33 @@ namespace Tests
             }
         }
 
+        // Job 4: while the PHP server can't be reached the guest login tries five times, then its fixed fallback
+        // address (UidRem, reaching the PHP stand-in here), which logs in once the server is back.
+        [Fact]
+        public void GuestLoginFallsBackToItsFixedAddress()
+        {
+            GameObject go = SdkTestScene.build(typeof(SDKLogin_Test).Assembly);
+            SDKLogin_Test panel = go.GetComponent<SDKLogin_Test>();
+            int fallbacks = 0;
+            Application.LogCallback count = (_text, _stack, _type) => { if (_text.Contains("203.0.113.10/Login/UidRem")) fallbacks++; };
+            Application.logMessageReceived += count;
+            StandIns.php.Stop();
+            try
+            {
+                Assert.True(TextScreen.Click("SDKTest/BtnGuestLogin"));
+                Assert.True(_runUntil(() => fallbacks > 0), panel.outputContent.text);
+                StandIns.php.Start();
+                Assert.True(_runUntil(() => !string.IsNullOrEmpty(panel.UserName)), panel.outputContent.text);
+                Assert.Contains("/Login/UidRem", StandIns.php.requests);
+            }
+            finally
+            {
+                Application.logMessageReceived -= count;
+                StandIns.php.Start();
+                UnityEngine.Object.Destroy(go);
+            }
+        }
+
         // On the settings window's account page: the account change window, its _button pressed (and the popup that
         // asks, confirmed); the login stage is entered again.
         private static void _changeAccount(string _button, bool _confirm)

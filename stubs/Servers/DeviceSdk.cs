@@ -59,6 +59,8 @@ namespace Servers
         public readonly List<string> trackedEvents = new List<string>();
         public readonly List<string> appsFlyerEvents = new List<string>();
         public bool isExitRequested;
+        // Where the device's accounts are kept (the host sets it, with keepIn): a line an account, uid, orgfrom and its binds.
+        public string saveFile;
 
         private class Msg
         {
@@ -157,6 +159,50 @@ namespace Servers
                 }
                 _go.SendMessage(_m.method, _m.text);
             }
+        }
+
+        /// <summary>
+        /// Keeps the accounts in _file from now on and reads those kept there before, so a restart knows them.
+        /// </summary>
+        public void keepIn(string _file)
+        {
+            saveFile = _file;
+            if (!File.Exists(_file))
+            {
+                return;
+            }
+            foreach (string _line in File.ReadAllLines(_file))
+            {
+                string[] _f = _line.Split('\t');
+                Account _acc = new Account { uid = int.Parse(_f[0]), orgfrom = _f[1] };
+                for (int _i = 2; _i + 1 < _f.Length; _i += 2)
+                {
+                    _acc.binds[int.Parse(_f[_i])] = _f[_i + 1];
+                    _m_byLogin[_f[_i] + "|" + _f[_i + 1]] = _acc;
+                }
+                _m_byUid[_acc.uid] = _acc;
+                _m_nextUid = Math.Max(_m_nextUid, _acc.uid + 1);
+            }
+        }
+
+        private void _save()
+        {
+            if (string.IsNullOrEmpty(saveFile))
+            {
+                return;
+            }
+            List<string> _lines = new List<string>();
+            foreach (Account _acc in _m_byUid.Values)
+            {
+                string _line = _acc.uid + "\t" + _acc.orgfrom;
+                foreach (KeyValuePair<int, string> _b in _acc.binds)
+                {
+                    _line += "\t" + _b.Key + "\t" + _b.Value;
+                }
+                _lines.Add(_line);
+            }
+            Directory.CreateDirectory(Path.GetDirectoryName(saveFile));
+            File.WriteAllLines(saveFile, _lines);
         }
 
         /// <summary>
@@ -374,6 +420,7 @@ namespace Servers
                 _acc.binds[_loginType] = _ext;
                 _m_byLogin[_key] = _acc;
                 _m_byUid[_acc.uid] = _acc;
+                _save();
             }
             _acc.token = Guid.NewGuid().ToString("N");
             _m_cur = _acc;
@@ -421,6 +468,7 @@ namespace Servers
             }
             _m_byLogin[_key] = _acc;
             _acc.binds[_loginType] = _ext;
+            _save();
             _res["bindstate"] = 1;
             return 0;
         }
