@@ -59,6 +59,7 @@ public partial class Contexts : IContexts
     public const string Battle = "Battle";
     public const string BuffManage = "BuffManage";
     public const string BuffProperties = "BuffProperties";
+    public const string BuildArea = "BuildArea";
     public const string BulletInstance = "BulletInstance";
     public const string DotManage = "DotManage";
     public const string ShieldManage = "ShieldManage";
@@ -99,6 +100,10 @@ public partial class Contexts : IContexts
             BuffProperties,
             logic.GetGroup(LogicMatcher.BuffProperties),
             (e, c) => ((c as SLGBattle.BuffPropertiesComponent) ?? e.buffProperties).HeroInstanceId));
+        logic.AddEntityIndex(new PrimaryEntityIndex<LogicEntity, int>(
+            BuildArea,
+            logic.GetGroup(LogicMatcher.BuildArea),
+            (e, c) => ((c as SLGBattle.BuildAreaComponent) ?? e.buildArea).Id));
         logic.AddEntityIndex(new PrimaryEntityIndex<LogicEntity, int>(
             BulletInstance,
             logic.GetGroup(LogicMatcher.BulletInstance),

@@ -43,10 +43,9 @@ public static class ContextsExtensions
         return ((PrimaryEntityIndex<LogicEntity, uint>)context.GetEntityIndex(Contexts.BuffProperties)).GetEntity(HeroInstanceId);
     }
 
-    // BuildArea has no component slot in this Logic context (LogicComponentsLookup), so no entity holds one.
     public static LogicEntity GetEntityWithBuildArea(this LogicContext context, int Id)
     {
-        return null;
+        return ((PrimaryEntityIndex<LogicEntity, int>)context.GetEntityIndex(Contexts.BuildArea)).GetEntity(Id);
     }
 
     public static LogicEntity GetEntityWithBulletInstance(this LogicContext context, int InstanceId)

@@ -133,13 +133,14 @@ public static class LogicComponentsLookup {
     public const int StatusDisappearListener = 110;
     public const int ValocityListener = 111;
     public const int WoundListener = 112;
+    public const int BuildArea = 113;
 
     /// <summary>
-    /// This must equal the length of both arrays and be one more than the highest index, so 112 + 1
-    /// = 113. An entity sizes its component slots from this value, so an index at or above it falls
+    /// This must equal the length of both arrays and be one more than the highest index, so 113 + 1
+    /// = 114. An entity sizes its component slots from this value, so an index at or above it falls
     /// outside those slots.
     /// </summary>
-    public const int TotalComponents = 113;
+    public const int TotalComponents = 114;
 
     /// <summary>
     /// Entry i is the display name for index i. For example, componentNames[36] is "ActorHp",
@@ -258,7 +259,8 @@ public static class LogicComponentsLookup {
         "SoundManageListener",
         "StatusDisappearListener",
         "ValocityListener",
-        "WoundListener"
+        "WoundListener",
+        "BuildArea"
     };
 
     /// <summary>
@@ -379,6 +381,7 @@ public static class LogicComponentsLookup {
         typeof(SoundManageListenerComponent),
         typeof(StatusDisappearListenerComponent),
         typeof(ValocityListenerComponent),
-        typeof(WoundListenerComponent)
+        typeof(WoundListenerComponent),
+        typeof(SLGBattle.BuildAreaComponent)
     };
 }

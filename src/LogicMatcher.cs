@@ -59,6 +59,7 @@ public sealed class LogicMatcher
     static IMatcher<LogicEntity> _matcherBuffDisappearNotice;
     static IMatcher<LogicEntity> _matcherBuffManage;
     static IMatcher<LogicEntity> _matcherBuffProperties;
+    static IMatcher<LogicEntity> _matcherBuildArea;
     static IMatcher<LogicEntity> _matcherBulletInstance;
     static IMatcher<LogicEntity> _matcherCastSkillCommand;
     static IMatcher<LogicEntity> _matcherCityWall;
@@ -968,6 +969,21 @@ public sealed class LogicMatcher
             }
 
             return _matcherBuffProperties;
+        }
+    }
+
+    public static IMatcher<LogicEntity> BuildArea
+    {
+        get
+        {
+            if (_matcherBuildArea == null)
+            {
+                var matcher = (Matcher<LogicEntity>)Matcher<LogicEntity>.AllOf(LogicComponentsLookup.BuildArea);
+                matcher.componentNames = LogicComponentsLookup.componentNames;
+                _matcherBuildArea = matcher;
+            }
+
+            return _matcherBuildArea;
         }
     }
 

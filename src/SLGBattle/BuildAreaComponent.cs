@@ -1,10 +1,14 @@
 using Entitas;
+using Entitas.CodeGeneration.Attributes;
 
 namespace SLGBattle
 {
-    // Read by ActorAISystem.InitBattleStart; it has no slot in LogicComponentsLookup, so no Logic entity carries it.
+    // A build area of the battle by its id; ActorAISystem.InitBattleStart reads area 11's range for the defenders.
+    [LogicAttribute]
     public class BuildAreaComponent : IComponent
     {
+        [PrimaryEntityIndex]
+        public int Id;
         public int MaxRange;
         public int MinRange;
     }
