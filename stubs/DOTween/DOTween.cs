@@ -1,5 +1,4 @@
 // Stand-in for DG.Tweening.DOTween: creates tweens and runs them each frame from a hidden engine object.
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,11 +12,6 @@ namespace DG.Tweening
         public static Tweener To(DOGetter<float> _getter, DOSetter<float> _setter, float _endValue, float _duration)
         {
             return add(new ValueTweener<float>(_getter, _setter, _endValue, _duration, (a, b, t) => a + (b - a) * t, null));
-        }
-
-        public static Tweener To(DOGetter<int> _getter, DOSetter<int> _setter, int _endValue, float _duration)
-        {
-            return add(new ValueTweener<int>(_getter, _setter, _endValue, _duration, (a, b, t) => (int)Math.Round(a + (b - a) * (double)t), null));
         }
 
         internal static Tweener To(DOGetter<Vector3> _getter, DOSetter<Vector3> _setter, Vector3 _endValue, float _duration, object _target)

@@ -6,10 +6,7 @@ namespace DG.Tweening
     public static class TweenSettingsExtensions
     {
         public static T SetEase<T>(this T _t, Ease _ease) where T : Tween { _t.easeType = _ease; return _t; }
-        public static T SetDelay<T>(this T _t, float _delay) where T : Tween { _t.delay = _delay; return _t; }
         public static T OnUpdate<T>(this T _t, TweenCallback _action) where T : Tween { _t.onUpdate = _action; return _t; }
-        public static T OnComplete<T>(this T _t, TweenCallback _action) where T : Tween { _t.onComplete = _action; return _t; }
-        public static T OnKill<T>(this T _t, TweenCallback _action) where T : Tween { _t.onKill = _action; return _t; }
     }
 
     public static class ShortcutExtensions

@@ -11,18 +11,12 @@ namespace DG.Tweening
     {
         public object target;
         public float duration;
-        public float delay;
         public Ease easeType = Ease.OutQuad;
         public TweenCallback onUpdate;
-        public TweenCallback onComplete;
-        public TweenCallback onKill;
         internal float _m_elapsed;
         internal bool _m_started;
         internal bool _m_complete;
         internal bool _m_killed;
-
-        public bool IsActive() { return !_m_killed; }
-        public bool IsComplete() { return _m_complete; }
 
         protected abstract bool targetGone();
         protected abstract void begin();
@@ -41,16 +35,12 @@ namespace DG.Tweening
                 return false;
             }
             _m_elapsed += _dt;
-            if (_m_elapsed < delay)
-            {
-                return true;
-            }
             if (!_m_started)
             {
                 _m_started = true;
                 begin();
             }
-            goTo(duration <= 0f ? 1f : Math.Min(1f, (_m_elapsed - delay) / duration));
+            goTo(duration <= 0f ? 1f : Math.Min(1f, _m_elapsed / duration));
             return !_m_killed;
         }
 
@@ -64,10 +54,6 @@ namespace DG.Tweening
             if (_t >= 1f && !_m_complete)
             {
                 _m_complete = true;
-                if (onComplete != null)
-                {
-                    onComplete();
-                }
                 Kill();
             }
         }
@@ -101,10 +87,6 @@ namespace DG.Tweening
                 return;
             }
             _m_killed = true;
-            if (onKill != null)
-            {
-                onKill();
-            }
         }
     }
 

@@ -21,7 +21,6 @@ namespace Entitas
         }
 
         public int retainCount { get { return _m_owners.Count; } }
-        public HashSet<object> owners { get { return _m_owners; } }
 
         public void Retain(object _owner)
         {

@@ -56,7 +56,6 @@ namespace Entitas
     public interface ICollector
     {
         int count { get; }
-        void Activate();
         void Deactivate();
         void ClearCollectedEntities();
     }

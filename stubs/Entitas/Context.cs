@@ -23,30 +23,11 @@ namespace Entitas
 
     public interface IContext
     {
-        event ContextEntityChanged OnEntityCreated;
-        event ContextEntityChanged OnEntityWillBeDestroyed;
-        event ContextEntityChanged OnEntityDestroyed;
-        event ContextGroupChanged OnGroupCreated;
-        int totalComponents { get; }
-        Stack<IComponent>[] componentPools { get; }
-        ContextInfo contextInfo { get; }
-        int count { get; }
-        int reusableEntitiesCount { get; }
-        int retainedEntitiesCount { get; }
-        void DestroyAllEntities();
-        void AddEntityIndex(IEntityIndex _entityIndex);
-        IEntityIndex GetEntityIndex(string _name);
-        void ResetCreationIndex();
-        void ClearComponentPool(int _index);
-        void ClearComponentPools();
         void Reset();
     }
 
     public interface IContext<TEntity> : IContext where TEntity : class, IEntity
     {
-        TEntity CreateEntity();
-        bool HasEntity(TEntity _entity);
-        TEntity[] GetEntities();
         IGroup<TEntity> GetGroup(IMatcher<TEntity> _matcher);
     }
 
@@ -116,13 +97,6 @@ namespace Entitas
             _m_cachedDestroyEntity = onDestroyEntity;
         }
 
-        public int totalComponents { get { return _m_totalComponents; } }
-        public Stack<IComponent>[] componentPools { get { return _m_componentPools; } }
-        public ContextInfo contextInfo { get { return _m_contextInfo; } }
-        public int count { get { return _m_entities.Count; } }
-        public int reusableEntitiesCount { get { return _m_reusableEntities.Count; } }
-        public int retainedEntitiesCount { get { return _m_retainedEntities.Count; } }
-
         public TEntity CreateEntity()
         {
             TEntity entity;
@@ -163,11 +137,6 @@ namespace Entitas
                 throw new EntitasException("'" + this + "' detected retained entities although all entities got destroyed!",
                     "Did you release all entities? Try calling systems.DeactivateReactiveSystems() before calling context.DestroyAllEntities() to avoid memory leaks.");
             }
-        }
-
-        public bool HasEntity(TEntity _entity)
-        {
-            return _m_entities.Contains(_entity);
         }
 
         public TEntity[] GetEntities()
@@ -231,23 +200,6 @@ namespace Entitas
         public void ResetCreationIndex()
         {
             _m_creationIndex = _m_startCreationIndex;
-        }
-
-        public void ClearComponentPool(int _index)
-        {
-            var pool = _m_componentPools[_index];
-            if (pool != null)
-            {
-                pool.Clear();
-            }
-        }
-
-        public void ClearComponentPools()
-        {
-            for (int i = 0; i < _m_componentPools.Length; i++)
-            {
-                ClearComponentPool(i);
-            }
         }
 
         public void Reset()

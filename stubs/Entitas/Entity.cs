@@ -19,27 +19,11 @@ namespace Entitas
         event EntityComponentReplaced OnComponentReplaced;
         event EntityEvent OnEntityReleased;
         event EntityEvent OnDestroyEntity;
-        int totalComponents { get; }
-        int creationIndex { get; }
         bool isEnabled { get; }
-        Stack<IComponent>[] componentPools { get; }
-        ContextInfo contextInfo { get; }
-        IAERC aerc { get; }
         void Initialize(int _creationIndex, int _totalComponents, Stack<IComponent>[] _componentPools, ContextInfo _contextInfo = null, IAERC _aerc = null);
         void Reactivate(int _creationIndex);
-        void AddComponent(int _index, IComponent _component);
-        void RemoveComponent(int _index);
-        void ReplaceComponent(int _index, IComponent _component);
-        IComponent GetComponent(int _index);
-        IComponent[] GetComponents();
-        int[] GetComponentIndices();
-        bool HasComponent(int _index);
         bool HasComponents(int[] _indices);
         bool HasAnyComponent(int[] _indices);
-        void RemoveAllComponents();
-        Stack<IComponent> GetComponentPool(int _index);
-        IComponent CreateComponent(int _index, Type _type);
-        T CreateComponent<T>(int _index) where T : new();
         void Destroy();
         void InternalDestroy();
         void RemoveAllOnEntityReleasedHandlers();
@@ -60,15 +44,9 @@ namespace Entitas
         Stack<IComponent>[] _m_componentPools;
         ContextInfo _m_contextInfo;
         IAERC _m_aerc;
-        IComponent[] _m_componentsCache;
         int[] _m_componentIndicesCache;
 
-        public int totalComponents { get { return _m_totalComponents; } }
-        public int creationIndex { get { return _m_creationIndex; } }
         public bool isEnabled { get { return _m_isEnabled; } }
-        public Stack<IComponent>[] componentPools { get { return _m_componentPools; } }
-        public ContextInfo contextInfo { get { return _m_contextInfo; } }
-        public IAERC aerc { get { return _m_aerc; } }
         public int retainCount { get { return _m_aerc.retainCount; } }
 
         public void Initialize(int _creationIndex, int _totalComponents, Stack<IComponent>[] _componentPools, ContextInfo _contextInfo = null, IAERC _aerc = null)
@@ -115,7 +93,6 @@ namespace Entitas
                     "You should check if an entity already has the component before adding it or use entity.ReplaceComponent().");
             }
             _m_components[_index] = _component;
-            _m_componentsCache = null;
             _m_componentIndicesCache = null;
             if (OnComponentAdded != null)
             {
@@ -159,7 +136,6 @@ namespace Entitas
             if (_replacement != previous)
             {
                 _m_components[_index] = _replacement;
-                _m_componentsCache = null;
                 if (_replacement != null)
                 {
                     if (OnComponentReplaced != null)
@@ -191,23 +167,6 @@ namespace Entitas
                     "You should check if an entity has the component before getting it.");
             }
             return _m_components[_index];
-        }
-
-        public IComponent[] GetComponents()
-        {
-            if (_m_componentsCache == null)
-            {
-                var list = new List<IComponent>();
-                foreach (var c in _m_components)
-                {
-                    if (c != null)
-                    {
-                        list.Add(c);
-                    }
-                }
-                _m_componentsCache = list.ToArray();
-            }
-            return _m_componentsCache;
         }
 
         public int[] GetComponentIndices()

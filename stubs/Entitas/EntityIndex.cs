@@ -7,8 +7,6 @@ namespace Entitas
     public interface IEntityIndex
     {
         string name { get; }
-        void Activate();
-        void Deactivate();
     }
 
     public abstract class AbstractEntityIndex<TEntity, TKey> : IEntityIndex where TEntity : class, IEntity
@@ -41,13 +39,6 @@ namespace Entitas
         {
             _group.OnEntityAdded += onEntityAdded;
             _group.OnEntityRemoved += onEntityRemoved;
-        }
-
-        public virtual void Deactivate()
-        {
-            _group.OnEntityAdded -= onEntityAdded;
-            _group.OnEntityRemoved -= onEntityRemoved;
-            clear();
         }
 
         protected void indexEntities(IGroup<TEntity> _entities)

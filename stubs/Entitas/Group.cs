@@ -17,21 +17,15 @@ namespace Entitas
     public interface IGroup
     {
         int count { get; }
-        void RemoveAllEventHandlers();
     }
 
     public interface IGroup<TEntity> : IGroup, IEnumerable<TEntity> where TEntity : class, IEntity
     {
         event GroupChanged<TEntity> OnEntityAdded;
         event GroupChanged<TEntity> OnEntityRemoved;
-        event GroupUpdated<TEntity> OnEntityUpdated;
-        IMatcher<TEntity> matcher { get; }
         void HandleEntitySilently(TEntity _entity);
-        void HandleEntity(TEntity _entity, int _index, IComponent _component);
         GroupChanged<TEntity> HandleEntity(TEntity _entity);
         void UpdateEntity(TEntity _entity, int _index, IComponent _previousComponent, IComponent _newComponent);
-        bool ContainsEntity(TEntity _entity);
-        TEntity[] GetEntities();
         List<TEntity> GetEntities(List<TEntity> _buffer);
         TEntity GetSingleEntity();
     }
@@ -53,7 +47,6 @@ namespace Entitas
         }
 
         public int count { get { return _m_entities.Count; } }
-        public IMatcher<TEntity> matcher { get { return _m_matcher; } }
 
         public void HandleEntitySilently(TEntity _entity)
         {
@@ -64,15 +57,6 @@ namespace Entitas
             else
             {
                 removeEntitySilently(_entity);
-            }
-        }
-
-        public void HandleEntity(TEntity _entity, int _index, IComponent _component)
-        {
-            var changed = HandleEntity(_entity);
-            if (changed != null)
-            {
-                changed(this, _entity, _index, _component);
             }
         }
 
@@ -104,13 +88,6 @@ namespace Entitas
             }
         }
 
-        public void RemoveAllEventHandlers()
-        {
-            OnEntityAdded = null;
-            OnEntityRemoved = null;
-            OnEntityUpdated = null;
-        }
-
         bool addEntitySilently(TEntity _entity)
         {
             if (_entity.isEnabled && _m_entities.Add(_entity))
@@ -133,11 +110,6 @@ namespace Entitas
                 return true;
             }
             return false;
-        }
-
-        public bool ContainsEntity(TEntity _entity)
-        {
-            return _m_entities.Contains(_entity);
         }
 
         public TEntity[] GetEntities()
@@ -177,11 +149,6 @@ namespace Entitas
                 }
             }
             return _m_singleEntityCache;
-        }
-
-        public HashSet<TEntity>.Enumerator GetEnumerator()
-        {
-            return _m_entities.GetEnumerator();
         }
 
         IEnumerator<TEntity> IEnumerable<TEntity>.GetEnumerator()

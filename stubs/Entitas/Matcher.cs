@@ -1,4 +1,4 @@
-// Stand-in for Entitas' matchers (the library is not rebuilt; see README): all-of, any-of and none-of component indices.
+// Stand-in for Entitas' matchers (the library is not rebuilt; see README): all-of and any-of component indices.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,9 +13,6 @@ namespace Entitas
 
     public interface ICompoundMatcher<TEntity> : IMatcher<TEntity> where TEntity : class, IEntity
     {
-        int[] allOfIndices { get; }
-        int[] anyOfIndices { get; }
-        int[] noneOfIndices { get; }
     }
 
     public interface INoneOfMatcher<TEntity> : ICompoundMatcher<TEntity> where TEntity : class, IEntity
@@ -24,14 +21,10 @@ namespace Entitas
 
     public interface IAnyOfMatcher<TEntity> : INoneOfMatcher<TEntity> where TEntity : class, IEntity
     {
-        INoneOfMatcher<TEntity> NoneOf(params int[] _indices);
-        INoneOfMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] _matchers);
     }
 
     public interface IAllOfMatcher<TEntity> : IAnyOfMatcher<TEntity> where TEntity : class, IEntity
     {
-        IAnyOfMatcher<TEntity> AnyOf(params int[] _indices);
-        IAnyOfMatcher<TEntity> AnyOf(params IMatcher<TEntity>[] _matchers);
     }
 
     public class Matcher<TEntity> : IAllOfMatcher<TEntity> where TEntity : class, IEntity
@@ -39,7 +32,6 @@ namespace Entitas
         int[] _m_indices;
         int[] _m_allOfIndices;
         int[] _m_anyOfIndices;
-        int[] _m_noneOfIndices;
         string _m_toStringCache;
 
         public string[] componentNames { get; set; }
@@ -54,15 +46,11 @@ namespace Entitas
             {
                 if (_m_indices == null)
                 {
-                    _m_indices = (_m_allOfIndices ?? new int[0]).Concat(_m_anyOfIndices ?? new int[0]).Concat(_m_noneOfIndices ?? new int[0]).Distinct().OrderBy(i => i).ToArray();
+                    _m_indices = (_m_allOfIndices ?? new int[0]).Concat(_m_anyOfIndices ?? new int[0]).Distinct().OrderBy(i => i).ToArray();
                 }
                 return _m_indices;
             }
         }
-
-        public int[] allOfIndices { get { return _m_allOfIndices; } }
-        public int[] anyOfIndices { get { return _m_anyOfIndices; } }
-        public int[] noneOfIndices { get { return _m_noneOfIndices; } }
 
         public static IAllOfMatcher<TEntity> AllOf(params int[] _indices)
         {
@@ -92,43 +80,10 @@ namespace Entitas
             return matcher;
         }
 
-        IAnyOfMatcher<TEntity> IAllOfMatcher<TEntity>.AnyOf(params int[] _indices)
-        {
-            _m_anyOfIndices = distinct(_indices);
-            changed();
-            return this;
-        }
-
-        IAnyOfMatcher<TEntity> IAllOfMatcher<TEntity>.AnyOf(params IMatcher<TEntity>[] _matchers)
-        {
-            componentNames = componentNames ?? namesOf(_matchers);
-            return ((IAllOfMatcher<TEntity>)this).AnyOf(mergeIndices(_matchers));
-        }
-
-        public INoneOfMatcher<TEntity> NoneOf(params int[] _indices)
-        {
-            _m_noneOfIndices = distinct(_indices);
-            changed();
-            return this;
-        }
-
-        public INoneOfMatcher<TEntity> NoneOf(params IMatcher<TEntity>[] _matchers)
-        {
-            componentNames = componentNames ?? namesOf(_matchers);
-            return NoneOf(mergeIndices(_matchers));
-        }
-
         public bool Matches(TEntity _entity)
         {
             return (_m_allOfIndices == null || _entity.HasComponents(_m_allOfIndices))
-                && (_m_anyOfIndices == null || _entity.HasAnyComponent(_m_anyOfIndices))
-                && (_m_noneOfIndices == null || !_entity.HasAnyComponent(_m_noneOfIndices));
-        }
-
-        void changed()
-        {
-            _m_indices = null;
-            _m_toStringCache = null;
+                && (_m_anyOfIndices == null || _entity.HasAnyComponent(_m_anyOfIndices));
         }
 
         static int[] distinct(int[] _indices)
@@ -170,7 +125,7 @@ namespace Entitas
             {
                 return false;
             }
-            return same(_m_allOfIndices, other._m_allOfIndices) && same(_m_anyOfIndices, other._m_anyOfIndices) && same(_m_noneOfIndices, other._m_noneOfIndices);
+            return same(_m_allOfIndices, other._m_allOfIndices) && same(_m_anyOfIndices, other._m_anyOfIndices);
         }
 
         static bool same(int[] _a, int[] _b)
@@ -182,8 +137,7 @@ namespace Entitas
         {
             int hash = GetType().GetHashCode();
             hash = mix(hash, _m_allOfIndices, 1);
-            hash = mix(hash, _m_anyOfIndices, 2);
-            return mix(hash, _m_noneOfIndices, 3);
+            return mix(hash, _m_anyOfIndices, 2);
         }
 
         static int mix(int _hash, int[] _indices, int _salt)
@@ -207,7 +161,6 @@ namespace Entitas
                 var parts = new List<string>();
                 append(parts, "AllOf", _m_allOfIndices);
                 append(parts, "AnyOf", _m_anyOfIndices);
-                append(parts, "NoneOf", _m_noneOfIndices);
                 _m_toStringCache = string.Join(".", parts);
             }
             return _m_toStringCache;

@@ -29,9 +29,7 @@ namespace Entitas
 
     public interface IReactiveSystem : IExecuteSystem
     {
-        void Activate();
         void Deactivate();
-        void Clear();
     }
 
     public abstract class ReactiveSystem<TEntity> : IReactiveSystem where TEntity : class, IEntity
@@ -54,19 +52,9 @@ namespace Entitas
         protected abstract bool Filter(TEntity _entity);
         protected abstract void Execute(List<TEntity> _entities);
 
-        public void Activate()
-        {
-            _m_collector.Activate();
-        }
-
         public void Deactivate()
         {
             _m_collector.Deactivate();
-        }
-
-        public void Clear()
-        {
-            _m_collector.ClearCollectedEntities();
         }
 
         public void Execute()
@@ -172,23 +160,6 @@ namespace Entitas
             }
         }
 
-        public void ActivateReactiveSystems()
-        {
-            foreach (var system in _executeSystems)
-            {
-                var reactive = system as IReactiveSystem;
-                if (reactive != null)
-                {
-                    reactive.Activate();
-                }
-                var nested = system as Systems;
-                if (nested != null)
-                {
-                    nested.ActivateReactiveSystems();
-                }
-            }
-        }
-
         public void DeactivateReactiveSystems()
         {
             foreach (var system in _executeSystems)
@@ -202,23 +173,6 @@ namespace Entitas
                 if (nested != null)
                 {
                     nested.DeactivateReactiveSystems();
-                }
-            }
-        }
-
-        public void ClearReactiveSystems()
-        {
-            foreach (var system in _executeSystems)
-            {
-                var reactive = system as IReactiveSystem;
-                if (reactive != null)
-                {
-                    reactive.Clear();
-                }
-                var nested = system as Systems;
-                if (nested != null)
-                {
-                    nested.ClearReactiveSystems();
                 }
             }
         }

@@ -5,7 +5,6 @@ namespace Spine
 {
     public class TrackEntry
     {
-        public int TrackIndex { get; internal set; }
         public string Animation { get; internal set; }
         public bool Loop { get; set; }
         public float TrackTime { get; set; }
@@ -23,7 +22,7 @@ namespace Spine
         public TrackEntry SetAnimation(int _trackIndex, string _animationName, bool _loop)
         {
             // No skeleton data is loaded, so an animation has no length: a one-shot is complete after one update.
-            TrackEntry entry = new TrackEntry { TrackIndex = _trackIndex, Animation = _animationName, Loop = _loop };
+            TrackEntry entry = new TrackEntry { Animation = _animationName, Loop = _loop };
             while (_m_tracks.Count <= _trackIndex)
             {
                 _m_tracks.Add(null);
@@ -35,11 +34,6 @@ namespace Spine
         public TrackEntry GetCurrent(int _trackIndex)
         {
             return _trackIndex < _m_tracks.Count ? _m_tracks[_trackIndex] : null;
-        }
-
-        public void ClearTracks()
-        {
-            _m_tracks.Clear();
         }
 
         public void Update(float _delta)

@@ -62,7 +62,6 @@ namespace Spine.Unity
     public class BoneFollowerGraphic : MonoBehaviour
     {
         public SkeletonGraphic skeletonGraphic;
-        public string boneName;
 
         public SkeletonGraphic SkeletonGraphic
         {

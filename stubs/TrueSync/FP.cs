@@ -13,11 +13,7 @@ namespace TrueSync
 
         public static readonly FP Zero = new FP(0L);
         public static readonly FP One = new FP(ONE);
-        public static readonly FP Half = new FP(ONE >> 1);
         public static readonly FP MaxValue = new FP(long.MaxValue);
-        public static readonly FP MinValue = new FP(long.MinValue);
-        public static readonly FP Epsilon = new FP(1L);
-        public static readonly FP Pi = new FP(13493037705L);
         private static readonly FP Ln2 = new FP(2977044472L);
 
         private FP(long _raw)
@@ -29,9 +25,6 @@ namespace TrueSync
         public static FP FromRaw(long _raw) { return new FP(_raw); }
 
         public float AsFloat() { return (float)this; }
-        public double AsDouble() { return (double)this; }
-        public int AsInt() { return (int)this; }
-        public long AsLong() { return (long)this; }
 
         public static FP operator +(FP _a, FP _b) { return new FP(_a._serializedValue + _b._serializedValue); }
         public static FP operator -(FP _a, FP _b) { return new FP(_a._serializedValue - _b._serializedValue); }

@@ -7,7 +7,6 @@ namespace TrueSync
         public static FP Min(FP _a, FP _b) { return _a < _b ? _a : _b; }
         public static FP Max(FP _a, FP _b) { return _a > _b ? _a : _b; }
         public static FP Clamp(FP _v, FP _min, FP _max) { return _v < _min ? _min : (_v > _max ? _max : _v); }
-        public static FP Sqrt(FP _v) { return FP.Sqrt(_v); }
         public static FP Pow(FP _b, FP _e) { return FP.Pow(_b, _e); }
     }
 }

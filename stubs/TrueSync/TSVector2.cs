@@ -19,7 +19,6 @@ namespace TrueSync
 
         public FP sqrMagnitude { get { return x * x + y * y; } }
         public FP magnitude { get { return FP.Sqrt(sqrMagnitude); } }
-        public TSVector2 normalized { get { return Normalize(this); } }
 
         public static FP Distance(TSVector2 _a, TSVector2 _b) { return (_a - _b).magnitude; }
 

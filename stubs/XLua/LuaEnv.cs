@@ -104,16 +104,6 @@ return fid";
             _m_lua.DoString("collectgarbage('step')");
         }
 
-        public void GC()
-        {
-            _m_lua.DoString("collectgarbage('step')");
-        }
-
-        public void FullGc()
-        {
-            _m_lua.DoString("collectgarbage('collect')");
-        }
-
         public void Dispose()
         {
             if (_m_lua == null)

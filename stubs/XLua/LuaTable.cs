@@ -31,11 +31,6 @@ namespace XLua
             table[_m_env.toLua(_key)] = _m_env.toLua(_value);
         }
 
-        public bool ContainsKey<TKey>(TKey _key)
-        {
-            return table[_m_env.toLua(_key)] != null;
-        }
-
         public void SetMetaTable(LuaTable _meta)
         {
             _m_env.callGlobal("setmetatable", table, _meta == null ? null : _meta.table);

@@ -21,8 +21,6 @@ namespace GameFramework
             }
         }
 
-        public int Length { get { return _m_value.Length; } }
-
         public static zstring_block Block()
         {
             zstring_block block = _g_freeBlocks.Count > 0 ? _g_freeBlocks.Pop() : new zstring_block();
