@@ -58,7 +58,6 @@ namespace Servers
         public readonly List<string> requests = new List<string>();
         public readonly List<string> trackedEvents = new List<string>();
         public readonly List<string> appsFlyerEvents = new List<string>();
-        public bool isExitRequested;
         // Where the device's accounts are kept (the host sets it, with keepIn): a line an account, uid, orgfrom and its binds.
         public string saveFile;
 
@@ -272,7 +271,6 @@ namespace Servers
                         return 0;
                     }
                 case 110:
-                    isExitRequested = true;
                     return 0;
                 case 111:
                     _res["isHave"] = 0;

@@ -90,7 +90,6 @@ namespace Servers
                 return this;
             }
 
-            public Pack putByte(byte _v) { _m_ms.WriteByte(_v); return this; }
             public Pack putBool(bool _v) { _m_ms.WriteByte((byte)(_v ? 1 : 0)); return this; }
             public Pack putInt(int _v) { return put(4, b => BinaryPrimitives.WriteInt32BigEndian(b, _v)); }
             public Pack putLong(long _v) { return put(8, b => BinaryPrimitives.WriteInt64BigEndian(b, _v)); }

@@ -70,16 +70,6 @@ namespace Servers
         /// </summary>
         public readonly List<string> requests = new List<string>();
 
-        public int port
-        {
-            get { return _m_port; }
-        }
-
-        public bool isRunning
-        {
-            get { return null != _m_listener; }
-        }
-
         public string baseUrl
         {
             get { return "http://127.0.0.1:" + _m_port; }

@@ -30,15 +30,6 @@ namespace Servers
             _m_listener.BeginGetContext(_onRequest, _m_listener);
         }
 
-        public void Stop()
-        {
-            if (null != _m_listener)
-            {
-                _m_listener.Close();
-                _m_listener = null;
-            }
-        }
-
         private static void _onRequest(IAsyncResult _result)
         {
             HttpListener listener = (HttpListener)_result.AsyncState;
