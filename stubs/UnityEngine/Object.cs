@@ -13,8 +13,6 @@ namespace UnityEngine
         internal bool _m_destroyPending;
         internal bool _m_dontDestroy;
 
-        public HideFlags hideFlags { get; set; }
-
         public virtual string name
         {
             get { return _m_name; }
@@ -73,31 +71,6 @@ namespace UnityEngine
             return o;
         }
 
-        public static Object Instantiate(Object _original)
-        {
-            return Cloner.instantiate(_original, null, false, null, null);
-        }
-
-        public static Object Instantiate(Object _original, Transform _parent)
-        {
-            return Cloner.instantiate(_original, _parent, false, null, null);
-        }
-
-        public static Object Instantiate(Object _original, Transform _parent, bool _worldPositionStays)
-        {
-            return Cloner.instantiate(_original, _parent, _worldPositionStays, null, null);
-        }
-
-        public static Object Instantiate(Object _original, Vector3 _position, Quaternion _rotation)
-        {
-            return Cloner.instantiate(_original, null, false, _position, _rotation);
-        }
-
-        public static Object Instantiate(Object _original, Vector3 _position, Quaternion _rotation, Transform _parent)
-        {
-            return Cloner.instantiate(_original, _parent, true, _position, _rotation);
-        }
-
         public static T Instantiate<T>(T _original) where T : Object
         {
             return (T)Cloner.instantiate(_original, null, false, null, null);
@@ -108,19 +81,9 @@ namespace UnityEngine
             return (T)Cloner.instantiate(_original, _parent, false, null, null);
         }
 
-        public static T Instantiate<T>(T _original, Transform _parent, bool _worldPositionStays) where T : Object
-        {
-            return (T)Cloner.instantiate(_original, _parent, _worldPositionStays, null, null);
-        }
-
         public static T Instantiate<T>(T _original, Vector3 _position, Quaternion _rotation) where T : Object
         {
             return (T)Cloner.instantiate(_original, null, false, _position, _rotation);
-        }
-
-        public static T Instantiate<T>(T _original, Vector3 _position, Quaternion _rotation, Transform _parent) where T : Object
-        {
-            return (T)Cloner.instantiate(_original, _parent, true, _position, _rotation);
         }
 
         public static void Destroy(Object _obj)
@@ -128,17 +91,7 @@ namespace UnityEngine
             Engine.destroy(_obj, 0f);
         }
 
-        public static void Destroy(Object _obj, float _t)
-        {
-            Engine.destroy(_obj, _t);
-        }
-
         public static void DestroyImmediate(Object _obj)
-        {
-            Engine.destroyNow(_obj);
-        }
-
-        public static void DestroyImmediate(Object _obj, bool _allowDestroyingAssets)
         {
             Engine.destroyNow(_obj);
         }
@@ -169,17 +122,5 @@ namespace UnityEngine
             foreach (Object o in Engine.liveObjects(typeof(T), false)) l.Add((T)o);
             return l.ToArray();
         }
-
-        public static Object[] FindObjectsOfType(Type _type)
-        {
-            return new List<Object>(Engine.liveObjects(_type, false)).ToArray();
-        }
-    }
-
-    [Flags]
-    public enum HideFlags
-    {
-        None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
-        DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
     }
 }

@@ -6,8 +6,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static ILogger unityLogger { get; } = new Logger(new ConsoleLogHandler());
-        public static bool isDebugBuild { get { return true; } }
-        public static bool developerConsoleVisible { get; set; }
 
         internal static string oneLine(object _message)
         {
@@ -18,42 +16,13 @@ namespace UnityEngine
         }
 
         public static void Log(object _message) { unityLogger.Log(LogType.Log, _message); }
-        public static void Log(object _message, Object _context) { unityLogger.Log(LogType.Log, _message, _context); }
         public static void LogFormat(string _format, params object[] _args) { unityLogger.LogFormat(LogType.Log, _format, _args); }
-        public static void LogFormat(Object _context, string _format, params object[] _args) { unityLogger.LogFormat(LogType.Log, _context, _format, _args); }
         public static void LogWarning(object _message) { unityLogger.Log(LogType.Warning, _message); }
-        public static void LogWarning(object _message, Object _context) { unityLogger.Log(LogType.Warning, _message, _context); }
         public static void LogWarningFormat(string _format, params object[] _args) { unityLogger.LogFormat(LogType.Warning, _format, _args); }
-        public static void LogWarningFormat(Object _context, string _format, params object[] _args) { unityLogger.LogFormat(LogType.Warning, _context, _format, _args); }
         public static void LogError(object _message) { unityLogger.Log(LogType.Error, _message); }
-        public static void LogError(object _message, Object _context) { unityLogger.Log(LogType.Error, _message, _context); }
         public static void LogErrorFormat(string _format, params object[] _args) { unityLogger.LogFormat(LogType.Error, _format, _args); }
-        public static void LogErrorFormat(Object _context, string _format, params object[] _args) { unityLogger.LogFormat(LogType.Error, _context, _format, _args); }
         public static void LogException(Exception _exception) { unityLogger.LogException(_exception, null); }
         public static void LogException(Exception _exception, Object _context) { unityLogger.LogException(_exception, _context); }
-
-        public static void LogAssertion(object _message) { unityLogger.Log(LogType.Assert, _message); }
-
-        public static void Assert(bool _condition)
-        {
-            if (!_condition) unityLogger.Log(LogType.Assert, "Assertion failed");
-        }
-
-        public static void Assert(bool _condition, object _message)
-        {
-            if (!_condition) unityLogger.Log(LogType.Assert, _message);
-        }
-
-        public static void Break()
-        {
-        }
-
-        public static void DrawLine(Vector3 _start, Vector3 _end) { }
-        public static void DrawLine(Vector3 _start, Vector3 _end, Color _color) { }
-        public static void DrawLine(Vector3 _start, Vector3 _end, Color _color, float _duration) { }
-        public static void DrawRay(Vector3 _start, Vector3 _dir) { }
-        public static void DrawRay(Vector3 _start, Vector3 _dir, Color _color) { }
-        public static void DrawRay(Vector3 _start, Vector3 _dir, Color _color, float _duration) { }
     }
 
     public enum LogType
@@ -69,16 +38,9 @@ namespace UnityEngine
 
     public interface ILogger : ILogHandler
     {
-        ILogHandler logHandler { get; set; }
-        bool logEnabled { get; set; }
-        LogType filterLogType { get; set; }
         void Log(LogType _logType, object _message);
-        void Log(LogType _logType, object _message, Object _context);
-        void Log(object _message);
         void LogFormat(LogType _logType, string _format, params object[] _args);
         void LogError(string _tag, object _message);
-        void LogWarning(string _tag, object _message);
-        void LogException(Exception _exception);
     }
 
     internal sealed class ConsoleLogHandler : ILogHandler
@@ -126,14 +88,6 @@ namespace UnityEngine
             if (IsLogTypeAllowed(_logType)) logHandler.LogFormat(_logType, null, "{0}", Debug.oneLine(_message));
         }
 
-        public void Log(LogType _logType, object _message, Object _context)
-        {
-            if (IsLogTypeAllowed(_logType)) logHandler.LogFormat(_logType, _context, "{0}", Debug.oneLine(_message));
-        }
-
-        public void Log(object _message) { Log(LogType.Log, _message); }
-        public void Log(string _tag, object _message) { Log(LogType.Log, _tag + ": " + Debug.oneLine(_message)); }
-        public void LogWarning(string _tag, object _message) { Log(LogType.Warning, _tag + ": " + Debug.oneLine(_message)); }
         public void LogError(string _tag, object _message) { Log(LogType.Error, _tag + ": " + Debug.oneLine(_message)); }
 
         public void LogFormat(LogType _logType, string _format, params object[] _args)
@@ -145,8 +99,6 @@ namespace UnityEngine
         {
             if (IsLogTypeAllowed(_logType)) logHandler.LogFormat(_logType, _context, _format, _args);
         }
-
-        public void LogException(Exception _exception) { LogException(_exception, null); }
 
         public void LogException(Exception _exception, Object _context)
         {

@@ -40,19 +40,8 @@ namespace UnityEngine
             get { return _m_transform; }
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public int layer { get; set; }
         public string tag { get; set; } = "Untagged";
-        public bool isStatic { get; set; }
-
-        public SceneManagement.Scene scene
-        {
-            get { return SceneManagement.SceneManager.GetActiveScene(); }
-        }
 
         public bool activeSelf
         {
@@ -72,22 +61,11 @@ namespace UnityEngine
             }
         }
 
-        public bool active
-        {
-            get { return activeInHierarchy; }
-            set { SetActive(value); }
-        }
-
         public void SetActive(bool _value)
         {
             if (_m_activeSelf == _value) return;
             _m_activeSelf = _value;
             Engine.refresh(this);
-        }
-
-        public bool CompareTag(string _tag)
-        {
-            return tag == _tag;
         }
 
         public T AddComponent<T>() where T : Component
@@ -115,46 +93,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string _type)
-        {
-            foreach (Component c in _m_components)
-            {
-                if (c.GetType().Name == _type && !c._m_destroyed) return c;
-            }
-            return null;
-        }
-
-        public bool TryGetComponent<T>(out T _component)
-        {
-            _component = GetComponent<T>();
-            return _component != null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> l = new List<T>();
-            GetComponents(l);
-            return l.ToArray();
-        }
-
-        public Component[] GetComponents(Type _type)
-        {
-            List<Component> l = new List<Component>();
-            collect(this, _type, l);
-            if (l.Count == 0 && _m_isBlank)
-            {
-                Component c = Blank.addFor(this, _type);
-                if (c != null) l.Add(c);
-            }
-            return l.ToArray();
-        }
-
-        public void GetComponents<T>(List<T> _results)
-        {
-            _results.Clear();
-            foreach (Component c in GetComponents(typeof(T))) _results.Add((T)(object)c);
-        }
-
         static void collect(GameObject _go, Type _type, List<Component> _into)
         {
             foreach (Component c in _go._m_components)
@@ -166,16 +104,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             return (T)(object)GetComponentInChildren(typeof(T), false);
-        }
-
-        public T GetComponentInChildren<T>(bool _includeInactive)
-        {
-            return (T)(object)GetComponentInChildren(typeof(T), _includeInactive);
-        }
-
-        public Component GetComponentInChildren(Type _type)
-        {
-            return GetComponentInChildren(_type, false);
         }
 
         public Component GetComponentInChildren(Type _type, bool _includeInactive)
@@ -197,17 +125,6 @@ namespace UnityEngine
             return r;
         }
 
-        public void GetComponentsInChildren<T>(List<T> _results)
-        {
-            GetComponentsInChildren(false, _results);
-        }
-
-        public void GetComponentsInChildren<T>(bool _includeInactive, List<T> _results)
-        {
-            _results.Clear();
-            _results.AddRange(GetComponentsInChildren<T>(_includeInactive));
-        }
-
         public Component[] GetComponentsInChildren(Type _type, bool _includeInactive = false)
         {
             List<Component> l = new List<Component>();
@@ -227,55 +144,6 @@ namespace UnityEngine
             foreach (Transform c in _t._m_children.ToArray()) walkDown(c, _type, _inactive, _into);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            return (T)(object)GetComponentInParent(typeof(T));
-        }
-
-        public T GetComponentInParent<T>(bool _includeInactive)
-        {
-            return (T)(object)GetComponentInParent(typeof(T));
-        }
-
-        public Component GetComponentInParent(Type _type)
-        {
-            Component[] all = GetComponentsInParent(_type, true);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public T[] GetComponentsInParent<T>()
-        {
-            return GetComponentsInParent<T>(false);
-        }
-
-        public T[] GetComponentsInParent<T>(bool _includeInactive)
-        {
-            Component[] all = GetComponentsInParent(typeof(T), _includeInactive);
-            T[] r = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) r[i] = (T)(object)all[i];
-            return r;
-        }
-
-        public Component[] GetComponentsInParent(Type _type, bool _includeInactive = false)
-        {
-            List<Component> l = new List<Component>();
-            for (Transform t = _m_transform; t != null; t = t._m_parent)
-            {
-                if (_includeInactive || t._m_go.activeInHierarchy || t._m_go._m_isAsset) collect(t._m_go, _type, l);
-            }
-            if (l.Count == 0 && _m_isBlank)
-            {
-                Component c = Blank.addFor(this, _type);
-                if (c != null) l.Add(c);
-            }
-            return l.ToArray();
-        }
-
-        public void SendMessage(string _methodName)
-        {
-            SendMessage(_methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
         public void SendMessage(string _methodName, object _value)
         {
             SendMessage(_methodName, _value, SendMessageOptions.RequireReceiver);
@@ -287,17 +155,6 @@ namespace UnityEngine
             {
                 if (c is MonoBehaviour mb) Engine.callByName(mb, _methodName, _value);
             }
-        }
-
-        public void BroadcastMessage(string _methodName, object _value = null, SendMessageOptions _options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(_methodName, _value, _options);
-            foreach (Transform c in _m_transform._m_children.ToArray()) c._m_go.BroadcastMessage(_methodName, _value, _options);
-        }
-
-        public void SendMessageUpwards(string _methodName, object _value = null, SendMessageOptions _options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = _m_transform; t != null; t = t._m_parent) t._m_go.SendMessage(_methodName, _value, _options);
         }
 
         public static GameObject Find(string _name)
@@ -329,17 +186,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public static GameObject FindWithTag(string _tag)
-        {
-            return FindGameObjectWithTag(_tag);
-        }
-
-        public static GameObject FindGameObjectWithTag(string _tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(_tag);
-            return all.Length > 0 ? all[0] : null;
         }
 
         public static GameObject[] FindGameObjectsWithTag(string _tag)

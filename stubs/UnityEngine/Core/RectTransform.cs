@@ -14,11 +14,6 @@ namespace UnityEngine
             Vertical = 1
         }
 
-        public enum Edge
-        {
-            Left = 0, Right = 1, Top = 2, Bottom = 3
-        }
-
         Rect parentRect
         {
             get
@@ -56,12 +51,6 @@ namespace UnityEngine
             set { _m_pivot = value; }
         }
 
-        public Vector2 sizeDelta
-        {
-            get { return _m_sizeDelta; }
-            set { _m_sizeDelta = value; }
-        }
-
         public Vector2 anchoredPosition
         {
             get { return (Vector2)_m_localPosition - anchorRef; }
@@ -70,12 +59,6 @@ namespace UnityEngine
                 Vector2 p = anchorRef + value;
                 localPosition = new Vector3(p.x, p.y, _m_localPosition.z);
             }
-        }
-
-        public Vector3 anchoredPosition3D
-        {
-            get { Vector2 a = anchoredPosition; return new Vector3(a.x, a.y, _m_localPosition.z); }
-            set { anchoredPosition = value; _m_localPosition.z = value.z; }
         }
 
         public Rect rect
@@ -87,52 +70,12 @@ namespace UnityEngine
             }
         }
 
-        public Vector2 offsetMin
-        {
-            get { return anchoredPosition - Vector2.Scale(_m_sizeDelta, _m_pivot); }
-            set
-            {
-                Vector2 d = value - offsetMin;
-                _m_sizeDelta -= d;
-                anchoredPosition += Vector2.Scale(d, Vector2.one - _m_pivot);
-            }
-        }
-
-        public Vector2 offsetMax
-        {
-            get { return anchoredPosition + Vector2.Scale(_m_sizeDelta, Vector2.one - _m_pivot); }
-            set
-            {
-                Vector2 d = value - offsetMax;
-                _m_sizeDelta += d;
-                anchoredPosition += Vector2.Scale(d, _m_pivot);
-            }
-        }
-
         public void SetSizeWithCurrentAnchors(Axis _axis, float _size)
         {
             int i = (int)_axis;
             Vector2 sd = _m_sizeDelta;
             sd[i] = _size - parentRect.size[i] * (_m_anchorMax[i] - _m_anchorMin[i]);
             _m_sizeDelta = sd;
-        }
-
-        public void SetInsetAndSizeFromParentEdge(Edge _edge, float _inset, float _size)
-        {
-            int axis = (_edge == Edge.Top || _edge == Edge.Bottom) ? 1 : 0;
-            bool end = _edge == Edge.Top || _edge == Edge.Right;
-            float a = end ? 1f : 0f;
-            Vector2 min = _m_anchorMin, max = _m_anchorMax;
-            min[axis] = a;
-            max[axis] = a;
-            _m_anchorMin = min;
-            _m_anchorMax = max;
-            Vector2 sd = _m_sizeDelta;
-            sd[axis] = _size;
-            _m_sizeDelta = sd;
-            Vector2 ap = anchoredPosition;
-            ap[axis] = end ? -_inset - _size * (1f - _m_pivot[axis]) : _inset + _size * _m_pivot[axis];
-            anchoredPosition = ap;
         }
 
         public void GetLocalCorners(Vector3[] _corners)
@@ -148,10 +91,6 @@ namespace UnityEngine
         {
             GetLocalCorners(_corners);
             for (int i = 0; i < 4; i++) _corners[i] = TransformPoint(_corners[i]);
-        }
-
-        public void ForceUpdateRectTransforms()
-        {
         }
     }
 }

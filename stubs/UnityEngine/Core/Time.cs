@@ -12,10 +12,6 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get; private set; }
         public static float timeSinceLevelLoad { get; private set; }
         public static int frameCount { get; private set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime { get { return time; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
 
         public static float timeScale
         {
@@ -32,11 +28,6 @@ namespace UnityEngine
             realtimeSinceStartup += _dt;
             time += deltaTime;
             timeSinceLevelLoad += deltaTime;
-        }
-
-        internal static void levelLoaded()
-        {
-            timeSinceLevelLoad = 0f;
         }
 
         internal static void reset()

@@ -12,8 +12,6 @@ namespace UnityEngine
         internal Quaternion _m_localRotation = Quaternion.identity;
         internal Vector3 _m_localScale = Vector3.one;
 
-        public bool hasChanged { get; set; }
-
         public Transform parent
         {
             get { return _m_parent; }
@@ -69,7 +67,6 @@ namespace UnityEngine
                 Vector3 ps = _m_parent != null ? _m_parent.lossyScale : Vector3.one;
                 _m_localScale = new Vector3(div(scale.x, ps.x), div(scale.y, ps.y), div(scale.z, ps.z));
             }
-            hasChanged = true;
             if (_refresh) Engine.refresh(_m_go);
         }
 
@@ -102,11 +99,6 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform FindChild(string _path)
-        {
-            return Find(_path);
-        }
-
         internal Transform findNoCreate(string _path)
         {
             if (_path == null) return null;
@@ -127,15 +119,6 @@ namespace UnityEngine
                 t = found;
             }
             return t;
-        }
-
-        public bool IsChildOf(Transform _parent)
-        {
-            for (Transform t = this; t != null; t = t._m_parent)
-            {
-                if (t == _parent) return true;
-            }
-            return false;
         }
 
         public int GetSiblingIndex()
@@ -161,11 +144,6 @@ namespace UnityEngine
             SetSiblingIndex(int.MaxValue);
         }
 
-        public void DetachChildren()
-        {
-            foreach (Transform c in _m_children.ToArray()) c.SetParent(null, true);
-        }
-
         public IEnumerator GetEnumerator()
         {
             return _m_children.ToArray().GetEnumerator();
@@ -174,19 +152,19 @@ namespace UnityEngine
         public Vector3 localPosition
         {
             get { return _m_localPosition; }
-            set { _m_localPosition = value; hasChanged = true; }
+            set { _m_localPosition = value; }
         }
 
         public Quaternion localRotation
         {
             get { return _m_localRotation; }
-            set { _m_localRotation = value; hasChanged = true; }
+            set { _m_localRotation = value; }
         }
 
         public Vector3 localScale
         {
             get { return _m_localScale; }
-            set { _m_localScale = value; hasChanged = true; }
+            set { _m_localScale = value; }
         }
 
         public Vector3 localEulerAngles
@@ -218,12 +196,6 @@ namespace UnityEngine
             get { return _m_parent != null ? Vector3.Scale(_m_parent.lossyScale, _m_localScale) : _m_localScale; }
         }
 
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-            set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        }
-
         public Vector3 up
         {
             get { return rotation * Vector3.up; }
@@ -241,106 +213,11 @@ namespace UnityEngine
             return position + rotation * Vector3.Scale(lossyScale, _p);
         }
 
-        public Vector3 TransformPoint(float _x, float _y, float _z)
-        {
-            return TransformPoint(new Vector3(_x, _y, _z));
-        }
-
         public Vector3 InverseTransformPoint(Vector3 _p)
         {
             Vector3 s = lossyScale;
             Vector3 v = Quaternion.Inverse(rotation) * (_p - position);
             return new Vector3(div(v.x, s.x), div(v.y, s.y), div(v.z, s.z));
         }
-
-        public Vector3 TransformDirection(Vector3 _d)
-        {
-            return rotation * _d;
-        }
-
-        public Vector3 InverseTransformDirection(Vector3 _d)
-        {
-            return Quaternion.Inverse(rotation) * _d;
-        }
-
-        public Vector3 TransformVector(Vector3 _v)
-        {
-            return rotation * Vector3.Scale(lossyScale, _v);
-        }
-
-        public Vector3 InverseTransformVector(Vector3 _v)
-        {
-            Vector3 s = lossyScale;
-            Vector3 v = Quaternion.Inverse(rotation) * _v;
-            return new Vector3(div(v.x, s.x), div(v.y, s.y), div(v.z, s.z));
-        }
-
-        public void Translate(Vector3 _t)
-        {
-            Translate(_t, Space.Self);
-        }
-
-        public void Translate(Vector3 _t, Space _space)
-        {
-            position += _space == Space.Self ? TransformDirection(_t) : _t;
-        }
-
-        public void Translate(float _x, float _y, float _z, Space _space = Space.Self)
-        {
-            Translate(new Vector3(_x, _y, _z), _space);
-        }
-
-        public void Translate(Vector3 _t, Transform _relativeTo)
-        {
-            position += _relativeTo != null ? _relativeTo.TransformDirection(_t) : _t;
-        }
-
-        public void Rotate(Vector3 _euler, Space _space = Space.Self)
-        {
-            Quaternion q = Quaternion.Euler(_euler);
-            if (_space == Space.Self) localRotation = _m_localRotation * q;
-            else rotation = q * rotation;
-        }
-
-        public void Rotate(float _x, float _y, float _z, Space _space = Space.Self)
-        {
-            Rotate(new Vector3(_x, _y, _z), _space);
-        }
-
-        public void Rotate(Vector3 _axis, float _angle, Space _space = Space.Self)
-        {
-            Quaternion q = Quaternion.AngleAxis(_angle, _axis);
-            if (_space == Space.Self) localRotation = _m_localRotation * q;
-            else rotation = q * rotation;
-        }
-
-        public void RotateAround(Vector3 _point, Vector3 _axis, float _angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(_angle, _axis);
-            position = _point + q * (position - _point);
-            rotation = q * rotation;
-        }
-
-        public void LookAt(Transform _target)
-        {
-            LookAt(_target.position, Vector3.up);
-        }
-
-        public void LookAt(Vector3 _worldPosition)
-        {
-            LookAt(_worldPosition, Vector3.up);
-        }
-
-        public void LookAt(Vector3 _worldPosition, Vector3 _worldUp)
-        {
-            Vector3 d = _worldPosition - position;
-            if (d.sqrMagnitude > 0f) rotation = Quaternion.LookRotation(d, _worldUp);
-        }
-    }
-
-    public enum Space
-    {
-        World = 0,
-        Self = 1
     }
 }

@@ -35,10 +35,6 @@ namespace UnityEngine
     {
     }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -58,77 +54,15 @@ namespace UnityEngine
         }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float _m_until = -1f;
-
-        public WaitForSecondsRealtime(float _time)
-        {
-            waitTime = _time;
-        }
-
-        public float waitTime { get; set; }
-
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (_m_until < 0f) _m_until = Time.realtimeSinceStartup + waitTime;
-                if (Time.realtimeSinceStartup < _m_until) return true;
-                _m_until = -1f;
-                return false;
-            }
-        }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> _m_predicate;
-
-        public WaitUntil(Func<bool> _predicate)
-        {
-            _m_predicate = _predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return !_m_predicate(); }
-        }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> _m_predicate;
-
-        public WaitWhile(Func<bool> _predicate)
-        {
-            _m_predicate = _predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return _m_predicate(); }
-        }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal volatile bool _m_isDone;
-        internal float _m_progress;
         Action<AsyncOperation> _m_completed;
 
         public bool isDone
         {
             get { return _m_isDone; }
         }
-
-        public float progress
-        {
-            get { return _m_isDone ? 1f : _m_progress; }
-        }
-
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
 
         public event Action<AsyncOperation> completed
         {
@@ -143,7 +77,6 @@ namespace UnityEngine
         internal void finish()
         {
             if (_m_isDone) return;
-            _m_progress = 1f;
             _m_isDone = true;
             Action<AsyncOperation> c = _m_completed;
             _m_completed = null;

@@ -12,26 +12,10 @@ namespace UnityEngine
         static readonly List<AssetBundle> _g_loaded = new List<AssetBundle>();
         readonly Dictionary<string, byte[]> _m_files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, Object> _m_cache = new Dictionary<string, Object>();
-        internal bool _m_blank;
-
-        public bool isStreamedSceneAssetBundle
-        {
-            get { return false; }
-        }
-
-        public Object mainAsset
-        {
-            get { return null; }
-        }
 
         public static AssetBundle LoadFromFile(string _path)
         {
             return LoadFromFile(_path, 0u, 0ul);
-        }
-
-        public static AssetBundle LoadFromFile(string _path, uint _crc)
-        {
-            return LoadFromFile(_path, _crc, 0ul);
         }
 
         public static AssetBundle LoadFromFile(string _path, uint _crc, ulong _offset)
@@ -53,10 +37,6 @@ namespace UnityEngine
                 if (_offset > 0 && _offset < (ulong)data.Length) data = data.AsSpan((int)_offset).ToArray();
                 b.readZip(data);
             }
-            else
-            {
-                b._m_blank = true;
-            }
             _g_loaded.Add(b);
             return b;
         }
@@ -68,55 +48,6 @@ namespace UnityEngine
             string rel = Path.GetRelativePath(Application.streamingAssetsPath, _path).Replace('\\', '/');
             int cut = rel.IndexOf('/');
             return cut > 0 && !rel.StartsWith("..") && Directory.Exists(Path.Combine(Application.streamingAssetsPath, rel.Substring(0, cut)));
-        }
-
-        public static AssetBundle LoadFromMemory(byte[] _binary)
-        {
-            return LoadFromMemory(_binary, 0u);
-        }
-
-        public static AssetBundle LoadFromMemory(byte[] _binary, uint _crc)
-        {
-            AssetBundle b = new AssetBundle();
-            b.readZip(_binary);
-            _g_loaded.Add(b);
-            return b;
-        }
-
-        public static AssetBundleCreateRequest LoadFromFileAsync(string _path)
-        {
-            return LoadFromFileAsync(_path, 0u, 0ul);
-        }
-
-        public static AssetBundleCreateRequest LoadFromFileAsync(string _path, uint _crc)
-        {
-            return LoadFromFileAsync(_path, _crc, 0ul);
-        }
-
-        public static AssetBundleCreateRequest LoadFromFileAsync(string _path, uint _crc, ulong _offset)
-        {
-            AssetBundleCreateRequest r = new AssetBundleCreateRequest();
-            r._m_bundle = LoadFromFile(_path, _crc, _offset);
-            r.finish();
-            return r;
-        }
-
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] _binary)
-        {
-            AssetBundleCreateRequest r = new AssetBundleCreateRequest();
-            r._m_bundle = LoadFromMemory(_binary);
-            r.finish();
-            return r;
-        }
-
-        public static IEnumerable<AssetBundle> GetAllLoadedAssetBundles()
-        {
-            return _g_loaded.ToArray();
-        }
-
-        public static void UnloadAllAssetBundles(bool _unloadAllObjects)
-        {
-            foreach (AssetBundle b in _g_loaded.ToArray()) b.Unload(_unloadAllObjects);
         }
 
         void readZip(byte[] _data)
@@ -154,23 +85,6 @@ namespace UnityEngine
             return null;
         }
 
-        public bool Contains(string _name)
-        {
-            return find(_name) != null;
-        }
-
-        public string[] GetAllAssetNames()
-        {
-            List<string> l = new List<string>();
-            foreach (string k in _m_files.Keys) l.Add(k.ToLowerInvariant());
-            return l.ToArray();
-        }
-
-        public string[] GetAllScenePaths()
-        {
-            return new string[0];
-        }
-
         public Object LoadAsset(string _name)
         {
             return LoadAsset(_name, typeof(Object));
@@ -192,33 +106,6 @@ namespace UnityEngine
             return o;
         }
 
-        public AssetBundleRequest LoadAssetAsync(string _name)
-        {
-            return LoadAssetAsync(_name, typeof(Object));
-        }
-
-        public AssetBundleRequest LoadAssetAsync<T>(string _name) where T : Object
-        {
-            return LoadAssetAsync(_name, typeof(T));
-        }
-
-        public AssetBundleRequest LoadAssetAsync(string _name, Type _type)
-        {
-            return AssetBundleRequest.done(new[] { LoadAsset(_name, _type) });
-        }
-
-        public Object[] LoadAllAssets()
-        {
-            return LoadAllAssets(typeof(Object));
-        }
-
-        public T[] LoadAllAssets<T>() where T : Object
-        {
-            List<T> l = new List<T>();
-            foreach (Object o in LoadAllAssets(typeof(T))) l.Add((T)o);
-            return l.ToArray();
-        }
-
         public Object[] LoadAllAssets(Type _type)
         {
             List<Object> l = new List<Object>();
@@ -232,19 +119,9 @@ namespace UnityEngine
             return l.ToArray();
         }
 
-        public AssetBundleRequest LoadAllAssetsAsync()
-        {
-            return AssetBundleRequest.done(LoadAllAssets());
-        }
-
         public AssetBundleRequest LoadAllAssetsAsync<T>() where T : Object
         {
             return AssetBundleRequest.done(LoadAllAssets(typeof(T)));
-        }
-
-        public AssetBundleRequest LoadAllAssetsAsync(Type _type)
-        {
-            return AssetBundleRequest.done(LoadAllAssets(_type));
         }
 
         public void Unload(bool _unloadAllLoadedObjects)
@@ -262,16 +139,6 @@ namespace UnityEngine
         }
     }
 
-    public class AssetBundleCreateRequest : AsyncOperation
-    {
-        internal AssetBundle _m_bundle;
-
-        public AssetBundle assetBundle
-        {
-            get { return _m_bundle; }
-        }
-    }
-
     public class AssetBundleRequest : AsyncOperation
     {
         Object[] _m_all = new Object[0];
@@ -282,11 +149,6 @@ namespace UnityEngine
             r._m_all = _all;
             r.finish();
             return r;
-        }
-
-        public Object asset
-        {
-            get { return _m_all.Length > 0 ? _m_all[0] : null; }
         }
 
         public Object[] allAssets

@@ -1,33 +1,15 @@
-// Stand-in for UnityEngine.JsonUtility: public and [SerializeField] fields to and from JSON (the engine is not rebuilt; see README).
+// Stand-in for UnityEngine.JsonUtility: public and [SerializeField] fields from JSON (the engine is not rebuilt; see README).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Text.Json;
 
 namespace UnityEngine
 {
     public static class JsonUtility
     {
-        public static string ToJson(object _obj)
-        {
-            return ToJson(_obj, false);
-        }
-
-        public static string ToJson(object _obj, bool _prettyPrint)
-        {
-            if (_obj == null) return "";
-            MemoryStream m = new MemoryStream();
-            using (Utf8JsonWriter w = new Utf8JsonWriter(m, new JsonWriterOptions { Indented = _prettyPrint, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping }))
-            {
-                writeObject(w, _obj, 0);
-            }
-            return Encoding.UTF8.GetString(m.ToArray());
-        }
-
         public static T FromJson<T>(string _json)
         {
             return (T)FromJson(_json, typeof(T));

@@ -44,17 +44,11 @@ namespace UnityEngine
         }
 
         public static void SetInt(string _key, int _value) { set(_key, JsonSerializer.SerializeToElement(_value)); }
-        public static void SetFloat(string _key, float _value) { set(_key, JsonSerializer.SerializeToElement((double)_value)); }
         public static void SetString(string _key, string _value) { set(_key, JsonSerializer.SerializeToElement(_value ?? "")); }
 
         public static int GetInt(string _key, int _defaultValue = 0)
         {
             return values.TryGetValue(_key, out JsonElement v) && v.ValueKind == JsonValueKind.Number && v.TryGetInt32(out int i) ? i : _defaultValue;
-        }
-
-        public static float GetFloat(string _key, float _defaultValue = 0f)
-        {
-            return values.TryGetValue(_key, out JsonElement v) && v.ValueKind == JsonValueKind.Number ? (float)v.GetDouble() : _defaultValue;
         }
 
         public static string GetString(string _key, string _defaultValue = "")
@@ -70,12 +64,6 @@ namespace UnityEngine
         public static void DeleteKey(string _key)
         {
             if (values.Remove(_key)) Save();
-        }
-
-        public static void DeleteAll()
-        {
-            values.Clear();
-            Save();
         }
 
         public static void Save()

@@ -24,16 +24,9 @@ namespace UnityEngine
             return default(T);
         }
 
-        public void Call(string _methodName, params object[] _args) { }
         public T Call<T>(string _methodName, params object[] _args) { return plain<T>(); }
-        public void CallStatic(string _methodName, params object[] _args) { }
         public T CallStatic<T>(string _methodName, params object[] _args) { return plain<T>(); }
-        public T Get<T>(string _fieldName) { return plain<T>(); }
-        public void Set<T>(string _fieldName, T _val) { }
         public T GetStatic<T>(string _fieldName) { return plain<T>(); }
-        public void SetStatic<T>(string _fieldName, T _val) { }
-        public IntPtr GetRawObject() { return IntPtr.Zero; }
-        public IntPtr GetRawClass() { return IntPtr.Zero; }
         public void Dispose() { }
     }
 
@@ -46,21 +39,6 @@ namespace UnityEngine
 
         internal AndroidJavaClass()
         {
-        }
-    }
-
-    public class AndroidJavaProxy
-    {
-        public readonly AndroidJavaClass javaInterface;
-
-        public AndroidJavaProxy(string _javaInterface)
-        {
-            javaInterface = new AndroidJavaClass(_javaInterface);
-        }
-
-        public virtual AndroidJavaObject Invoke(string _methodName, object[] _args)
-        {
-            return null;
         }
     }
 }

@@ -3,18 +3,8 @@ namespace UnityEngine
 {
     public static class Input
     {
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool touchSupported { get { return true; } }
-        public static bool mousePresent { get { return false; } }
         public static int touchCount { get { return 0; } }
-        public static Touch[] touches { get { return new Touch[0]; } }
         public static Vector3 mousePosition { get; internal set; }
-        public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
-        public static Vector3 acceleration { get { return Vector3.zero; } }
-        public static bool anyKey { get { return false; } }
-        public static bool anyKeyDown { get { return false; } }
-        public static string inputString { get { return ""; } }
-        public static bool simulateMouseWithTouches { get; set; } = true;
 
         public static Touch GetTouch(int _index)
         {
@@ -23,41 +13,19 @@ namespace UnityEngine
 
         public static bool GetMouseButton(int _button) { return false; }
         public static bool GetMouseButtonDown(int _button) { return false; }
-        public static bool GetMouseButtonUp(int _button) { return false; }
-        public static bool GetKey(KeyCode _key) { return false; }
-        public static bool GetKey(string _name) { return false; }
         public static bool GetKeyDown(KeyCode _key) { return false; }
-        public static bool GetKeyDown(string _name) { return false; }
-        public static bool GetKeyUp(KeyCode _key) { return false; }
-        public static bool GetKeyUp(string _name) { return false; }
-        public static bool GetButton(string _name) { return false; }
-        public static bool GetButtonDown(string _name) { return false; }
-        public static bool GetButtonUp(string _name) { return false; }
-        public static float GetAxis(string _name) { return 0f; }
-        public static float GetAxisRaw(string _name) { return 0f; }
     }
 
     public struct Touch
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 rawPosition { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
-        public float pressure { get; set; }
-        public TouchType type { get; set; }
     }
 
     public enum TouchPhase
     {
         Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4
-    }
-
-    public enum TouchType
-    {
-        Direct = 0, Indirect = 1, Stylus = 2
     }
 
     public enum KeyCode

@@ -5,30 +5,12 @@ namespace UnityEngine
     {
         public static int width { get; internal set; } = 1280;
         public static int height { get; internal set; } = 720;
-        public static float dpi { get { return 160f; } }
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
         public static bool autorotateToPortrait { get; set; }
         public static bool autorotateToPortraitUpsideDown { get; set; }
         public static bool autorotateToLandscapeLeft { get; set; } = true;
         public static bool autorotateToLandscapeRight { get; set; } = true;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static bool fullScreen { get; set; } = true;
-        public static Rect safeArea { get { return new Rect(0f, 0f, width, height); } }
-        public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-
-        public static void SetResolution(int _width, int _height, bool _fullscreen)
-        {
-            width = _width;
-            height = _height;
-            fullScreen = _fullscreen;
-        }
-    }
-
-    public struct Resolution
-    {
-        public int width;
-        public int height;
-        public int refreshRate;
     }
 
     public enum ScreenOrientation
@@ -40,24 +22,5 @@ namespace UnityEngine
     {
         public const int NeverSleep = -1;
         public const int SystemSetting = -2;
-    }
-
-    public static class Handheld
-    {
-        public static void Vibrate()
-        {
-        }
-
-        public static void SetActivityIndicatorStyle(int _style)
-        {
-        }
-
-        public static void StartActivityIndicator()
-        {
-        }
-
-        public static void StopActivityIndicator()
-        {
-        }
     }
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
 
         static readonly List<GameObject> _g_objects = new List<GameObject>();
         static readonly List<Coroutine> _g_coroutines = new List<Coroutine>();
-        static readonly List<Invocation> _g_invokes = new List<Invocation>();
         static readonly List<Object> _g_destroyQueue = new List<Object>();
         static readonly List<KeyValuePair<float, Object>> _g_delayed = new List<KeyValuePair<float, Object>>();
         static readonly Queue<Action> _g_mainQueue = new Queue<Action>();
@@ -31,14 +30,6 @@ namespace UnityEngine
         public static bool Paced { get; set; }
 
         static System.Diagnostics.Stopwatch _g_clock;
-
-        class Invocation
-        {
-            public MonoBehaviour owner;
-            public string method;
-            public float at;
-            public float repeat;
-        }
 
         public static string DataPath
         {
@@ -89,7 +80,6 @@ namespace UnityEngine
                 if (!mb._m_started) start(mb);
                 if (mb._m_on && !mb._m_destroyed) call(mb, "Update");
             }
-            runInvokes();
             runCoroutines(false);
             foreach (MonoBehaviour mb in behaviours())
             {
@@ -135,7 +125,6 @@ namespace UnityEngine
             }
             _g_objects.Clear();
             _g_coroutines.Clear();
-            _g_invokes.Clear();
             _g_destroyQueue.Clear();
             _g_delayed.Clear();
             lock (_g_mainQueue) _g_mainQueue.Clear();
@@ -147,7 +136,6 @@ namespace UnityEngine
             Time.reset();
             Resources.reset();
             PlayerPrefs.reload();
-            SceneManagement.SceneManager.reset();
             GUI.reset();
         }
 
@@ -575,38 +563,6 @@ namespace UnityEngine
             }
         }
 
-        // ---- Invoke ----
-        internal static void addInvoke(MonoBehaviour _mb, string _method, float _time, float _repeat)
-        {
-            _g_invokes.Add(new Invocation { owner = _mb, method = _method, at = Time.time + _time, repeat = _repeat });
-        }
-
-        internal static void cancelInvoke(MonoBehaviour _mb, string _method)
-        {
-            _g_invokes.RemoveAll(i => i.owner == (object)_mb && (_method == null || i.method == _method));
-        }
-
-        internal static bool isInvoking(MonoBehaviour _mb, string _method)
-        {
-            return _g_invokes.Exists(i => i.owner == (object)_mb && (_method == null || i.method == _method));
-        }
-
-        static void runInvokes()
-        {
-            foreach (Invocation i in _g_invokes.ToArray())
-            {
-                if (Object.isNull(i.owner))
-                {
-                    _g_invokes.Remove(i);
-                    continue;
-                }
-                if (Time.time < i.at || !_g_invokes.Contains(i)) continue;
-                if (i.repeat > 0f) i.at += i.repeat;
-                else _g_invokes.Remove(i);
-                if (i.owner._m_go.activeInHierarchy) callByName(i.owner, i.method, null);
-            }
-        }
-
         // ---- destroy ----
         internal static void destroy(Object _o, float _t)
         {
@@ -664,7 +620,6 @@ namespace UnityEngine
                         {
                             if (mb._m_awoken) call(mb, "OnDestroy");
                             stopCoroutines(mb, null, null, null);
-                            cancelInvoke(mb, null);
                         }
                         c._m_destroyed = true;
                     }
@@ -685,7 +640,6 @@ namespace UnityEngine
                     }
                     if (mb._m_awoken) call(mb, "OnDestroy");
                     stopCoroutines(mb, null, null, null);
-                    cancelInvoke(mb, null);
                 }
                 c._m_destroyed = true;
                 c._m_go?._m_components.Remove(c);

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Color and Color32 (the engine is not rebuilt; see README).
+// Stand-in for UnityEngine.Color (the engine is not rebuilt; see README).
 using System;
 using System.Globalization;
 
@@ -26,15 +26,8 @@ namespace UnityEngine
 
         public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
         public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
-        public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-        public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
-        public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
-        public static Color cyan { get { return new Color(0f, 1f, 1f, 1f); } }
-        public static Color magenta { get { return new Color(1f, 0f, 1f, 1f); } }
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
-        public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 
         public float this[int _index]
         {
@@ -47,14 +40,6 @@ namespace UnityEngine
                 else if (_index == 3) a = value;
                 else throw new IndexOutOfRangeException("Invalid Color index!");
             }
-        }
-
-        public float grayscale { get { return 0.299f * r + 0.587f * g + 0.114f * b; } }
-
-        public static Color Lerp(Color _a, Color _b, float _t)
-        {
-            _t = Mathf.Clamp01(_t);
-            return new Color(_a.r + (_b.r - _a.r) * _t, _a.g + (_b.g - _a.g) * _t, _a.b + (_b.b - _a.b) * _t, _a.a + (_b.a - _a.a) * _t);
         }
 
         public static Color operator +(Color _a, Color _b) { return new Color(_a.r + _b.r, _a.g + _b.g, _a.b + _b.b, _a.a + _b.a); }
@@ -76,48 +61,6 @@ namespace UnityEngine
         {
             CultureInfo c = CultureInfo.InvariantCulture;
             return "RGBA(" + r.ToString("F3", c) + ", " + g.ToString("F3", c) + ", " + b.ToString("F3", c) + ", " + a.ToString("F3", c) + ")";
-        }
-    }
-
-    [Serializable]
-    public struct Color32
-    {
-        public byte r;
-        public byte g;
-        public byte b;
-        public byte a;
-
-        public Color32(byte _r, byte _g, byte _b, byte _a)
-        {
-            r = _r;
-            g = _g;
-            b = _b;
-            a = _a;
-        }
-
-        public static implicit operator Color32(Color _c)
-        {
-            return new Color32(to(_c.r), to(_c.g), to(_c.b), to(_c.a));
-        }
-
-        static byte to(float _f)
-        {
-            return (byte)Mathf.Round(Mathf.Clamp01(_f) * 255f);
-        }
-
-        public static implicit operator Color(Color32 _c)
-        {
-            return new Color(_c.r / 255f, _c.g / 255f, _c.b / 255f, _c.a / 255f);
-        }
-
-        public static Color32 Lerp(Color32 _a, Color32 _b, float _t)
-        {
-            return Color.Lerp(_a, _b, _t);
-        }
-
-        public override string ToString()
-        {
-            return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
         }
     }
 }

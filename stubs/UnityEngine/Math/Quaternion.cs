@@ -22,14 +22,6 @@ namespace UnityEngine
 
         public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
-        public void Set(float _x, float _y, float _z, float _w)
-        {
-            x = _x;
-            y = _y;
-            z = _z;
-            w = _w;
-        }
-
         public static Quaternion operator *(Quaternion _a, Quaternion _b)
         {
             return new Quaternion(
@@ -65,21 +57,11 @@ namespace UnityEngine
             return new Quaternion(_q.x / m, _q.y / m, _q.z / m, _q.w / m);
         }
 
-        public Quaternion normalized { get { return Normalize(this); } }
-
         public static Quaternion AngleAxis(float _angle, Vector3 _axis)
         {
             Vector3 n = _axis.normalized;
             float h = _angle * Mathf.Deg2Rad * 0.5f, s = Mathf.Sin(h);
             return new Quaternion(n.x * s, n.y * s, n.z * s, Mathf.Cos(h));
-        }
-
-        public void ToAngleAxis(out float _angle, out Vector3 _axis)
-        {
-            Quaternion q = Normalize(this);
-            _angle = 2f * Mathf.Acos(Mathf.Clamp(q.w, -1f, 1f)) * Mathf.Rad2Deg;
-            float s = Mathf.Sqrt(1f - q.w * q.w);
-            _axis = s < 1E-06f ? Vector3.right : new Vector3(q.x / s, q.y / s, q.z / s);
         }
 
         public static Quaternion Euler(float _x, float _y, float _z)
@@ -174,49 +156,6 @@ namespace UnityEngine
                 return AngleAxis(180f, axis);
             }
             return AngleAxis(Mathf.Acos(d) * Mathf.Rad2Deg, Vector3.Cross(a, b));
-        }
-
-        public static float Angle(Quaternion _a, Quaternion _b)
-        {
-            float d = Mathf.Min(Mathf.Abs(Dot(_a, _b)), 1f);
-            return d > 0.999999f ? 0f : Mathf.Acos(d) * 2f * Mathf.Rad2Deg;
-        }
-
-        public static Quaternion Lerp(Quaternion _a, Quaternion _b, float _t)
-        {
-            return LerpUnclamped(_a, _b, Mathf.Clamp01(_t));
-        }
-
-        public static Quaternion LerpUnclamped(Quaternion _a, Quaternion _b, float _t)
-        {
-            if (Dot(_a, _b) < 0f) _b = new Quaternion(-_b.x, -_b.y, -_b.z, -_b.w);
-            return Normalize(new Quaternion(_a.x + (_b.x - _a.x) * _t, _a.y + (_b.y - _a.y) * _t, _a.z + (_b.z - _a.z) * _t, _a.w + (_b.w - _a.w) * _t));
-        }
-
-        public static Quaternion Slerp(Quaternion _a, Quaternion _b, float _t)
-        {
-            return SlerpUnclamped(_a, _b, Mathf.Clamp01(_t));
-        }
-
-        public static Quaternion SlerpUnclamped(Quaternion _a, Quaternion _b, float _t)
-        {
-            float d = Dot(_a, _b);
-            if (d < 0f)
-            {
-                _b = new Quaternion(-_b.x, -_b.y, -_b.z, -_b.w);
-                d = -d;
-            }
-            if (d > 0.9995f) return LerpUnclamped(_a, _b, _t);
-            float th = Mathf.Acos(d), s = Mathf.Sin(th);
-            float wa = Mathf.Sin((1f - _t) * th) / s, wb = Mathf.Sin(_t * th) / s;
-            return new Quaternion(_a.x * wa + _b.x * wb, _a.y * wa + _b.y * wb, _a.z * wa + _b.z * wb, _a.w * wa + _b.w * wb);
-        }
-
-        public static Quaternion RotateTowards(Quaternion _from, Quaternion _to, float _maxDegreesDelta)
-        {
-            float a = Angle(_from, _to);
-            if (a == 0f) return _to;
-            return SlerpUnclamped(_from, _to, Mathf.Min(1f, _maxDegreesDelta / a));
         }
 
         public bool Equals(Quaternion _other) { return x.Equals(_other.x) && y.Equals(_other.y) && z.Equals(_other.z) && w.Equals(_other.w); }

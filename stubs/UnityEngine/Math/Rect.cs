@@ -21,22 +21,16 @@ namespace UnityEngine
         {
         }
 
-        public static Rect zero { get { return new Rect(0f, 0f, 0f, 0f); } }
-
         public static Rect MinMaxRect(float _xmin, float _ymin, float _xmax, float _ymax)
         {
             return new Rect(_xmin, _ymin, _xmax - _xmin, _ymax - _ymin);
         }
 
-        public float x { get { return _m_x; } set { _m_x = value; } }
-        public float y { get { return _m_y; } set { _m_y = value; } }
         public float width { get { return _m_w; } set { _m_w = value; } }
         public float height { get { return _m_h; } set { _m_h = value; } }
-        public Vector2 position { get { return new Vector2(_m_x, _m_y); } set { _m_x = value.x; _m_y = value.y; } }
         public Vector2 size { get { return new Vector2(_m_w, _m_h); } set { _m_w = value.x; _m_h = value.y; } }
         public Vector2 center { get { return new Vector2(_m_x + _m_w / 2f, _m_y + _m_h / 2f); } set { _m_x = value.x - _m_w / 2f; _m_y = value.y - _m_h / 2f; } }
         public Vector2 min { get { return new Vector2(xMin, yMin); } set { xMin = value.x; yMin = value.y; } }
-        public Vector2 max { get { return new Vector2(xMax, yMax); } set { xMax = value.x; yMax = value.y; } }
         public float xMin { get { return Mathf.Min(_m_x, _m_x + _m_w); } set { float m = xMax; _m_x = value; _m_w = m - value; } }
         public float yMin { get { return Mathf.Min(_m_y, _m_y + _m_h); } set { float m = yMax; _m_y = value; _m_h = m - value; } }
         public float xMax { get { return Mathf.Max(_m_x, _m_x + _m_w); } set { _m_w = value - _m_x; } }
@@ -45,16 +39,6 @@ namespace UnityEngine
         public bool Contains(Vector2 _p)
         {
             return _p.x >= xMin && _p.x < xMax && _p.y >= yMin && _p.y < yMax;
-        }
-
-        public bool Contains(Vector3 _p)
-        {
-            return Contains((Vector2)_p);
-        }
-
-        public bool Overlaps(Rect _o)
-        {
-            return _o.xMax > xMin && _o.xMin < xMax && _o.yMax > yMin && _o.yMin < yMax;
         }
 
         public static bool operator ==(Rect _a, Rect _b) { return _a.Equals(_b); }

@@ -29,9 +29,6 @@ namespace UnityEngine
 
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
         public static Vector2 one { get { return new Vector2(1f, 1f); } }
-        public static Vector2 up { get { return new Vector2(0f, 1f); } }
-        public static Vector2 down { get { return new Vector2(0f, -1f); } }
-        public static Vector2 left { get { return new Vector2(-1f, 0f); } }
         public static Vector2 right { get { return new Vector2(1f, 0f); } }
 
         public float magnitude { get { return Mathf.Sqrt(x * x + y * y); } }
@@ -53,27 +50,9 @@ namespace UnityEngine
             this = m > 1E-05f ? this / m : zero;
         }
 
-        public void Set(float _x, float _y)
-        {
-            x = _x;
-            y = _y;
-        }
-
         public static float Dot(Vector2 _a, Vector2 _b) { return _a.x * _b.x + _a.y * _b.y; }
         public static float Distance(Vector2 _a, Vector2 _b) { return (_a - _b).magnitude; }
         public static Vector2 Scale(Vector2 _a, Vector2 _b) { return new Vector2(_a.x * _b.x, _a.y * _b.y); }
-        public static Vector2 Min(Vector2 _a, Vector2 _b) { return new Vector2(Mathf.Min(_a.x, _b.x), Mathf.Min(_a.y, _b.y)); }
-        public static Vector2 Max(Vector2 _a, Vector2 _b) { return new Vector2(Mathf.Max(_a.x, _b.x), Mathf.Max(_a.y, _b.y)); }
-        public static Vector2 Lerp(Vector2 _a, Vector2 _b, float _t) { return LerpUnclamped(_a, _b, Mathf.Clamp01(_t)); }
-        public static Vector2 LerpUnclamped(Vector2 _a, Vector2 _b, float _t) { return new Vector2(_a.x + (_b.x - _a.x) * _t, _a.y + (_b.y - _a.y) * _t); }
-
-        public static Vector2 MoveTowards(Vector2 _current, Vector2 _target, float _maxDistanceDelta)
-        {
-            Vector2 d = _target - _current;
-            float m = d.magnitude;
-            if (m <= _maxDistanceDelta || m == 0f) return _target;
-            return _current + d / m * _maxDistanceDelta;
-        }
 
         public static float Angle(Vector2 _from, Vector2 _to)
         {
@@ -81,20 +60,6 @@ namespace UnityEngine
             if (den < 1E-15f) return 0f;
             return Mathf.Acos(Mathf.Clamp(Dot(_from, _to) / den, -1f, 1f)) * Mathf.Rad2Deg;
         }
-
-        public static float SignedAngle(Vector2 _from, Vector2 _to)
-        {
-            float s = Mathf.Sign(_from.x * _to.y - _from.y * _to.x);
-            return Angle(_from, _to) * s;
-        }
-
-        public static Vector2 ClampMagnitude(Vector2 _v, float _maxLength)
-        {
-            return _v.sqrMagnitude > _maxLength * _maxLength ? _v.normalized * _maxLength : _v;
-        }
-
-        public static Vector2 Perpendicular(Vector2 _v) { return new Vector2(-_v.y, _v.x); }
-        public static Vector2 Reflect(Vector2 _dir, Vector2 _normal) { return -2f * Dot(_normal, _dir) * _normal + _dir; }
 
         public static Vector2 operator +(Vector2 _a, Vector2 _b) { return new Vector2(_a.x + _b.x, _a.y + _b.y); }
         public static Vector2 operator -(Vector2 _a, Vector2 _b) { return new Vector2(_a.x - _b.x, _a.y - _b.y); }

@@ -6,7 +6,6 @@ namespace UnityEngine
     public class GUIStyleState
     {
         public Color textColor { get; set; } = Color.white;
-        public Texture2D background { get; set; }
     }
 
     public class GUIStyle
@@ -26,39 +25,18 @@ namespace UnityEngine
             normal.textColor = _other.normal.textColor;
         }
 
-        public string name { get; set; } = "";
         public int fontSize { get; set; }
         public FontStyle fontStyle { get; set; }
         public TextAnchor alignment { get; set; }
         public bool wordWrap { get; set; }
         public bool richText { get; set; } = true;
-        public float fixedWidth { get; set; }
-        public float fixedHeight { get; set; }
         public GUIStyleState normal { get; } = new GUIStyleState();
-        public GUIStyleState hover { get; } = new GUIStyleState();
-        public GUIStyleState active { get; } = new GUIStyleState();
-        public static GUIStyle none { get { return new GUIStyle(); } }
     }
 
     public sealed class GUISkin : ScriptableObject
     {
         public GUIStyle label { get; set; } = new GUIStyle();
-        public GUIStyle button { get; set; } = new GUIStyle();
-        public GUIStyle box { get; set; } = new GUIStyle();
         public GUIStyle textField { get; set; } = new GUIStyle();
-        public GUIStyle textArea { get; set; } = new GUIStyle();
-        public GUIStyle toggle { get; set; } = new GUIStyle();
-        public GUIStyle window { get; set; } = new GUIStyle();
-    }
-
-    public class GUIContent
-    {
-        public GUIContent() { }
-        public GUIContent(string _text) { text = _text; }
-        public string text { get; set; } = "";
-        public Texture image { get; set; }
-        public string tooltip { get; set; } = "";
-        public static GUIContent none { get { return new GUIContent(); } }
     }
 
     public sealed class GUILayoutOption
@@ -76,22 +54,8 @@ namespace UnityEngine
         }
 
         public static Color color { get; set; } = Color.white;
-        public static Color backgroundColor { get; set; } = Color.white;
-        public static Color contentColor { get; set; } = Color.white;
-        public static bool enabled { get; set; } = true;
-        public static int depth { get; set; }
-        public static bool changed { get; set; }
 
-        public static void Label(Rect _position, string _text) { drawn("label", _text); }
-        public static void Label(Rect _position, string _text, GUIStyle _style) { drawn("label", _text); }
-        public static void Box(Rect _position, string _text) { drawn("label", _text); }
-        public static void Box(Rect _position, string _text, GUIStyle _style) { drawn("label", _text); }
         public static bool Button(Rect _position, string _text) { return pressed(_text); }
-        public static bool Button(Rect _position, string _text, GUIStyle _style) { return pressed(_text); }
-        public static string TextField(Rect _position, string _text) { return field(_text); }
-        public static string TextField(Rect _position, string _text, GUIStyle _style) { return field(_text); }
-        public static bool Toggle(Rect _position, bool _value, string _text) { return pressed(_text) ? !_value : _value; }
-        public static void DrawTexture(Rect _position, Texture _image) { }
 
         // ---- stand-in only: the pass the engine runs each frame, what it drew, and a click waiting for the next pass ----
         static List<KeyValuePair<string, string>> _g_pass = new List<KeyValuePair<string, string>>();
@@ -114,7 +78,6 @@ namespace UnityEngine
             if (_g_typed == null || _g_typed.Value.Key != name) return _text;
             string typed = _g_typed.Value.Value;
             _g_typed = null;
-            changed = true;
             return typed;
         }
 
@@ -184,30 +147,17 @@ namespace UnityEngine
     {
         public static GUILayoutOption Width(float _width) { return new GUILayoutOption(); }
         public static GUILayoutOption Height(float _height) { return new GUILayoutOption(); }
-        public static GUILayoutOption MinWidth(float _width) { return new GUILayoutOption(); }
-        public static GUILayoutOption MinHeight(float _height) { return new GUILayoutOption(); }
-        public static GUILayoutOption ExpandWidth(bool _expand) { return new GUILayoutOption(); }
-        public static GUILayoutOption ExpandHeight(bool _expand) { return new GUILayoutOption(); }
         public static void BeginHorizontal(params GUILayoutOption[] _options) { }
-        public static void BeginHorizontal(GUIStyle _style, params GUILayoutOption[] _options) { }
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] _options) { }
-        public static void BeginVertical(GUIStyle _style, params GUILayoutOption[] _options) { }
         public static void EndVertical() { }
-        public static void BeginArea(Rect _screenRect) { }
-        public static void EndArea() { }
         public static Vector2 BeginScrollView(Vector2 _scrollPosition, params GUILayoutOption[] _options) { return _scrollPosition; }
         public static void EndScrollView() { }
-        public static void Space(float _pixels) { }
-        public static void FlexibleSpace() { }
         public static void Label(string _text, params GUILayoutOption[] _options) { GUI.drawn("label", _text); }
         public static void Label(string _text, GUIStyle _style, params GUILayoutOption[] _options) { GUI.drawn("label", _text); }
-        public static void Box(string _text, params GUILayoutOption[] _options) { GUI.drawn("label", _text); }
         public static bool Button(string _text, params GUILayoutOption[] _options) { return GUI.pressed(_text); }
-        public static bool Button(string _text, GUIStyle _style, params GUILayoutOption[] _options) { return GUI.pressed(_text); }
         public static string TextField(string _text, params GUILayoutOption[] _options) { return GUI.field(_text); }
         public static string TextField(string _text, GUIStyle _style, params GUILayoutOption[] _options) { return GUI.field(_text); }
-        public static string TextArea(string _text, params GUILayoutOption[] _options) { return GUI.field(_text); }
         public static bool Toggle(bool _value, string _text, params GUILayoutOption[] _options) { return GUI.pressed(_text) ? !_value : _value; }
     }
 

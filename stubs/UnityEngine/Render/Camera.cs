@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.Camera: a plain holder of its values with the projections computed (the engine is not rebuilt; see README).
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -10,56 +8,10 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public RenderTexture targetTexture { get; set; }
-        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; }
-        public int eventMask { get; set; } = -1;
-        public bool useOcclusionCulling { get; set; }
         public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
         public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
-        public Rect pixelRect { get { return new Rect(0f, 0f, pixelWidth, pixelHeight); } set { } }
         public float aspect { get { return (float)pixelWidth / pixelHeight; } set { } }
-
-        public static Camera main
-        {
-            get
-            {
-                foreach (Camera c in allCameras)
-                {
-                    if (c.CompareTag("MainCamera")) return c;
-                }
-                return null;
-            }
-        }
-
-        public static Camera current
-        {
-            get { return null; }
-        }
-
-        public static Camera[] allCameras
-        {
-            get
-            {
-                List<Camera> l = new List<Camera>();
-                foreach (Object o in Engine.liveObjects(typeof(Camera), false))
-                {
-                    Camera c = (Camera)o;
-                    if (c.enabled) l.Add(c);
-                }
-                return l.ToArray();
-            }
-        }
-
-        public static int allCamerasCount
-        {
-            get { return allCameras.Length; }
-        }
 
         float halfHeight(float _z)
         {
@@ -112,15 +64,6 @@ namespace UnityEngine
         {
             return ViewportPointToRay(ScreenToViewportPoint(_p));
         }
-
-        public void Render()
-        {
-        }
-    }
-
-    public enum CameraClearFlags
-    {
-        Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4
     }
 
     public struct Ray

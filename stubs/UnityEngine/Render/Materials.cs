@@ -5,42 +5,6 @@ namespace UnityEngine
 {
     public sealed class Shader : Object
     {
-        static readonly Dictionary<string, int> _g_ids = new Dictionary<string, int>();
-        static readonly Dictionary<string, Shader> _g_shaders = new Dictionary<string, Shader>();
-
-        public static Shader Find(string _name)
-        {
-            if (!_g_shaders.TryGetValue(_name ?? "", out Shader s))
-            {
-                s = new Shader { name = _name ?? "" };
-                _g_shaders[s.name] = s;
-            }
-            return s;
-        }
-
-        public static int PropertyToID(string _name)
-        {
-            lock (_g_ids)
-            {
-                if (!_g_ids.TryGetValue(_name, out int id)) _g_ids[_name] = id = _g_ids.Count + 1;
-                return id;
-            }
-        }
-
-        internal static string nameOf(int _id)
-        {
-            lock (_g_ids)
-            {
-                foreach (var kv in _g_ids)
-                {
-                    if (kv.Value == _id) return kv.Key;
-                }
-            }
-            return "#" + _id;
-        }
-
-        public bool isSupported { get { return true; } }
-        public int renderQueue { get { return 2000; } }
     }
 
     public class Material : Object
@@ -65,11 +29,7 @@ namespace UnityEngine
         }
 
         public Shader shader { get; set; }
-        public int renderQueue { get; set; } = -1;
-        public string[] shaderKeywords { get { return new List<string>(_m_keywords).ToArray(); } set { _m_keywords.Clear(); foreach (string k in value) _m_keywords.Add(k); } }
 
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public Vector2 mainTextureOffset { get { return (Vector2)GetVector("_MainTex_ST_Offset"); } set { SetVector("_MainTex_ST_Offset", value); } }
         public Vector2 mainTextureScale { get { Vector4 v = GetVector("_MainTex_ST_Scale"); return v == Vector4.zero ? Vector2.one : (Vector2)v; } set { SetVector("_MainTex_ST_Scale", value); } }
 
@@ -78,47 +38,15 @@ namespace UnityEngine
             return _m_props.TryGetValue(_name, out object v) && v is T t ? t : _def;
         }
 
-        public bool HasProperty(string _name) { return _m_props.ContainsKey(_name); }
-        public bool HasProperty(int _id) { return HasProperty(Shader.nameOf(_id)); }
         public void SetFloat(string _name, float _v) { _m_props[_name] = _v; }
-        public void SetFloat(int _id, float _v) { SetFloat(Shader.nameOf(_id), _v); }
-        public float GetFloat(string _name) { return get(_name, 0f); }
-        public float GetFloat(int _id) { return GetFloat(Shader.nameOf(_id)); }
-        public void SetInt(string _name, int _v) { _m_props[_name] = (float)_v; }
-        public void SetInt(int _id, int _v) { SetInt(Shader.nameOf(_id), _v); }
-        public int GetInt(string _name) { return (int)get(_name, 0f); }
-        public int GetInt(int _id) { return GetInt(Shader.nameOf(_id)); }
-        public void SetColor(string _name, Color _v) { _m_props[_name] = _v; }
-        public void SetColor(int _id, Color _v) { SetColor(Shader.nameOf(_id), _v); }
-        public Color GetColor(string _name) { return get(_name, Color.white); }
-        public Color GetColor(int _id) { return GetColor(Shader.nameOf(_id)); }
         public void SetVector(string _name, Vector4 _v) { _m_props[_name] = _v; }
-        public void SetVector(int _id, Vector4 _v) { SetVector(Shader.nameOf(_id), _v); }
         public Vector4 GetVector(string _name) { return get(_name, Vector4.zero); }
-        public Vector4 GetVector(int _id) { return GetVector(Shader.nameOf(_id)); }
-        public void SetTexture(string _name, Texture _v) { _m_props[_name] = _v; }
-        public void SetTexture(int _id, Texture _v) { SetTexture(Shader.nameOf(_id), _v); }
-        public Texture GetTexture(string _name) { return get<Texture>(_name, null); }
-        public Texture GetTexture(int _id) { return GetTexture(Shader.nameOf(_id)); }
-        public void EnableKeyword(string _k) { _m_keywords.Add(_k); }
-        public void DisableKeyword(string _k) { _m_keywords.Remove(_k); }
-        public bool IsKeywordEnabled(string _k) { return _m_keywords.Contains(_k); }
 
         public void CopyPropertiesFromMaterial(Material _m)
         {
             foreach (var kv in _m._m_props) _m_props[kv.Key] = kv.Value;
             foreach (string k in _m._m_keywords) _m_keywords.Add(k);
         }
-    }
-
-    public enum FilterMode
-    {
-        Point = 0, Bilinear = 1, Trilinear = 2
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3
     }
 
     public enum TextureFormat
@@ -133,15 +61,10 @@ namespace UnityEngine
 
         public virtual int width { get { return _m_width; } set { _m_width = value; } }
         public virtual int height { get { return _m_height; } set { _m_height = value; } }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
     }
 
     public class Texture2D : Texture
     {
-        Color32[] _m_pixels;
-
         internal Texture2D() : this(2, 2)
         {
         }
@@ -159,18 +82,6 @@ namespace UnityEngine
 
         public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
 
-        public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
-        public static Texture2D blackTexture { get { return new Texture2D(4, 4); } }
-
-        Color32[] pixels
-        {
-            get
-            {
-                if (_m_pixels == null || _m_pixels.Length != _m_width * _m_height) _m_pixels = new Color32[_m_width * _m_height];
-                return _m_pixels;
-            }
-        }
-
         public bool LoadImage(byte[] _data)
         {
             if (_data == null || _data.Length < 24) return false;
@@ -178,7 +89,6 @@ namespace UnityEngine
             {
                 _m_width = (_data[16] << 24) | (_data[17] << 16) | (_data[18] << 8) | _data[19];
                 _m_height = (_data[20] << 24) | (_data[21] << 16) | (_data[22] << 8) | _data[23];
-                _m_pixels = null;
                 return true;
             }
             if (_data[0] == 0xFF && _data[1] == 0xD8)
@@ -192,7 +102,6 @@ namespace UnityEngine
                     {
                         _m_height = (_data[i + 5] << 8) | _data[i + 6];
                         _m_width = (_data[i + 7] << 8) | _data[i + 8];
-                        _m_pixels = null;
                         return true;
                     }
                     i += 2 + len;
@@ -200,60 +109,10 @@ namespace UnityEngine
             }
             return false;
         }
-
-        public Color GetPixel(int _x, int _y)
-        {
-            return pixels[Mathf.Clamp(_y, 0, _m_height - 1) * _m_width + Mathf.Clamp(_x, 0, _m_width - 1)];
-        }
-
-        public void SetPixel(int _x, int _y, Color _c)
-        {
-            if (_x >= 0 && _y >= 0 && _x < _m_width && _y < _m_height) pixels[_y * _m_width + _x] = _c;
-        }
-
-        public Color[] GetPixels()
-        {
-            Color[] r = new Color[pixels.Length];
-            for (int i = 0; i < r.Length; i++) r[i] = _m_pixels[i];
-            return r;
-        }
-
-        public void SetPixels(Color[] _colors)
-        {
-            for (int i = 0; i < _colors.Length && i < pixels.Length; i++) _m_pixels[i] = _colors[i];
-        }
-
-        public Color32[] GetPixels32()
-        {
-            return (Color32[])pixels.Clone();
-        }
-
-        public void SetPixels32(Color32[] _colors)
-        {
-            for (int i = 0; i < _colors.Length && i < pixels.Length; i++) _m_pixels[i] = _colors[i];
-        }
-
-        public void Apply()
-        {
-        }
-
-        public void Apply(bool _updateMipmaps, bool _makeNoLongerReadable = false)
-        {
-        }
-
-        public bool Resize(int _width, int _height)
-        {
-            _m_width = _width;
-            _m_height = _height;
-            _m_pixels = null;
-            return true;
-        }
     }
 
     public class RenderTexture : Texture
     {
-        bool _m_created;
-
         public RenderTexture(int _width, int _height, int _depth)
         {
             _m_width = _width;
@@ -265,16 +124,7 @@ namespace UnityEngine
         {
         }
 
-        public static RenderTexture active { get; set; }
         public int depth { get; set; }
-        public bool useMipMap { get; set; }
-        public int antiAliasing { get; set; } = 1;
-
-        public bool Create() { _m_created = true; return true; }
-        public void Release() { _m_created = false; }
-        public bool IsCreated() { return _m_created; }
-        public static RenderTexture GetTemporary(int _width, int _height, int _depthBuffer = 0) { return new RenderTexture(_width, _height, _depthBuffer); }
-        public static void ReleaseTemporary(RenderTexture _temp) { }
     }
 
     public sealed class Sprite : Object
@@ -289,11 +139,8 @@ namespace UnityEngine
 
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect { get { return rect; } }
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; }
-        public Vector4 border { get; private set; }
-        public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f)); } }
 
         public static Sprite Create(Texture2D _texture, Rect _rect, Vector2 _pivot)
         {
@@ -304,18 +151,6 @@ namespace UnityEngine
         {
             return new Sprite { texture = _texture, rect = _rect, pivot = new Vector2(_pivot.x * _rect.width, _pivot.y * _rect.height), pixelsPerUnit = _pixelsPerUnit };
         }
-
-        public static Sprite Create(Texture2D _texture, Rect _rect, Vector2 _pivot, float _pixelsPerUnit, uint _extrude, SpriteMeshType _meshType, Vector4 _border)
-        {
-            Sprite s = Create(_texture, _rect, _pivot, _pixelsPerUnit);
-            s.border = _border;
-            return s;
-        }
-    }
-
-    public enum SpriteMeshType
-    {
-        FullRect = 0, Tight = 1
     }
 }
 
@@ -323,17 +158,11 @@ namespace UnityEngine
 {
     public sealed class ShaderVariantCollection : Object
     {
-        public int shaderCount { get { return 0; } }
-        public int variantCount { get { return 0; } }
         public bool isWarmedUp { get; private set; }
 
         public void WarmUp()
         {
             isWarmedUp = true;
-        }
-
-        public void Clear()
-        {
         }
     }
 }

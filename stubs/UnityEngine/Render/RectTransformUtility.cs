@@ -26,11 +26,6 @@ namespace UnityEngine
             return true;
         }
 
-        public static bool RectangleContainsScreenPoint(RectTransform _rect, Vector2 _screenPoint)
-        {
-            return RectangleContainsScreenPoint(_rect, _screenPoint, null);
-        }
-
         public static bool RectangleContainsScreenPoint(RectTransform _rect, Vector2 _screenPoint, Camera _cam)
         {
             return ScreenPointToLocalPointInRectangle(_rect, _screenPoint, _cam, out Vector2 l) && _rect.rect.Contains(l);

@@ -8,12 +8,8 @@ namespace UnityEngine.Networking
     public class DownloadHandler : IDisposable
     {
         protected byte[] _m_data;
-        internal bool _m_done;
 
-        public bool isDone { get { return _m_done; } }
-        public byte[] data { get { return GetData(); } }
         public string text { get { return GetText(); } }
-        public string error { get; protected set; }
 
         protected virtual byte[] GetData()
         {
@@ -29,7 +25,6 @@ namespace UnityEngine.Networking
         internal virtual void receive(byte[] _data)
         {
             _m_data = _data;
-            _m_done = true;
         }
 
         public virtual void Dispose()
@@ -39,10 +34,6 @@ namespace UnityEngine.Networking
 
     public sealed class DownloadHandlerBuffer : DownloadHandler
     {
-        public static string GetContent(UnityWebRequest _www)
-        {
-            return _www.downloadHandler?.text;
-        }
     }
 
     public sealed class DownloadHandlerFile : DownloadHandler
@@ -58,14 +49,11 @@ namespace UnityEngine.Networking
         {
         }
 
-        public bool removeFileOnAbort { get; set; }
-
         internal override void receive(byte[] _data)
         {
             string d = Path.GetDirectoryName(_m_path);
             if (!string.IsNullOrEmpty(d)) Directory.CreateDirectory(d);
             File.WriteAllBytes(_m_path, _data);
-            _m_done = true;
         }
 
         protected override byte[] GetData()
@@ -85,7 +73,6 @@ namespace UnityEngine.Networking
 
         public byte[] data { get { return _m_data; } }
         public string contentType { get; set; }
-        public float progress { get { return 1f; } }
 
         public virtual void Dispose()
         {

@@ -14,11 +14,7 @@ namespace UnityEngine.Networking
     public class UnityWebRequest : IDisposable
     {
         public const string kHttpVerbGET = "GET";
-        public const string kHttpVerbHEAD = "HEAD";
         public const string kHttpVerbPOST = "POST";
-        public const string kHttpVerbPUT = "PUT";
-        public const string kHttpVerbCREATE = "CREATE";
-        public const string kHttpVerbDELETE = "DELETE";
 
         public enum Result
         {
@@ -32,7 +28,6 @@ namespace UnityEngine.Networking
         public static readonly Dictionary<string, string> hostMap = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         readonly Dictionary<string, string> _m_headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-        Dictionary<string, string> _m_responseHeaders;
         UnityWebRequestAsyncOperation _m_op;
         CancellationTokenSource _m_cancel;
         volatile bool _m_done;
@@ -63,7 +58,6 @@ namespace UnityEngine.Networking
         }
 
         public string url { get; set; }
-        public Uri uri { get { return new Uri(url); } set { url = value.ToString(); } }
         public string method { get; set; } = kHttpVerbGET;
         public DownloadHandler downloadHandler { get; set; }
         public UploadHandler uploadHandler { get; set; }
@@ -79,41 +73,10 @@ namespace UnityEngine.Networking
         public bool isDone { get { return _m_done; } }
         public bool isNetworkError { get { return result == Result.ConnectionError; } }
         public bool isHttpError { get { return result == Result.ProtocolError; } }
-        public bool isModifiable { get { return _m_op == null; } }
-        public ulong downloadedBytes { get; private set; }
-        public ulong uploadedBytes { get; private set; }
-        public float downloadProgress { get { return _m_done ? 1f : 0f; } }
-        public float uploadProgress { get { return _m_done ? 1f : 0f; } }
 
         public static UnityWebRequest Get(string _uri)
         {
             return new UnityWebRequest(_uri, kHttpVerbGET, new DownloadHandlerBuffer(), null);
-        }
-
-        public static UnityWebRequest Head(string _uri)
-        {
-            return new UnityWebRequest(_uri, kHttpVerbHEAD);
-        }
-
-        public static UnityWebRequest Delete(string _uri)
-        {
-            return new UnityWebRequest(_uri, kHttpVerbDELETE);
-        }
-
-        public static UnityWebRequest Put(string _uri, string _bodyData)
-        {
-            return Put(_uri, Encoding.UTF8.GetBytes(_bodyData ?? ""));
-        }
-
-        public static UnityWebRequest Put(string _uri, byte[] _bodyData)
-        {
-            return new UnityWebRequest(_uri, kHttpVerbPUT, new DownloadHandlerBuffer(), new UploadHandlerRaw(_bodyData) { contentType = "application/octet-stream" });
-        }
-
-        public static UnityWebRequest Post(string _uri, string _postData)
-        {
-            byte[] body = Encoding.UTF8.GetBytes(_postData ?? "");
-            return new UnityWebRequest(_uri, kHttpVerbPOST, new DownloadHandlerBuffer(), new UploadHandlerRaw(body) { contentType = "application/x-www-form-urlencoded" });
         }
 
         public static UnityWebRequest Post(string _uri, WWWForm _formData)
@@ -126,13 +89,6 @@ namespace UnityEngine.Networking
                 r.uploadHandler.contentType = _formData.headers["Content-Type"];
             }
             return r;
-        }
-
-        public static UnityWebRequest Post(string _uri, Dictionary<string, string> _formFields)
-        {
-            WWWForm f = new WWWForm();
-            foreach (KeyValuePair<string, string> kv in _formFields) f.AddField(kv.Key, kv.Value);
-            return Post(_uri, f);
         }
 
         public static UnityWebRequest Post(string _uri, List<IMultipartFormSection> _multipartFormSections)
@@ -168,34 +124,9 @@ namespace UnityEngine.Networking
             return m.ToArray();
         }
 
-        public static string EscapeURL(string _s)
-        {
-            return WWWTranscoder.escape(_s);
-        }
-
-        public static string UnEscapeURL(string _s)
-        {
-            return WWWTranscoder.unescape(_s);
-        }
-
         public void SetRequestHeader(string _name, string _value)
         {
             _m_headers[_name] = _value;
-        }
-
-        public string GetRequestHeader(string _name)
-        {
-            return _m_headers.TryGetValue(_name, out string v) ? v : null;
-        }
-
-        public string GetResponseHeader(string _name)
-        {
-            return _m_responseHeaders != null && _m_responseHeaders.TryGetValue(_name, out string v) ? v : null;
-        }
-
-        public Dictionary<string, string> GetResponseHeaders()
-        {
-            return _m_responseHeaders;
         }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
@@ -210,11 +141,6 @@ namespace UnityEngine.Networking
             return _m_op;
         }
 
-        public UnityWebRequestAsyncOperation Send()
-        {
-            return SendWebRequest();
-        }
-
         public void Abort()
         {
             _m_abort = true;
@@ -227,7 +153,6 @@ namespace UnityEngine.Networking
             long code = 0;
             Result res = Result.Success;
             byte[] data = null;
-            Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             try
             {
                 string u = url ?? "";
@@ -250,7 +175,6 @@ namespace UnityEngine.Networking
                         {
                             m.Content = new ByteArrayContent(uploadHandler.data);
                             if (!string.IsNullOrEmpty(uploadHandler.contentType)) m.Content.Headers.TryAddWithoutValidation("Content-Type", uploadHandler.contentType);
-                            uploadedBytes = (ulong)uploadHandler.data.Length;
                         }
                         m.Headers.ExpectContinue = useHttpContinue && m.Content != null ? (bool?)null : false;
                         foreach (KeyValuePair<string, string> h in _m_headers)
@@ -264,8 +188,6 @@ namespace UnityEngine.Networking
                         using (HttpResponseMessage r = await c.SendAsync(m, _tk))
                         {
                             code = (long)r.StatusCode;
-                            foreach (var h in r.Headers) headers[h.Key] = string.Join(", ", h.Value);
-                            foreach (var h in r.Content.Headers) headers[h.Key] = string.Join(", ", h.Value);
                             data = await r.Content.ReadAsByteArrayAsync(_tk);
                             if (code >= 400)
                             {
@@ -296,8 +218,6 @@ namespace UnityEngine.Networking
                 error = err;
                 responseCode = code;
                 result = res;
-                _m_responseHeaders = headers;
-                downloadedBytes = data == null ? 0ul : (ulong)data.Length;
                 if (data != null && downloadHandler != null)
                 {
                     try
