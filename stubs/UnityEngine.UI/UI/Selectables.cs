@@ -10,15 +10,9 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(RectTransform))]
     public class Selectable : UIBehaviour
     {
-        public enum Transition { None, ColorTint, SpriteSwap, Animation }
-
         private bool _m_interactable = true;
-        [NonSerialized] private Graphic _m_targetGraphic;
 
         public bool interactable { get { return _m_interactable; } set { _m_interactable = value; } }
-        public Transition transition { get; set; } = Transition.ColorTint;
-        public Graphic targetGraphic { get { return _m_targetGraphic != null ? _m_targetGraphic : UIFind.get<Graphic>(this); } set { _m_targetGraphic = value; } }
-        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
 
         public virtual bool IsInteractable()
         {
@@ -42,7 +36,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    public class Button : Selectable, IPointerClickHandler
     {
         [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
@@ -59,22 +53,16 @@ namespace UnityEngine.UI
         {
             if (eventData.button == PointerEventData.InputButton.Left) press();
         }
-
-        public virtual void OnSubmit(BaseEventData eventData) { press(); }
     }
 
-    public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
+    public class Toggle : Selectable, IPointerClickHandler
     {
-        public enum ToggleTransition { None, Fade }
-
         [Serializable]
         public class ToggleEvent : UnityEvent<bool> { }
 
         private bool _m_isOn;
         private ToggleGroup _m_group;
 
-        public ToggleTransition toggleTransition = ToggleTransition.Fade;
-        public Graphic graphic;
         public ToggleEvent onValueChanged = new ToggleEvent();
 
         public bool isOn { get { return _m_isOn; } set { set(value, true); } }
@@ -140,8 +128,6 @@ namespace UnityEngine.UI
         {
             if (eventData.button == PointerEventData.InputButton.Left) press();
         }
-
-        public virtual void OnSubmit(BaseEventData eventData) { press(); }
     }
 
     public class ToggleGroup : UIBehaviour
@@ -163,57 +149,30 @@ namespace UnityEngine.UI
         }
 
         public bool AnyTogglesOn() { return _m_toggles.Any(t => t.isOn); }
-        public IEnumerable<Toggle> ActiveToggles() { return _m_toggles.Where(t => t.isOn); }
-        public Toggle GetFirstActiveToggle() { return _m_toggles.FirstOrDefault(t => t.isOn); }
-
-        public void SetAllTogglesOff(bool sendCallback = true)
-        {
-            bool old = allowSwitchOff;
-            allowSwitchOff = true;
-            foreach (Toggle t in _m_toggles.ToArray())
-            {
-                if (sendCallback) t.isOn = false;
-                else t.SetIsOnWithoutNotify(false);
-            }
-            allowSwitchOff = old;
-        }
     }
 
     public class Slider : Selectable
     {
-        public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
-
         [Serializable]
         public class SliderEvent : UnityEvent<float> { }
 
-        private float _m_min;
         private float _m_max = 1f;
-        private bool _m_wholeNumbers;
         private float _m_value;
         private RectTransform _m_fillRect;
-        private Direction _m_direction;
 
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
-        private RectTransform _m_handleRect;
-        public RectTransform handleRect { get { return _m_handleRect; } set { _m_handleRect = value; } }
         public RectTransform fillRect { get { return _m_fillRect; } set { _m_fillRect = value; updateVisuals(); } }
-        public Direction direction { get { return _m_direction; } set { _m_direction = value; updateVisuals(); } }
-        public float minValue { get { return _m_min; } set { _m_min = value; set(_m_value, true); updateVisuals(); } }
-        public float maxValue { get { return _m_max; } set { _m_max = value; set(_m_value, true); updateVisuals(); } }
-        public bool wholeNumbers { get { return _m_wholeNumbers; } set { _m_wholeNumbers = value; set(_m_value, true); updateVisuals(); } }
-        public virtual float value { get { return _m_wholeNumbers ? Mathf.Round(_m_value) : _m_value; } set { set(value, true); } }
-        public virtual void SetValueWithoutNotify(float input) { set(input, false); }
+        public virtual float value { get { return _m_value; } set { set(value, true); } }
 
         public float normalizedValue
         {
-            get { return Mathf.Approximately(_m_min, _m_max) ? 0f : Mathf.InverseLerp(_m_min, _m_max, value); }
-            set { this.value = Mathf.Lerp(_m_min, _m_max, value); }
+            get { return Mathf.InverseLerp(0f, _m_max, value); }
+            set { this.value = Mathf.Lerp(0f, _m_max, value); }
         }
 
         private float clampValue(float _input)
         {
-            float v = Mathf.Clamp(_input, Math.Min(_m_min, _m_max), Math.Max(_m_min, _m_max));
-            return _m_wholeNumbers ? Mathf.Round(v) : v;
+            return Mathf.Clamp(_input, 0f, _m_max);
         }
 
         protected virtual void set(float _input, bool _notify)
@@ -228,18 +187,9 @@ namespace UnityEngine.UI
         private void updateVisuals()
         {
             if (_m_fillRect == null) return;
-            bool vertical = _m_direction == Direction.BottomToTop || _m_direction == Direction.TopToBottom;
-            bool reverse = _m_direction == Direction.RightToLeft || _m_direction == Direction.TopToBottom;
             Vector2 min = Vector2.zero;
             Vector2 max = Vector2.one;
-            if (vertical)
-            {
-                if (reverse) min.y = 1f - normalizedValue; else max.y = normalizedValue;
-            }
-            else
-            {
-                if (reverse) min.x = 1f - normalizedValue; else max.x = normalizedValue;
-            }
+            max.x = normalizedValue;
             _m_fillRect.anchorMin = min;
             _m_fillRect.anchorMax = max;
         }
@@ -247,20 +197,13 @@ namespace UnityEngine.UI
 
     public class Scrollbar : Selectable
     {
-        public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
-
         [Serializable]
         public class ScrollEvent : UnityEvent<float> { }
 
         private float _m_value;
-        private float _m_size = 0.2f;
 
-        private RectTransform _m_handleRect;
-        public RectTransform handleRect { get { return _m_handleRect; } set { _m_handleRect = value; } }
-        public Direction direction { get; set; }
         public int numberOfSteps { get; set; }
         public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
-        public float size { get { return _m_size; } set { _m_size = Mathf.Clamp01(value); } }
 
         public float value
         {
@@ -283,12 +226,10 @@ namespace UnityEngine.UI
         }
     }
 
-    public class InputField : Selectable, ISubmitHandler
+    public class InputField : Selectable
     {
         public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
         public enum InputType { Standard, AutoCorrect, Password }
-        public enum CharacterValidation { None, Integer, Decimal, Alphanumeric, Name, EmailAddress }
-        public enum LineType { SingleLine, MultiLineSubmit, MultiLineNewline }
 
         [Serializable]
         public class SubmitEvent : UnityEvent<string> { }
@@ -307,13 +248,8 @@ namespace UnityEngine.UI
         public Graphic placeholder { get { return _m_placeholder; } set { _m_placeholder = value; updateLabel(); } }
         public ContentType contentType { get; set; }
         public InputType inputType { get; set; }
-        public LineType lineType { get; set; }
-        public CharacterValidation characterValidation { get; set; }
         public bool readOnly { get; set; }
         public char asteriskChar { get; set; } = '*';
-        public int caretPosition { get; set; }
-        public bool isFocused { get { return _m_focused; } }
-        public bool multiLine { get { return lineType != LineType.SingleLine; } }
 
         public int characterLimit
         {
@@ -339,7 +275,6 @@ namespace UnityEngine.UI
 
         internal Text textComponentRaw { get { return _m_textComponent; } }
         public string text { get { return _m_text; } set { setText(value, true); } }
-        public void SetTextWithoutNotify(string input) { setText(input, false); }
 
         private void setText(string _value, bool _notify)
         {
@@ -347,7 +282,6 @@ namespace UnityEngine.UI
             if (_m_characterLimit > 0 && v.Length > _m_characterLimit) v = v.Substring(0, _m_characterLimit);
             if (v == _m_text) return;
             _m_text = v;
-            caretPosition = v.Length;
             updateLabel();
             if (_notify) onValueChanged.Invoke(_m_text);
         }
@@ -368,7 +302,6 @@ namespace UnityEngine.UI
             if (placeholder != null) placeholder.enabled = _m_text.Length == 0;
         }
 
-        public float preferredWidth { get { return textComponent.preferredWidth; } }
         public float preferredHeight { get { return textComponent.preferredHeight; } }
 
         public void ActivateInputField() { if (IsActive() && IsInteractable()) { _m_focused = true; Select(); } }
@@ -379,8 +312,6 @@ namespace UnityEngine.UI
             _m_focused = false;
             onEndEdit.Invoke(_m_text);
         }
-
-        public virtual void OnSubmit(BaseEventData eventData) { DeactivateInputField(); }
 
         protected override void OnDisable() { _m_focused = false; }
     }
