@@ -38,21 +38,4 @@ namespace Entitas
             }
         }
     }
-
-    public sealed class UnsafeAERC : IAERC
-    {
-        int _m_retainCount;
-
-        public int retainCount { get { return _m_retainCount; } }
-
-        public void Retain(object _owner)
-        {
-            _m_retainCount += 1;
-        }
-
-        public void Release(object _owner)
-        {
-            _m_retainCount -= 1;
-        }
-    }
 }

@@ -42,23 +42,6 @@ namespace Spine.Unity
         }
     }
 
-    public class SkeletonAnimation : MonoBehaviour
-    {
-        public float timeScale = 1f;
-        public bool freeze;
-        private readonly AnimationState _m_state = new AnimationState();
-
-        public AnimationState AnimationState { get { return _m_state; } }
-
-        private void Update()
-        {
-            if (!freeze)
-            {
-                AnimationState.Update(Time.deltaTime * timeScale);
-            }
-        }
-    }
-
     public class BoneFollowerGraphic : MonoBehaviour
     {
         public SkeletonGraphic skeletonGraphic;

@@ -28,15 +28,7 @@ namespace XLua
         }
     }
 
-    public class CSharpCallLuaAttribute : Attribute
-    {
-    }
-
     public class ReflectionUseAttribute : Attribute
-    {
-    }
-
-    public class BlackListAttribute : Attribute
     {
     }
 }
