@@ -41,7 +41,8 @@ namespace SLGGame
             _use(_wnd);
         }
 
-        /// <summary>Loads every window added by AddInitUIObj; _done runs once all are loaded.</summary>
+        /// <summary>Loads every window added by AddInitUIObj; _done runs once all are loaded, a frame on at the soonest
+        /// (as bundles load: the scene's callers register what waits on its init after entering it).</summary>
         public void loadAllObj(Action _done)
         {
             List<IUIController> list = new List<IUIController>(_m_lInitList);
@@ -66,7 +67,7 @@ namespace SLGGame
                     basic.load(step);
                 }
             }
-            step();
+            ALMonoTaskMgr.instance.addNextFrameTask(new ALCommonActionMonoTask(step));
         }
 
         /// <summary>Discards every window this manager loaded or showed, and empties the context.</summary>
