@@ -196,9 +196,15 @@ namespace SLGGame
         public void RefreshHeroList()
         {
             // Item windows are matched to heroes by index, so teamAllocateItemList needs at least
-            // as many entries as HeroList.
+            // as many entries as HeroList: a slot past the last line gets a copy of the first.
             for (var idx = 0; idx < _m_TeamInfo.HeroList.Count; idx++)
             {
+                while (idx >= wnd.teamAllocateItemList.Count)
+                {
+                    GUIMonoTeamAllocateItem line = UnityEngine.Object.Instantiate(wnd.teamAllocateItemList[0], wnd.teamAllocateItemList[0].transform.parent);
+                    wnd.teamAllocateItemList.Add(line);
+                    _m_TeamAllocateItemList.Add(new GUIWndTeamAllocateItem(line));
+                }
                 if (_m_TeamInfo.HeroList[idx].HeroID != 0)
                 {
                     ALUGUICommon.setGameObjEnable(wnd.teamAllocateItemList[idx], true);

@@ -438,6 +438,13 @@ namespace SLGGame
         private void InitTeamDetailItem(int _teamID = 0)
         {
             //上阵武将以及士兵列表
+            // A hero past the last slot gets a copy of the first slot.
+            while (teamDetailItemList.Count < _m_Teaminfo.HeroList.Count)
+            {
+                GUIMonoTeamDetailItem slot = UnityEngine.Object.Instantiate(wnd.teamDetailItemList[0], wnd.teamDetailItemList[0].transform.parent);
+                wnd.teamDetailItemList.Add(slot);
+                teamDetailItemList.Add(new GUIWndTeamDetailItem(slot));
+            }
             for (int i = 0; i < teamDetailItemList.Count; i++)
             {
                 // Slot i shows HeroList[i], so HeroList has to be at least as long as the number
