@@ -112,7 +112,8 @@ namespace UnityEngine.UI
                 return s.Trim().Length == 0 ? null : ": " + oneLine(s);
             }
             Selectable sel = _c as Selectable;
-            if (sel == null) return _c is IPointerClickHandler && UIFind.get<Selectable>(_c) == null ? " [click]" : null;
+            // A bare Selectable (what a look-up on a blank object adds) shows nothing itself: its object's click shows.
+            if (sel == null) return _c is IPointerClickHandler && (UIFind.get<Selectable>(_c)?.GetType() ?? typeof(Selectable)) == typeof(Selectable) ? " [click]" : null;
             string off = sel.enabled && sel.IsInteractable() ? "" : " (disabled)";
             if (sel is Button) return " [button" + off + "]";
             if (sel is Toggle) return " [toggle " + (((Toggle)sel).isOn ? "on" : "off") + off + "]";
