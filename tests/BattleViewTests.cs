@@ -10,8 +10,8 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Job 14: a battle stage entered as a mail's replay does, played in the view (scene, HUD, life bars)
-    /// to its end, the replay result, and back to the main stage; the life bar and the pause on the way.
+    /// Job 14: the rules of a battle stage's view (a mail's replay played to its end: MarchMailTests): the life bar
+    /// and the pause.
     /// </summary>
     [Collection("Engine")]
     public class BattleViewTests : IDisposable
@@ -93,56 +93,6 @@ namespace Tests
             get { return logic.hasBattleState && logic.battleState.BattleState == BattleState.Doing; }
         }
 
-        [Fact]
-        public void ReplayStagePlaysToTheSettlementAndBackToMain()
-        {
-            BattleRecord record = _record();
-            new ReplayBattleStage(record).enterStage();
-            Assert.Equal(SLGStageType.BATTLEREPLAY, _NORRADORBasicGameStage.curWCGGameStageType);
-
-            Assert.True(_runUntil(() => doing, 30f), "the replay starts");
-            Assert.True(GUIWndBattle.instance.isShow);
-            Assert.False(GUIWndLoading.instance.isShow);
-            Assert.True(BattleControllerMono.Instance.CurrentBattle.Contexts.meta.service.I.gameViewService.ActorCount > 0);
-            string hud = TextScreen.Render();
-            Assert.Contains("Win_Battle/btnSkip [button]", hud);
-            // A card for each attacking hero, each hero's soldiers (its army row's count) and hurt tips as blows land.
-            Assert.Contains("Win_Battle/heroItemList2/sldHp", hud);
-            Assert.Equal(18, logic.GetEntitiesWithActorInstanceComp(Comp.Attacker).Count(e => e.actorType.Value == EnumActorType.NORMAL));
-            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Blood/hurtTip_Attack: "), 30f), "a hurt tip");
-
-            Assert.True(_runUntil(() => GUIWndReplaySettlement.instance.isShow, 600f), "the settlement shows");
-            Assert.False(GUIWndBattle.instance.isShow);
-            Assert.Equal(record.Head.Victory, logic.battleState.Victory);
-            string result = TextScreen.Render();
-            Assert.Contains("Win_ReplaySettlement/btnPlayback [button]", result);
-            Assert.True(TextScreen.Click("Win_ReplaySettlement/btnQuit"));
-            Assert.Same(WCGGStageMain.instance, ALGameStageCore.instance.curGameStage);
-        }
-
-        // A replay is shown in its stage; Skip runs the rest at once, to the record's end.
-        [Fact]
-        public void ReplayOfTheRecordEndsTheSame()
-        {
-            BattleRecord record = _record();
-            new ReplayBattleStage(record).enterStage();
-            Assert.True(_runUntil(() => doing, 30f));
-            Assert.True(TextScreen.Click("Win_Battle/btnSkip"));
-            Assert.True(_runUntil(() => GUIWndReplaySettlement.instance.isShow, 5f));
-
-            BattleController replay = BattleControllerMono.Instance.CurrentBattle;
-            Assert.True(replay.IsOver);
-            Assert.Equal(record.Head.Victory, logic.battleState.Victory);
-            // The view's soldiers fall the frame after their hero (a record fought without a view has none).
-            Assert.InRange((int)logic.time.FrameCount, record.Head.TotalFrameCount, record.Head.TotalFrameCount + 1);
-            foreach (var final in record.FinalActors)
-            {
-                var e = logic.GetEntityWithActorInstanceInstanceId(final.ActorSid);
-                int left = e == null || e.isActorDead ? 0 : (int)(e.actorHp.Hp / e.actorInstance.Properties.SoldierHp);
-                Assert.Equal(final.RemainingSoldier, left);
-            }
-        }
-
         // The bar shows hp over full hp, and a shield on top of it: 800 of 1000 hp with a 500 shield fills
         // hp 0.8, the whole bar, and 0.3 past it.
         [Fact]
@@ -195,14 +145,12 @@ namespace Tests
             Assert.True(GUIWndBattlePause.instance.isShow);
             Assert.Equal(0f, Time.timeScale);
             float frame = logic.time.FrameCount.AsFloat();
-            Engine.Run(1f);
-            Assert.Equal(frame, logic.time.FrameCount.AsFloat());
+            Assert.False(_runUntil(() => logic.time.FrameCount.AsFloat() != frame, 1f));
 
             Assert.True(TextScreen.Click("Win_BattlePause/btnBack"));
             Assert.False(GUIWndBattlePause.instance.isShow);
             Assert.Equal(2f, Time.timeScale);
-            Engine.Run(1f);
-            Assert.True(logic.time.FrameCount.AsFloat() > frame);
+            Assert.True(_runUntil(() => logic.time.FrameCount.AsFloat() > frame, 1f));
         }
     }
 }

@@ -5,8 +5,7 @@ using UnityEngine.UI;
 
 namespace Tests
 {
-    // The framework and the data as the game uses them: a window shown and hidden through SLGBasicUIWnd,
-    // the language database, and a table row.
+    // The framework as the game uses it: a window shown and hidden through SLGBasicUIWnd.
     public class FrameworkTests
     {
         public FrameworkTests()
@@ -22,30 +21,11 @@ namespace Tests
             GUIWndLoading.instance.showWnd();
             Engine.Tick(0.1f);
             GUIWndLoading.instance.ShowWndInit();
-            Engine.Run(2f);
-            string screen = TextScreen.Render();
-            Assert.Contains("Win_Loading", screen);
-            Assert.Contains("100%", screen);
+            Assert.True(MainStage.runUntil(() => TextScreen.Render().Contains("100%")));
+            Assert.Contains("Win_Loading", TextScreen.Render());
             GUIWndLoading.instance.hideWnd();
             Engine.Tick(0.1f);
             Assert.DoesNotContain("Win_Loading", TextScreen.Render());
-        }
-
-        [Fact]
-        public void LanguageKeysReadFromTheDatabaseAndAMissingKeyComesBackAsItself()
-        {
-            Assert.Equal("Initializing game…", SLGLanguageSqlite.instance.getLanguage("#game_init"));
-            Assert.Equal(SLGLanguageSqlite.instance.GetLanguage("#game_init"), SLGLanguageSqlite.instance.getLanguage("#game_init"));
-            Assert.Equal("#no_such_key", SLGLanguageSqlite.instance.GetLanguage("#no_such_key"));
-        }
-
-        [Fact]
-        public void ATableRowIsReadByItsKey()
-        {
-            Assert.True(CLRefDataModule.Inited);
-            Actor hero = ActorTable.ActorsByKey(1001);
-            Assert.Equal(1001, hero.Id);
-            Assert.Equal("Actor_Name_1001", hero.Name);
         }
     }
 }

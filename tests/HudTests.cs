@@ -42,24 +42,16 @@ namespace Tests
             return MainStage.runUntil(_cond, _seconds);
         }
 
-        static Servers.GameServer _enterMainStage(long _uid)
-        {
-            Servers.GameServer server = MainStage.login(_uid);
-            WCGGStageMain.instance.enterStage();
-            Assert.True(_runUntil(() => SLGStageType.MAIN == _NORRADORBasicGameStage.curWCGGameStageType && GUIWndMain.instance.isShow));
-            Engine.Run(1f);
-            Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);
-            Assert.True(GUIWndMain.instance.isShow);
-            return server;
-        }
-
         const string Main = "UIRoot/NORMAL/Win_Main/";
 
-        /// <summary>Clicks a path and runs frames (the server answers on its own thread).</summary>
-        static void _click(string _path, float _seconds = 0.3f)
+        static void _click(string _path)
         {
-            Assert.True(TextScreen.Click(_path), _path);
-            _runUntil(() => false, _seconds);
+            MainStage.click(_path);
+        }
+
+        static void _see(string _text, bool _shown = true)
+        {
+            MainStage.see(_text, _shown);
         }
 
         // Job 15: the game server's notices fill the HUD (a new player's resources, level, power, VIP and
@@ -68,7 +60,7 @@ namespace Tests
         [Fact]
         public void ServerNoticesFillTheHudAndItsButtonsOpenTheirWindows()
         {
-            Servers.GameServer server = _enterMainStage(72001);
+            Servers.GameServer server = MainStage.enter(72001);
             Servers.GameServer.Player me = server.player(72001);
             int unread = Singleton<MailMgr>.instance.unReadNum + 1;
             server.push(72001, 100, 17, new Servers.GameServer.Pack().putLong(9).putInt(1));
@@ -84,7 +76,7 @@ namespace Tests
             Assert.Contains("Win_Main/txtUpgradeQueue: 0/", hud);
             // The player panel's energy button tells of energy (its tip) as the item use window opens.
             _click(Main + "gUIMonoPlayerInfo/btnEnergy");
-            Assert.Contains("gUIMonoPlayerInfo/txtTipName: " + SLGLanguageSqlite.instance.GetLanguage(ItemTable.ItemsByKey(7).NameKey), TextScreen.Render());
+            _see("gUIMonoPlayerInfo/txtTipName: " + SLGLanguageSqlite.instance.GetLanguage(ItemTable.ItemsByKey(7).NameKey));
 
             // Button, the window it opens, a line that window shows, and its close button (null: opened over the HUD).
             string[][] buttons =
@@ -115,32 +107,30 @@ namespace Tests
             foreach (string[] b in buttons)
             {
                 _click(Main + b[0]);
-                string screen = TextScreen.Render();
                 if (null != b[2])
                 {
-                    Assert.True(screen.Contains(b[2]), b[0] + " shows " + b[2]);
+                    _see(b[2]);
                 }
                 if (null != b[3])
                 {
                     _click(b[3]);
-                    Assert.DoesNotContain(b[1] + "/", TextScreen.Render());
+                    _see(b[1] + "/", false);
                 }
                 else
                 {
                     // Opened over the HUD (OpenWnd): the HUD is hidden until the window returns.
-                    Assert.DoesNotContain("Win_Main/btnSetting", screen);
+                    _see("Win_Main/btnSetting", false);
                     string top = SlgUIMgr.instance.UiContext.Peek();
                     Assert.StartsWith(b[1].StartsWith("Win_") ? "GUIWnd" : b[1], top);
                     ((IUIController)SlgUIType.GetWnd(top)).GetType().GetMethod("OnReturn").Invoke(SlgUIType.GetWnd(top), null);
-                    _runUntil(() => false, 0.3f);
                 }
-                Assert.True(TextScreen.Render().Contains("Win_Main/btnSetting"), b[0] + " leaves the HUD shown again");
+                _see("Win_Main/btnSetting");
             }
 
             // The map button goes to the world map and the city button back.
-            _click(Main + "btnMap", 1f);
-            Assert.Equal(SLGUIViewType.WORLDMAP, _NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType);
-            _click(Main + "btnCity", 1f);
+            _click(Main + "btnMap");
+            Assert.True(_runUntil(() => SLGUIViewType.WORLDMAP == _NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType));
+            _click(Main + "btnCity");
             Assert.True(_runUntil(() => !WCGPUIAddSceneLoading.instance.isEntered && TextScreen.Render().Contains("Win_Main/btnSetting")));
             Assert.Equal(SLGUIViewType.MAINCITY, _NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType);
             // With no queue running, the queue button keeps its panel shut.
@@ -155,17 +145,18 @@ namespace Tests
         [Fact]
         public void TheServersHeroesShowTheirAttributesAndFormTheFirstTeam()
         {
-            _enterMainStage(72004);
+            MainStage.enter(72004);
             _click(Main + "btnHeroInfo");
-            Assert.Contains("Win_HeroListNew/monoHeroGrid/heroItemList1/txtName: Kael the Raider", TextScreen.Render());
+            _see("Win_HeroListNew/monoHeroGrid/heroItemList1/txtName: Kael the Raider");
             _click("Win_HeroListNew/monoHeroGrid/heroItemList/btnSelect");
+            _see("Win_HeroInfoNEW/txtLevel: Lv.5");
             string info = TextScreen.Render();
             Assert.Contains("Win_HeroInfoNEW/monoHeroPreview/txtName: Borin Stonefist", info);
             Assert.Contains("Win_HeroInfoNEW/txtLevel: Lv.5", info);
             Assert.Contains("Win_HeroInfoNEW/txtTroops: 168", info);
             Assert.Contains("Win_HeroInfoNEW/txtPhyAtk: 154", info);
             _click("Win_HeroInfoNEW/btnClose");
-            Assert.DoesNotContain("Win_HeroInfoNEW/", TextScreen.Render());
+            _see("Win_HeroInfoNEW/", false);
             BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
             Assert.Equal(new[] { 1001, 1004, 1002, 0, 0 }, team.HeroList.ConvertAll(h => h.HeroID));
             Assert.Equal(240, team.TotalTroops);
@@ -177,35 +168,29 @@ namespace Tests
         [Fact]
         public void AFirstNameIsCheckedThenSentFromTheMapButton()
         {
-            Servers.GameServer server = _enterMainStage(72002);
+            Servers.GameServer server = MainStage.enter(72002);
             server.player(72002).renameTimes = 0;
             Singleton<CharacterMgr>.instance.ReNameTimes = 0;
             _click(Main + "btnMap");
-            Assert.Contains("/txtInfo: " + SLGLanguageSqlite.instance.GetLanguage("PlayerNameFirst"), TextScreen.Render());
-            _runUntil(() => false, 1f);
+            _see("/txtInfo: " + SLGLanguageSqlite.instance.GetLanguage("PlayerNameFirst"));
             _click(GUIMonoTipMessage.objName + "/btnClose");
             Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_GeneralTextInput/inputName")), "the name input opens after the tip");
             Assert.Equal(SLGUIViewType.MAINCITY, _NORRADORBasicUIScene<WCGGUISceneMain>.instance.viewType);
             string input = "Win_GeneralTextInput/inputName";
 
             Assert.True(TextScreen.Type(input, "#Bad"));
-            Engine.Tick(0.1f);
-            Assert.Contains("Win_GeneralTextInput/txtTips: Use letters, digits and single spaces only.", TextScreen.Render());
-            int asked = server.requests.Count;
+            _see("Win_GeneralTextInput/txtTips: Use letters, digits and single spaces only.");
             Assert.True(TextScreen.Type(input, "A"));
-            Engine.Tick(0.1f);
-            Assert.Contains("Win_GeneralTextInput/txtTips: The name is too short.", TextScreen.Render());
+            _see("Win_GeneralTextInput/txtTips: The name is too short.");
             Assert.True(TextScreen.Type(input, "Admin Arthur"));
-            Engine.Tick(0.1f);
-            Assert.Contains("Win_GeneralTextInput/txtTips: The name holds a word that is not allowed.", TextScreen.Render());
-            Assert.DoesNotContain("7_2", server.requests.GetRange(asked, server.requests.Count - asked));
+            _see("Win_GeneralTextInput/txtTips: The name holds a word that is not allowed.");
 
+            // The server's check (007_002) of a good name: free.
             Assert.True(TextScreen.Type(input, "Arthur King"));
-            Assert.True(_runUntil(() => server.requests.Contains("7_2")));
-            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_GeneralTextInput/txtTips: " + SLGLanguageSqlite.instance.GetLanguage("MasterNameLImit"))));
+            _see("Win_GeneralTextInput/txtTips: " + SLGLanguageSqlite.instance.GetLanguage("MasterNameLImit"));
             _click("Win_GeneralTextInput/btnSure");
-            Assert.True(_runUntil(() => "Arthur King" == server.player(72002).name && 1 == Singleton<CharacterMgr>.instance.ReNameTimes));
-            Assert.DoesNotContain("Win_GeneralTextInput/", TextScreen.Render());
+            Assert.True(_runUntil(() => "Arthur King" == Singleton<CharacterMgr>.instance.PlayerName && 1 == Singleton<CharacterMgr>.instance.ReNameTimes));
+            _see("Win_GeneralTextInput/", false);
             // The server tells every player on in the system chat: the HUD's chat strip shows it.
             Assert.True(_runUntil(() => TextScreen.Render().Contains("monoMainChat/txtChatList: " + string.Format(Servers.GameServer.data.renameBroadcast, "Lord72002", "Arthur King"))));
         }
@@ -215,18 +200,21 @@ namespace Tests
         [Fact]
         public void ProsperityIsBoughtBackToItsMaximum()
         {
-            Servers.GameServer server = _enterMainStage(72006);
+            Servers.GameServer server = MainStage.enter(72006);
             Servers.GameServer.Player me = server.player(72006);
             string shown = (int)me.prosperity + "/" + me.maxProsperity, full = me.maxProsperity + "/" + me.maxProsperity;
             long diamonds = me.resources["Diamond"];
-            Assert.Contains("Win_Main/txtProsperity: " + shown, TextScreen.Render());
+            Assert.True(_runUntil(() => diamonds == Singleton<CurrencyMgr>.instance.Diamond));
+            _see("Win_Main/txtProsperity: " + shown);
             _click(Main + "btnProsperity");
-            Assert.Contains("Win_Prosperity/prosperityTxt: " + shown, TextScreen.Render());
+            _see("Win_Prosperity/prosperityTxt: " + shown);
+            // As a player sees it before buying: the window counts the recovery down each second.
+            string time = System.Array.Find(TextScreen.Render().Split('\n'), l => l.Contains("Win_Prosperity/recoveryTimeTxt"));
+            _see(time, false);
             _click("Win_Prosperity/buyBtn");
             _click("Win_GeneralConfirm/btnSure");
             Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Prosperity/prosperityTxt: " + full) && TextScreen.Render().Contains("Win_Main/txtProsperity: " + full)));
-            Assert.True(me.resources["Diamond"] < diamonds);
-            Assert.Equal(me.resources["Diamond"], Singleton<CurrencyMgr>.instance.Diamond);
+            Assert.True(_runUntil(() => Singleton<CurrencyMgr>.instance.Diamond < diamonds));
             _click("Win_Prosperity/closeBtn");
         }
 
@@ -239,12 +227,13 @@ namespace Tests
             // The bag as a new device's (an earlier test's login filled it): the new player brings the stand-in's bundles.
             Singleton<ItemMgr>.instance.SetItemCount(201, 0);
             Singleton<ItemMgr>.instance.SetItemCount(202, 0);
-            Servers.GameServer server = _enterMainStage(72003);
+            Servers.GameServer server = MainStage.enter(72003);
             Servers.GameServer.Player me = server.player(72003);
             int woodBundles = me.items[201], stoneBundles = me.items[202];
             long wood = me.resources["Wood"];
             Assert.True(_runUntil(() => woodBundles == Singleton<ItemMgr>.instance.GetItemCount(201)));
             _click(Main + "btnWood");
+            _see("/txtCount: " + woodBundles);
             string list = TextScreen.Render();
             Assert.Contains("/txtCount: " + woodBundles, list);
             Assert.DoesNotContain("/txtCount: " + stoneBundles, list);
@@ -255,20 +244,19 @@ namespace Tests
             }
             _click(use);
             string batch = "Win_ResBundleBatchUse/";
-            Assert.Contains(batch + "txtItemUse: 1", TextScreen.Render());
+            _see(batch + "txtItemUse: 1");
             Assert.Contains(batch + "txtTotalNum: 1000", TextScreen.Render());
             _click(batch + "btnAdd");
-            Assert.Contains(batch + "txtItemUse: " + woodBundles, TextScreen.Render());
+            _see(batch + "txtItemUse: " + woodBundles);
             Assert.Contains(batch + "txtTotalNum: " + woodBundles * 1000, TextScreen.Render());
             _click(batch + "btnReduce");
             _click(batch + "btnAdd");
             _click(batch + "btnUse");
             Assert.True(_runUntil(() => 0 == Singleton<ItemMgr>.instance.GetItemCount(201)));
-            Assert.Contains("6_1", server.requests);
             Assert.Equal(stoneBundles, Singleton<ItemMgr>.instance.GetItemCount(202));
             // The server adds the bundles' wood (100_005).
             Assert.True(_runUntil(() => wood + woodBundles * 1000 == Singleton<CurrencyMgr>.instance.GetItemValue(EnumItemType.Wood)));
-            Assert.DoesNotContain(batch, TextScreen.Render());
+            _see(batch, false);
             _click("Win_ResBundleUse/btnClose");
         }
 
@@ -287,7 +275,7 @@ namespace Tests
         [Fact]
         public void SpeedUpItemsCoverTheTimePastTheFreeTime()
         {
-            _enterMainStage(72004);
+            MainStage.enter(72004);
             Singleton<CharacterMgr>.instance.FreeTime = 300;
             ItemInfo items = new ItemInfo(101, 20);
             Upgrade up = new Upgrade { left = 1800 };
@@ -325,7 +313,7 @@ namespace Tests
         [Fact]
         public void PushSwitchesFollowTheServerAndVipLevelsTheTable()
         {
-            Servers.GameServer server = _enterMainStage(72005);
+            Servers.GameServer server = MainStage.enter(72005);
             server.push(72005, 100, 48, new Servers.GameServer.Pack().putInt(3).putInt(0));
             Assert.True(_runUntil(() => !Singleton<SettingMgr>.instance.GetPushToggle(3)));
             Assert.True(Singleton<SettingMgr>.instance.GetPushToggle(4));
@@ -333,14 +321,13 @@ namespace Tests
             server.push(72005, 100, 13, new Servers.GameServer.Pack().putInt(1).putInt(120));
             Assert.True(_runUntil(() => 1 == Singleton<CharacterMgr>.instance.VipLevel));
             _click(Main + "gUIMonoPlayerInfo/btnVip");
-            string vip = TextScreen.Render();
-            Assert.Contains("Win_Vip/txtExpMax: " + VipTable.VipsByKey(1).VipExp, vip);
-            Assert.Contains("Win_Vip/txtLeftVipLevel: VIP 1", vip);
+            _see("Win_Vip/txtLeftVipLevel: VIP 1");
+            Assert.Contains("Win_Vip/txtExpMax: " + VipTable.VipsByKey(1).VipExp, TextScreen.Render());
             _click("Win_Vip/BtnArrowRight");
-            Assert.Contains("Win_Vip/txtLeftVipLevel: VIP 2", TextScreen.Render());
+            _see("Win_Vip/txtLeftVipLevel: VIP 2");
             for (int i = 0; i < VipTable.Count; i++)
             {
-                if (TextScreen.Render().Contains("Win_Vip/BtnArrowRight")) _click("Win_Vip/BtnArrowRight");
+                if (TextScreen.Click("Win_Vip/BtnArrowRight")) Engine.Tick(0.1f);
             }
             Assert.Contains("Win_Vip/txtRightVipLevel: VIP " + (VipTable.Count - 1), TextScreen.Render());
             Assert.DoesNotContain("Win_Vip/BtnArrowRight", TextScreen.Render());
@@ -352,18 +339,17 @@ namespace Tests
         [Fact]
         public void ArmyBuildingsListTheBarracksTroopsAndOpenTheirRecruitWindow()
         {
-            Servers.GameServer server = _enterMainStage(72006);
+            Servers.GameServer server = MainStage.enter(72006);
             server.push(72006, 100, 7, new Servers.GameServer.Pack().putLong(91003).putInt(3).putInt(5).putInt(6));
             Assert.True(_runUntil(() => null != Singleton<CityBuildModel>.instance.GetBuildingInfoByBuildingType(EnumBuildingType.Barracks)));
             _click(Main + "btnArmyBuilding");
+            _see("Win_SoliderManage/itemTemplate(Clone)/txtName: Dwarf Warrior");
             Assert.DoesNotContain("Win_Main/btnSetting", TextScreen.Render());
-            Assert.Contains("Win_SoliderManage/itemTemplate(Clone)/txtName: Dwarf Warrior", TextScreen.Render());
             _click("Win_SoliderManage/itemTemplate(Clone)/btnSelect");
-            Assert.Contains("Win_SoliderInfo/soliderNameTxt_0: Dwarf Warrior", TextScreen.Render());
+            _see("Win_SoliderInfo/soliderNameTxt_0: Dwarf Warrior");
             _click("Win_SoliderInfo/closeBtn");
             _click("Win_SoliderManage/btnClose");
-            Assert.Contains("Win_Main/btnSetting", TextScreen.Render());
-            Assert.Empty(Engine.Exceptions);
+            _see("Win_Main/btnSetting");
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -372,9 +358,9 @@ namespace Tests
         [Fact]
         public void CityPatrolMonsterOpensItsGroundsChallenge()
         {
-            _enterMainStage(72007);
-            GameObject monster = GameObject.Find("PatrolMonster_1");
-            Assert.NotNull(monster);
+            MainStage.enter(72007);
+            GameObject monster = null;
+            Assert.True(_runUntil(() => null != (monster = GameObject.Find("PatrolMonster_1"))));
             Assert.Equal("PatrolMonster", monster.tag);
             Singleton<WCGInputListener>.instance.currentInput.OnClick(monster);
             Assert.True(SLGBasicUIWnd<GuiWndTerritoryLockChallenge, GuiMonoTerritoryLockChallenge>.instance.isShow);

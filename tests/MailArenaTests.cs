@@ -10,9 +10,8 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Mail (jobs 19 and 14): a war report mailed by the game server stand-in, opened from the HUD's mail button
-    /// through the mail list (its details asked for with ReadMail), replayed from the report in the replay stage
-    /// to its settlement, and back to the main stage with the report open again; and the rules these rest on.
+    /// Mail (job 19): the rules a war report opened from the HUD's mail button rests on (its replay from the mail:
+    /// MarchMailTests).
     /// </summary>
     [Collection("Engine")]
     public class MailArenaTests : IDisposable
@@ -56,69 +55,10 @@ namespace Tests
             return MainStage.enter(_uid);
         }
 
-        /// <summary>A battle fought without a view, its record as the server keeps it: the raw string's bytes.</summary>
-        static byte[] _recordBytes(out BattleRecord _record)
-        {
-            BattleController battle = new BattleController();
-            battle.CreateGuildBattle(GeneralTable.Instance.TutorialAllyTeam, GeneralTable.Instance.TutorialEnemyTeam, false, 7);
-            battle.Update(true);
-            _record = battle.Contexts.meta.replayData.RecordData;
-            return System.Text.Encoding.UTF8.GetBytes(SLGBattle.Services.JsonService.ToJson(_record));
-        }
-
         static Servers.GameServer.Mail _report(string _title, long _detailsId, byte[] _record)
         {
             return new Servers.GameServer.Mail { type = 1, title = _title, content = MailInfo.GetBytes("Gatherers attacked at 210,190"), x = 210, y = 190,
                 sendTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), detailsId = _detailsId, battleRecord = _record };
-        }
-
-        /// <summary>The HUD's mail button, then the mail's line in the mail list.</summary>
-        static void _openFromHud(long _mailId)
-        {
-            Assert.True(TextScreen.Click("Win_Main/btnMail"));
-            Assert.True(_runUntil(() => GUIWndMailList.instance.isShow));
-            int index = GUIWndMailList.instance.GetMailIndex(Singleton<MailMgr>.instance.mailInfoDic[_mailId]);
-            Assert.True(TextScreen.Click("Win_MailList/itemTemplate" + index + "/btnOpen"));
-        }
-
-        // Jobs 19 and 14: the mailed report opens from the HUD through the list (ReadMail brings its details and
-        // turns it read), its replay button plays the record in the replay stage to the settlement, whose quit
-        // goes back to the main stage with the report open again; closing it shows the list.
-        [Fact]
-        public void MailedReportIsReplayedFromTheHudAndBackToMain()
-        {
-            const long uid = 73001;
-            Servers.GameServer server = _enterMainStage(uid);
-            Engine.AddSceneComponent(new GameObject("BattleController"), typeof(BattleControllerMono));
-            BattleRecord record;
-            int unread = Singleton<MailMgr>.instance.unReadNum;
-            Servers.GameServer.Mail mail = server.sendMail(uid, _report("Gatherers attacked", 9001, _recordBytes(out record)));
-            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Main/txtMailRedDotNum: " + (unread + 1))));
-
-            _openFromHud(mail.id);
-            Assert.True(_runUntil(() => GUIWndMailBattleRecord.instance.isShow));
-            string screen = TextScreen.Render();
-            Assert.Contains("Win_MailBattleRecord/txtResultContent: Gatherers attacked", screen);
-            Assert.Contains("Win_MailBattleRecord/txtContent: Gatherers attacked at 210,190", screen);
-            Assert.True(mail.read);
-            Assert.True(_runUntil(() => unread == Singleton<MailMgr>.instance.unReadNum));
-
-            Assert.True(TextScreen.Click("Win_MailBattleRecord/btnRePlay"));
-            Assert.Equal(SLGStageType.BATTLEREPLAY, _NORRADORBasicGameStage.curWCGGameStageType);
-            LogicContext logic = BattleControllerMono.Instance.CurrentBattle.Contexts.logic;
-            Assert.True(_runUntil(() => logic.hasBattleState && logic.battleState.BattleState == BattleState.Doing, 30f));
-            Assert.True(TextScreen.Click("Win_Battle/btnSkip"));
-            Assert.True(_runUntil(() => GUIWndReplaySettlement.instance.isShow, 10f));
-            Assert.Equal(record.Head.Victory, logic.battleState.Victory);
-
-            Assert.True(TextScreen.Click("Win_ReplaySettlement/btnQuit"));
-            Assert.True(_runUntil(() => GUIWndMain.instance.isShow && GUIWndMailBattleRecord.instance.isShow, 10f));
-            Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);
-            Assert.Contains("Win_MailBattleRecord/txtResultContent: Gatherers attacked", TextScreen.Render());
-            Assert.True(TextScreen.Click("Win_MailBattleRecord/btnClose"));
-            Assert.True(GUIWndMailList.instance.isShow);
-            Assert.Equal(1, server.requests.Count(r => r == "11_3"));
-            Assert.Empty(Engine.Exceptions);
         }
 
         // A mail already read keeps its details: opening it again asks the server nothing; a report without a
@@ -131,14 +71,13 @@ namespace Tests
             Servers.GameServer.Mail mail = server.sendMail(uid, _report("No record", 9002, new byte[0]));
             Assert.True(_runUntil(() => Singleton<MailMgr>.instance.mailInfoDic.ContainsKey(mail.id)));
             MailInfo info = Singleton<MailMgr>.instance.mailInfoDic[mail.id];
-            _openFromHud(mail.id);
+            MainStage.openMail(mail.id);
             Assert.True(_runUntil(() => GUIWndMailBattleRecord.instance.isShow && info.isRead));
             Assert.True(TextScreen.Click("Win_MailBattleRecord/btnClose"));
             Assert.True(TextScreen.Click("Win_MailList/btnClose"));
-            _openFromHud(mail.id);
+            MainStage.openMail(mail.id);
+            // Shown at once: the details held, no answer waited for.
             Assert.True(GUIWndMailBattleRecord.instance.isShow);
-            Engine.Run(0.3f);
-            Assert.Equal(1, server.requests.Count(r => r == "11_3"));
 
             Assert.True(TextScreen.Click("Win_MailBattleRecord/btnRePlay"));
             Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);

@@ -24,7 +24,7 @@ namespace Tests
             typeof(SLGGame.Singleton<PlayAudioMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             // As at a start: the stage an earlier start left quit and none yet (the login stage waited for is this
             // start's), no SDK permission request of an earlier start waiting (its answer would run that start's chain
-            // again), no tutorial running.
+            // again), no tutorial running or done.
             Singleton<WCGOutCombatTutorialMgr>.instance.clear();
             if (null != ALGameStageCore.instance.curGameStage)
             {
@@ -32,11 +32,15 @@ namespace Tests
             }
             typeof(ALGameStageCore).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             typeof(WCGSingleton<WCGSDKMainId001ProtocolMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            // Nor an answer the device queued for an earlier start: it goes out by that start's frame count, which
+            // this one passes later (a stale SDK login answer takes the game back to the login stage).
+            Servers.DeviceSdk.reset();
             if (_g_tables.Add(_class))
             {
                 Engine.RunInitializeOnLoadMethods(typeof(WorldMapMgr).Assembly);
                 CLRefDataModule.Init(null);
             }
+            Singleton<TutorialMgr>.instance.InitRefData();
             if (null == _AALMonoMain.instance)
             {
                 Engine.AddSceneComponent(new GameObject("Main Camera", typeof(Camera)), typeof(WCGMainCameraMono));
@@ -47,7 +51,7 @@ namespace Tests
         public static void loadCommonInfo()
         {
             SLGGameCommonInfo.instance.init(null);
-            Engine.Tick(0.1f);
+            Assert.True(runUntil(() => null != SLGGameCommonInfo.instance.obj));
             SLGGameCommonInfo.instance.obj.worldMapCameraSettingInfo.cameraPosition = new Vector3(0f, 0f, -10f);
             SLGGameCommonInfo.instance.obj.worldMapCameraSettingInfo.fieldOfView = 60f;
         }
@@ -63,6 +67,28 @@ namespace Tests
                 Engine.Tick(1f / 30f);
             }
             return true;
+        }
+
+        /// <summary>Clicks a path as soon as it shows.</summary>
+        public static void click(string _path)
+        {
+            Assert.True(runUntil(() => UnityEngine.UI.TextScreen.Click(_path)), _path);
+            Engine.Tick(0.1f);
+        }
+
+        /// <summary>Waits for a text on the screen (or, with _shown false, for it to go).</summary>
+        public static void see(string _text, bool _shown = true)
+        {
+            Assert.True(runUntil(() => _shown == UnityEngine.UI.TextScreen.Render().Contains(_text)), _text + "\n" + UnityEngine.UI.TextScreen.Render());
+        }
+
+        /// <summary>The HUD's mail button, then the mail's line in the mail list.</summary>
+        public static void openMail(long _mailId)
+        {
+            click("Win_Main/btnMail");
+            Assert.True(runUntil(() => GUIWndMailList.instance.isShow));
+            int index = GUIWndMailList.instance.GetMailIndex(Singleton<MailMgr>.instance.mailInfoDic[_mailId]);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_MailList/itemTemplate" + index + "/btnOpen"));
         }
 
         /// <summary>A player past every tutorial, so none starts on entering.</summary>
@@ -96,16 +122,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// Logged in (see login), the guide info asked as the game server login does once done: a player past the
-        /// tutorials enters the main stage from the login stage on its own; its main window shown.
+        /// Logged in (see login), the guide info asked as the game server login does once done (LoginGateServer): the
+        /// server keeps what the login's tutorials sent before it (001_009), and a player past them enters the main
+        /// stage from the login stage on its own; its main window shown.
         /// </summary>
         public static Servers.GameServer enter(long _uid)
         {
             Servers.GameServer server = login(_uid);
-            // The server keeps the progress of a player past every tutorial, the forced ones listed too.
-            Assert.True(runUntil(() => server.requests.Contains("1_9")));
-            Singleton<TutorialMgr>.instance.CompleteForceTutorial();
-            server.player(_uid).guideInfo = Singleton<TutorialMgr>.instance.GetTutorialInfo();
             // The login's loading bar, as the login stage shows it while it logs in.
             WCGPStageLogin.startLoginWait();
             WCGGSClientListener.instance.reqGuideInfo();

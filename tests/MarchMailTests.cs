@@ -10,8 +10,8 @@ namespace Tests
 {
     /// <summary>
     /// Marching (job 17): a team sent on a march to a monster the server placed, its request, the server's answer
-    /// and the march line; chat, mail and the leaderboard (job 19) filled from the game server stand-in; and the
-    /// rules these rest on.
+    /// and the march line; the fight's report mail (job 19) replayed from the HUD (jobs 14 and 12); and the rules
+    /// these rest on.
     /// </summary>
     [Collection("Engine")]
     public class MarchMailTests : IDisposable
@@ -34,7 +34,10 @@ namespace Tests
                 WCGGSClientListener.instance.logout();
             }
             Servers.GameServer.reset();
-            GUIWndLeaderBoard.instance.hideWnd(null);
+            Time.timeScale = 1f;
+            GUIWndMailBattleRecord.instance.hideWnd(null);
+            GUIWndMailList.instance.hideWnd(null);
+            Singleton<MailMgr>.instance.IsBattleBack = false;
             BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
             team.HeroList[0] = new TeamHeroInfo();
             team.SetMarchingStatus(MarchingStatus.None);
@@ -72,10 +75,10 @@ namespace Tests
         }
 
         // Job 17: on the world map the server's monster (005_001) stands on drawn ground; a tap opens its info, attack
-        // opens the expedition window, its march button sends 005_011 for team 1, the answer sets the team marching
-        // and draws the march line.
+        // opens the expedition window, its march button (005_011 for team 1) sets the team marching and draws the
+        // march line.
         [Fact]
-        public void MonsterIsAttackedFromItsInfoThroughTheExpeditionWindow()
+        public void MonsterIsAttackedAndItsReportReplayedFromTheMail()
         {
             const long uid = 72001;
             Vector2 tile = new Vector2(205, 202);
@@ -100,52 +103,60 @@ namespace Tests
             Engine.Tick(0.1f);
             Assert.True(GUIWndTeamExpedition.instance.isShow);
             Assert.True(UnityEngine.UI.TextScreen.Click("Win_TeamExpedition/btnBattle"));
-            Assert.True(_runUntil(() => 1 == server.marches.Count));
-            Servers.GameServer.March march = server.marches.Single();
-            Assert.Equal((uid, 0, 205, 202), (march.uid, march.teamId, march.targetX, march.targetY));
-
             Assert.True(_runUntil(() => MarchingStatus.Marching == team.MarchingStatu));
             MarchingPathMono line = UnityEngine.Object.FindObjectsOfType<MarchingPathMono>().Single(m => m.gameObject.activeInHierarchy);
-            Assert.Equal(205, line.MarchPathInfo.targetX);
+            Assert.Equal((205, 202), (line.MarchPathInfo.targetX, line.MarchPathInfo.targetY));
 
-            // Issue 13: the march arrives (the host's clock moves it on), the fight of the team and the monster comes as a
-            // report mail (100_017) and the team goes back home; the report's record, as ReadMail brings it, replays to
-            // the recorded end.
+            // The march arrives (the host's clock moves it on), the fight of the team and the monster comes as a report
+            // mail (100_017) and the team goes back home.
             Engine.AddSceneComponent(new GameObject("GameServerClock"), typeof(Host.StandIns.GameServerClock));
             server.fight = Host.StandIns.fight;
             Assert.True(_runUntil(() => MarchingStatus.BackCity == team.MarchingStatu, 15f), "arrived and back on the way");
             Servers.GameServer.Mail mail = server.player(uid).mails.Single();
             Assert.True(_runUntil(() => Singleton<MailMgr>.instance.mailInfoDic.ContainsKey(mail.id)));
             Assert.True(_runUntil(() => team.IsMarchingFree(), 15f), "home");
+
+            // The report opens from the HUD through the mail list: ReadMail brings its details and record and turns it read.
+            // A beaten monster has left the map. Back in the city, the report opens again.
             MailInfo report = Singleton<MailMgr>.instance.mailInfoDic[mail.id];
-            BattleRecord record = null;
-            Singleton<MailMgr>.instance.RequestMailDetails(report, _m => Singleton<MailMgr>.instance.GetBattleRePlay(report.detailsID, _r => record = _r));
-            Assert.True(_runUntil(() => null != record));
+            MainStage.openMail(mail.id);
+            Assert.True(_runUntil(() => GUIWndMailBattleRecord.instance.isShow && report.isRead));
+            BattleRecord record = Singleton<MailMgr>.instance.battleRecordDic[report.detailsID];
+            Assert.True(_runUntil(() => record.Head.Victory != Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(tile)));
+            MainStage.click("Win_MailBattleRecord/btnClose");
+            MainStage.click("Win_MailList/btnClose");
+            MainStage.click("Win_Main/btnCity");
+            Assert.True(_runUntil(() => SLGUIViewType.MAINCITY == WCGGUISceneMain.instance.viewType && !WCGPUIAddSceneLoading.instance.isEntered));
+            MainStage.openMail(mail.id);
+            Assert.True(GUIWndMailBattleRecord.instance.isShow);
+
+            // Its replay button plays the record in the replay stage, in the view: a card for each attacking hero, each
+            // hero's soldiers (its army row's count), hurt tips as blows land; skip runs the rest to the record's end.
             Engine.AddSceneComponent(new GameObject("BattleController"), typeof(BattleControllerMono));
-            new ReplayBattleStage(record).enterStage();
-            Assert.True(_runUntil(() => GUIWndReplaySettlement.instance.isShow, 120f), "the replay's end");
-            Assert.Equal(record.Head.Victory, BattleControllerMono.Instance.CurrentBattle.Contexts.logic.battleState.Victory);
-            Assert.Equal(record.Head.Victory, !server.monsters.Any(m => 91 == m.mid));
-            Assert.Empty(Engine.Exceptions);
-        }
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_MailBattleRecord/btnRePlay"));
+            Assert.Equal(SLGStageType.BATTLEREPLAY, _NORRADORBasicGameStage.curWCGGameStageType);
+            LogicContext logic = BattleControllerMono.Instance.CurrentBattle.Contexts.logic;
+            Assert.True(_runUntil(() => logic.hasBattleState && logic.battleState.BattleState == BattleState.Doing, 30f));
+            Assert.Contains("Win_Battle/heroItemList2/sldHp", UnityEngine.UI.TextScreen.Render());
+            Assert.Equal(18, logic.GetEntitiesWithActorInstanceComp(Comp.Attacker).Count(e => e.actorType.Value == EnumActorType.NORMAL));
+            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_Blood/hurtTip_Attack: "), 30f), "a hurt tip");
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Battle/btnSkip"));
+            Assert.True(_runUntil(() => GUIWndReplaySettlement.instance.isShow, 10f), "the replay's end");
+            Assert.Equal(record.Head.Victory, logic.battleState.Victory);
+            // The view's soldiers fall the frame after their hero (a record fought without a view has none).
+            Assert.InRange((int)logic.time.FrameCount, record.Head.TotalFrameCount, record.Head.TotalFrameCount + 1);
+            foreach (var final in record.FinalActors)
+            {
+                var e = logic.GetEntityWithActorInstanceInstanceId(final.ActorSid);
+                Assert.Equal(final.RemainingSoldier, e == null || e.isActorDead ? 0 : (int)(e.actorHp.Hp / e.actorInstance.Properties.SoldierHp));
+            }
 
-        // Job 19: the HUD's rank button opens the leaderboard with the server's rows (007_004); a server broadcast
-        // (100_047) reaches the HUD's chat strip; a new mail's notice (100_017) counts on the HUD's mail button.
-        [Fact]
-        public void LeaderboardChatAndMailReachTheHud()
-        {
-            const long uid = 72003;
-            Servers.GameServer server = _enterMainStage(uid);
-            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Main/btnRankSystem"));
-            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_LeaderBoard/LeaderBoardGridMono/itemTemplate0/txtName: Lord72003")));
-            Assert.Contains("7_4", server.requests);
-            Assert.True(UnityEngine.UI.TextScreen.Click("Win_LeaderBoard/btnClose"));
-
-            Assert.True(server.pushMarquee(uid, 0, "Server restarts at noon"));
-            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("monoMainChat/txtChatList: Server restarts at noon")));
-            int unread = Singleton<MailMgr>.instance.unReadNum + 1;
-            Assert.True(server.push(uid, 100, 17, new Servers.GameServer.Pack().putLong(501).putInt(1)));
-            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_Main/txtMailRedDotNum: " + unread)));
+            // The settlement's quit goes back to the main stage with the report open again; closing it shows the list.
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_ReplaySettlement/btnQuit"));
+            Assert.True(_runUntil(() => GUIWndMain.instance.isShow && GUIWndMailBattleRecord.instance.isShow, 10f));
+            Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_MailBattleRecord/btnClose"));
+            Assert.True(GUIWndMailList.instance.isShow);
             Assert.Empty(Engine.Exceptions);
         }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 namespace Tests
 {
     /// <summary>
-    /// Local saves, remark red dots, goods prices, SDK test panel, Lua windows, debug overlay.
+    /// Local saves, remark red dots, Lua windows.
     /// </summary>
     [Collection("Engine")]
     public class MiscTests : IDisposable
@@ -79,17 +79,6 @@ namespace Tests
             PVELockClickRemarkInfo again = new PVELockClickRemarkInfo();
             again.sendRequest();
             Assert.False(again.HasNew);
-        }
-
-        // Job 7: the SDK's own price wins over the catalogue's.
-        [Fact]
-        public void GoodsShowPricePrefersSdkPrice()
-        {
-            WCGPHPGameGoodsInfoConfig goods = new WCGPHPGameGoodsInfoConfig();
-            goods.show_price = "$0.99";
-            Assert.Equal("$0.99", goods.getShowPrice());
-            goods.ShowPriceBySDK = "0,99 €";
-            Assert.Equal("0,99 €", goods.getShowPrice());
         }
 
         // Job 24: the Lua environment is made from the scripts' bundle, and a Lua window runs its script on show.

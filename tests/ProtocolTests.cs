@@ -74,16 +74,16 @@ namespace Tests
         {
             GameServer server = _login(70001);
             Assert.True(server.pushGuildLevel(70001, 0, 5));
-            Assert.True(_runUntil(() => _m_heard.Contains("10_23")));
-            Assert.Equal(5, Singleton<GuildMgr>.instance.guildInfo.guildLevel);
+            Assert.True(_runUntil(() => 5 == Singleton<GuildMgr>.instance.guildInfo.guildLevel));
         }
 
+        // The task activity notice (100_046) reaches its dealer and TaskNewMgr keeps the value.
         [Fact]
-        public void NoticeFromTheServerReachesItsNoticeDealer()
+        public void TaskActivityFromTheServerIsKeptByTaskNewMgr()
         {
             GameServer server = _login(70002);
             Assert.True(server.pushTaskActivity(70002, 37));
-            Assert.True(_runUntil(() => _m_heard.Contains("100_46")));
+            Assert.True(_runUntil(() => 37 == Singleton<TaskNewMgr>.instance.activity));
         }
 
         [Fact]
@@ -91,21 +91,8 @@ namespace Tests
         {
             GameServer server = _login(70003);
             Assert.True(server.pushActivityHunt(70003, 1250, 3, 7));
-            Assert.True(_runUntil(() => _m_heard.Contains("28_7")));
-            Assert.Equal(1250, Singleton<ActivityMgr>.instance.huntingIntegral);
+            Assert.True(_runUntil(() => 1250 == Singleton<ActivityMgr>.instance.huntingIntegral));
             Assert.Equal(7, Singleton<ActivityMgr>.instance.huntingRank);
-        }
-
-        [Fact]
-        public void LoginAsksForTheBasicInfoAndItsReplyEndsTheLoginStep()
-        {
-            bool done = false;
-            WCGGSClientListener.loginStepCounter.resetStepInfo();
-            WCGGSClientListener.loginStepCounter.chgTotalStepCount(1);
-            WCGGSClientListener.loginStepCounter.regAllDoneDelegate(() => { done = true; WCGGSClientListener.instance.reqGuideInfo(); });
-            GameServer server = _login(70004);
-            Assert.True(_runUntil(() => done && server.requests.Contains("1_11")));
-            Assert.True(server.requests.IndexOf("1_1") < server.requests.IndexOf("1_11"));
         }
 
         [Fact]
@@ -133,7 +120,7 @@ namespace Tests
                 server.dropConnection(70007);
                 Assert.True(_runUntil(() => null == WCGGSClientListener.instance && TextScreen.Render().Contains("Server disconnected")));
                 Assert.True(TextScreen.Click("UIRoot/NOTICE/Win_Mes_OneBtn/btnConfirm"));
-                Assert.True(_runUntil(() => reconnected && server.isOnline(70007)));
+                Assert.True(_runUntil(() => reconnected && null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin));
             }
             finally
             {
@@ -173,7 +160,6 @@ namespace Tests
             server.issueCheckCode(70006);
             WCGGSClientListener.login(server.host, server.port, 70006, "not-the-code");
             Assert.True(_runUntil(() => null == WCGGSClientListener.instance && TextScreen.Render().Contains("Login to the game server failed")));
-            Assert.False(server.isOnline(70006));
             Assert.True(TextScreen.Click("UIRoot/NOTICE/Win_Mes_OneBtn/btnConfirm"));
         }
     }

@@ -26,8 +26,9 @@ namespace Tests
 
         public SdkTests()
         {
-            Servers.DeviceSdk.reset();
             MainStage.setUp(GetType());
+            // As at a start: no goods catalogue yet (the store-price walk the pay init starts would go over an earlier one).
+            typeof(WCGSingleton<WCGPHPGoodsConfigMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             Engine.PersistentPath = _m_dir;
             Engine.Tick(0.1f);
             _m_php.Start();
@@ -84,11 +85,11 @@ namespace Tests
             return MainStage.enter(_uid);
         }
 
-        /// <summary>As the SDK's init does: asks how the platform pays; the store-price walk it starts ends first.</summary>
+        /// <summary>As the SDK's init does: asks how the platform pays (its answers come together).</summary>
         static void _payInit()
         {
             WCGSDKAPIPayMgr.instance.init();
-            Engine.Run(1f);
+            Assert.True(_runUntil(() => WCGSDKAPIPayMgr.instance.isHaveSDKShowPrice));
         }
 
         static int _sdkCalls(int _main, int _sub)
@@ -116,8 +117,7 @@ namespace Tests
             Assert.Contains(GIFT + "grid/itemTemplate1/nameTxt: Monthly Card", TextScreen.Render());
 
             Assert.True(TextScreen.Click(GIFT + "grid/itemTemplate1/detailsBtn"));
-            Engine.Tick(0.1f);
-            Assert.Contains(DETAILS + "priceTxt: US$3.99", TextScreen.Render());
+            MainStage.see(DETAILS + "priceTxt: US$3.99");
             Assert.True(TextScreen.Click(DETAILS + "buyBtn"));
             Assert.True(_runUntil(() => sdk.trackedEvents.Any(e => e.StartsWith("2006|"))), "the payment is refused");
             Assert.True(_runUntil(() => _sdkCalls(3, 6) == 1), "the payment check");
@@ -167,8 +167,7 @@ namespace Tests
             _payInit();
             _downloadPhpConfig();
             WCGPHPGoodsConfigMgr goods = WCGSingleton<WCGPHPGoodsConfigMgr>.instance;
-            Assert.True(_runUntil(() => _sdkCalls(3, 5) == 3 && null != goods.getGoodsInfo(2L) && goods.getGoodsInfo(2L).getShowPrice() == "US$4.99"), "the store's prices");
-            Engine.Run(0.3f);
+            Assert.True(_runUntil(() => null != goods.getGoodsInfo(2L) && goods.getGoodsInfo(1L).getShowPrice() == "US$0.99" && goods.getGoodsInfo(2L).getShowPrice() == "US$4.99"), "the store's prices");
             Assert.Equal("$9.99", goods.getGoodsInfo("gift.diamond").getShowPrice());
             Assert.Equal(980, goods.getGoodsInfo(3L).gem_count);
             Assert.Equal(20L, goods.getGoodsInfo(2L).guildReward_list.Single().num);
@@ -194,13 +193,11 @@ namespace Tests
             // As at the program's start: no config yet.
             typeof(WCGSingleton<WCGPHPConfigMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMechanistPHPEventIndex.LAUNCH);
-            Engine.Run(0.2f);
-            Assert.True(sent(EWCGMechanistPHPEventIndex.LAUNCH));
+            Assert.True(_runUntil(() => sent(EWCGMechanistPHPEventIndex.LAUNCH)));
             _downloadPhpConfig();
             log.addMainLog(EWCGMechanistPHPEventIndex.SDKLOGIN_BEGIN);
-            Engine.Run(0.2f);
+            Assert.True(_runUntil(() => sdk.appsFlyerEvents.Contains("SDKLOGIN_BEGIN af_content=")));
             Assert.False(sent(EWCGMechanistPHPEventIndex.SDKLOGIN_BEGIN));
-            Assert.Contains("SDKLOGIN_BEGIN af_content=", sdk.appsFlyerEvents);
 
             _data("isOpenPHPAD", "true");
             _downloadPhpConfig();
@@ -219,21 +216,20 @@ namespace Tests
                 log.setNeedDetailLog(false);
             }
             sdk.push(6, 1, "{\"eventId\":" + (int)EWCGMechanistPHPEventIndex.LAUNCH + ",\"Info\":\"from-sdk\"}");
-            Engine.Run(0.2f);
+            // The points reach the SDK in order: once the SDK's own event is tracked, the ones before it are in.
+            Assert.True(_runUntil(() => sdk.trackedEvents.Contains((int)EWCGMechanistPHPEventIndex.LAUNCH + "||from-sdk")));
             Assert.True(sent(EWCGMechanistPHPEventIndex.SDKLOGIN_SUC));
             Assert.False(sent(EWCGMechanistPHPEventIndex.GAME_LOGIN));
             Assert.False(sent(EWCGMechanistPHPEventIndex.GAME_AUTO_LOGIN));
             Assert.True(sent(EWCGMechanistPHPEventIndex.LS_ENTERGAME_SUC));
-            Assert.Contains((int)EWCGMechanistPHPEventIndex.LAUNCH + "||from-sdk", sdk.trackedEvents);
 
             WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(string.Empty, EWCGMechanistPHPEventIndex.TUTORIAL);
-            Engine.Run(0.2f);
-            Assert.True(sent(EWCGMechanistPHPEventIndex.TUTORIAL));
+            Assert.True(_runUntil(() => sent(EWCGMechanistPHPEventIndex.TUTORIAL)));
             sdk.trackedEvents.Clear();
             WCGSDKMainId004ProtocolMgr nextLaunch = new WCGSDKMainId004ProtocolMgr();
             nextLaunch.processAD(string.Empty, EWCGMechanistPHPEventIndex.LAUNCH);
             nextLaunch.processPurchaseEvent("7", MechanistPurchaseEvent.SDKPAY_FAIL);
-            Engine.Run(0.2f);
+            Assert.True(_runUntil(() => sdk.trackedEvents.Count > 0));
             Assert.Equal(new[] { (int)MechanistPurchaseEvent.SDKPAY_FAIL + "|7|" }, sdk.trackedEvents);
         }
     }

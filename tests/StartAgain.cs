@@ -21,12 +21,16 @@ namespace Tests
             // A fresh popup queue, as at the program's start (a popup an earlier test left would hold back the next).
             typeof(WCGPMesMgr).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             // A new device: no saved token; as at a start, no SDK permission request of an earlier start waiting, no
-            // tutorial running or done, no loading bar up.
+            // tutorial running or done, no loading bar up, no failure of an earlier start (its config download failed
+            // while the PHP stand-in was down) holding the bar back, no download of an earlier start waiting for the
+            // task runner the engine's reset took (the remote resources' update would never end).
             WCGLoginTokenSetting.instance.ClearSettinInfo();
             typeof(WCGSingleton<WCGSDKMainId001ProtocolMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             Singleton<WCGOutCombatTutorialMgr>.instance.clear();
             Singleton<TutorialMgr>.instance.InitRefData();
             if (WCGPUIAddSceneLoading.instance.isEntered) WCGPUIAddSceneLoading.instance.quitScene();
+            typeof(WCGPStageLogin).GetField("_m_LoginError", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(WCGPStageLogin.instance, LoginStageError.none);
+            typeof(ALResourceCore).GetField("_m_dmDownloadMgr", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(SLGGameResModule.instance, null);
             if (null == StandIns.php)
             {
                 Engine.RunInitializeOnLoadMethods(typeof(WCGMainCameraMono).Assembly);

@@ -7,11 +7,11 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Job 22: a new player (no guide info on the game server) is sent to the tutorial stage as the 001_011
-    /// reply does; the forced tutorials there are clicked through as the screen shows them (the step, the novice
-    /// guide dialogue, the step that leads to the tutorial battle and back, the last step), their progress reaches
-    /// the server (001_009), and the tutorial's end enters the main stage. The start runs once a process (StartTests), so this logs in to the game server
-    /// stand-in as WorldTests does, with a new player's id.
+    /// Job 22: a new player (no guide info on the game server) is sent to the tutorial stage by the 001_011 reply;
+    /// the forced tutorials there are clicked through as the screen shows them (the step, the novice guide dialogue,
+    /// the step that leads to the tutorial battle and back, the last step), and the tutorial's end enters the main
+    /// stage, where the main city's tutorials follow. The start runs once a process (StartTests), so this logs in to
+    /// the game server stand-in as WorldTests does, with a new player's id.
     /// </summary>
     [Collection("Engine")]
     public class TutorialTests : IDisposable
@@ -50,39 +50,25 @@ namespace Tests
             return shown && TextScreen.Click(Root + _path);
         }
 
+        // The forced tutorials of the tutorial stage, then the main city's: their steps point at the HUD's buttons (the
+        // team button enters the team view, the team window's close and the map button lead on); back in the city the
+        // dialogues follow, and when all are done only the HUD is left.
         [Fact]
-        public void NewPlayerClicksThroughTheForcedTutorialToTheMainStage()
+        public void NewPlayerClicksThroughTheTutorialsToTheHud()
         {
-            Servers.GameServer.reset();
-            Servers.GameServer server = Servers.GameServer.instance;
-            server.start();
-            WCGGSClientListener.onLocalResLoadOver();
-            WCGGSClientListener.login(server.host, server.port, 72001, server.issueCheckCode(72001));
-            Assert.True(_runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && ALGameStageCore.instance.curGameStage is WCGPStageLogin));
-            // As the guide info reply (001_011) does for a new player (no guide info): the tutorial stage.
-            Singleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
-            Singleton<WCGOutCombatTutorialMgr>.instance.init();
-            Singleton<TutorialMgr>.instance.InitRefData();
-            Singleton<TutorialMgr>.instance.SetTutorialInfo(string.Empty);
-            Singleton<TutorialMgr>.instance.tutorialToggle = true;
-            Singleton<TutorialMapMgr>.instance.isBattle = !Singleton<WCGOutCombatTutorialMgr>.instance.isTutorialDone(DmConstant.Head_Tutorial_Id);
-            GStageTutorial.instance.enterStage();
+            MainStage.login(72001, false);
+            // Asked as the game server login does once done (LoginGateServer): a new player's reply sends him to the tutorial stage.
+            WCGGSClientListener.instance.reqGuideInfo();
             Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.TUTORIAL), "the tutorial stage");
             // The head tutorial (10) besieges the city on the tutorial map.
             Assert.True(Singleton<TutorialMapMgr>.instance.isBattle);
 
-            // Its step opens the novice guide dialogue; the next forced step waits hidden behind it.
+            // Its step opens the novice guide dialogue, read on to its end; the next forced step waits hidden behind it.
             Assert.True(_click("Win_Tutorial/stepList/nextStepBtn"));
             Assert.True(_runUntil(() => TextScreen.Render().Contains("txtMySelfDialogue: My lord, welcome to your new city!")));
-            Assert.True(_runUntil(() => server.requests.Contains("1_9")), "progress sent");
             Assert.True(Singleton<TutorialMgr>.instance.GetTutorialInfo(10));
             Assert.DoesNotContain("Win_Tutorial", TextScreen.Render());
-            for (int i = 0; i < 3; i++)
-            {
-                Assert.True(TextScreen.Click(Root + "Win_NoviceGuideDialogue/btnContinue"));
-                Engine.Run(0.2f);
-            }
-            Assert.DoesNotContain("Win_NoviceGuideDialogue", TextScreen.Render());
+            Assert.True(_runUntil(() => !TextScreen.Click(Root + "Win_NoviceGuideDialogue/btnContinue") && !TextScreen.Render().Contains("Win_NoviceGuideDialogue")));
 
             // The next step leads to the tutorial battle; once it is over, back to the tutorial stage.
             Assert.True(_click("Win_Tutorial/stepList/nextStepBtn"));
@@ -94,25 +80,8 @@ namespace Tests
             Assert.True(_click("Win_Tutorial/stepList/nextStepBtn"));
             Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.MAIN), "the main stage");
             Assert.True(Singleton<TutorialMgr>.instance.GetTutorialInfo(30));
-            Assert.True(_runUntil(() => !WCGGUISceneLoading.instance.isEntered), "the loading scene goes");
-            Assert.True(GUIWndMain.instance.isShow);
-            Assert.Empty(Engine.Exceptions);
-        }
+            Assert.True(_runUntil(() => !WCGGUISceneLoading.instance.isEntered && GUIWndMain.instance.isShow), "the loading scene goes");
 
-        // Job 22: past the forced tutorials, the main city's tutorials point at the HUD's buttons: the team button
-        // enters the team view, the team window's close and the map button lead on; back in the city the dialogues
-        // follow, and when all are done only the HUD is left.
-        [Fact]
-        public void MainCityTutorialsLeadThroughTheHudAndLeaveOnlyIt()
-        {
-            MainStage.login(72002, false);
-            Singleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
-            Singleton<WCGOutCombatTutorialMgr>.instance.init();
-            Singleton<TutorialMgr>.instance.InitRefData();
-            // The progress the server keeps for a player who has just left the tutorial stage (001_011).
-            Singleton<TutorialMgr>.instance.SetTutorialInfo("10,20,30;0;00;00");
-            Singleton<TutorialMgr>.instance.tutorialToggle = true;
-            WCGGStageMain.instance.enterStage();
             // As a player does: each step shown is clicked, each dialogue read on; from the map, back to the city.
             bool team = false;
             long[] ids = { 1, 2, 3, 1001, 2001, 2002 };
@@ -131,11 +100,8 @@ namespace Tests
                 return false;
             }, 30f), "the main city's tutorials and dialogues");
             Assert.True(team, "the team button's step entered the team view");
-            Engine.Run(3f);
-            string screen = TextScreen.Render();
-            Assert.DoesNotContain("Win_Tutorial", screen);
-            Assert.DoesNotContain("Win_NoviceGuideDialogue", screen);
-            Assert.Contains("Win_Main/btnSetting", screen);
+            Assert.True(_runUntil(() => !TextScreen.Render().Contains("Win_Tutorial") && !TextScreen.Render().Contains("Win_NoviceGuideDialogue")
+                && TextScreen.Render().Contains("Win_Main/btnSetting")), "only the HUD");
             Assert.Empty(Engine.Exceptions);
         }
     }

@@ -119,13 +119,12 @@ namespace Tests
 
         static void _click(string _path)
         {
-            Assert.True(MainStage.runUntil(() => TextScreen.Click(_path)), _path);
-            Engine.Tick(0.1f);
+            MainStage.click(_path);
         }
 
         static void _see(string _text)
         {
-            Assert.True(MainStage.runUntil(() => TextScreen.Render().Contains(_text)), _text);
+            MainStage.see(_text);
         }
 
         // Job 18 through the stand-in: from the HUD a new player creates a guild (010_001) and enters it, every player

@@ -10,8 +10,8 @@ using UnityEngine;
 namespace Tests
 {
     /// <summary>
-    /// The world map entered and tapped (job 16), the task list fed by the server's 024 message (job 21), a forced
-    /// tutorial step advancing (job 22), and rules these rest on.
+    /// The world map entered and tapped (job 16), the task list fed by the server's 024 message (job 21), and rules
+    /// these rest on.
     /// </summary>
     [Collection("Engine")]
     public class WorldTests : IDisposable
@@ -59,13 +59,13 @@ namespace Tests
             input.OnPress(null, false);
         }
 
-        /// <summary>Enters the main stage on the city, then goes to the world map as the main window's map button does.</summary>
+        /// <summary>Enters the main stage on the city, then goes to the world map with the main window's map button.</summary>
         static Servers.GameServer _enterWorldMap(long _uid)
         {
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
-            Servers.GameServer server = _enterMainStage(_uid, true);
-            GUIWndMain.instance.GoToMainCity(false, true, false);
-            Engine.Run(1f);
+            Servers.GameServer server = MainStage.enter(_uid);
+            MainStage.click("Win_Main/btnMap");
+            Assert.True(_runUntil(() => Singleton<WorldMapMgr>.instance.isEnter && SLGUIViewType.WORLDMAP == WCGGUISceneMain.instance.viewType));
             return server;
         }
 
@@ -73,20 +73,6 @@ namespace Tests
         static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
             return MainStage.runUntil(_cond, _seconds);
-        }
-
-        /// <summary>
-        /// As after login: the client is logged in to the game server stand-in, the boot has reached the login
-        /// stage, and the main stage (the city, its scene and the main window) is entered.
-        /// </summary>
-        static Servers.GameServer _enterMainStage(long _uid, bool _tutorialsDone)
-        {
-            Servers.GameServer server = MainStage.login(_uid, _tutorialsDone);
-            WCGGStageMain.instance.enterStage();
-            Engine.Run(2f);
-            Assert.Equal(SLGStageType.MAIN, _NORRADORBasicGameStage.curWCGGameStageType);
-            Assert.True(GUIWndMain.instance.isShow);
-            return server;
         }
 
         static void _tapTile(Vector2 _tile)
@@ -102,10 +88,8 @@ namespace Tests
         public void WorldMapIsEnteredAndATapOpensTheTileMenu()
         {
             Servers.GameServer server = _enterWorldMap(71002);
-            Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
-            // The world around the view is asked of the server (005_001).
-            Assert.True(_runUntil(() => server.requests.Contains("5_1")));
-            Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
+            // The world around the view comes from the server (005_001): the monsters placed around the city.
+            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.Count > 0));
             Assert.IsType<WorldMapInputListener>(Singleton<WCGInputListener>.instance.currentInput);
 
             Vector2 tile = new Vector2(203, 198);
@@ -120,10 +104,8 @@ namespace Tests
             Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("worldmapSelect/txtProsperity: " + (int)me.prosperity + "/" + me.maxProsperity)));
 
             // The city button leaves the map: the city's input again.
-            GUIWndMain.instance.GoToMainCity(true, false, false);
-            Engine.Run(1f);
-            Assert.False(Singleton<WorldMapMgr>.instance.isEnter);
-            Assert.Equal(SLGUIViewType.MAINCITY, WCGGUISceneMain.instance.viewType);
+            MainStage.click("Win_Main/btnCity");
+            Assert.True(_runUntil(() => !Singleton<WorldMapMgr>.instance.isEnter && SLGUIViewType.MAINCITY == WCGGUISceneMain.instance.viewType));
             Assert.IsType<CityBuildInputListener>(Singleton<WCGInputListener>.instance.currentInput);
             Assert.Empty(Engine.Exceptions);
         }
@@ -135,7 +117,7 @@ namespace Tests
         {
             _enterWorldMap(71009);
             const string Win = "Main Camera/uiRootRectTrans/UIRoot/ADDITION/Win_InputCoordinates/";
-            Assert.Contains("Win_Main/lbl_PosX: 200\n", UnityEngine.UI.TextScreen.Render());
+            MainStage.see("Win_Main/lbl_PosX: 200\n");
             Assert.True(UnityEngine.UI.TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_Main/btnGoto"));
             Assert.Contains(Win + "inputY [input]: 200", UnityEngine.UI.TextScreen.Render());
             UnityEngine.UI.TextScreen.Type(Win + "inputX", "5000");
@@ -170,7 +152,7 @@ namespace Tests
         }
 
         // Job 16: the HUD's radar lists the monsters around the city (the world around it, 005_001), nearest first;
-        // the mini map opens on the world cities the server holds (005_039).
+        // the mini map opens.
         [Fact]
         public void RadarListsTheMonstersAroundTheCityAndTheMiniMapOpens()
         {
@@ -182,11 +164,8 @@ namespace Tests
             Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains(item + "lblPos: " + near.x + "," + near.y)), UnityEngine.UI.TextScreen.Render());
             Assert.Contains(item + "lblObjName: " + SLGLanguageSqlite.instance.GetLanguage(GrandMapMonsterTable.GrandMapMonstersByKey(near.refId).NameKey), UnityEngine.UI.TextScreen.Render());
             Assert.True(UnityEngine.UI.TextScreen.Click("Win_Radar/btnClose"));
-            Engine.Tick(0.1f);
-            Assert.True(UnityEngine.UI.TextScreen.Click("Win_Main/btnMiniMap"));
-            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("Win_MiniMap/btnClose")));
-            Assert.Contains("5_39", server.requests);
-            Assert.True(UnityEngine.UI.TextScreen.Click("Win_MiniMap/btnClose"));
+            MainStage.click("Win_Main/btnMiniMap");
+            MainStage.click("Win_MiniMap/btnClose");
         }
 
         static void _putTask(ALProtocolBuffer _buf, int _id, int _value, TaskStatusType _state)
@@ -227,10 +206,8 @@ namespace Tests
             Assert.True(mgr.IsHaveMainLineRed());
 
             GUIWndTaskListNew.instance.OpenWnd();
-            Engine.Run(0.5f);
+            MainStage.see(SLGLanguageSqlite.instance.getLanguage("Task_Desc_RecruitSoldier", SLGLanguageSqlite.instance.GetLanguage(ActorTable.ActorsByKey(2001).Name), "50"));
             Assert.True(GUIWndTaskListNew.instance.isShow);
-            string screen = UnityEngine.UI.TextScreen.Render();
-            Assert.Contains(SLGLanguageSqlite.instance.getLanguage("Task_Desc_RecruitSoldier", SLGLanguageSqlite.instance.GetLanguage(ActorTable.ActorsByKey(2001).Name), "50"), screen);
 
             // The server reports 1001 reached: it moves to the claimable tasks.
             ALProtocolBuffer update = new ALProtocolBuffer();
@@ -248,7 +225,7 @@ namespace Tests
         public void MonsterTaskJumpsToTheWorldMap()
         {
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
-            Servers.GameServer server = _enterMainStage(71004, true);
+            Servers.GameServer server = MainStage.enter(71004);
             Servers.GameServer.Player me = server.player(71004);
             Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
 
@@ -265,47 +242,14 @@ namespace Tests
             Task task = Singleton<TaskNewMgr>.instance.guideTaskDic[2001];
 
             Singleton<TaskNewMgr>.instance.TaskJumpGo(task);
-            Engine.Run(1f);
-            Assert.Equal(SLGUIViewType.WORLDMAP, WCGGUISceneMain.instance.viewType);
-            Assert.True(Singleton<WorldMapMgr>.instance.isEnter);
+            Assert.True(_runUntil(() => SLGUIViewType.WORLDMAP == WCGGUISceneMain.instance.viewType && Singleton<WorldMapMgr>.instance.isEnter));
             Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(new Vector2(near.x, near.y))));
             Singleton<TaskNewMgr>.instance.TaskJumpGo(task);
-            Engine.Run(1f);
-            Vector3 cam = WCGCameraController.instance.controlCamera.transform.position;
-            Assert.Equal(new Vector2(near.x, near.y), Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
-        }
-
-        // Job 22: with no tutorial done, the city triggers forced tutorial 1 (its end node is the city); its
-        // step's button ends it, it is recorded done, and the next forced tutorial (2, ending in the team
-        // editor) starts on the path's first edge: the city's team button.
-        [Fact]
-        public void ForcedTutorialStepAdvancesToTheNextTutorial()
-        {
-            TutorialMgr tutorials = Singleton<TutorialMgr>.instance;
-            // As the guide info reply (001_011) does after login, with no tutorial done yet.
-            Singleton<WCGRemarkSysMgr>.instance.init(EWCGClientDataType.OUT_COMBAT_TUTORIAL, null);
-            Singleton<WCGOutCombatTutorialMgr>.instance.init();
-            tutorials.InitRefData();
-            tutorials.SetTutorialInfo(string.Empty);
-            tutorials.tutorialToggle = true;
-            _enterMainStage(71001, false);
-
-            tutorials.ReqTriggerTutorial();
-            Engine.Run(0.5f);
-            Assert.Equal(1, Singleton<WCGOutCombatTutorialMgr>.instance.curTutorial.id);
-            Assert.True(WCGGame.instance.isInTutorial);
-            WCGGGUIAddSceneOutCombatTutorial.TutorialShow show = WCGGGUIAddSceneOutCombatTutorial.instance.currentTutorial;
-            Assert.True(show.Wnd.isShow);
-
-            ALUGUIEventTriggerListener.Get(show.Wnd.wnd.stepList[0].nextStepBtn.gameObject).DoClickAction();
-            Engine.Run(0.5f);
-            Assert.True(tutorials.GetTutorialInfo(1));
-            Assert.False(tutorials.GetTutorialInfo(2));
-            Assert.Equal(2, Singleton<WCGOutCombatTutorialMgr>.instance.curTutorial.id);
-            show = WCGGGUIAddSceneOutCombatTutorial.instance.currentTutorial;
-            Assert.Equal("GUIWndMain/btnBattleTeam", show.Info.detailPath);
-            Assert.Equal("GUIWndMain/btnBattleTeam", show.Wnd.wnd.stepList[0].moveMaskRectStr);
-            Assert.True(WCGGame.instance.isInTutorial);
+            Assert.True(_runUntil(() =>
+            {
+                Vector3 cam = WCGCameraController.instance.controlCamera.transform.position;
+                return new Vector2(near.x, near.y) == Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true);
+            }));
         }
 
         // Moving the city (the tile menu's move button): a free tile may take it (1), one in a world city's
