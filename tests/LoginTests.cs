@@ -170,7 +170,7 @@ namespace Tests
             Assert.DoesNotContain("queen", PlayerPrefs.GetString("RecordAccount"));
         }
 
-        // Jobs 4 and 6: the SDK test panel as the host builds its scene (--sdk-test): its guest button posts the signed
+        // Jobs 4, 6 and 27: the SDK test panel as the host builds its scene (--sdk-test): its guest button posts the signed
         // guest login to the PHP server; the reply fills the panel's account and uid; its state button asks the bind
         // state; SDKLogger lines show.
         [Fact]

@@ -91,10 +91,9 @@ namespace Tests
             BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
             server.monsters.Add(new Servers.GameServer.Monster { mid = 91, refId = 2, x = 205, y = 202 });
             server.player(uid).marchSpeed = 5000;
-            GUIWndMain.instance.GoToMainCity(false, true, false);
+            MainStage.click("Win_Main/btnMap");
             Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(tile)));
-            Engine.Run(0.5f);
-            Assert.Equal(MapObjectElement.Monster, Singleton<WorldMapMgr>.instance.GetGroundMapObjectRef(tile).mapObjectElement);
+            Assert.True(_runUntil(() => null != Singleton<WorldMapMgr>.instance.GetGroundMapObjectRef(tile) && MapObjectElement.Monster == Singleton<WorldMapMgr>.instance.GetGroundMapObjectRef(tile).mapObjectElement));
 
             GUIWndMobInfo.instance.load(null);
             Engine.Tick(0.1f);

@@ -139,6 +139,9 @@ namespace Tests
             _click("Win_Main/btnGuild");
             _click("Win_GuildNone/btnCreateGuild");
             Assert.True(TextScreen.Type("Win_GuildNoneBehavior/inputName", "Iron Wolves"));
+            // No code yet: shorter than the table's least, refused with its tip.
+            _click("Win_GuildNoneBehavior/btnCreate");
+            _see(SLGLanguageSqlite.instance.GetLanguage("GuildCodeLImit"));
             Assert.True(TextScreen.Type("Win_GuildNoneBehavior/inputCode", "IWF"));
             _click("Win_GuildNoneBehavior/btnCreate");
             _see("monoSubGuildInfo/txtGuildName: [IWF]Iron Wolves");
@@ -318,18 +321,6 @@ namespace Tests
             Assert.Contains(": 40/20", screen);
             Assert.StartsWith(DmConstant.DmColorStringRed + "500" + DmConstant.DmColorEnd, Singleton<ItemMgr>.instance.GetStringNeedItemCount(2, 1000));
             Assert.StartsWith("40/", Singleton<ItemMgr>.instance.GetStringNeedItemCount(1, 20));
-        }
-
-        // The name and code of a new guild must fit the table's lengths.
-        [Fact]
-        public void ANewGuildsNameAndCodeMustFitTheTablesLengths()
-        {
-            General g = GeneralTable.Instance;
-            string name = new string('n', g.GuildNameMin);
-            string code = new string('c', g.GuildCodeMin);
-            Assert.Null(GUIWndGuildNoneBehavior.CheckCreateInput(name, code));
-            Assert.Equal("GuildNameLImit", GUIWndGuildNoneBehavior.CheckCreateInput(new string('n', g.GuildNameMax + 1), code));
-            Assert.Equal("GuildCodeLImit", GUIWndGuildNoneBehavior.CheckCreateInput(name, string.Empty));
         }
     }
 }

@@ -126,7 +126,18 @@ namespace Tests
             return buf;
         }
 
-        // Job 15 (queues): a building from the create notice joins the upgrade queue on its timer and
+        /// <summary>The server's timer notice (100_028) for one timer.</summary>
+        static void _timer(TimerTypeEnum _type, long _uid, long _end)
+        {
+            ALProtocolBuffer buf = new ALProtocolBuffer();
+            buf.putInt(1);
+            buf.putInt((int)_type);
+            buf.putLong(_uid);
+            buf.putLong(_end);
+            _deal(new GSSubDealer_100_028_TimerInfoNoticeRes(), buf);
+        }
+
+        // Job 15 (queues): a building from the create notice joins the upgrade queue on its timer (100_028) and
         // leaves it, one level up, on the upgrade notice; the warehouse's level row is the one the
         // main window divides the resources by.
         [Fact]
@@ -144,7 +155,7 @@ namespace Tests
             SlgMsgSend.RegisterMsg(SlgMsgType.UPGRADE_BUILDING_CALLBACK, onUpgrade);
             try
             {
-                city.SetTimer(TimerTypeEnum.BLDG_UPGRADE, 91001, _seconds(DateTime.UtcNow) + 600);
+                _timer(TimerTypeEnum.BLDG_UPGRADE, 91001, _seconds(DateTime.UtcNow) + 600);
                 Assert.Contains(warehouse, city.upgradeQueue);
                 Assert.InRange(warehouse.UpgradeTime, 590f, 600f);
                 Assert.InRange(warehouse.GetUpgradeProgress(), 0f, 0.05f);
@@ -172,12 +183,12 @@ namespace Tests
             Assert.NotNull(barracks);
             int before = city.ArmsBuildingRuningCount;
 
-            city.SetTimer(TimerTypeEnum.BARRACKS_RECRUIT, 91002, _seconds(DateTime.UtcNow) + 120);
+            _timer(TimerTypeEnum.BARRACKS_RECRUIT, 91002, _seconds(DateTime.UtcNow) + 120);
             Assert.Equal(ArmyBuildingState.Recruit, barracks.BuildingState);
             Assert.NotNull(barracks.recruiting);
             Assert.Equal(before + 1, city.ArmsBuildingRuningCount);
 
-            city.SetTimer(TimerTypeEnum.BARRACKS_RECRUIT, 99999, _seconds(DateTime.UtcNow) + 120);
+            _timer(TimerTypeEnum.BARRACKS_RECRUIT, 99999, _seconds(DateTime.UtcNow) + 120);
             Assert.Equal(before + 1, city.ArmsBuildingRuningCount);
 
             _deal(new GSSubDealer_100_003_RecruitSucNotice(), _building(91002, 3001, 50, 0));
