@@ -24,8 +24,9 @@ namespace Tests
             typeof(SLGGame.Singleton<PlayAudioMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             // As at a start: the stage an earlier start left quit and none yet (the login stage waited for is this
             // start's), no SDK permission request of an earlier start waiting (its answer would run that start's chain
-            // again), no tutorial running or done.
+            // again), no failure of an earlier start, no tutorial running or done.
             Singleton<WCGOutCombatTutorialMgr>.instance.clear();
+            typeof(WCGPStageLogin).GetField("_m_LoginError", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(WCGPStageLogin.instance, LoginStageError.none);
             if (null != ALGameStageCore.instance.curGameStage)
             {
                 typeof(_AALBasicGameStage).GetMethod("_quitStage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ALGameStageCore.instance.curGameStage, null);
@@ -33,7 +34,7 @@ namespace Tests
             typeof(ALGameStageCore).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             typeof(WCGSingleton<WCGSDKMainId001ProtocolMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             // Nor an answer the device queued for an earlier start: it goes out by that start's frame count, which
-            // this one passes later (a stale SDK login answer takes the game back to the login stage).
+            // this one passes later, to this start's objects.
             Servers.DeviceSdk.reset();
             if (_g_tables.Add(_class))
             {
@@ -110,6 +111,9 @@ namespace Tests
             server.start();
             // A player who has taken his first name (the account info, 001_018, tells the client so).
             server.player(_uid).renameTimes = 1;
+            // The start stops at its config, whose download fails while the PHP stand-in is down: the login comes
+            // after that failure (it closes the login's loading bar, which the main stage's entry waits for).
+            Assert.True(runUntil(() => LoginStageError.none != WCGPStageLogin.instance.LoginError), "the start's config download fails");
             WCGGSClientListener.onLocalResLoadOver();
             WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
             Assert.True(runUntil(() => null != WCGGSClientListener.instance && WCGGSClientListener.instance.isLogin && ALGameStageCore.instance.curGameStage is WCGPStageLogin));
