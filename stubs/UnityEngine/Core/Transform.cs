@@ -121,11 +121,6 @@ namespace UnityEngine
             return t;
         }
 
-        public int GetSiblingIndex()
-        {
-            return _m_parent != null ? _m_parent._m_children.IndexOf(this) : Engine.rootIndex(_m_go);
-        }
-
         public void SetSiblingIndex(int _index)
         {
             if (_m_parent == null) return;

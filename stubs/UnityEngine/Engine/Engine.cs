@@ -234,17 +234,6 @@ namespace UnityEngine
             if (_g_objects.Remove(_go)) _g_objects.Add(_go);
         }
 
-        internal static int rootIndex(GameObject _go)
-        {
-            int i = 0;
-            foreach (GameObject g in _g_objects)
-            {
-                if (g == (object)_go) return i;
-                if (g._m_transform._m_parent == null) i++;
-            }
-            return 0;
-        }
-
         internal static GameObject[] sceneObjects()
         {
             return _g_objects.ToArray();
