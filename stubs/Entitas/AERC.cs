@@ -21,7 +21,6 @@ namespace Entitas
         }
 
         public int retainCount { get { return _m_owners.Count; } }
-        public HashSet<object> owners { get { return _m_owners; } }
 
         public void Retain(object _owner)
         {
@@ -37,23 +36,6 @@ namespace Entitas
             {
                 throw new EntitasException("'" + _owner + "' cannot release " + _m_entity + "!", "The entity is not retained by this object.");
             }
-        }
-    }
-
-    public sealed class UnsafeAERC : IAERC
-    {
-        int _m_retainCount;
-
-        public int retainCount { get { return _m_retainCount; } }
-
-        public void Retain(object _owner)
-        {
-            _m_retainCount += 1;
-        }
-
-        public void Release(object _owner)
-        {
-            _m_retainCount -= 1;
         }
     }
 }
