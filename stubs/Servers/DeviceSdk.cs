@@ -299,7 +299,8 @@ namespace Servers
                     return 0;
                 case 211:
                 case 212:
-                    return _bind(_m_cur, _int(_data, "loginType"), _sub == 12, _res);
+                    // The guest's bind: the account logged in, or after a restart (a token login, no SDK login) the device's guest.
+                    return _bind(_m_cur ?? (_m_byLogin.TryGetValue(GUEST + "|" + udid, out Account _guest) ? _guest : null), _int(_data, "loginType"), _sub == 12, _res);
                 case 213:
                     {
                         Account _acc;
