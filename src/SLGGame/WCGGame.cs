@@ -179,11 +179,13 @@ namespace SLGGame
         public void Login(Action _enterLoginStageCallback)
         {
             // A login again leaves a game stage: the windows shown in it close (the top layer's loading bars, popups
-            // and version are the application's own) and its running tutorial ends.
+            // and version are the application's own), its running tutorial ends and the tutorial progress is the
+            // tables' start again, for the next player's guide info to fill.
             if (ALGameStageCore.instance.curGameStage is _NORRADORBasicGameStage)
             {
                 SlgUIType.hideAllBelow(EALUIWndLayer.TOP);
                 Singleton<WCGOutCombatTutorialMgr>.instance.clear();
+                Singleton<TutorialMgr>.instance.InitRefData();
             }
             if (null != WCGLSClientListener.instance)
             {
