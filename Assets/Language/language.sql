@@ -450,4 +450,7 @@ INSERT OR REPLACE INTO language (key, value) VALUES
 ('GuildJob_Elite', 'Elite'),
 ('GuildJob_Member', 'Member'),
 ('GuildLanguage_10', 'Portuguese'),
-('GuildLanguage_11', 'Turkish');
+('GuildLanguage_11', 'Turkish'),
+('QueueType_Recruiting', 'Recruiting'),
+('QueueType_MagicRecruiting', 'Recruiting'),
+('QueueType_Marching', 'Marching');
