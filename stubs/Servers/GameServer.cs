@@ -418,8 +418,8 @@ namespace Servers
                     {
                         string code;
                         Player p;
-                        ok = (_m_checkCodes.TryGetValue(uid, out code) && code == password)
-                            || (null != loginServer && loginServer.checkCode(uid, password))
+                        ok = (null != loginServer && loginServer.checkCode(uid, password))
+                            || (_m_checkCodes.TryGetValue(uid, out code) && code == password)
                             || (_m_players.TryGetValue(uid, out p) && p.reloginKey == password);
                         if (ok) _m_checkCodes.Remove(uid);
                     }
