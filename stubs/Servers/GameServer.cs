@@ -439,7 +439,7 @@ namespace Servers
                 byte[] frame;
                 while (null != (frame = _read(s.stream)) && frame.Length >= 2)
                 {
-                    lock (_m_lock) requests.Add(frame[0] + "_" + frame[1]);
+                    lock (_m_lock) { requests.Add(frame[0] + "_" + frame[1]); s.player.lastOnline = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
                     _answer(s, frame[0], frame[1], new Reader(frame, 2));
                     if (1 != frame[0] || 2 != frame[1]) _save();
                 }
