@@ -73,9 +73,9 @@ namespace Tests
             GUIWndActivity.instance.showWnd(null);
             Engine.Tick(0.1f);
             string screen = TextScreen.Render();
-            Assert.Contains("ActivityName_Infernal", screen);
-            Assert.Contains("ActivityName_Single", screen);
-            Assert.DoesNotContain("ActivityName_Hunt", screen);
+            Assert.Contains("Infernal Trial", screen);
+            Assert.Contains("Lone Champion", screen);
+            Assert.DoesNotContain("The Hunt", screen);
             // Sorted by the table's weight: the infernal (weight 10) comes before the single (20).
             Assert.Equal(SLGGame.RefData.EnumActivityType.Infernal, mgr.activityList[0].activityType);
 
@@ -84,7 +84,7 @@ namespace Tests
             _deal028(4, add);
             Engine.Tick(0.1f);
             Assert.Equal(3, mgr.activityList.Count);
-            Assert.Contains("ActivityName_Hunt", TextScreen.Render());
+            Assert.Contains("The Hunt", TextScreen.Render());
         }
 
         // Job 20: a click notice marks the activity viewed; a delete removes it from the list and the map.
