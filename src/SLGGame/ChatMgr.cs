@@ -10,8 +10,6 @@ namespace SLGGame
 	/// </summary>
 	public class ChatMgr : Singleton<ChatMgr>
 	{
-		/// <summary>How many players can be blocked (the general table's limit).</summary>
-		public static int BlockLimit { get { return RefData.GeneralTable.Instance.BalckListLimit; } }
 		/// <summary>How many of the newest messages the main window shows.</summary>
 		public const int RecentCount = 2;
 
@@ -74,7 +72,7 @@ namespace SLGGame
 		/// <summary>Whether one more player can be blocked; when not, _showTip says so on screen.</summary>
 		public bool CanBlock(bool _showTip)
 		{
-			if (blockList.Count < BlockLimit)
+			if (blockList.Count < RefData.GeneralTable.Instance.BalckListLimit)
 			{
 				return true;
 			}
