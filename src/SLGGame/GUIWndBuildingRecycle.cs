@@ -1,5 +1,4 @@
 using UnityEngine;
-using SLGGame.RefData;
 using GarvaFen;
 
 namespace SLGGame
