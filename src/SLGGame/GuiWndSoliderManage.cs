@@ -11,7 +11,7 @@ namespace SLGGame
 	/// </summary>
 	public class GuiWndSoliderManage : SLGBasicUIWnd<GuiWndSoliderManage, GuiMonoSoliderManage>
 	{
-		private List<int> _m_lSoliders = new List<int>();
+		private List<SoliderDoc> _m_lSoliders = new List<SoliderDoc>();
 		private List<GUIMonoSoliderSelectItem> _m_lItems = new List<GUIMonoSoliderSelectItem>();
 
 		public GuiWndSoliderManage() : base(EALUIWndLayer.NORMAL)
@@ -43,7 +43,7 @@ namespace SLGGame
 				SoliderDoc doc = SoliderDocTable.SoliderDocs(i);
 				if (null != _building(doc))
 				{
-					_m_lSoliders.Add(doc.Id);
+					_m_lSoliders.Add(doc);
 				}
 			}
 			for (int i = 0; i < _m_lSoliders.Count; i++)
@@ -55,7 +55,7 @@ namespace SLGGame
 					ALUGUICommon.combineBtnClick(item.btnSelect, (GameObject _go) => OnClickSolider(index));
 					_m_lItems.Add(item);
 				}
-				ArmyBuildingModel.RecruitOrCureModel model = _building(SoliderDocTable.SoliderDocsByKey(_m_lSoliders[i])).GetCanUseArmyModel(_m_lSoliders[i]);
+				ArmyBuildingModel.RecruitOrCureModel model = _building(_m_lSoliders[i]).GetCanUseArmyModel(_m_lSoliders[i].Id);
 				ALUGUICommon.setGameObjEnable(_m_lItems[i], true);
 				ALUGUICommon.setLabelTxt(_m_lItems[i].txtName, SLGLanguageSqlite.instance.GetLanguage(model.actorRefData.Name));
 				ALUGUICommon.setLabelTxt(_m_lItems[i].txtNum, model.soliderNum);
@@ -75,8 +75,7 @@ namespace SLGGame
 
 		private void OnClickSolider(int _index)
 		{
-			int id = _m_lSoliders[_index];
-			SLGBasicUIWnd<GUIWndSoliderInfo, GUIMonoSoliderInfo>.instance.OpenWnd(_building(SoliderDocTable.SoliderDocsByKey(id)).GetCanUseArmyModel(id));
+			SLGBasicUIWnd<GUIWndSoliderInfo, GUIMonoSoliderInfo>.instance.OpenWnd(_building(_m_lSoliders[_index]).GetCanUseArmyModel(_m_lSoliders[_index].Id));
 		}
 	}
 }
