@@ -26,15 +26,10 @@ namespace SLGGame
             _open(BuildingShopWnd);
         }
 
-        /// <summary>The building list (-1: no building picked; a building picked opens its upgrade).</summary>
+        /// <summary>The building list (-1: no building picked; a building picked in the city opens its upgrade).</summary>
         public static void OpenBulidingList(long _buildingUid)
         {
-            BaseBuildingModel building;
-            if (Singleton<CityBuildModel>.instance.buildingDic.TryGetValue(_buildingUid, out building))
-            {
-                OpenBulidingUpLevel(building);
-                return;
-            }
+            _pick(_buildingUid);
             _open(BuildingWnd);
         }
 
