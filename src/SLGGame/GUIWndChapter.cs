@@ -26,7 +26,6 @@ namespace SLGGame
 		}
 
 		private EnumDungeonsType _m_eType = EnumDungeonsType.Normal;
-		private int _m_iLevelId;
 		private List<LevelDoc> _m_lLevels = new List<LevelDoc>();
 		private List<GUIMonoChapterLevelItem> _m_lItems = new List<GUIMonoChapterLevelItem>();
 
@@ -78,9 +77,8 @@ namespace SLGGame
 		{
 			if (_index < _m_lLevels.Count && Singleton<LevelMgr>.instance.IsOpenLevel(_m_lLevels[_index], true))
 			{
-				_m_iLevelId = _m_lLevels[_index].Id;
 				GUIWndTeamExpedition.instance.showWnd();
-				GUIWndTeamExpedition.instance.InitToFightLevel(_m_iLevelId, 0);
+				GUIWndTeamExpedition.instance.InitToFightLevel(_m_lLevels[_index].Id, 0);
 			}
 		}
 
@@ -88,14 +86,12 @@ namespace SLGGame
 		public void OpenLatestWnd(EnumDungeonsType _type)
 		{
 			_m_eType = _type;
-			_m_iLevelId = 0;
 			OpenWnd();
 		}
 
 		/// <summary>Opens on the chapter that holds this level.</summary>
 		public void OpenWndByLevelID(int _levelId)
 		{
-			_m_iLevelId = _levelId;
 			_m_eType = LevelDocTable.LevelDocsByKey(_levelId).DungeonsType;
 			OpenWnd();
 		}
@@ -103,7 +99,6 @@ namespace SLGGame
 		/// <summary>Opens on the chapter whose reward waits.</summary>
 		public void OpenWndByReward()
 		{
-			_m_iLevelId = 0;
 			OpenWnd();
 		}
 	}
