@@ -196,17 +196,11 @@ namespace SLGGame
 		/// <summary>The player's application waits for the guild's leaders (a guild that takes all sends the guild itself, 040).</summary>
 		public void Recv_010_003_GuildApplyRes(GC2GS_010_003_GuildApplyRes _msg)
 		{
-			_setApplyed(_msg.getGuildId(), true);
-		}
-
-		/// <summary>Marks the join list's guild applied to (or not) and refreshes the join list.</summary>
-		private void _setApplyed(long _guildId, bool _isApplyed)
-		{
 			for (int i = 0; i < guildJoinList.Count; i++)
 			{
-				if (guildJoinList[i].guildSid == _guildId)
+				if (guildJoinList[i].guildSid == _msg.getGuildId())
 				{
-					guildJoinList[i].isApplyed = _isApplyed;
+					guildJoinList[i].isApplyed = true;
 				}
 			}
 			SlgMsgSend.SendMsg(SlgMsgType.GUILD_UPDATE_JOIN, new SlgMsgBool());
@@ -383,7 +377,14 @@ namespace SLGGame
 		/// <summary>A guild turned the player's application down: it can be asked again.</summary>
 		public void Recv_010_039_GuildMemberApplyRefusedRes(GC2GS_010_039_GuildMemberApplyRefusedRes _msg)
 		{
-			_setApplyed(_msg.getGuildId(), false);
+			for (int i = 0; i < guildJoinList.Count; i++)
+			{
+				if (guildJoinList[i].guildSid == _msg.getGuildId())
+				{
+					guildJoinList[i].isApplyed = false;
+				}
+			}
+			SlgMsgSend.SendMsg(SlgMsgType.GUILD_UPDATE_JOIN, new SlgMsgBool());
 		}
 
 		/// <summary>The player's guild as the server holds it; a guild id of 0 means the player has none.</summary>
