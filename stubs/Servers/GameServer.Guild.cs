@@ -50,7 +50,7 @@ namespace Servers
         void _answerGuild(Session _s, Player _p, byte _sub, Reader _r)
         {
             Guild g = guilds.FirstOrDefault(x => x.id == _p.guildId);
-            int today = (int)((DateTimeOffset.UtcNow.ToUnixTimeSeconds() + timezone * 3600L) / 86400);
+            int today = (int)((_now + timezone * 3600L) / 86400);
             if (_p.day != today)
             {
                 _p.day = today;
@@ -73,7 +73,7 @@ namespace Servers
                     g = new Guild { id = guilds.Count == 0 ? 1 : guilds.Max(x => x.id) + 1, name = name, code = code, flag = flag, language = lang, day = today };
                     guilds.Add(g);
                     _join(_s, _p, g, 0);
-                    foreach (long uid in _m_sessions.Keys.ToList())
+                    foreach (long uid in _online())
                     {
                         pushMarquee(uid, 0, _p.name + " founded the guild [" + code + "]" + name);
                     }
@@ -228,7 +228,7 @@ namespace Servers
 
         Pack _member(Pack _pk, Player _m)
         {
-            long last = isOnline(_m.uid) ? DateTimeOffset.UtcNow.ToUnixTimeSeconds() : _m.lastOnline;
+            long last = isOnline(_m.uid) ? _now : _m.lastOnline;
             return _pk.putLong(_m.uid).putString(_m.name).putInt(_m.level).putInt(_m.icon).putLong(_m.power).putInt(_m.guildJob).putLong(last)
                 .putInt(serverId).putInt(_m.cityX).putInt(_m.cityY);
         }

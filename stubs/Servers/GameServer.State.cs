@@ -268,7 +268,7 @@ namespace Servers
                 ActivityData act = a;
                 _at(_m_worldStart + act.begin, () =>
                 {
-                    foreach (long uid in _online()) pushActivityAdd(uid, act.activityId, act.refId, _m_worldStart + act.begin, _m_worldStart + act.begin + act.length);
+                    foreach (long uid in _online()) push(uid, 28, 4, _activity(new Pack(), act));
                 });
             }
         }
@@ -392,10 +392,7 @@ namespace Servers
                 if (0 == (p.items[_itemId] = have - _count)) p.items.Remove(_itemId);
                 _send(_s, 100, 6, _items(new Dictionary<int, int> { { _itemId, _count } }));
                 if (bundle.ValueKind == JsonValueKind.Undefined) return;
-                string type = bundle.GetProperty("ItemType").GetString();
-                long v;
-                p.resources[type] = (p.resources.TryGetValue(type, out v) ? v : 0) + (long)bundle.GetProperty("Quantity").GetInt32() * _count;
-                _send(_s, 100, 5, _resources(p, new[] { type }));
+                _addResource(_s, p, bundle.GetProperty("ItemType").GetString(), (long)bundle.GetProperty("Quantity").GetInt32() * _count);
             }
         }
 

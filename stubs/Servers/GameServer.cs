@@ -295,7 +295,7 @@ namespace Servers
         /// </summary>
         public void update()
         {
-            int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            int now = (int)_now;
             List<March> due;
             lock (_m_lock) due = marches.Where(m => (1 == m.stageType || 4 == m.stageType) && now >= m.startTm + _travelTime(m)).ToList();
             foreach (March m in due)
@@ -367,11 +367,6 @@ namespace Servers
             return push(_uid, 100, 46, new Pack().putInt(_activity));
         }
 
-        public bool pushActivityAdd(long _uid, int _activityId, int _refId, long _begin, long _end)
-        {
-            return push(_uid, 28, 4, new Pack().putInt(_activityId).putInt(_refId).putLong(_begin).putLong(_begin).putLong(_end).putBool(false));
-        }
-
         public bool pushActivityHunt(long _uid, int _score, int _refId, int _rank)
         {
             return push(_uid, 28, 7, new Pack().putInt(_score).putInt(_refId).putInt(_rank));
@@ -439,7 +434,7 @@ namespace Servers
                 byte[] frame;
                 while (null != (frame = _read(s.stream)) && frame.Length >= 2)
                 {
-                    lock (_m_lock) { requests.Add(frame[0] + "_" + frame[1]); s.player.lastOnline = DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+                    lock (_m_lock) { requests.Add(frame[0] + "_" + frame[1]); s.player.lastOnline = _now; }
                     _answer(s, frame[0], frame[1], new Reader(frame, 2));
                     if (1 != frame[0] || 2 != frame[1]) _save();
                 }
@@ -453,7 +448,7 @@ namespace Servers
                 {
                     Session cur;
                     if (null != s.player && _m_sessions.TryGetValue(s.player.uid, out cur) && cur == s) _m_sessions.Remove(s.player.uid);
-                    if (null != s.player) s.player.lastOnline = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    if (null != s.player) s.player.lastOnline = _now;
                 }
                 _client.Close();
             }
@@ -639,7 +634,7 @@ namespace Servers
                     {
                         bool known;
                         lock (_m_lock) known = _m_players.ContainsKey(uid);
-                        if (known) sendMail(uid, new Mail { type = type, title = title, content = content, sendTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+                        if (known) sendMail(uid, new Mail { type = type, title = title, content = content, sendTime = _now });
                     }
                     break;
                 }
