@@ -97,9 +97,7 @@ namespace Servers
                 {
                     using (Stream s = typeof(GameServer).Assembly.GetManifestResourceStream("GameServer.json"))
                     {
-                        Data d = JsonSerializer.Deserialize<Data>(s, _g_json);
-                        d.tasks = d.tasks ?? new int[0];
-                        _g_data = d;
+                        _g_data = JsonSerializer.Deserialize<Data>(s, _g_json);
                     }
                 }
                 return _g_data;
@@ -220,12 +218,14 @@ namespace Servers
             return Math.Min(_p.maxProsperity, _p.prosperity + (_now - _p.prosperityTime) * data.prosperityPerHour / 3600f);
         }
 
-        /// <summary>Takes the costs (type name, amount) if the player has them all; false and nothing taken if not.</summary>
-        static bool _pay(Player _p, Dictionary<string, long> _costs)
+        /// <summary>Takes the costs (type name, amount) if the player has them all and tells him (100_005); false and nothing taken if not.</summary>
+        bool _pay(Session _s, Dictionary<string, long> _costs)
         {
+            Player p = _s.player;
             long have;
-            if (_costs.Any(c => !_p.resources.TryGetValue(c.Key, out have) || have < c.Value)) return false;
-            foreach (KeyValuePair<string, long> c in _costs) _p.resources[c.Key] -= c.Value;
+            if (_costs.Any(c => !p.resources.TryGetValue(c.Key, out have) || have < c.Value)) return false;
+            foreach (KeyValuePair<string, long> c in _costs) p.resources[c.Key] -= c.Value;
+            _send(_s, 100, 5, _resources(p, _costs.Keys));
             return true;
         }
 
@@ -322,8 +322,7 @@ namespace Servers
                         costs[t] = (costs.TryGetValue(t, out long v) ? v : 0) + (long)c.GetProperty("ItemNum").GetInt32() * _count;
                     }
                 }
-                if (!_pay(p, costs)) return;
-                _send(_s, 100, 5, _resources(p, costs.Keys));
+                if (!_pay(_s, costs)) return;
                 b.recruitSoldier = _soldierId;
                 b.recruitCount = _count;
                 b.recruitEnd = 2 == _type ? _now : _now + seconds;
@@ -364,11 +363,10 @@ namespace Servers
             {
                 float cur = _prosperity(p);
                 long cost = (long)Math.Ceiling((p.maxProsperity - cur) * _general("ProsperityCostFix"));
-                if (cur < p.maxProsperity && _pay(p, new Dictionary<string, long> { { "Diamond", cost } }))
+                if (cur < p.maxProsperity && _pay(_s, new Dictionary<string, long> { { "Diamond", cost } }))
                 {
                     p.prosperity = p.maxProsperity;
                     p.prosperityTime = _now;
-                    _send(_s, 100, 5, _resources(p, new[] { "Diamond" }));
                 }
                 _send(_s, 100, 20, new Pack().putInt((int)_prosperity(p)).putInt(p.maxProsperity));
             }

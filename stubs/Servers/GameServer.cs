@@ -505,7 +505,7 @@ namespace Servers
                     lock (_m_lock)
                     {
                         ok = !_m_players.Values.Any(x => x.name == name && x != p)
-                            && (0 == p.renameTimes || _pay(p, new Dictionary<string, long> { { "Diamond", (long)_general("RePlayerName") } }));
+                            && (0 == p.renameTimes || _pay(_s, new Dictionary<string, long> { { "Diamond", (long)_general("RePlayerName") } }));
                         if (ok)
                         {
                             p.name = name;
@@ -517,7 +517,6 @@ namespace Servers
                         _send(_s, 1, 12, new Pack().putInt(1).putString(p.name).putInt(p.renameTimes));
                         break;
                     }
-                    if (p.renameTimes > 1) _send(_s, 100, 5, _resources(p, new[] { "Diamond" }));
                     _send(_s, 1, 12, new Pack().putInt(0).putString(p.name).putInt(p.renameTimes));
                     // Every player on hears of it in the system chat (100_047, an announcement).
                     foreach (long uid in _online()) pushMarquee(uid, 0, string.Format(data.renameBroadcast, old, name));
