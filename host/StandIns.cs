@@ -16,7 +16,6 @@ namespace Host
     {
         public static PhpServer php;
         public static LoginServer login;
-        public static TranslateServer translate;
 
         /// <summary>
         /// Starts the PHP, login, game server and translation stand-ins on free loopback ports (the PHP one stays
@@ -42,7 +41,7 @@ namespace Host
             pointSettings(php, login);
             GameServer.instance.fight = fight;
             Engine.AddSceneComponent(new GameObject("GameServerClock"), typeof(GameServerClock));
-            translate = new TranslateServer();
+            TranslateServer translate = new TranslateServer();
             translate.Start();
             // The hosts the code names reach stand-ins here: GuestLogin's fallback address the PHP one, the chat's translation host
             // the translation one.

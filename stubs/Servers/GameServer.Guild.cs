@@ -2,7 +2,6 @@
 // answers to the guild requests (main order 10) and the guild ranking (007_005), sent through the client's own messages.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Json;
 
@@ -14,7 +13,7 @@ namespace Servers
         {
             public long guildId, lastOnline;
             /// <summary>The job in the guild (0 president .. 4 member); today (server days) and what was done of it.</summary>
-            public int guildJob, contribution, day, donateTimes;
+            public int guildJob, day, donateTimes;
             /// <summary>Reward steps of the guild's daily goals taken today, by goal.</summary>
             public Dictionary<int, int> goalSteps = new Dictionary<int, int>();
         }
@@ -140,7 +139,7 @@ namespace Servers
                 case 54:
                 {
                     // A donation of the table's row, once a day: its cost (item 2 gold, 1 diamonds) taken, the guild's
-                    // prosperity and the member's contribution raised.
+                    // prosperity raised.
                     JsonElement row = _row("GuildDonate", _r.getInt());
                     JsonElement cost = row.GetProperty("DonateCost")[0];
                     string res = 2 == cost.GetProperty("ItemId").GetInt32() ? "Gold" : "Diamond";
@@ -152,7 +151,6 @@ namespace Servers
                     if (0 != code) break;
                     _addResource(_s, _p, res, -num);
                     _p.donateTimes++;
-                    _p.contribution += row.GetProperty("GuildContribution").GetInt32();
                     int liveness = row.GetProperty("GuildLiveness").GetInt32();
                     g.prosperity += liveness;
                     g.dayProsperity += liveness;
