@@ -2,7 +2,6 @@
 // answers to the guild requests (main order 10) and the guild ranking (007_005), sent through the client's own messages.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Json;
 
@@ -14,7 +13,7 @@ namespace Servers
         {
             public long guildId, lastOnline;
             /// <summary>The job in the guild (0 president .. 4 member); today (server days) and what was done of it.</summary>
-            public int guildJob, contribution, day, donateTimes;
+            public int guildJob, day, donateTimes;
             /// <summary>Reward steps of the guild's daily goals taken today, by goal.</summary>
             public Dictionary<int, int> goalSteps = new Dictionary<int, int>();
         }
@@ -50,7 +49,7 @@ namespace Servers
         void _answerGuild(Session _s, Player _p, byte _sub, Reader _r)
         {
             Guild g = guilds.FirstOrDefault(x => x.id == _p.guildId);
-            int today = (int)((DateTimeOffset.UtcNow.ToUnixTimeSeconds() + timezone * 3600L) / 86400);
+            int today = (int)((_now + timezone * 3600L) / 86400);
             if (_p.day != today)
             {
                 _p.day = today;
@@ -73,7 +72,7 @@ namespace Servers
                     g = new Guild { id = guilds.Count == 0 ? 1 : guilds.Max(x => x.id) + 1, name = name, code = code, flag = flag, language = lang, day = today };
                     guilds.Add(g);
                     _join(_s, _p, g, 0);
-                    foreach (long uid in _m_sessions.Keys.ToList())
+                    foreach (long uid in _online())
                     {
                         pushMarquee(uid, 0, _p.name + " founded the guild [" + code + "]" + name);
                     }
@@ -140,7 +139,7 @@ namespace Servers
                 case 54:
                 {
                     // A donation of the table's row, once a day: its cost (item 2 gold, 1 diamonds) taken, the guild's
-                    // prosperity and the member's contribution raised.
+                    // prosperity raised.
                     JsonElement row = _row("GuildDonate", _r.getInt());
                     JsonElement cost = row.GetProperty("DonateCost")[0];
                     string res = 2 == cost.GetProperty("ItemId").GetInt32() ? "Gold" : "Diamond";
@@ -152,7 +151,6 @@ namespace Servers
                     if (0 != code) break;
                     _addResource(_s, _p, res, -num);
                     _p.donateTimes++;
-                    _p.contribution += row.GetProperty("GuildContribution").GetInt32();
                     int liveness = row.GetProperty("GuildLiveness").GetInt32();
                     g.prosperity += liveness;
                     g.dayProsperity += liveness;
@@ -228,7 +226,7 @@ namespace Servers
 
         Pack _member(Pack _pk, Player _m)
         {
-            long last = isOnline(_m.uid) ? DateTimeOffset.UtcNow.ToUnixTimeSeconds() : _m.lastOnline;
+            long last = isOnline(_m.uid) ? _now : _m.lastOnline;
             return _pk.putLong(_m.uid).putString(_m.name).putInt(_m.level).putInt(_m.icon).putLong(_m.power).putInt(_m.guildJob).putLong(last)
                 .putInt(serverId).putInt(_m.cityX).putInt(_m.cityY);
         }
