@@ -11,7 +11,6 @@ namespace UnityEngine
         internal string _m_name = "";
         internal bool _m_destroyed;
         internal bool _m_destroyPending;
-        internal bool _m_dontDestroy;
 
         public virtual string name
         {
@@ -67,7 +66,6 @@ namespace UnityEngine
             typeof(Object).GetField("_m_id", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(o, _g_nextId++);
             o._m_destroyed = false;
             o._m_destroyPending = false;
-            o._m_dontDestroy = false;
             return o;
         }
 
@@ -96,12 +94,9 @@ namespace UnityEngine
             Engine.destroyNow(_obj);
         }
 
+        // No scene is ever unloaded here (one scene, built once): every object already outlives a load.
         public static void DontDestroyOnLoad(Object _target)
         {
-            if (isNull(_target)) return;
-            GameObject go = _target as GameObject ?? (_target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject._m_dontDestroy = true;
-            _target._m_dontDestroy = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object

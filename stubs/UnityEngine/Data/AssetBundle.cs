@@ -9,7 +9,6 @@ namespace UnityEngine
 {
     public class AssetBundle : Object
     {
-        static readonly List<AssetBundle> _g_loaded = new List<AssetBundle>();
         readonly Dictionary<string, byte[]> _m_files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, Object> _m_cache = new Dictionary<string, Object>();
 
@@ -37,7 +36,6 @@ namespace UnityEngine
                 if (_offset > 0 && _offset < (ulong)data.Length) data = data.AsSpan((int)_offset).ToArray();
                 b.readZip(data);
             }
-            _g_loaded.Add(b);
             return b;
         }
 
@@ -134,7 +132,6 @@ namespace UnityEngine
                 }
             }
             _m_cache.Clear();
-            _g_loaded.Remove(this);
             _m_destroyed = true;
         }
     }

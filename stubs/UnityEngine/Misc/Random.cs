@@ -5,8 +5,7 @@ namespace UnityEngine
 {
     public static class Random
     {
-        static int _g_seed = Environment.TickCount;
-        static System.Random _g_rng = new System.Random(_g_seed);
+        static System.Random _g_rng = new System.Random(Environment.TickCount);
 
         public static int Range(int _min, int _max)
         {

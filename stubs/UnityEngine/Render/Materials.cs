@@ -10,7 +10,6 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<string, object> _m_props = new Dictionary<string, object>();
-        readonly HashSet<string> _m_keywords = new HashSet<string>();
 
         internal Material()
         {
@@ -45,7 +44,6 @@ namespace UnityEngine
         public void CopyPropertiesFromMaterial(Material _m)
         {
             foreach (var kv in _m._m_props) _m_props[kv.Key] = kv.Value;
-            foreach (string k in _m._m_keywords) _m_keywords.Add(k);
         }
     }
 
