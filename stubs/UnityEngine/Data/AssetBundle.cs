@@ -23,14 +23,14 @@ namespace UnityEngine
             if (_path == null || !Directory.Exists(_path) && !File.Exists(_path) && !missingArt(_path)) return null;
             AssetBundle b = new AssetBundle();
             b.name = Path.GetFileName(_path);
-            if (_path != null && Directory.Exists(_path))
+            if (Directory.Exists(_path))
             {
                 foreach (string f in Directory.GetFiles(_path, "*", SearchOption.AllDirectories))
                 {
                     if (!f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) b._m_files[Path.GetRelativePath(_path, f).Replace('\\', '/')] = File.ReadAllBytes(f);
                 }
             }
-            else if (_path != null && File.Exists(_path))
+            else if (File.Exists(_path))
             {
                 byte[] data = File.ReadAllBytes(_path);
                 if (_offset > 0 && _offset < (ulong)data.Length) data = data.AsSpan((int)_offset).ToArray();
