@@ -17,34 +17,13 @@ namespace UnityEngine.EventSystems
 
         public PointerEventData(EventSystem _eventSystem) : base(_eventSystem)
         {
-            eligibleForClick = false;
-            position = Vector2.zero;
-            delta = Vector2.zero;
-            clickTime = 0f;
-            clickCount = 0;
-            button = InputButton.Left;
         }
 
-        public GameObject rawPointerPress { get; set; }
         public RaycastResult pointerPressRaycast { get; set; }
-        public bool eligibleForClick { get; set; }
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public float clickTime { get; set; }
-        public int clickCount { get; set; }
         public InputButton button { get; set; }
         public Camera pressEventCamera { get { return pointerPressRaycast.module == null ? null : pointerPressRaycast.module.eventCamera; } }
-
-        private GameObject _m_pointerPress;
-        public GameObject pointerPress
-        {
-            get { return _m_pointerPress; }
-            set
-            {
-                if (_m_pointerPress == value) return;
-                _m_pointerPress = value;
-            }
-        }
     }
 
     public struct RaycastResult

@@ -34,11 +34,6 @@ namespace UnityEngine.UI
             }
             if (go == null) return false;
             PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = go;
-            data.rawPointerPress = go;
-            data.eligibleForClick = true;
-            data.clickCount = 1;
-            data.clickTime = Time.unscaledTime;
             ExecuteEvents.Execute(go, data, ExecuteEvents.pointerDownHandler);
             ExecuteEvents.Execute(go, data, ExecuteEvents.pointerUpHandler);
             ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
