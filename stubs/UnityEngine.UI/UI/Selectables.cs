@@ -156,42 +156,31 @@ namespace UnityEngine.UI
         [Serializable]
         public class SliderEvent : UnityEvent<float> { }
 
-        private float _m_max = 1f;
         private float _m_value;
         private RectTransform _m_fillRect;
 
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
         public RectTransform fillRect { get { return _m_fillRect; } set { _m_fillRect = value; updateVisuals(); } }
-        public virtual float value { get { return _m_value; } set { set(value, true); } }
 
-        public float normalizedValue
+        // From 0 to 1 (the range's ends are the defaults: nothing sets them).
+        public virtual float value
         {
-            get { return Mathf.InverseLerp(0f, _m_max, value); }
-            set { this.value = Mathf.Lerp(0f, _m_max, value); }
-        }
-
-        private float clampValue(float _input)
-        {
-            return Mathf.Clamp(_input, 0f, _m_max);
-        }
-
-        protected virtual void set(float _input, bool _notify)
-        {
-            float v = clampValue(_input);
-            if (_m_value == v) return;
-            _m_value = v;
-            updateVisuals();
-            if (_notify) onValueChanged.Invoke(v);
+            get { return _m_value; }
+            set
+            {
+                float v = Mathf.Clamp01(value);
+                if (_m_value == v) return;
+                _m_value = v;
+                updateVisuals();
+                onValueChanged.Invoke(v);
+            }
         }
 
         private void updateVisuals()
         {
             if (_m_fillRect == null) return;
-            Vector2 min = Vector2.zero;
-            Vector2 max = Vector2.one;
-            max.x = normalizedValue;
-            _m_fillRect.anchorMin = min;
-            _m_fillRect.anchorMax = max;
+            _m_fillRect.anchorMin = Vector2.zero;
+            _m_fillRect.anchorMax = new Vector2(_m_value, 1f);
         }
     }
 
