@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI's selectables: Selectable, Button, Toggle, ToggleGroup, Slider, Scrollbar, InputField (the engine is not rebuilt; see README).
+// Stand-in for UnityEngine.UI's selectables: Selectable, Button, Toggle, ToggleGroup, Slider, InputField (the engine is not rebuilt; see README).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -181,37 +181,6 @@ namespace UnityEngine.UI
             if (_m_fillRect == null) return;
             _m_fillRect.anchorMin = Vector2.zero;
             _m_fillRect.anchorMax = new Vector2(_m_value, 1f);
-        }
-    }
-
-    public class Scrollbar : Selectable
-    {
-        [Serializable]
-        public class ScrollEvent : UnityEvent<float> { }
-
-        private float _m_value;
-
-        public int numberOfSteps { get; set; }
-        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
-
-        public float value
-        {
-            get
-            {
-                float v = _m_value;
-                if (numberOfSteps > 1) v = Mathf.Round(v * (numberOfSteps - 1)) / (numberOfSteps - 1);
-                return v;
-            }
-            set { set(value, true); }
-        }
-
-        public virtual void SetValueWithoutNotify(float input) { set(input, false); }
-
-        private void set(float _input, bool _notify)
-        {
-            float old = value;
-            _m_value = Mathf.Clamp01(_input);
-            if (old != value && _notify) onValueChanged.Invoke(value);
         }
     }
 
