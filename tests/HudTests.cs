@@ -25,15 +25,7 @@ namespace Tests
 
         public void Dispose()
         {
-            if (null != WCGGSClientListener.instance)
-            {
-                WCGGSClientListener.instance.logout();
-            }
-            Servers.GameServer.reset();
-            // As the main stage does when it quits.
-            Singleton<WorldMapMgr>.instance.OnQuit();
-            Singleton<WorldMapMgr>.instance.OnDiscard();
-            _AWCGBasicUIScene.quitCurUIScene();
+            MainStage.leave();
             Engine.Reset();
         }
 

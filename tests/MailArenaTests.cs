@@ -33,14 +33,7 @@ namespace Tests
             GUIWndMailBattleRecord.instance.hideWnd(null);
             GUIWndMailList.instance.hideWnd(null);
             Singleton<MailMgr>.instance.IsBattleBack = false;
-            if (null != WCGGSClientListener.instance)
-            {
-                WCGGSClientListener.instance.logout();
-            }
-            Servers.GameServer.reset();
-            Singleton<WorldMapMgr>.instance.OnQuit();
-            Singleton<WorldMapMgr>.instance.OnDiscard();
-            _AWCGBasicUIScene.quitCurUIScene();
+            MainStage.leave();
             Engine.Reset();
         }
 

@@ -139,5 +139,18 @@ namespace Tests
             Assert.True(runUntil(() => WCGGStageMain.instance.isInited && GUIWndMain.instance.isShow, 10f), "the main stage from the login stage: " + string.Join(",", server.requests));
             return server;
         }
+
+        /// <summary>Logged out, the game server stand-in stopped, the map and the UI scene left as the main stage does when it quits.</summary>
+        public static void leave()
+        {
+            if (null != WCGGSClientListener.instance)
+            {
+                WCGGSClientListener.instance.logout();
+            }
+            Servers.GameServer.reset();
+            Singleton<WorldMapMgr>.instance.OnQuit();
+            Singleton<WorldMapMgr>.instance.OnDiscard();
+            _AWCGBasicUIScene.quitCurUIScene();
+        }
     }
 }

@@ -29,11 +29,6 @@ namespace Tests
             {
                 WCGGStageMain.instance.enterStage();
             }
-            if (null != WCGGSClientListener.instance)
-            {
-                WCGGSClientListener.instance.logout();
-            }
-            Servers.GameServer.reset();
             Time.timeScale = 1f;
             GUIWndMailBattleRecord.instance.hideWnd(null);
             GUIWndMailList.instance.hideWnd(null);
@@ -43,9 +38,7 @@ namespace Tests
             team.SetMarchingStatus(MarchingStatus.None);
             GUIWndTeamExpedition.instance.hideWnd(null);
             GUIWndMobInfo.instance.hideWnd(null);
-            Singleton<WorldMapMgr>.instance.OnQuit();
-            Singleton<WorldMapMgr>.instance.OnDiscard();
-            _AWCGBasicUIScene.quitCurUIScene();
+            MainStage.leave();
             Engine.Reset();
         }
 

@@ -41,12 +41,7 @@ namespace Tests
         {
             if (GuiWndRechargeGift.instance.isShow) GuiWndRechargeGift.instance.hideWnd(null);
             Singleton<WCGOutCombatTutorialMgr>.instance.clear();
-            if (null != WCGGSClientListener.instance) WCGGSClientListener.instance.logout();
-            Servers.GameServer.reset();
-            // As the main stage does when it quits.
-            Singleton<WorldMapMgr>.instance.OnQuit();
-            Singleton<WorldMapMgr>.instance.OnDiscard();
-            _AWCGBasicUIScene.quitCurUIScene();
+            MainStage.leave();
             _m_plat.phpUrlForLoginList = _m_oldUrls;
             _m_php.Stop();
             Servers.PhpServer.dataFile = _m_oldData;

@@ -35,13 +35,9 @@ namespace Tests
         {
             if (null != WCGGSClientListener.instance)
             {
-                WCGGSClientListener.instance.logout();
-                Servers.GameServer.reset();
                 GUIWndGuildNoneBehavior.instance.hideWnd(null);
                 GUIWndGuildDailyGoals.instance.hideWnd(null);
-                Singleton<WorldMapMgr>.instance.OnQuit();
-                Singleton<WorldMapMgr>.instance.OnDiscard();
-                _AWCGBasicUIScene.quitCurUIScene();
+                MainStage.leave();
             }
             GUIWndGuild.instance.hideWnd(null);
             GUIWndGeneralConfirm.instance.hideWnd(null);

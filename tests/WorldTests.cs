@@ -27,16 +27,8 @@ namespace Tests
         public void Dispose()
         {
             Singleton<WCGOutCombatTutorialMgr>.instance.clear();
-            if (null != WCGGSClientListener.instance)
-            {
-                WCGGSClientListener.instance.logout();
-            }
-            Servers.GameServer.reset();
-            // As the main stage does when it quits.
-            Singleton<WorldMapMgr>.instance.OnQuit();
-            Singleton<WorldMapMgr>.instance.OnDiscard();
             GUIWndMobInfo.instance.hideWnd(null);
-            _AWCGBasicUIScene.quitCurUIScene();
+            MainStage.leave();
             Engine.Reset();
         }
 
