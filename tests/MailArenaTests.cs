@@ -25,14 +25,7 @@ namespace Tests
 
         public void Dispose()
         {
-            if (ALGameStageCore.instance.curGameStage is _ASLGStageBattle)
-            {
-                WCGGStageMain.instance.enterStage();
-            }
-            Time.timeScale = 1f;
-            GUIWndMailBattleRecord.instance.hideWnd(null);
-            GUIWndMailList.instance.hideWnd(null);
-            Singleton<MailMgr>.instance.IsBattleBack = false;
+            MainStage.leaveReplay();
             MainStage.leave();
             Engine.Reset();
         }

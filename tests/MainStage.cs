@@ -140,6 +140,19 @@ namespace Tests
             return server;
         }
 
+        /// <summary>Back from a mail's replay to the main stage, at normal speed, the mail windows closed.</summary>
+        public static void leaveReplay()
+        {
+            if (ALGameStageCore.instance.curGameStage is _ASLGStageBattle)
+            {
+                WCGGStageMain.instance.enterStage();
+            }
+            Time.timeScale = 1f;
+            GUIWndMailBattleRecord.instance.hideWnd(null);
+            GUIWndMailList.instance.hideWnd(null);
+            Singleton<MailMgr>.instance.IsBattleBack = false;
+        }
+
         /// <summary>Logged out, the game server stand-in stopped, the map and the UI scene left as the main stage does when it quits.</summary>
         public static void leave()
         {
