@@ -35,12 +35,6 @@ namespace Tests
             return MainStage.runUntil(_cond, _seconds);
         }
 
-        /// <summary>As WorldTests: logged in to the game server stand-in, past the tutorials, the main stage entered.</summary>
-        static Servers.GameServer _enterMainStage(long _uid)
-        {
-            return MainStage.enter(_uid);
-        }
-
         static Servers.GameServer.Mail _report(string _title, long _detailsId, byte[] _record)
         {
             return new Servers.GameServer.Mail { type = 1, title = _title, content = MailInfo.GetBytes("Gatherers attacked at 210,190"), x = 210, y = 190,
@@ -53,7 +47,7 @@ namespace Tests
         public void ReadMailIsNotAskedAgainAndAReportWithoutRecordStaysPut()
         {
             const long uid = 73002;
-            Servers.GameServer server = _enterMainStage(uid);
+            Servers.GameServer server = MainStage.enter(uid);
             Servers.GameServer.Mail mail = server.sendMail(uid, _report("No record", 9002, new byte[0]));
             Assert.True(_runUntil(() => Singleton<MailMgr>.instance.mailInfoDic.ContainsKey(mail.id)));
             MailInfo info = Singleton<MailMgr>.instance.mailInfoDic[mail.id];

@@ -40,13 +40,6 @@ namespace Tests
             return MainStage.runUntil(_cond, _seconds);
         }
 
-        /// <summary>As WorldTests: logged in to the game server stand-in, past the tutorials, the main stage entered.</summary>
-        static Servers.GameServer _enterMainStage(long _uid)
-        {
-            return MainStage.enter(_uid);
-        }
-
-
         static void _tapTile(Vector2 _tile)
         {
             Camera cam = WCGCameraController.instance.controlCamera;
@@ -69,7 +62,7 @@ namespace Tests
             const long uid = 72001;
             Vector2 tile = new Vector2(205, 202);
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
-            Servers.GameServer server = _enterMainStage(uid);
+            Servers.GameServer server = MainStage.enter(uid);
             // As the login server's basic info (001_001) sets it; this login goes straight to the game server.
             Singleton<WCGAccountMgr>.instance.UID = uid;
             Singleton<CharacterMgr>.instance.SetPlayerID();

@@ -74,12 +74,6 @@ namespace Tests
             Assert.True(_runUntil(() => done), "the PHP config");
         }
 
-        /// <summary>As after login: logged in to the game server stand-in, the main stage entered.</summary>
-        static Servers.GameServer _enterMainStage(long _uid)
-        {
-            return MainStage.enter(_uid);
-        }
-
         /// <summary>As the SDK's init does: asks how the platform pays (its answers come together).</summary>
         static void _payInit()
         {
@@ -105,7 +99,7 @@ namespace Tests
             _data("storePrices", "{\"gift.first\":\"US$0.99\",\"gift.month\":\"US$3.99\",\"gift.diamond\":\"US$9.99\"}");
             _payInit();
             _downloadPhpConfig();
-            _enterMainStage(300001);
+            MainStage.enter(300001);
             Servers.DeviceSdk sdk = Servers.DeviceSdk.instance;
             Assert.True(TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_Main/btnAddDiamond"));
             Assert.True(_runUntil(() => TextScreen.Render().Contains(GIFT + "grid/itemTemplate1/priceTxt: US$3.99")), TextScreen.Render());
