@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.WWW, WWWForm and the URL escaping they use (the engine is not rebuilt; see README).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Text;
 using UnityEngine.Networking;
@@ -23,13 +22,11 @@ namespace UnityEngine
 
     public class WWWForm
     {
-        readonly List<string> _m_names = new List<string>();
-        readonly List<byte[]> _m_values = new List<byte[]>();
+        readonly List<string> _m_fields = new List<string>();
 
         public void AddField(string _fieldName, string _value)
         {
-            _m_names.Add(_fieldName);
-            _m_values.Add(Encoding.UTF8.GetBytes(_value ?? ""));
+            _m_fields.Add(WebUtility.UrlEncode(_fieldName) + "=" + WebUtility.UrlEncode(_value ?? ""));
         }
 
         public Dictionary<string, string> headers
@@ -44,17 +41,7 @@ namespace UnityEngine
 
         public byte[] data
         {
-            get
-            {
-                MemoryStream m = new MemoryStream();
-                void put(string _s) { byte[] x = Encoding.UTF8.GetBytes(_s); m.Write(x, 0, x.Length); }
-                for (int i = 0; i < _m_names.Count; i++)
-                {
-                    if (i > 0) put("&");
-                    put(WebUtility.UrlEncode(_m_names[i]) + "=" + WebUtility.UrlEncode(Encoding.UTF8.GetString(_m_values[i])));
-                }
-                return m.ToArray();
-            }
+            get { return Encoding.UTF8.GetBytes(string.Join("&", _m_fields)); }
         }
     }
 
