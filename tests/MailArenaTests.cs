@@ -25,34 +25,14 @@ namespace Tests
 
         public void Dispose()
         {
-            if (ALGameStageCore.instance.curGameStage is _ASLGStageBattle)
-            {
-                WCGGStageMain.instance.enterStage();
-            }
-            Time.timeScale = 1f;
-            GUIWndMailBattleRecord.instance.hideWnd(null);
-            GUIWndMailList.instance.hideWnd(null);
-            Singleton<MailMgr>.instance.IsBattleBack = false;
-            if (null != WCGGSClientListener.instance)
-            {
-                WCGGSClientListener.instance.logout();
-            }
-            Servers.GameServer.reset();
-            Singleton<WorldMapMgr>.instance.OnQuit();
-            Singleton<WorldMapMgr>.instance.OnDiscard();
-            _AWCGBasicUIScene.quitCurUIScene();
+            MainStage.leaveReplay();
+            MainStage.leave();
             Engine.Reset();
         }
 
         static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
             return MainStage.runUntil(_cond, _seconds);
-        }
-
-        /// <summary>As WorldTests: logged in to the game server stand-in, past the tutorials, the main stage entered.</summary>
-        static Servers.GameServer _enterMainStage(long _uid)
-        {
-            return MainStage.enter(_uid);
         }
 
         static Servers.GameServer.Mail _report(string _title, long _detailsId, byte[] _record)
@@ -67,7 +47,7 @@ namespace Tests
         public void ReadMailIsNotAskedAgainAndAReportWithoutRecordStaysPut()
         {
             const long uid = 73002;
-            Servers.GameServer server = _enterMainStage(uid);
+            Servers.GameServer server = MainStage.enter(uid);
             Servers.GameServer.Mail mail = server.sendMail(uid, _report("No record", 9002, new byte[0]));
             Assert.True(_runUntil(() => Singleton<MailMgr>.instance.mailInfoDic.ContainsKey(mail.id)));
             MailInfo info = Singleton<MailMgr>.instance.mailInfoDic[mail.id];

@@ -41,12 +41,7 @@ namespace Tests
         {
             if (GuiWndRechargeGift.instance.isShow) GuiWndRechargeGift.instance.hideWnd(null);
             Singleton<WCGOutCombatTutorialMgr>.instance.clear();
-            if (null != WCGGSClientListener.instance) WCGGSClientListener.instance.logout();
-            Servers.GameServer.reset();
-            // As the main stage does when it quits.
-            Singleton<WorldMapMgr>.instance.OnQuit();
-            Singleton<WorldMapMgr>.instance.OnDiscard();
-            _AWCGBasicUIScene.quitCurUIScene();
+            MainStage.leave();
             _m_plat.phpUrlForLoginList = _m_oldUrls;
             _m_php.Stop();
             Servers.PhpServer.dataFile = _m_oldData;
@@ -79,12 +74,6 @@ namespace Tests
             Assert.True(_runUntil(() => done), "the PHP config");
         }
 
-        /// <summary>As after login: logged in to the game server stand-in, the main stage entered.</summary>
-        static Servers.GameServer _enterMainStage(long _uid)
-        {
-            return MainStage.enter(_uid);
-        }
-
         /// <summary>As the SDK's init does: asks how the platform pays (its answers come together).</summary>
         static void _payInit()
         {
@@ -110,7 +99,7 @@ namespace Tests
             _data("storePrices", "{\"gift.first\":\"US$0.99\",\"gift.month\":\"US$3.99\",\"gift.diamond\":\"US$9.99\"}");
             _payInit();
             _downloadPhpConfig();
-            _enterMainStage(300001);
+            MainStage.enter(300001);
             Servers.DeviceSdk sdk = Servers.DeviceSdk.instance;
             Assert.True(TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_Main/btnAddDiamond"));
             Assert.True(_runUntil(() => TextScreen.Render().Contains(GIFT + "grid/itemTemplate1/priceTxt: US$3.99")), TextScreen.Render());

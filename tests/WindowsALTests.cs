@@ -35,13 +35,9 @@ namespace Tests
         {
             if (null != WCGGSClientListener.instance)
             {
-                WCGGSClientListener.instance.logout();
-                Servers.GameServer.reset();
                 GUIWndGuildNoneBehavior.instance.hideWnd(null);
                 GUIWndGuildDailyGoals.instance.hideWnd(null);
-                Singleton<WorldMapMgr>.instance.OnQuit();
-                Singleton<WorldMapMgr>.instance.OnDiscard();
-                _AWCGBasicUIScene.quitCurUIScene();
+                MainStage.leave();
             }
             GUIWndGuild.instance.hideWnd(null);
             GUIWndGeneralConfirm.instance.hideWnd(null);
@@ -108,8 +104,6 @@ namespace Tests
         {
             MainStage.setUp(typeof(WindowsALTests));
             MainStage.loadCommonInfo();
-            // The sounds' pools an earlier test filled hold objects Engine.Reset destroyed (the guild windows play music).
-            typeof(SLGGame.Singleton<PlayAudioMgr>).GetField("_g_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             Servers.GameServer server = MainStage.enter(_uid);
             Singleton<WCGAccountMgr>.instance.UID = _uid;
             Singleton<CharacterMgr>.instance.SetPlayerID();

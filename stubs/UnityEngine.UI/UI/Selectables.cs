@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI's selectables: Selectable, Button, Toggle, ToggleGroup, Slider, Scrollbar, InputField (the engine is not rebuilt; see README).
+// Stand-in for UnityEngine.UI's selectables: Selectable, Button, Toggle, ToggleGroup, Slider, InputField (the engine is not rebuilt; see README).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -156,73 +156,31 @@ namespace UnityEngine.UI
         [Serializable]
         public class SliderEvent : UnityEvent<float> { }
 
-        private float _m_max = 1f;
         private float _m_value;
         private RectTransform _m_fillRect;
 
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
         public RectTransform fillRect { get { return _m_fillRect; } set { _m_fillRect = value; updateVisuals(); } }
-        public virtual float value { get { return _m_value; } set { set(value, true); } }
 
-        public float normalizedValue
+        // From 0 to 1 (the range's ends are the defaults: nothing sets them).
+        public virtual float value
         {
-            get { return Mathf.InverseLerp(0f, _m_max, value); }
-            set { this.value = Mathf.Lerp(0f, _m_max, value); }
-        }
-
-        private float clampValue(float _input)
-        {
-            return Mathf.Clamp(_input, 0f, _m_max);
-        }
-
-        protected virtual void set(float _input, bool _notify)
-        {
-            float v = clampValue(_input);
-            if (_m_value == v) return;
-            _m_value = v;
-            updateVisuals();
-            if (_notify) onValueChanged.Invoke(v);
+            get { return _m_value; }
+            set
+            {
+                float v = Mathf.Clamp01(value);
+                if (_m_value == v) return;
+                _m_value = v;
+                updateVisuals();
+                onValueChanged.Invoke(v);
+            }
         }
 
         private void updateVisuals()
         {
             if (_m_fillRect == null) return;
-            Vector2 min = Vector2.zero;
-            Vector2 max = Vector2.one;
-            max.x = normalizedValue;
-            _m_fillRect.anchorMin = min;
-            _m_fillRect.anchorMax = max;
-        }
-    }
-
-    public class Scrollbar : Selectable
-    {
-        [Serializable]
-        public class ScrollEvent : UnityEvent<float> { }
-
-        private float _m_value;
-
-        public int numberOfSteps { get; set; }
-        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
-
-        public float value
-        {
-            get
-            {
-                float v = _m_value;
-                if (numberOfSteps > 1) v = Mathf.Round(v * (numberOfSteps - 1)) / (numberOfSteps - 1);
-                return v;
-            }
-            set { set(value, true); }
-        }
-
-        public virtual void SetValueWithoutNotify(float input) { set(input, false); }
-
-        private void set(float _input, bool _notify)
-        {
-            float old = value;
-            _m_value = Mathf.Clamp01(_input);
-            if (old != value && _notify) onValueChanged.Invoke(value);
+            _m_fillRect.anchorMin = Vector2.zero;
+            _m_fillRect.anchorMax = new Vector2(_m_value, 1f);
         }
     }
 

@@ -9,7 +9,6 @@ namespace UnityEngine
 {
     public class AssetBundle : Object
     {
-        static readonly List<AssetBundle> _g_loaded = new List<AssetBundle>();
         readonly Dictionary<string, byte[]> _m_files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, Object> _m_cache = new Dictionary<string, Object>();
 
@@ -24,20 +23,19 @@ namespace UnityEngine
             if (_path == null || !Directory.Exists(_path) && !File.Exists(_path) && !missingArt(_path)) return null;
             AssetBundle b = new AssetBundle();
             b.name = Path.GetFileName(_path);
-            if (_path != null && Directory.Exists(_path))
+            if (Directory.Exists(_path))
             {
                 foreach (string f in Directory.GetFiles(_path, "*", SearchOption.AllDirectories))
                 {
                     if (!f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) b._m_files[Path.GetRelativePath(_path, f).Replace('\\', '/')] = File.ReadAllBytes(f);
                 }
             }
-            else if (_path != null && File.Exists(_path))
+            else if (File.Exists(_path))
             {
                 byte[] data = File.ReadAllBytes(_path);
                 if (_offset > 0 && _offset < (ulong)data.Length) data = data.AsSpan((int)_offset).ToArray();
                 b.readZip(data);
             }
-            _g_loaded.Add(b);
             return b;
         }
 
@@ -134,7 +132,6 @@ namespace UnityEngine
                 }
             }
             _m_cache.Clear();
-            _g_loaded.Remove(this);
             _m_destroyed = true;
         }
     }
