@@ -41,7 +41,7 @@ namespace Tests
                 sendTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), detailsId = _detailsId, battleRecord = _record };
         }
 
-        // A mail already read keeps its details: opening it again asks the server nothing; a report without a
+        // A mail already read keeps its details: opening it again shows them at once, with no answer waited for; a report without a
         // record starts no replay; the server's state notice (100_042) 0 makes it unread again.
         [Fact]
         public void ReadMailIsNotAskedAgainAndAReportWithoutRecordStaysPut()
