@@ -73,7 +73,7 @@ namespace Tests
         public void GuildLevelFromTheServerReachesGuildMgrThroughItsDealer()
         {
             GameServer server = _login(70001);
-            Assert.True(server.pushGuildLevel(70001, 0, 5));
+            Assert.True(server.push(70001, 10, 23, new GameServer.Pack().putInt(0).putInt(5)));
             Assert.True(_runUntil(() => 5 == Singleton<GuildMgr>.instance.guildInfo.guildLevel));
         }
 
@@ -82,7 +82,7 @@ namespace Tests
         public void TaskActivityFromTheServerIsKeptByTaskNewMgr()
         {
             GameServer server = _login(70002);
-            Assert.True(server.pushTaskActivity(70002, 37));
+            Assert.True(server.push(70002, 100, 46, new GameServer.Pack().putInt(37)));
             Assert.True(_runUntil(() => 37 == Singleton<TaskNewMgr>.instance.activity));
         }
 
@@ -90,7 +90,7 @@ namespace Tests
         public void ActivityScoreFromTheServerIsKeptByActivityMgr()
         {
             GameServer server = _login(70003);
-            Assert.True(server.pushActivityHunt(70003, 1250, 3, 7));
+            Assert.True(server.push(70003, 28, 7, new GameServer.Pack().putInt(1250).putInt(3).putInt(7)));
             Assert.True(_runUntil(() => 1250 == Singleton<ActivityMgr>.instance.huntingIntegral));
             Assert.Equal(7, Singleton<ActivityMgr>.instance.huntingRank);
         }

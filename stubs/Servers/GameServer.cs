@@ -338,11 +338,6 @@ namespace Servers
             return push(_uid, 100, 47, p);
         }
 
-        public bool pushGuildLevel(long _uid, int _resultCode, int _level)
-        {
-            return push(_uid, 10, 23, new Pack().putInt(_resultCode).putInt(_level));
-        }
-
         public bool pushGuildHelpDone(long _uid, int _resultCode)
         {
             return push(_uid, 10, 38, new Pack().putInt(_resultCode));
@@ -359,17 +354,6 @@ namespace Servers
                 t.state = _state;
             }
             return push(_uid, 100, 30, _task(new Pack(), _taskId, _curValue, _state));
-        }
-
-        public bool pushTaskActivity(long _uid, int _activity)
-        {
-            player(_uid).activity = _activity;
-            return push(_uid, 100, 46, new Pack().putInt(_activity));
-        }
-
-        public bool pushActivityHunt(long _uid, int _score, int _refId, int _rank)
-        {
-            return push(_uid, 28, 7, new Pack().putInt(_score).putInt(_refId).putInt(_rank));
         }
 
         public bool pushForceOffline(long _uid, int _season)
