@@ -152,6 +152,31 @@ namespace Tests
             Assert.True(_runUntil(() => !TextScreen.Render().Contains("Wrong username") && TextScreen.Render().Contains("Win_AccountGrid/btnAccountOp")), TextScreen.Render());
         }
 
+        // Job 3: an account typed in with no name is refused before any request; the message's confirm gives the
+        // account list back, and a second try with a name logs in.
+        [Fact]
+        public void EmptyAccountNameIsRefusedAndTheAccountListComesBack()
+        {
+            WCGSingleton<WCGSDKDataMgr>.instance.deviceOSTye = EWCGDeviceOSType.PC;
+            _loginAgain();
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_AccountGrid/btnAccountOp")), TextScreen.Render());
+            Assert.True(TextScreen.Click("Win_AccountGrid/btnAccountOp"));
+            Assert.True(TextScreen.Click("Win_InputBox/btnConfirm"));
+            Assert.True(TextScreen.Type("Win_InputBox/inputField", "pw"));
+            Assert.True(TextScreen.Click("Win_InputBox/btnConfirm"));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("account not allow empty!")), TextScreen.Render());
+            Assert.True(TextScreen.Click("Win_Mes_OneBtn/btnConfirm"));
+            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_AccountGrid/btnAccountOp")), TextScreen.Render());
+            Assert.DoesNotContain(_m_login.log, _line => _line.StartsWith("login 4"));
+
+            Assert.True(TextScreen.Click("Win_AccountGrid/btnAccountOp"));
+            Assert.True(TextScreen.Type("Win_InputBox/inputField", "rook"));
+            Assert.True(TextScreen.Click("Win_InputBox/btnConfirm"));
+            Assert.True(TextScreen.Type("Win_InputBox/inputField", "pw"));
+            Assert.True(TextScreen.Click("Win_InputBox/btnConfirm"));
+            Assert.True(_runUntil(_inGame), "the account login " + _state());
+        }
+
         // Job 3: the local account list keeps one entry a user (a new password replaces the old), drops a deleted
         // user, and lists no account without a password.
         [Fact]

@@ -339,7 +339,7 @@ namespace SLGGame
         public void loginLS(string _account, string _password, string _customMsg = "")
         {
             // Progress moves to 20% and the LOGINING view is shown before the account check. An
-            // empty account name therefore leaves that view up behind the message box.
+            // empty account name shows a message whose confirm brings the account list back.
             _NORRADORBasicUIScene<WCGPUISceneLogin>.instance.enterView(UEWCGUISceneLoginViewEnum.LOGINING);
             EnterMainStageProgress.SetProgress(0.2f, "20%", "#logining");
 
@@ -361,7 +361,7 @@ namespace SLGGame
                 }
                 else
                 {
-                    WCGPMesMgr.instance.showOneBtnMes("account not allow empty!", "confirm");
+                    WCGPMesMgr.instance.showOneBtnMes("account not allow empty!", "confirm", () => _NORRADORBasicUIScene<WCGPUISceneLogin>.instance.enterView(UEWCGUISceneLoginViewEnum.DEFAULT));
                 }
             }
 

@@ -100,6 +100,7 @@ namespace SLGGame
                     break;
                 case UEWCGUISceneLoginViewEnum.DEFAULT:
                 case UEWCGUISceneLoginViewEnum.ACCOUNT_SELECT:
+                    SLGBasicUIWnd<WCGPGUIWndSDKLogining, WCGPGUIMonoSDKLogining>.instance.hideWnd();
                     _showAccountList();
                     break;
                 case UEWCGUISceneLoginViewEnum.INPUT_ACCOUNT:
