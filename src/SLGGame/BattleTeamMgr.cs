@@ -147,7 +147,7 @@ namespace SLGGame
         /// <summary>Swaps the heroes of slot _from and slot _to of a team.</summary>
         public void RequestTeamExchange(int _from, int _to, int _teamId)
         {
-            // The first commit has no team request (no writer for teams), so the change stays in the client.
+            // The protocol has no team request (no writer for teams), so the change stays in the client.
             List<TeamHeroInfo> heroes = GetBattleTeamInfo(_teamId).HeroList;
             if (_from < 0 || _to < 0 || _from >= heroes.Count || _to >= heroes.Count || _from == _to)
             {
@@ -162,7 +162,7 @@ namespace SLGGame
         /// <summary>Fills (or, with _fill false, empties) a team's heroes up to their troop caps from the city's soldiers.</summary>
         public void RequestTeamAutoAllocation(int _teamId, bool _fill, Action _callBack)
         {
-            // No team request in the first commit (no writer for teams): the soldiers move in the client.
+            // The protocol has no team request (no writer for teams): the soldiers move in the client.
             BattleTeamInfo team = GetBattleTeamInfo(_teamId);
             team.IsAutoBattleArmy = _fill;
             foreach (TeamHeroInfo hero in team.HeroList)
@@ -188,7 +188,7 @@ namespace SLGGame
         /// <summary>Sets the soldiers each hero of a team leads (actor, soldier type, count).</summary>
         public void RequestAutoSetActorSoldiers(int _teamId, List<GC2GS_ActorSoldierInfo> _list, Action _callBack)
         {
-            // No team request in the first commit (no writer for teams): the soldiers are set in the client.
+            // The protocol has no team request (no writer for teams): the soldiers are set in the client.
             BattleTeamInfo team = GetBattleTeamInfo(_teamId);
             foreach (GC2GS_ActorSoldierInfo info in _list)
             {

@@ -59,7 +59,7 @@ namespace SLGGame
 
         public void ReqSetPush(int _type, bool _isOn)
         {
-            // The first commit has no settings request (only the server's 100_048 notice), so the switch is kept here.
+            // The protocol has no settings request (only the server's 100_048 notice), so the switch is kept here.
             _m_dServerSettingDic[_type] = _isOn ? 1 : 0;
         }
 
