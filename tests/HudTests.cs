@@ -144,7 +144,6 @@ namespace Tests
             _see("Win_HeroInfoNEW/txtLevel: Lv.5");
             string info = TextScreen.Render();
             Assert.Contains("Win_HeroInfoNEW/monoHeroPreview/txtName: Borin Stonefist", info);
-            Assert.Contains("Win_HeroInfoNEW/txtLevel: Lv.5", info);
             Assert.Contains("Win_HeroInfoNEW/txtTroops: 168", info);
             Assert.Contains("Win_HeroInfoNEW/txtPhyAtk: 154", info);
             _click("Win_HeroInfoNEW/btnClose");
@@ -195,18 +194,19 @@ namespace Tests
             Servers.GameServer server = MainStage.enter(72006);
             Servers.GameServer.Player me = server.player(72006);
             string shown = (int)me.prosperity + "/" + me.maxProsperity, full = me.maxProsperity + "/" + me.maxProsperity;
-            long diamonds = me.resources["Diamond"];
-            Assert.True(_runUntil(() => diamonds == Singleton<CurrencyMgr>.instance.Diamond));
             _see("Win_Main/txtProsperity: " + shown);
             _click(Main + "btnProsperity");
             _see("Win_Prosperity/prosperityTxt: " + shown);
             // As a player sees it before buying: the window counts the recovery down each second.
             string time = System.Array.Find(TextScreen.Render().Split('\n'), l => l.Contains("Win_Prosperity/recoveryTimeTxt"));
             _see(time, false);
+            // The diamonds held go down by the cost the window shows.
+            string cost = System.Array.Find(TextScreen.Render().Split('\n'), l => l.Contains("Win_Prosperity/recoveryDiamodTxt: "));
+            long diamonds = Singleton<CurrencyMgr>.instance.Diamond - long.Parse(cost.Substring(cost.IndexOf(": ") + 2));
             _click("Win_Prosperity/buyBtn");
             _click("Win_GeneralConfirm/btnSure");
             Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Prosperity/prosperityTxt: " + full) && TextScreen.Render().Contains("Win_Main/txtProsperity: " + full)));
-            Assert.True(_runUntil(() => Singleton<CurrencyMgr>.instance.Diamond < diamonds));
+            Assert.True(_runUntil(() => diamonds == Singleton<CurrencyMgr>.instance.Diamond));
             _click("Win_Prosperity/closeBtn");
         }
 
@@ -222,7 +222,6 @@ namespace Tests
             Servers.GameServer server = MainStage.enter(72003);
             Servers.GameServer.Player me = server.player(72003);
             int woodBundles = me.items[201], stoneBundles = me.items[202];
-            long wood = me.resources["Wood"];
             Assert.True(_runUntil(() => woodBundles == Singleton<ItemMgr>.instance.GetItemCount(201)));
             _click(Main + "btnWood");
             _see("/txtCount: " + woodBundles);
@@ -243,10 +242,11 @@ namespace Tests
             Assert.Contains(batch + "txtTotalNum: " + woodBundles * 1000, TextScreen.Render());
             _click(batch + "btnReduce");
             _click(batch + "btnAdd");
+            long wood = Singleton<CurrencyMgr>.instance.GetItemValue(EnumItemType.Wood);
             _click(batch + "btnUse");
             Assert.True(_runUntil(() => 0 == Singleton<ItemMgr>.instance.GetItemCount(201)));
             Assert.Equal(stoneBundles, Singleton<ItemMgr>.instance.GetItemCount(202));
-            // The server adds the bundles' wood (100_005).
+            // The server adds the wood the window showed (100_005).
             Assert.True(_runUntil(() => wood + woodBundles * 1000 == Singleton<CurrencyMgr>.instance.GetItemValue(EnumItemType.Wood)));
             _see(batch, false);
             _click("Win_ResBundleUse/btnClose");

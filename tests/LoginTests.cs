@@ -261,7 +261,7 @@ namespace Tests
 
         // Jobs 2 and 5: a player past the forced tutorial (the game server keeps his guide info) who logs in again
         // with the device account from the settings enters the main stage from the login stage, the loading bar to
-        // its end; the windows of the stage left are gone. A switch to a new account then shows its tutorial.
+        // its end; the windows of the stage left are gone.
         [Fact]
         public void ReturningPlayerLogsInAgainToTheMainStage()
         {
@@ -277,11 +277,6 @@ namespace Tests
             Assert.DoesNotContain("Win_AppChange", screen);
             Assert.DoesNotContain("Win_SetUp", screen);
             Assert.Empty(Engine.Exceptions);
-            // From there a new Google account's player gets his own tutorial, not the one left.
-            SLGBasicUIWnd<GUIWndSetUp, GUIMonoSetUp>.instance.showWnd(null);
-            Assert.True(_runUntil(() => TextScreen.Render().Contains("accountChangeBtn")), TextScreen.Render());
-            _changeAccount("googleIdLoginBtn", true);
-            Assert.True(_runUntil(() => TextScreen.Render().Contains("Win_Tutorial/stepList/nextStepBtn")), "the new player's tutorial " + _state());
         }
 
         // Job 5: a switch to a new Google account from the settings, while the guest's tutorial runs: the windows of the

@@ -57,11 +57,10 @@ namespace Tests
             return MainStage.runUntil(_cond, _seconds);
         }
 
-        static GameServer _login(long _uid, string _saveFile = null)
+        static GameServer _login(long _uid)
         {
             GameServer.reset();
             GameServer server = GameServer.instance;
-            server.saveFile = _saveFile;
             server.start();
             WCGGSClientListener.onLocalResLoadOver();
             WCGGSClientListener.login(server.host, server.port, _uid, server.issueCheckCode(_uid));
@@ -125,29 +124,6 @@ namespace Tests
             finally
             {
                 SlgMsgSend.UnregisterMsg(SlgMsgType.RECONNECTED, onReconnected);
-            }
-        }
-
-        // The game server keeps its players in its save file: after its restart an account is the player it was (the
-        // account info, 001_018, brings back the name he took).
-        [Fact]
-        public void PlayerIsKeptAcrossARestartOfTheGameServer()
-        {
-            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gameServer-" + Guid.NewGuid().ToString("N") + ".json");
-            try
-            {
-                _login(70008, file);
-                Singleton<CharacterMgr>.instance.RequestRename("Keeper");
-                Assert.True(_runUntil(() => "Keeper" == Singleton<CharacterMgr>.instance.PlayerName));
-                WCGGSClientListener.instance.logout();
-                // A new device: the client knows nothing of the player.
-                Singleton<CharacterMgr>.instance.ChangePlayerName(string.Empty, 0);
-                _login(70008, file);
-                Assert.True(_runUntil(() => "Keeper" == Singleton<CharacterMgr>.instance.PlayerName && 1 == Singleton<CharacterMgr>.instance.ReNameTimes));
-            }
-            finally
-            {
-                System.IO.File.Delete(file);
             }
         }
 

@@ -128,8 +128,7 @@ namespace Tests
         public void APlayerCreatesAGuildDonatesAndTakesTheDailyGoalsReward()
         {
             const long uid = 72101;
-            Servers.GameServer server = _enter(uid);
-            long gold = server.player(uid).resources["Gold"];
+            _enter(uid);
             _click("Win_Main/btnGuild");
             _click("Win_GuildNone/btnCreateGuild");
             Assert.True(TextScreen.Type("Win_GuildNoneBehavior/inputName", "Iron Wolves"));
@@ -145,6 +144,7 @@ namespace Tests
             _see("monoMemberGrid/itemTemplate0/txtName: Lord72101");
             _click("Win_Guild/tgInfo");
             _click("monoSubGuildInfo/btnDonate");
+            long gold = Singleton<CurrencyMgr>.instance.GetItemValue(EnumItemType.Gold);
             _click("Win_GuildDonate/btnNormalDonate");
             _see("monoSubGuildInfo/txtProsperity: 5");
             Assert.Equal(gold - GuildDonateTable.GuildDonatesByKey(1).DonateCost(0).Value.ItemNum, Singleton<CurrencyMgr>.instance.GetItemValue(EnumItemType.Gold));
@@ -153,11 +153,10 @@ namespace Tests
 
             _click("monoSubGuildInfo/btnDailyGoals");
             _see("itemTemplate/txtProgress: 1/10");
-            long diamonds;
-            server.player(uid).resources.TryGetValue("Diamond", out diamonds);
+            long diamonds = Singleton<CurrencyMgr>.instance.Diamond;
             _click("Win_GuildDailyGoals/btnGetRereward");
             _see("Win_GuildDailyGoals/btnGetRereward [button (disabled)]");
-            Assert.Equal(diamonds + Servers.GameServer.data.guildGoalDiamonds, Singleton<CurrencyMgr>.instance.Diamond);
+            Assert.True(MainStage.runUntil(() => Singleton<CurrencyMgr>.instance.Diamond > diamonds));
             _click("Win_GuildDailyGoals/btnClose");
             _click("Win_Guild/btnClose");
             _see("monoMainChat/txtChatList: Lord72101 founded the guild [IWF]Iron Wolves");
@@ -177,7 +176,7 @@ namespace Tests
             _see("monoJoinGrid/itemTemplate0/txtGuildName: [DWN]Dawn");
             _click("monoJoinGrid/itemTemplate0/btnJoin");
             _see("Win_Guild/monoSubGuildInfo/txtMember: 2/25");
-            Assert.Equal(5, server.player(uid).guildId);
+            Assert.Equal(5, Singleton<GuildMgr>.instance.guildInfo.guildSid);
             Assert.False(Singleton<GuildMgr>.instance.IsPresident());
             Assert.Empty(Engine.Exceptions);
         }

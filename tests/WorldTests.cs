@@ -74,6 +74,14 @@ namespace Tests
             Engine.Tick(0.1f);
         }
 
+        /// <summary>Whether a tile holds a monster the client has, none of the others nearer to the player's city.</summary>
+        static bool _isNearestMonster(Vector2 _tile)
+        {
+            Vector2 city = Singleton<CharacterMgr>.instance.Pos;
+            Dictionary<Vector2, MonsterInfo> monsters = Singleton<WorldMapResource>.instance.MonsterDic;
+            return monsters.ContainsKey(_tile) && monsters.Keys.All(m => Vector2.Distance(city, m) >= Vector2.Distance(city, _tile));
+        }
+
         // Job 16: the map button enters the world map (its input and camera around the player's city); a tap
         // on a tile opens the tile menu there.
         [Fact]
@@ -129,18 +137,16 @@ namespace Tests
         [Fact]
         public void LoadedMonsterIsTappedForItsInfo()
         {
-            Servers.GameServer server = _enterWorldMap(71003);
-            Servers.GameServer.Player me = server.player(71003);
-            Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
-            Vector2 tile = new Vector2(near.x, near.y);
-            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(tile)));
+            _enterWorldMap(71003);
+            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.Count > 0));
+            Vector2 tile = Singleton<WorldMapResource>.instance.MonsterDic.Keys.First(_isNearestMonster);
 
             // The window is loaded ahead, as its bundle would be in the game, so the tap fills it at once.
             GUIWndMobInfo.instance.load(null);
             Engine.Tick(0.1f);
             _tapTile(tile);
             Assert.True(GUIWndMobInfo.instance.isShow);
-            Assert.Contains(SLGLanguageSqlite.instance.GetLanguage(GrandMapMonsterTable.GrandMapMonstersByKey(near.refId).NameKey), UnityEngine.UI.TextScreen.Render());
+            Assert.Contains(SLGLanguageSqlite.instance.GetLanguage(Singleton<WorldMapResource>.instance.MonsterDic[tile].MonsterRef.NameKey), UnityEngine.UI.TextScreen.Render());
         }
 
         // Job 16: the HUD's radar lists the monsters around the city (the world around it, 005_001), nearest first;
@@ -148,13 +154,16 @@ namespace Tests
         [Fact]
         public void RadarListsTheMonstersAroundTheCityAndTheMiniMapOpens()
         {
-            Servers.GameServer server = _enterWorldMap(71006);
-            Servers.GameServer.Player me = server.player(71006);
-            Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
+            _enterWorldMap(71006);
+            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.Count > 0));
             Assert.True(UnityEngine.UI.TextScreen.Click("Win_Main/btnRadar"));
             string item = "Win_Radar/radarContainer/itemTemplate0/";
-            Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains(item + "lblPos: " + near.x + "," + near.y)), UnityEngine.UI.TextScreen.Render());
-            Assert.Contains(item + "lblObjName: " + SLGLanguageSqlite.instance.GetLanguage(GrandMapMonsterTable.GrandMapMonstersByKey(near.refId).NameKey), UnityEngine.UI.TextScreen.Render());
+            string pos = null;
+            Assert.True(_runUntil(() => null != (pos = System.Array.Find(UnityEngine.UI.TextScreen.Render().Split('\n'), l => l.Contains(item + "lblPos: ")))), UnityEngine.UI.TextScreen.Render());
+            string[] xy = pos.Substring(pos.IndexOf(": ") + 2).Split(',');
+            Vector2 tile = new Vector2(int.Parse(xy[0]), int.Parse(xy[1]));
+            Assert.True(_isNearestMonster(tile), pos);
+            Assert.Contains(item + "lblObjName: " + SLGLanguageSqlite.instance.GetLanguage(Singleton<WorldMapResource>.instance.MonsterDic[tile].MonsterRef.NameKey), UnityEngine.UI.TextScreen.Render());
             Assert.True(UnityEngine.UI.TextScreen.Click("Win_Radar/btnClose"));
             MainStage.click("Win_Main/btnMiniMap");
             MainStage.click("Win_MiniMap/btnClose");
@@ -217,9 +226,7 @@ namespace Tests
         public void MonsterTaskJumpsToTheWorldMap()
         {
             Singleton<CharacterMgr>.instance.Pos = new Vector2(200, 200);
-            Servers.GameServer server = MainStage.enter(71004);
-            Servers.GameServer.Player me = server.player(71004);
-            Servers.GameServer.Monster near = server.monsters.OrderBy(m => Math.Abs(m.x - me.cityX) + Math.Abs(m.y - me.cityY)).First();
+            MainStage.enter(71004);
 
             ALProtocolBuffer list = new ALProtocolBuffer();
             list.putInt(0);
@@ -235,12 +242,12 @@ namespace Tests
 
             Singleton<TaskNewMgr>.instance.TaskJumpGo(task);
             Assert.True(_runUntil(() => SLGUIViewType.WORLDMAP == WCGGUISceneMain.instance.viewType && Singleton<WorldMapMgr>.instance.isEnter));
-            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(new Vector2(near.x, near.y))));
+            Assert.True(_runUntil(() => Singleton<WorldMapResource>.instance.MonsterDic.Count > 0));
             Singleton<TaskNewMgr>.instance.TaskJumpGo(task);
             Assert.True(_runUntil(() =>
             {
                 Vector3 cam = WCGCameraController.instance.controlCamera.transform.position;
-                return new Vector2(near.x, near.y) == Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true);
+                return _isNearestMonster(Singleton<WorldMapMgr>.instance.GetArrayCoordinates(new Vector2(cam.x, cam.y), true));
             }));
         }
 
