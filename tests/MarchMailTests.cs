@@ -11,7 +11,7 @@ namespace Tests
     /// <summary>
     /// Marching (job 17): a team sent on a march to a monster the server placed, its request, the server's answer
     /// and the march line; the fight's report mail (job 19) replayed from the HUD (jobs 14 and 12); and the rules
-    /// these rest on.
+    /// these rest on; a recruit sped up with an item (job 17).
     /// </summary>
     [Collection("Engine")]
     public class MarchMailTests : IDisposable
@@ -136,6 +136,25 @@ namespace Tests
             Assert.True(UnityEngine.UI.TextScreen.Click("Win_MailBattleRecord/btnClose"));
             Assert.True(GUIWndMailList.instance.isShow);
             Assert.Empty(Engine.Exceptions);
+        }
+
+        // Job 17: while a recruit runs, recruiting again offers the speed-up window; its item (006_001) brings the
+        // recruit's end nearer by the item's time, so the barracks is done long before the recruit's own time.
+        [Fact]
+        public void RecruitSpeedUpItemEndsTheRecruitSooner()
+        {
+            MainStage.enter(72002);
+            ArmyBuildingModel barracks = Singleton<CityBuildModel>.instance.GetBuildingInfoByBuildingType(EnumBuildingType.Barracks) as ArmyBuildingModel;
+            MainStage.click("Win_Main/btnArmyBuilding");
+            MainStage.click("Win_SoliderManage/itemTemplate(Clone)/btnSelect");
+            MainStage.click("Win_SoliderInfo/doneBtn");
+            Assert.True(_runUntil(() => barracks.ManageTime > 30));
+            MainStage.click("Win_SoliderManage/itemTemplate(Clone)/btnSelect");
+            MainStage.click("Win_SoliderInfo/doneBtn");
+            MainStage.click("Win_GeneralConfirm/btnSure");
+            MainStage.click("Win_SpeedUpItemUse/addBtn");
+            MainStage.click("Win_SpeedUpItemUse/speedBtn");
+            Assert.True(_runUntil(() => ArmyBuildingState.None == barracks.BuildingState));
         }
 
         // March time: the distance of the stage left over the speed (server thousandths of a tile a second),

@@ -259,7 +259,8 @@ namespace Servers
                     {
                         Player pl = p;
                         Building bl = b;
-                        _at(b.recruitEnd, () => _recruitDone(pl, bl));
+                        long end = b.recruitEnd;
+                        _at(end, () => _recruitDone(pl, bl, end));
                     }
                 }
             }
@@ -325,18 +326,19 @@ namespace Servers
                 if (!_pay(_s, costs)) return;
                 b.recruitSoldier = _soldierId;
                 b.recruitCount = _count;
-                b.recruitEnd = 2 == _type ? _now : _now + seconds;
-                if (2 != _type) _send(_s, 100, 28, new Pack().putInt(1).putInt(2).putLong(b.uid).putLong(b.recruitEnd));
-                _at(b.recruitEnd, () => _recruitDone(p, b));
+                long end = b.recruitEnd = 2 == _type ? _now : _now + seconds;
+                if (2 != _type) _send(_s, 100, 28, new Pack().putInt(1).putInt(2).putLong(b.uid).putLong(end));
+                _at(end, () => _recruitDone(p, b, end));
             }
         }
 
-        void _recruitDone(Player _p, Building _b)
+        /// <summary>A recruit's end at its time _end (none if it has ended or its end has moved since).</summary>
+        void _recruitDone(Player _p, Building _b, long _end)
         {
             List<Task> done = new List<Task>();
             lock (_m_lock)
             {
-                if (0 == _b.recruitEnd) return;
+                if (_end != _b.recruitEnd) return;
                 int have;
                 _p.soldiers[_b.recruitSoldier] = (_p.soldiers.TryGetValue(_b.recruitSoldier, out have) ? have : 0) + _b.recruitCount;
                 push(_p.uid, 100, 3, new Pack().putLong(_b.uid).putInt(_b.recruitSoldier).putInt(_b.recruitCount));
@@ -377,11 +379,14 @@ namespace Servers
             return _table("General").GetProperty(_field).GetDouble();
         }
 
-        /// <summary>An item used (006_001): it leaves the bag (100_006); a resource bundle (ResBundle) adds its resources (100_005).</summary>
+        /// <summary>
+        /// An item used (006_001): it leaves the bag (100_006); a resource bundle (ResBundle) adds its resources (100_005);
+        /// a speed-up (SpeedUp) brings the running recruit's end its Time nearer for each item (timer notice 100_028).
+        /// </summary>
         void _useItem(Session _s, int _itemId, int _count)
         {
             Player p = _s.player;
-            JsonElement bundle = _row("ResBundle", _itemId);
+            JsonElement bundle = _row("ResBundle", _itemId), speedUp = _row("SpeedUp", _itemId);
             lock (_m_lock)
             {
                 int have;
@@ -389,6 +394,13 @@ namespace Servers
                 if (_count <= 0) return;
                 if (0 == (p.items[_itemId] = have - _count)) p.items.Remove(_itemId);
                 _send(_s, 100, 6, _items(new Dictionary<int, int> { { _itemId, _count } }));
+                Building b = p.buildings.FirstOrDefault(x => x.recruitEnd > 0);
+                if (speedUp.ValueKind != JsonValueKind.Undefined && null != b)
+                {
+                    long end = b.recruitEnd = Math.Max(_now, b.recruitEnd - (long)speedUp.GetProperty("Time").GetInt32() * _count);
+                    _send(_s, 100, 28, new Pack().putInt(1).putInt(2).putLong(b.uid).putLong(end));
+                    _at(end, () => _recruitDone(p, b, end));
+                }
                 if (bundle.ValueKind == JsonValueKind.Undefined) return;
                 _addResource(_s, p, bundle.GetProperty("ItemType").GetString(), (long)bundle.GetProperty("Quantity").GetInt32() * _count);
             }
