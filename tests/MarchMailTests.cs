@@ -11,7 +11,7 @@ namespace Tests
     /// <summary>
     /// Marching (job 17): a team sent on a march to a monster the server placed, its request, the server's answer
     /// and the march line; the fight's report mail (job 19) replayed from the HUD (jobs 14 and 12); and the rules
-    /// these rest on; a recruit sped up with an item (job 17).
+    /// these rest on; a recruit sped up with an item (jobs 17 and 25).
     /// </summary>
     [Collection("Engine")]
     public class MarchMailTests : IDisposable
@@ -138,7 +138,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 17: while a recruit runs, recruiting again offers the speed-up window; its item (006_001) brings the
+        // Jobs 17 and 25: while a recruit runs, recruiting again offers the speed-up window; its item (006_001) brings the
         // recruit's end nearer by the item's time, so the barracks is done long before the recruit's own time.
         [Fact]
         public void RecruitSpeedUpItemEndsTheRecruitSooner()
