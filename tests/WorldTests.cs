@@ -75,7 +75,7 @@ namespace Tests
         }
 
         // Job 16: the map button enters the world map (its input and camera around the player's city); a tap
-        // on a tile opens the tile menu there.
+        // on a tile opens the tile menu there (not on screen before).
         [Fact]
         public void WorldMapIsEnteredAndATapOpensTheTileMenu()
         {
@@ -85,6 +85,7 @@ namespace Tests
             Assert.IsType<WorldMapInputListener>(Singleton<WCGInputListener>.instance.currentInput);
 
             Vector2 tile = new Vector2(203, 198);
+            Assert.DoesNotContain("worldmapSelect/", UnityEngine.UI.TextScreen.Render());
             _tapTile(tile);
             GUIMonoWorldMapSelect select = UnityEngine.Object.FindObjectOfType<GUIMonoWorldMapSelect>();
             Assert.NotNull(select);
@@ -250,14 +251,14 @@ namespace Tests
         public void CityMoveIsJudgedByTheTile()
         {
             _enterWorldMap(71005);
-            GUIMonoWorldMapSelect select = UnityEngine.Object.FindObjectOfType<GUIMonoWorldMapSelect>();
             Vector2[] tiles = { new Vector2(210, 220), new Vector2(176, 197), new Vector2(179, 201) };
             int[] answers = { 1, 2, 0 };
             for (int i = 0; i < tiles.Length; i++)
             {
                 _tapTile(tiles[i]);
                 Assert.Equal(tiles[i], Singleton<WorldMapMgr>.instance.GetLastOpCoordinate());
-                ALUGUIEventTriggerListener.Get(select.btnMove).DoClickAction();
+                // The tap shows the menu, whose move button asks for the tile.
+                ALUGUIEventTriggerListener.Get(UnityEngine.Object.FindObjectOfType<GUIMonoWorldMapSelect>().btnMove).DoClickAction();
                 Engine.Tick(0.1f);
                 Assert.Equal(answers[i], Singleton<WorldMapMgr>.instance.canMove);
                 GUIWndGeneralConfirm.instance.hideWnd(null);

@@ -56,6 +56,7 @@ namespace UnityEngine
                 s.name = _name;
                 return s;
             }
+            if (t == typeof(GameObject)) return Blank.view(_name, System.Text.Encoding.UTF8.GetString(_bytes));
             return Blank.asset(t, _name);
         }
 

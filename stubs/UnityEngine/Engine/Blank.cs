@@ -17,6 +17,19 @@ namespace UnityEngine
             return go;
         }
 
+        // A view file: the paths of a window's objects that start inactive, one a line; the rest of the window is blank.
+        internal static GameObject view(string _name, string _text)
+        {
+            GameObject go = prefab(_name);
+            foreach (string line in _text.Split('\n'))
+            {
+                GameObject c = go;
+                foreach (string part in line.Trim().Split('/', StringSplitOptions.RemoveEmptyEntries)) c = child(c, part);
+                if (c != go) c._m_activeSelf = false;
+            }
+            return go;
+        }
+
         internal static GameObject child(GameObject _parent, string _name)
         {
             Transform t = _parent._m_transform.findNoCreate(_name);
