@@ -1,6 +1,7 @@
 // The host plays the engine's part: it builds the first scene, starts the server stand-ins, runs frames,
-// prints the screen as text and takes typed commands (wait SECONDS, screen, click PATH, type PATH TEXT, quit,
-// php stop, php start). With --php-down the PHP stand-in starts stopped; --debug turns the build's debug setting on
+// prints the screen as text and takes typed commands (wait SECONDS, screen, click PATH, type PATH TEXT, tap X Y, quit,
+// php stop, php start); tap X Y is the mouse's first button down and up at screen pixel X,Y of the 1280x720 screen,
+// from its bottom left. With --php-down the PHP stand-in starts stopped; --debug turns the build's debug setting on
 // (the debug overlay); --notices FILE has the PHP stand-in serve the pre-login notices of that JSON file;
 // --php-data FILE gives the PHP and store stand-ins the operator's data (in the form of stubs/Servers/PhpServer.json).
 using System;
@@ -54,6 +55,12 @@ namespace Host
                         if (parts.Length < 3 || !TextScreen.Type(parts[1], parts[2])) Console.WriteLine("no such field: " + line);
                         Engine.Tick(1f / 30f);
                         break;
+                    case "tap":
+                        string[] xy = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                        if (xy.Length == 3 && float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+                            && float.TryParse(xy[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float y)) Engine.Tap(x, y);
+                        else Console.WriteLine("tap takes X Y: " + line);
+                        break;
                     case "php":
                         if (parts.Length > 1 && parts[1] == "stop") StandIns.php.Stop();
                         else if (parts.Length > 1 && parts[1] == "start") StandIns.php.Start();
@@ -61,7 +68,7 @@ namespace Host
                     case "quit":
                         return 0;
                     default:
-                        Console.WriteLine("commands: wait SECONDS, screen, click PATH, type PATH TEXT, php stop, php start, quit");
+                        Console.WriteLine("commands: wait SECONDS, screen, click PATH, type PATH TEXT, tap X Y, php stop, php start, quit");
                         break;
                 }
             }

@@ -77,6 +77,15 @@ namespace Tests
             Engine.Tick(0.1f);
         }
 
+        /// <summary>Taps a world map tile where the map's camera draws it: the engine's mouse goes down and up there, a
+        /// frame each, and WCGMainCameraMono's frame hands it to the scene's input.</summary>
+        public static void tapTile(Vector2 _tile)
+        {
+            Vector3 screen = WCGCameraController.instance.controlCamera.WorldToScreenPoint(Singleton<WorldMapMgr>.instance.GetArrayToScreenCoordinates(_tile));
+            Engine.Tap(screen.x, screen.y);
+            Engine.Tick(0.1f);
+        }
+
         /// <summary>Waits for a text on the screen (or, with _shown false, for it to go).</summary>
         public static void see(string _text, bool _shown = true)
         {

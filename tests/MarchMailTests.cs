@@ -40,19 +40,6 @@ namespace Tests
             return MainStage.runUntil(_cond, _seconds);
         }
 
-        static void _tapTile(Vector2 _tile)
-        {
-            Camera cam = WCGCameraController.instance.controlCamera;
-            MouseOrTouch touch = Singleton<WCGInputListener>.instance.GetTouch(EALGUIOpButtonType.OP_BTN);
-            _AWCGInput input = Singleton<WCGInputListener>.instance.currentInput;
-            touch.pressStarted = true;
-            touch.beginPos = touch.pos = cam.WorldToScreenPoint(Singleton<WorldMapMgr>.instance.GetArrayToScreenCoordinates(_tile));
-            input.OnPress(null, true);
-            touch.pressStarted = false;
-            input.OnPress(null, false);
-            Engine.Tick(0.1f);
-        }
-
         // Job 17: on the world map the server's monster (005_001) stands on drawn ground; a tap opens its info, attack
         // opens the expedition window, its march button (005_011 for team 1) sets the team marching and draws the
         // march line.
@@ -76,7 +63,7 @@ namespace Tests
 
             GUIWndMobInfo.instance.load(null);
             Engine.Tick(0.1f);
-            _tapTile(tile);
+            MainStage.tapTile(tile);
             Assert.True(UnityEngine.UI.TextScreen.Click("Win_MobInfo/btnAttack"));
             Engine.Tick(0.1f);
             Assert.True(GUIWndTeamExpedition.instance.isShow);

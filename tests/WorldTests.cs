@@ -39,18 +39,6 @@ namespace Tests
             _dealer.dealProtocol(null, _sub, new ALProtocolBuffer(bytes, 0, bytes.Length));
         }
 
-        /// <summary>A press and release of the first pointer at a screen point, as WCGInputListener reports it.</summary>
-        static void _tap(Vector2 _screen)
-        {
-            MouseOrTouch touch = Singleton<WCGInputListener>.instance.GetTouch(EALGUIOpButtonType.OP_BTN);
-            _AWCGInput input = Singleton<WCGInputListener>.instance.currentInput;
-            touch.pressStarted = true;
-            touch.beginPos = touch.pos = _screen;
-            input.OnPress(null, true);
-            touch.pressStarted = false;
-            input.OnPress(null, false);
-        }
-
         /// <summary>Enters the main stage on the city, then goes to the world map with the main window's map button.</summary>
         static Servers.GameServer _enterWorldMap(long _uid)
         {
@@ -65,13 +53,6 @@ namespace Tests
         static bool _runUntil(Func<bool> _cond, float _seconds = 5f)
         {
             return MainStage.runUntil(_cond, _seconds);
-        }
-
-        static void _tapTile(Vector2 _tile)
-        {
-            Camera cam = WCGCameraController.instance.controlCamera;
-            _tap(cam.WorldToScreenPoint(Singleton<WorldMapMgr>.instance.GetArrayToScreenCoordinates(_tile)));
-            Engine.Tick(0.1f);
         }
 
         /// <summary>Whether a tile holds a monster the client has, none of the others nearer to the player's city.</summary>
@@ -94,14 +75,14 @@ namespace Tests
 
             Vector2 tile = new Vector2(203, 198);
             Assert.DoesNotContain("worldmapSelect/", UnityEngine.UI.TextScreen.Render());
-            _tapTile(tile);
+            MainStage.tapTile(tile);
             GUIMonoWorldMapSelect select = UnityEngine.Object.FindObjectOfType<GUIMonoWorldMapSelect>();
             Assert.NotNull(select);
             Assert.True(select.gameObject.activeSelf);
             Assert.Equal(tile, Singleton<WorldMapMgr>.instance.GetLastOpCoordinate());
             // On the player's own city the menu shows its prosperity, asked of the server (013_010).
             Servers.GameServer.Player me = server.player(71002);
-            _tapTile(new Vector2(me.cityX, me.cityY));
+            MainStage.tapTile(new Vector2(me.cityX, me.cityY));
             Assert.True(_runUntil(() => UnityEngine.UI.TextScreen.Render().Contains("worldmapSelect/txtProsperity: " + (int)me.prosperity + "/" + me.maxProsperity)));
 
             // The city button leaves the map: the city's input again.
@@ -145,7 +126,7 @@ namespace Tests
             // The window is loaded ahead, as its bundle would be in the game, so the tap fills it at once.
             GUIWndMobInfo.instance.load(null);
             Engine.Tick(0.1f);
-            _tapTile(tile);
+            MainStage.tapTile(tile);
             Assert.True(GUIWndMobInfo.instance.isShow);
             Assert.Contains(SLGLanguageSqlite.instance.GetLanguage(Singleton<WorldMapResource>.instance.MonsterDic[tile].MonsterRef.NameKey), UnityEngine.UI.TextScreen.Render());
         }
@@ -262,7 +243,7 @@ namespace Tests
             int[] answers = { 1, 2, 0 };
             for (int i = 0; i < tiles.Length; i++)
             {
-                _tapTile(tiles[i]);
+                MainStage.tapTile(tiles[i]);
                 Assert.Equal(tiles[i], Singleton<WorldMapMgr>.instance.GetLastOpCoordinate());
                 // The tap shows the menu, whose move button asks for the tile.
                 ALUGUIEventTriggerListener.Get(UnityEngine.Object.FindObjectOfType<GUIMonoWorldMapSelect>().btnMove).DoClickAction();

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Input: no touches, no keys, the mouse at rest (the engine is not rebuilt; see README).
+// Stand-in for UnityEngine.Input: no touches, no keys; the mouse's first button goes down only in Engine.Tap (the engine is
+// not rebuilt; see README).
 namespace UnityEngine
 {
     public static class Input
@@ -11,8 +12,12 @@ namespace UnityEngine
             throw new System.ArgumentException("Index out of bounds.");
         }
 
-        public static bool GetMouseButton(int _button) { return false; }
-        public static bool GetMouseButtonDown(int _button) { return false; }
+        // The first button: down, and the frame it went down in.
+        internal static bool mouseDown;
+        internal static int mouseDownFrame = -1;
+
+        public static bool GetMouseButton(int _button) { return _button == 0 && mouseDown; }
+        public static bool GetMouseButtonDown(int _button) { return _button == 0 && mouseDown && mouseDownFrame == Time.frameCount; }
         public static bool GetKeyDown(KeyCode _key) { return false; }
     }
 

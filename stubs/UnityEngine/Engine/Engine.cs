@@ -105,6 +105,18 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) Tick(_dt);
         }
 
+        // A tap of the mouse's first button at a screen pixel (from the bottom left, as the engine counts it): down for a
+        // frame, then up for a frame.
+        public static void Tap(float _x, float _y)
+        {
+            Input.mousePosition = new Vector3(_x, _y, 0f);
+            Input.mouseDown = true;
+            Input.mouseDownFrame = Time.frameCount + 1;
+            Tick(1f / 30f);
+            Input.mouseDown = false;
+            Tick(1f / 30f);
+        }
+
         // Adds a component as a scene file would hold it: its serialized fields left empty are filled with blank objects.
         public static Component AddSceneComponent(GameObject _go, Type _type)
         {
