@@ -56,9 +56,8 @@ namespace Host
                         Engine.Tick(1f / 30f);
                         break;
                     case "tap":
-                        string[] xy = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                        if (xy.Length == 3 && float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
-                            && float.TryParse(xy[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float y)) Engine.Tap(x, y);
+                        if (parts.Length == 3 && float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+                            && float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float y)) Engine.Tap(x, y);
                         else Console.WriteLine("tap takes X Y: " + line);
                         break;
                     case "php":

@@ -12,12 +12,11 @@ namespace UnityEngine
             throw new System.ArgumentException("Index out of bounds.");
         }
 
-        // The first button: down, and the frame it went down in.
+        // The first button, down for the one frame it went down in (Engine.Tap).
         internal static bool mouseDown;
-        internal static int mouseDownFrame = -1;
 
         public static bool GetMouseButton(int _button) { return _button == 0 && mouseDown; }
-        public static bool GetMouseButtonDown(int _button) { return _button == 0 && mouseDown && mouseDownFrame == Time.frameCount; }
+        public static bool GetMouseButtonDown(int _button) { return _button == 0 && mouseDown; }
         public static bool GetKeyDown(KeyCode _key) { return false; }
     }
 

@@ -111,7 +111,6 @@ namespace UnityEngine
         {
             Input.mousePosition = new Vector3(_x, _y, 0f);
             Input.mouseDown = true;
-            Input.mouseDownFrame = Time.frameCount + 1;
             Tick(1f / 30f);
             Input.mouseDown = false;
             Tick(1f / 30f);
