@@ -323,7 +323,7 @@ namespace GarvaFen
         /// </summary>
         public void deal()
         {
-            if (_m_hasError)
+            if (_m_hasError || !_m_bEnable)
             {
                 return;
             }
@@ -335,7 +335,7 @@ namespace GarvaFen
             }
 
             // 计算下载进度
-            long tempTotalNum = Interlocked.Exchange(ref _m_lDoneSize, _m_lDoneSize);
+            long tempTotalNum = Interlocked.Read(ref _m_lDoneSize);
 
             // 判断是否完成
             if (tempTotalNum == _m_lTotalSize)
@@ -367,7 +367,7 @@ namespace GarvaFen
                 doExpand(versionInfo);
             }
 
-            // It re-queues itself every frame until the sizes match or an error sets _m_hasError.
+            // It re-queues itself every frame until the sizes match, an error sets _m_hasError or discard clears _m_bEnable.
             ALMonoTaskMgr.instance.addNextFrameTask(this);
         }
         #endregion
