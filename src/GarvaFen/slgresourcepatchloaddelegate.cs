@@ -112,7 +112,16 @@ namespace GarvaFen
         {
             // Passing this as ICodeProgress lets SetProgress update _m_lUnzipSize while unpacking
             // runs; afterwards it is set to the full fileSize.
-            _m_rcResourceCore._addPatchFile(_m_viVersionInfo, _m_filePath,this);
+            try
+            {
+                _m_rcResourceCore._addPatchFile(_m_viVersionInfo, _m_filePath,this);
+            }
+            catch (Exception e)
+            {
+                _finalStep(e.Message);
+                ALMonoTaskMgr.instance.addMonoTask(new ALCommonActionMonoTask(DecompressError));
+                return;
+            }
             _m_lUnzipSize = _m_viVersionInfo.fileSize;
             _finalStep();
         }
