@@ -111,10 +111,16 @@ public class WCGSDK2GC_001_012_RetGameGoods : _IWCGSDKCallbackDealer
     }
     public void onSuc(string _res)
     {
-        // There is no null check here. An unparsable payload throws on ret.gameGoodsConfig, and
-        // neither download callback runs.
+        // A payload that parses to null is reported through the download failure callback.
         var ret = JsonMapper.ToObject<WCGSDKReturn_GameGoodsConfig>(_res);
-        WCGSingleton<WCGPHPGoodsConfigMgr>.instance.onDownloadSucCallBack(ret.gameGoodsConfig);
+        if (ret != null)
+        {
+            WCGSingleton<WCGPHPGoodsConfigMgr>.instance.onDownloadSucCallBack(ret.gameGoodsConfig);
+        }
+        else
+        {
+            WCGSingleton<WCGPHPGoodsConfigMgr>.instance.onDownloadFailCallBack();
+        }
     }
 }
 
