@@ -17,8 +17,10 @@ public class WCGSDK2GC_002_001_RetAutoLogin : _IWCGSDKCallbackDealer
         if (ret != null)
         {
             // loginResult is a JSON string nested inside the SDK JSON, so it needs a second parse.
-            // An empty or malformed loginResult makes this object null and the next line throws.
-            PHPLoginCallBackData _phpLoginCallData = JsonMapper.ToObject<PHPLoginCallBackData>(ret.loginResult);
+            // An empty or missing loginResult yields a data object carrying only the login type.
+            PHPLoginCallBackData _phpLoginCallData = string.IsNullOrEmpty(ret.loginResult) ? null : JsonMapper.ToObject<PHPLoginCallBackData>(ret.loginResult);
+            if (_phpLoginCallData == null)
+                _phpLoginCallData = new PHPLoginCallBackData();
             // The SDK's int loginType is cast onto the enum without a range check. Values the enum
             // does not define pass through unchanged.
             _phpLoginCallData.loginType = (EWCGAppLoginPlatformType)ret.loginType;
@@ -40,7 +42,15 @@ public class WCGSDK2GC_002_001_RetAutoLogin : _IWCGSDKCallbackDealer
         var ret = JsonMapper.ToObject<WCGSDKReturn_AutoLogin>(_res);
         if (ret != null)
         {
-            PHPLoginCallBackData _phpLoginCallData = JsonMapper.ToObject<PHPLoginCallBackData>(ret.loginResult);
+            PHPLoginCallBackData _phpLoginCallData = string.IsNullOrEmpty(ret.loginResult) ? null : JsonMapper.ToObject<PHPLoginCallBackData>(ret.loginResult);
+            if (_phpLoginCallData == null)
+            {
+                Debug.Log("Cloud-----sdk-解析数据失败");
+                _phpLoginCallData = new PHPLoginCallBackData();
+                _phpLoginCallData.loginType = (EWCGAppLoginPlatformType)ret.loginType;
+                WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retAutoLogin(false, _phpLoginCallData);
+                return;
+            }
             _phpLoginCallData.loginType = (EWCGAppLoginPlatformType)ret.loginType;
             // Saving happens before any state check, so a response whose inner state reports
             // failure is still saved.
@@ -108,7 +118,14 @@ public class WCGSDK2GC_002_002_RetLogin : _IWCGSDKCallbackDealer
         WCGSDKReturn_LoginSuc _Ret = JsonMapper.ToObject<WCGSDKReturn_LoginSuc>(_res);
         if (_Ret != null)
         {
-            PHPLoginCallBackData _phpLoginCallData = JsonMapper.ToObject<PHPLoginCallBackData>(_Ret.loginResult);
+            PHPLoginCallBackData _phpLoginCallData = string.IsNullOrEmpty(_Ret.loginResult) ? null : JsonMapper.ToObject<PHPLoginCallBackData>(_Ret.loginResult);
+            if (_phpLoginCallData == null)
+            {
+                _phpLoginCallData = new PHPLoginCallBackData();
+                _phpLoginCallData.loginType = (EWCGAppLoginPlatformType)_Ret.loginType;
+                WCGSingleton<WCGSDKMainId002ProtocolMgr>.instance.retLogin(false, _phpLoginCallData);
+                return;
+            }
             _phpLoginCallData.loginType = (EWCGAppLoginPlatformType)_Ret.loginType;
             WCGSDKLocalSave.instance.saveLoginType(_phpLoginCallData);
             Ixdalor2SDKUserRegistLocalSave.instance.SaveRegInfo(_phpLoginCallData.player_info);
@@ -304,8 +321,8 @@ public class WCGSDK2GC_002_010_RetIsGuestBind : _IWCGSDKCallbackDealer
 
             // binuid is a comma list of "channel|account" items. For example
             // "user_google|abc,user_facebook|xyz" gives googleAccount "abc" and fbAccount "xyz". A
-            // null binuid throws here, after the bind state has already been reported.
-            string[] splitChannels = _Ret.binuid.Split(',');
+            // null binuid is treated as an empty list.
+            string[] splitChannels = (_Ret.binuid ?? string.Empty).Split(',');
             // Both accounts are reset first so that a channel which is no longer bound does not
             // keep its old value. If a channel appears twice, the later item wins.
             SLGGame.Singleton<SLGGame.SettingMgr>.instance.googleAccount = string.Empty;
