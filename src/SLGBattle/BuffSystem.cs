@@ -308,6 +308,17 @@ namespace SLGBattle
 			}
 		}
 		
+		private bool HasControlBuff(LogicEntity _entity)
+		{
+			foreach (var _b in _entity.buffManage.BuffDic)
+			{
+				var _type = BuffTable.BuffsByKey((int)_b.Key).BuffEffectType;
+				if (_type == EnumBuffEffectType.stun || _type == EnumBuffEffectType.frozen || _type == EnumBuffEffectType.petrifaction)
+					return true;
+			}
+			return false;
+		}
+
 		public void OnBuffDisappearNotice(LogicEntity entity, uint HeroInstanceId, long BuffID)
 		{
 			_m_DestroyedBuffEntityList.Add(entity);
@@ -364,7 +375,7 @@ namespace SLGBattle
 			{
 				case EnumBuffEffectType.stun:
 				{
-					if (injuredEntity.actorState.ActorState != ESLGActorState.IDLE)
+					if (injuredEntity.actorState.ActorState != ESLGActorState.IDLE && !HasControlBuff(injuredEntity))
 					{
 						injuredEntity.ReplaceActorState(ESLGActorState.IDLE);
 					}
@@ -372,7 +383,7 @@ namespace SLGBattle
 				}
 				case EnumBuffEffectType.frozen:
 				{
-					if (injuredEntity.actorState.ActorState != ESLGActorState.IDLE)
+					if (injuredEntity.actorState.ActorState != ESLGActorState.IDLE && !HasControlBuff(injuredEntity))
 					{
 						injuredEntity.ReplaceActorState(ESLGActorState.IDLE);
 					}
@@ -380,7 +391,7 @@ namespace SLGBattle
 				}
 				case EnumBuffEffectType.petrifaction:
 				{
-					if (injuredEntity.actorState.ActorState != ESLGActorState.IDLE)
+					if (injuredEntity.actorState.ActorState != ESLGActorState.IDLE && !HasControlBuff(injuredEntity))
 					{
 						injuredEntity.ReplaceActorState(ESLGActorState.IDLE);
 					}
