@@ -26,7 +26,8 @@ namespace SLGBattle
 
         public bool LoadLevelViewComplete()
         {
-            var _bool = FloatUtil.Equal(_logic.loading.Progress, 0.5f);
+            var _progress = _logic.loading.Progress;
+            var _bool = (FloatUtil.Equal(_progress, 0.5f) || _progress > 0.5f) && !FloatUtil.Equal(_progress, 1);
             return _bool;
         }
 
