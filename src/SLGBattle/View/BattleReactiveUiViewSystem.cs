@@ -186,13 +186,14 @@ namespace SLGBattle.View
 			// Truncates toward zero. For example, 10 soldiers with a loss fraction of 0.35 give
 			// lossCount 3.
 			int lossCount = (int)(logicEntity.subordinate.ArmySidList.Count * lossArmy);
+			int keepCount = logicEntity.subordinate.ArmySidList.Count - lossCount;
 			// Walks from the back so RemoveAt does not shift the indices still to be visited.
-			// Because the loop stops at i > 0 and only removes entries with i > lossCount, indices
-			// 0..lossCount survive. With 10 soldiers and lossCount 3, indices 4..9 are marked dead
-			// and removed, leaving 4.
-			for (int i = logicEntity.subordinate.ArmySidList.Count - 1; i > 0; i--)
+			// Only entries with i >= keepCount are removed, so exactly lossCount soldiers die.
+			// With 10 soldiers and lossCount 3, indices 7..9 are marked dead and removed,
+			// leaving 7.
+			for (int i = logicEntity.subordinate.ArmySidList.Count - 1; i >= 0; i--)
 			{
-				if (i > lossCount)
+				if (i >= keepCount)
 				{
                     LogicEntity armyEntity = _m_logic.GetEntityWithActorInstanceInstanceId(logicEntity.subordinate.ArmySidList[i]);
                     if (armyEntity != null)
