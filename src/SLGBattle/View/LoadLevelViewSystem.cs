@@ -33,7 +33,7 @@ namespace SLGBattle.View
         {
             if (_view.hasLoadLevelProgressView)
             {
-                _view.loadLevelProgressView.Progress = (float) progress;
+                _view.loadLevelProgressView.Progress = (float) progress * 0.5f;
             }
         }
 
@@ -74,7 +74,7 @@ namespace SLGBattle.View
             if (_view.hasLoadLevelProgressView)
             {
                 // Scene loading fills 0 to 0.5 of the bar and snaps to 1 once it is done.
-                float progress = _view.loadLevelProgressView.Progress * 0.5f;
+                float progress = _view.loadLevelProgressView.Progress;
                 if (_view.loadLevelProgressView.IsDone)
                 {
                     // Runs once per system: disables the scene's own MainCamera objects under a
