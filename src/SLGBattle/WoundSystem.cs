@@ -50,11 +50,11 @@ namespace SLGBattle
                 }
 
                 // A BUILDINGSPLIT piece passes its damage to the summoning owner if that owner
-                // still exists. Otherwise the piece takes the damage itself.
+                // still exists and is alive. Otherwise the piece takes the damage itself.
                 if (e.actorInstance.ActorRef.ActorType == EnumActorType.BUILDINGSPLIT)
                 {
                     var parentEntity = _logicContext.GetEntityWithActorInstanceInstanceId(e.summoner.OwnerId);
-                    if (parentEntity != null)
+                    if (parentEntity != null && !parentEntity.isActorDead)
                     {
                         e = parentEntity;
                     }
