@@ -101,7 +101,8 @@ namespace SLGGame
             if (activity != null)
             {
                 activityList.Remove(activity);
-                if (activityDic.ContainsKey((int)activity.activityType))
+                ActivityGroup typeEntry;
+                if (activityDic.TryGetValue((int)activity.activityType, out typeEntry) && typeEntry == activity)
                 {
                     activityDic.Remove((int)activity.activityType);
                 }
@@ -119,7 +120,11 @@ namespace SLGGame
             if (activity != null)
             {
                 activity.SetClicked();
-                activityDic[(int)activity.activityType].SetClicked();
+                ActivityGroup typeEntry;
+                if (activityDic.TryGetValue((int)activity.activityType, out typeEntry))
+                {
+                    typeEntry.SetClicked();
+                }
             }
         }
 
