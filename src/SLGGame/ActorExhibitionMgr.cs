@@ -107,11 +107,14 @@ namespace SLGGame
 		{
 			LoadCallBack = _callBack;
 			
-			// The texture is loaded once and kept; later calls only replace the callback, which
-			// then never fires because no load starts.
+			// The texture is loaded once and kept; later calls run the callback straight away.
 			if (_loadTex == null)
 			{
 				SLGGameResModule.instance.loadAsset(_heroTexturePath, _onAssetLoaded);
+			}
+			else if (LoadCallBack != null)
+			{
+				LoadCallBack();
 			}
 		}
 
@@ -267,7 +270,7 @@ namespace SLGGame
 
 				// Effect objects created for the hero are handed back through the callback so the
 				// matching clean method can discard them.
-				Singleton<ManekiMgr>.instance.PlayNewSfx(_LocalHeroID, _tutorialHero, RefresTutorialManekiObjList);
+				Singleton<ManekiMgr>.instance.PlayNewSfx(_LocalTutorialHeroID, _tutorialHero, RefresTutorialManekiObjList);
 			}
 			else
 			{
@@ -460,8 +463,8 @@ namespace SLGGame
 					// zero rotation.
 					_tutorialHero.transform.localRotation = Quaternion.Euler(new Vector3(0,180,0));
 				
-					if(ActorEffectTable.ContainsKey(_LocalHeroID))
-					    Singleton<ManekiMgr>.instance.PlaySfx(_LocalHeroID, _tutorialHero, false, RefresTutorialManekiObjList);
+					if(ActorEffectTable.ContainsKey(_LocalTutorialHeroID))
+					    Singleton<ManekiMgr>.instance.PlaySfx(_LocalTutorialHeroID, _tutorialHero, false, RefresTutorialManekiObjList);
 				
 					_tutorialHero.SetActive(true);
 				}
