@@ -231,6 +231,7 @@ namespace SLGGame
             if (Mathf.Approximately(upgradeTime, (0)))
             {
                 isUpgrade = false;
+                sendFreeMsg = false;
             }
             else
             {
