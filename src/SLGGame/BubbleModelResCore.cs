@@ -80,9 +80,8 @@ namespace SLGGame
             //重写返回ObjCore实例
             protected override _ATALObjCore<GameObject> _getObjCore()
             {
-                // This returns WCGGModelResCore rather than this core, so these infos are tied to
-                // that core's instance.
-                return WCGGModelResCore.instance;
+                // This returns this core's instance, so these infos are tied to it.
+                return BubbleModelResCore.instance;
             }
 
             //重写获取LoadObj
