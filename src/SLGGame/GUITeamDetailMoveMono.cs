@@ -34,6 +34,7 @@ namespace SLGGame
             if (!isResponse)
             {
                 GUIWndTipMessage.instance.showTextInfo(SLGLanguageSqlite.instance.GetLanguage(info.GetMarchingStatusTip()));
+                GUIWndTeamEdit.instance.DragHeroID = 0;
                 return;
             }
 
