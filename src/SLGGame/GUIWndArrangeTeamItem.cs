@@ -204,7 +204,7 @@ namespace SLGGame{    using System;
 
                             // Gather speed comes as text in the extra data field. float.Parse
                             // throws if it is not a number.
-                            _gatherSpeed = float.Parse(marchInfo.getExtraData2());
+                            _gatherSpeed = float.Parse(marchInfo.getExtraData2(), System.Globalization.CultureInfo.InvariantCulture);
                             _m_GatherWeight = _battleTeamInfo.TotalWeight;
                             _spendGatherTime = (int)TimeUtil.GetDeltaTimeInSeconds(TimeUtil.GetCurrentTimeByClient(), TimeUtil.GetDataTime(marchInfo.getStageStartTm()));
                             // Total gather seconds is weight divided by speed, truncated. For
@@ -221,6 +221,7 @@ namespace SLGGame{    using System;
                         break;
                     case MarchingStatus.DefendCity:
                         {
+                            if (marchInfo == null) break;
                             ALUGUICommon.setGameObjEnable(wnd.goPosition, true);
                             ALUGUICommon.setGameObjEnable(wnd.goTargetName, true);
 
@@ -243,6 +244,7 @@ namespace SLGGame{    using System;
                         }
                         break;
                     case MarchingStatus.DefendFriend:
+                        if (marchInfo == null) break;
                         _vecPos = new Vector2(marchInfo.getTargetX(), marchInfo.getTargetY());
                         ALUGUICommon.setGameObjEnable(wnd.goPosition, true);
                         ALUGUICommon.setGameObjEnable(wnd.goPosition, true);
@@ -261,6 +263,7 @@ namespace SLGGame{    using System;
                         ALUGUICommon.setGameObjEnable(wnd.goSetAuto, _battleTeamInfo.IsAutoBattleArmy);
                         break;
                     case MarchingStatus.Visiting:
+                        if (marchInfo == null) break;
                         ALUGUICommon.setGameObjEnable(wnd.goPosition, true);
                         ALUGUICommon.setGameObjEnable(wnd.goTargetName, true);
                         ALUGUICommon.setGameObjEnable(wnd.goTime, true);
