@@ -59,7 +59,7 @@ namespace SLGGame
 
             if(null != _m_lChatInfoList)
             {
-                _m_lChatInfoList.Clear();
+                _m_lChatInfoList = new List<ChatInfo>();
             }
         }
 
@@ -71,10 +71,6 @@ namespace SLGGame
             }
             _m_lChatList = null;
 
-            if(null != _m_lChatInfoList)
-            {
-                _m_lChatInfoList.Clear();
-            }
             _m_lChatInfoList = null;
         }
 
