@@ -153,7 +153,8 @@ namespace SLGGame
                             WWW.EscapeURL(content),
                             SettingMgr.instance.GetTranslateTarget());
 
-                GarvaFen.ChatTranslateDownloadDealer.InitDownload((resultText) => { RefreshTranslateText(resultText); }, url);
+                var requestInfo = _m_vChatInfo;
+                GarvaFen.ChatTranslateDownloadDealer.InitDownload((resultText) => { if (requestInfo == _m_vChatInfo) { RefreshTranslateText(resultText); } }, url);
             }
         }
 
