@@ -122,8 +122,8 @@ namespace SLGGame
             if (_obj != null)
             {
                 var vBaseInfo = (PlayerBaseInfo)_obj;
-                // A mail addressed to oneself shows its tip once, and the flag then blocks the
-                // automatic send in CheckName.
+                // A mail addressed to oneself shows its tip once per lookup, and the flag then
+                // blocks the automatic send in CheckName.
                 if (vBaseInfo.uid == Singleton<CharacterMgr>.instance.PlayerId && _m_vShowIncludeSelf == false)
                 {
                     _m_vShowIncludeSelf = true;
@@ -149,8 +149,8 @@ namespace SLGGame
 		}
 
 		/// <summary>
-		/// Rids already known (preset targets or an earlier lookup) send at once. Otherwise the
-		/// typed names are resolved first.
+		/// Rids already known (preset targets) send at once. Otherwise the typed names are
+		/// resolved first.
 		/// </summary>
 		private void OnClickSend(GameObject _go)
 		{
@@ -197,10 +197,14 @@ namespace SLGGame
 
                     hideWnd();
                 }
+                else
+                {
+                    _m_vRidList.Clear();
+                }
             });
-            // Cleared before querying so this round's failures start fresh. _m_vShowIncludeSelf is
-            // not reset here.
+            // Cleared before querying so this round's failures start fresh.
             _m_vShowError = false;
+            _m_vShowIncludeSelf = false;
             for (int i = 0; i < vNameSplit.Length; i++)
             {
                 WCGGSClientListener.instance.sendMesByLog(GSWriter_001_PlayerOp.make_008_GetOtherBaseByName(vNameSplit[i]));
