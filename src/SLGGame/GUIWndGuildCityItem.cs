@@ -111,7 +111,8 @@ namespace SLGGame
             // tick. This call already consumes one second.
             SetCityStateTime();
 			// The per-second timer is only registered while time remains. Calling SetData again on
-			// the same row may register it again.
+			// the same row replaces any earlier registration.
+			SlgMsgSend.UnregisterMsg(SlgMsgType.TimerInSecond, OnUpdateTime);
 			if (info.stateRemain > 0)
 			{
 				SlgMsgSend.RegisterMsg(SlgMsgType.TimerInSecond, OnUpdateTime);
