@@ -18,8 +18,8 @@ namespace SLGGame
 
         protected override void _onWndInitDone()
         {
-            // A prefab without a flag slot leaves wndFlag null, and SetGuildInfo then fails on its
-            // first use of it.
+            // A prefab without a flag slot leaves wndFlag null, and SetGuildInfo then skips the
+            // flag.
             if (null != wnd.monoFlag) 
             {
                 wndFlag = new GUIWndSubGuildFlag(wnd.monoFlag);
@@ -55,7 +55,8 @@ namespace SLGGame
         public void SetGuildInfo(GuildInfo _info)
         {
             Clear();
-            wndFlag.SetGuildFlag(_info.flagInfo);
+            if (null != wndFlag)
+                wndFlag.SetGuildFlag(_info.flagInfo);
             ALUGUICommon.setLabelTxt(wnd.txtGuildName, StringUtil.StringBuild("[", _info.guildCode, "]", _info.guildName));
             // Shows current members over the cap for the guild's level, e.g. 23 members at a level
             // allowing 30 gives "23/30". The level must exist in the level table.
