@@ -95,9 +95,9 @@ namespace SLGGame {
 			_m_vIsGuild = true;
 			// A GuildId of zero is taken to mean the player belongs to no alliance.
 			bool isHaveGuild =  0 != Singleton<CharacterMgr>.instance.GuildId;
-			// Without an alliance the whole panel is hidden, but the player section is still
-			// filled below.
-			ALUGUICommon.setGameObjEnable( wnd.gameObject , isHaveGuild );
+			// Without an alliance the panel stays visible, showing the player section filled
+			// below.
+			ALUGUICommon.setGameObjEnable( wnd.gameObject , true );
 			// Forcing the rank to 0 here routes a button click into the "NoGuild" tip.
 			_m_vRank = isHaveGuild ? _rank : 0;
 
