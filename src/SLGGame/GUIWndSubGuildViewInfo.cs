@@ -66,9 +66,10 @@ namespace SLGGame
 
         public void OnClickSendMail(GameObject _go)
         {
+            GuildMemberBasicInfo _target = this.memberInfo ?? this.basicInfo;
             // Hidden before the mail editor opens, so the editor is not covered.
             this.hideWnd();
-            SLGBasicUIWnd<GUIWndEditMail, GUIMonoEditMail>.instance.OpenWindow(this.memberInfo.name, this.memberInfo.uid, 0);
+            SLGBasicUIWnd<GUIWndEditMail, GUIMonoEditMail>.instance.OpenWindow(_target.name, _target.uid, 0);
         }
 
         public void OnClickViewInfo(GameObject _go)
@@ -81,6 +82,7 @@ namespace SLGGame
         public void OpenViewInfo(GuildMemberBasicInfo _info)
         {
             this.basicInfo = _info;
+            this.memberInfo = null;
             ALUGUICommon.setGameObjDisable(this.wnd.btnAssistDefense);
             ALUGUICommon.setGameObjDisable(this.wnd.btnJobChange);
             ALUGUICommon.setGameObjDisable(this.wnd.btnKickoutGuild);
