@@ -241,6 +241,7 @@ namespace SLGGame
         private void SetPower()
         {
             var dataHero = BizHero.GetDataHero(heroId);
+            if (dataHero == null) return;
             ALUGUICommon.setLabelTxt(wnd.txtPower,dataHero.FightPower);
         }
 
@@ -265,6 +266,7 @@ namespace SLGGame
         {
             // Rank is read again from the stored hero, not from the message.
             DataHero hero = BizHero.GetDataHero(heroId);
+            if (hero == null) return;
             SetRuneStage(hero.RundStage);
             SetPower();
         }
