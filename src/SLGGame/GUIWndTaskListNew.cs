@@ -135,6 +135,7 @@ namespace SLGGame
             SlgMsgSend.UnregisterMsg(SlgMsgType.UPDATE_ACTIVITY_TASK, OnUpdateActivityTask);
             SlgMsgSend.UnregisterMsg(SlgMsgType.UPDATE_TASK_BOX, OnUpdateBoxReward);
             SlgMsgSend.UnregisterMsg(SlgMsgType.UPDATE_TASK_ACTIVITY, OnUpdateTaskActivity);
+            SlgMsgSend.UnregisterMsg(SlgMsgType.UPDATE_TASK, OnUpdateDailyActivityTask);
         }
 
         protected override void _onReset()
