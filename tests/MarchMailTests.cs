@@ -67,6 +67,11 @@ namespace Tests
             Assert.True(UnityEngine.UI.TextScreen.Click("Win_MobInfo/btnAttack"));
             Engine.Tick(0.1f);
             Assert.True(GUIWndTeamExpedition.instance.isShow);
+            // The team editor, opened from the window and closed, leaves the monster's tile the target.
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_TeamExpedition/btnEdit"));
+            Engine.Tick(0.1f);
+            Assert.True(UnityEngine.UI.TextScreen.Click("Win_TeamEdit/btnClose"));
+            Engine.Tick(0.1f);
             Assert.True(UnityEngine.UI.TextScreen.Click("Win_TeamExpedition/btnBattle"));
             Assert.True(_runUntil(() => MarchingStatus.Marching == team.MarchingStatu));
             MarchingPathMono line = UnityEngine.Object.FindObjectsOfType<MarchingPathMono>().Single(m => m.gameObject.activeInHierarchy);

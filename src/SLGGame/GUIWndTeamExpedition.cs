@@ -660,7 +660,7 @@ namespace SLGGame
                     // The second extra data field carries the gather rate per second as text.
                     // float.Parse throws on text that is not a number, so the server has to always
                     // fill this field for collecting marches.
-                    gatherSpeed = float.Parse(_marchInfo.getExtraData2());
+                    gatherSpeed = float.Parse(_marchInfo.getExtraData2(), System.Globalization.CultureInfo.InvariantCulture);
                     // The amount shown is capped at the team's TotalWeight, so a team never
                     // displays more than it can carry. For example, a rate of 2.5 over 100 seconds
                     // gives 250, but a weight of 200 shows 200.
@@ -735,7 +735,7 @@ namespace SLGGame
             gatherTime++;
             // Per-second updates round the amount down. A rate of 2.5 at 3 seconds therefore shows
             // 7.
-            int _gatherCount = Mathf.FloorToInt(gatherSpeed * gatherTime);
+            int _gatherCount = Mathf.FloorToInt(Math.Min(gatherSpeed * gatherTime, _m_Teaminfo.TotalWeight));
             ALUGUICommon.setLabelTxt(wnd.txtGatherCount, _gatherCount);
             ALUGUICommon.setLabelTxt(wnd.txtGatherTime, TimeUtil.ConvertSecondsToFormatStringHMS(gatherTime));
         }
@@ -968,7 +968,7 @@ namespace SLGGame
         private void HideWndCallBack(int _teamID)
         {
             selectTeam = _teamID;
-            InitGroundMapInfo(ViewMarchingType.DefaultCallBack, Vector2.zero, _teamID);
+            InitGroundMapInfo(ViewMarchingType.DefaultCallBack, _m_WorldEndPos, _teamID);
             showWnd();
         }
 
@@ -1164,7 +1164,7 @@ namespace SLGGame
                     WorldCityGridInfo _cityGridInfo = _cityInfo.gridInfoList[groundMapObjectData.gridID - 1];
                     // A grid held by the player's own guild is garrisoned, and any other grid is
                     // attacked. Each request is sent only if its check passes.
-                    if (_cityGridInfo.ownGuildId == Singleton<CharacterMgr>.instance.GuildId)
+                    if (_cityGridInfo.ownGuildId != 0 && _cityGridInfo.ownGuildId == Singleton<CharacterMgr>.instance.GuildId)
                     {
                         if (Singleton<WorldMapCityMgr>.instance.CheckWorldCityGarrison(_cityInfo, groundMapObjectData.gridID))
                             Singleton<WorldMapMgr>.instance.RequestWorldCityMarchGarrison(selectTeam, groundMapObjectData.relateId, groundMapObjectData.gridID);
