@@ -58,11 +58,12 @@ namespace SLGGame
 
         public void deal()
         {
-            // Starts at most one job per frame. A job that throws in Init is logged and still
-            // moved to the doing list, so it is polled like the others.
+            // Starts at most one job per frame. A job that throws in Init is logged and dropped,
+            // so it counts as finished.
             if (this.m_TodoList.Count > 0)
             {
                 var _job = this.m_TodoList.First();
+                var _initFailed = false;
                 if (null != _job)
                 {
                     try
@@ -72,11 +73,12 @@ namespace SLGGame
                     catch (System.Exception ex)
                     {
                         Debug.LogFormat("初始化游戏数据{0}出错 error:{1}", _job.GetType().Name, ex.Message);
+                        _initFailed = true;
                     }
                 }
                 this.m_TodoList.RemoveAt(0);
                 // Inserted at the front, so Done walks the doing list backwards in start order.
-                this.m_DoingList.Insert(0, _job);
+                if (!_initFailed) this.m_DoingList.Insert(0, _job);
             }
 
             if (!this.Done())
