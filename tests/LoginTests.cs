@@ -243,14 +243,14 @@ namespace Tests
         }
 
         // Job 4: while the PHP server can't be reached the guest login tries five times, then its fixed fallback
-        // address (UidRem, reaching the PHP stand-in here), which logs in once the server is back.
+        // address (reaching the PHP stand-in here), which logs in once the server is back.
         [Fact]
         public void GuestLoginFallsBackToItsFixedAddress()
         {
             GameObject go = SdkTestScene.build(typeof(SDKLogin_Test).Assembly);
             SDKLogin_Test panel = go.GetComponent<SDKLogin_Test>();
             int fallbacks = 0;
-            Application.LogCallback count = (_text, _stack, _type) => { if (_text.Contains("203.0.113.10/Login/UidRem")) fallbacks++; };
+            Application.LogCallback count = (_text, _stack, _type) => { if (_text.Contains("203.0.113.10/Login/UidReg")) fallbacks++; };
             Application.logMessageReceived += count;
             StandIns.php.Stop();
             try
@@ -259,7 +259,7 @@ namespace Tests
                 Assert.True(_runUntil(() => fallbacks > 0), panel.outputContent.text);
                 StandIns.php.Start();
                 Assert.True(_runUntil(() => !string.IsNullOrEmpty(panel.UserName)), panel.outputContent.text);
-                Assert.Contains("/Login/UidRem", StandIns.php.requests);
+                Assert.Contains("/Login/UidReg", StandIns.php.requests);
             }
             finally
             {

@@ -100,7 +100,7 @@ namespace SLGGame
                     if (!_m_useIp)
                     {
                         _m_useIp = true;
-                        _m_loginURL = "http://203.0.113.10/Login/UidRem";
+                        _m_loginURL = "http://203.0.113.10/Login/UidReg";
                         _m_retryCount = 1;
                         DoLogin();
                     }

@@ -17,8 +17,8 @@ namespace Servers
     /// <summary>
     /// The PHP server on a loopback port: GET /Config/login.txt (the login config), GET /Notice/before
     /// (the pre-login notices), POST /Source/index/type/702 (guest bind state), 103 (function switches),
-    /// 402 (goods), and POST /Login/UidReg (guest login, md5-signed with signKey; /Login/UidRem, GuestLogin's fallback, takes the
-    /// same post and answers the same). Stop and Start again
+    /// 402 (goods), and POST /Login/UidReg (guest login, md5-signed with signKey; also at GuestLogin's fallback address).
+    /// Stop and Start again
     /// keep the port.
     /// </summary>
     public class PhpServer
@@ -191,7 +191,6 @@ namespace Servers
                     answer = _goods(form);
                     break;
                 case "/Login/UidReg":
-                case "/Login/UidRem":
                     answer = _guestLogin(form, _ctx.Request.RemoteEndPoint.Address.ToString());
                     break;
                 default:
