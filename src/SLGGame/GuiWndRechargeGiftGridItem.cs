@@ -115,10 +115,14 @@ namespace SLGGame
                 if (wnd.rewardItems[i] != null)
                 {
                     rewardItems.Add(new GUIWndBackpackItem(wnd.rewardItems[i]));
-                    // rewardItems only grows for non-null slots, so this index equals i only while
-                    // no earlier slot was null; the same index i is used for rewardItems and
-                    // wnd.rewardItems when the grid is filled later.
+                    // rewardItems gets one entry per slot, null for empty slots, so this index
+                    // equals i; the same index i is used for rewardItems and wnd.rewardItems when
+                    // the grid is filled later.
                     rewardItems[i]._m_dClickItemDelegate = this.OnClickRewardItem;
+                }
+                else
+                {
+                    rewardItems.Add(null);
                 }
             }
             // Both gem-pack wrappers are created even if the item only ever shows a gift pack, so
