@@ -223,7 +223,7 @@ namespace SLGGame
                         ALUGUICommon.setLabelTxt(wnd.itemDes, speedUpFreeDesOK);
                         ALUGUICommon.setGameObjEnable(wnd.freeetxtGo, true);
                         ALUGUICommon.setGameObjEnable(wnd.freeLockGo, false);
-                        ALUGUICommon.setGameObjEnable(wnd.freeBtn,true);
+                        ALUGUICommon.setGameObjEnable(wnd.freeBtn, currentInerface.winType != SpeedWinType.RecruitOrCureSpeed);
                     }
                 }
 
