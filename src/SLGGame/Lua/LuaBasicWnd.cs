@@ -156,7 +156,7 @@ namespace SLGGame.Lua
 
                 // After teardown the controller table is null, so the button helpers must not be
                 // called until the window has been set up again.
-                _m_scriptEnv.Dispose();
+                _m_scriptEnv?.Dispose();
                 _m_scriptEnv = null;
             }
             finally
