@@ -21,7 +21,10 @@ namespace SLGGame.Lua
         public SlgLuaLoader()
         {
             bool _useAB = ALSOGlobalSetting.Instance.isLuaLoadAB;
-            _loader = new LuaLoaderFromAB();
+            if (_useAB)
+                _loader = new LuaLoaderFromAB();
+            else
+                _loader = new LuaLoaderInEditor();
         }
 
         public System.Collections.IEnumerator dealCoroutine()
