@@ -99,7 +99,7 @@ namespace SLGGame
                 else
                 {
                     _flip = false;
-                    return EWCGAnimDirection.UP_RIGHT;
+                    return EWCGAnimDirection.RIGHT;
                 }
             }
             else if (tMarchingCross < 0)
