@@ -192,10 +192,10 @@ public class NoticeInfo
         // Time format is yyyy-MM-dd HH:mm:ss. A value in any other format makes ParseExact throw,
         // and the exception leaves this method.
         if (_data.Keys.Contains("beginTime") && _data["beginTime"] != null)
-            beginTime = DateTime.ParseExact(_data["beginTime"].ToString(), "yyyy-MM-dd HH:mm:ss", CultureInfo.CurrentCulture);
+            beginTime = DateTime.ParseExact(_data["beginTime"].ToString(), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
         if (_data.Keys.Contains("endTime") && _data["endTime"] != null)
-            endTime = DateTime.ParseExact(_data["endTime"].ToString(), "yyyy-MM-dd HH:mm:ss", CultureInfo.CurrentCulture);
+            endTime = DateTime.ParseExact(_data["endTime"].ToString(), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
         if (_data.Keys.Contains("title") && _data["title"] != null)
             title = _data["title"].ToString();
