@@ -23,8 +23,11 @@ namespace SLGGame
             var animationEvent = new AnimationEvent();
             animationEvent.functionName = "hideTourCamera";
             animationEvent.time = anim.clip.length;
-            // AddEvent changes the shared clip, so every Start adds one more event to it.
-            clip.AddEvent(animationEvent);
+            // AddEvent changes the shared clip, so the event is added only when it is not already there.
+            if (!System.Array.Exists(clip.events, e => e.functionName == "hideTourCamera"))
+            {
+                clip.AddEvent(animationEvent);
+            }
         }
 
         // Update is called once per frame

@@ -24,6 +24,11 @@ namespace UnityEngine
             _m_events.Add(_evt);
         }
 
+        public AnimationEvent[] events
+        {
+            get { return _m_events.ToArray(); }
+        }
+
         public float length { get; set; } = 1f;
     }
 
