@@ -181,10 +181,10 @@ namespace SLGGame
                     x1 += width;
                 }
             }
-            // Inverts the projection from diamond-grid steps: y = (column - row) / 2 and x = row +
-            // y.
-            int y = (int)(Mathf.Round(x1 / width) - Mathf.Round(y1 / height)) / 2;
-            int x = (int)(Mathf.Round(y1 / height) + y);
+            // Inverts the projection from diamond-grid steps: x = (column - row) / 2 and y = row +
+            // x.
+            int x = (int)(Mathf.Round(x1 / width) - Mathf.Round(y1 / height)) / 2;
+            int y = (int)(Mathf.Round(y1 / height) + x);
             return new Vector2(x, y);
         }
 
