@@ -103,13 +103,13 @@ namespace SLGGame
 			{
 				LocalSave.SetBool("SLGTutorialBattleToggle", true);
 			}
-			if (!LocalSave.HasKey("SLGTutorialToggle"))
+			if (!LocalSave.HasKey("SLGTutorialServerToggle"))
 			{
-				LocalSave.SetBool("SLGTutorialToggle", true);
+				LocalSave.SetBool("SLGTutorialServerToggle", true);
 			}
 			this.tutorialBattleToggle = LocalSave.GetBool("SLGTutorialBattleToggle");
 			this.tutorialToggle = LocalSave.GetBool("SLGTutorialToggle");
-			this.tutorialSeverToggle = LocalSave.GetBool("SLGTutorialToggle");
+			this.tutorialSeverToggle = LocalSave.GetBool("SLGTutorialServerToggle");
 			this.Reg(SLGUIViewType.MAINCITY, typeof(GUIWndMain).Name);
 			this.Reg(SLGUIViewType.HERO, typeof(GUIWndHeroListNew).Name);
 			this.Reg(SLGUIViewType.HERO_INFO, typeof(GUIWndHeroInfoNEW).Name);
