@@ -287,7 +287,7 @@ public class WCGLSClientListener : _AALBasicClient {
     {
         retryCount = 0;
 
-        _g_instance.logout();
+        if (_g_instance != null) _g_instance.logout();
         _g_instance = null;
 
         Dispose();
