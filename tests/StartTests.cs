@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using GarvaFen;
 using Host;
 using SLGGame;
@@ -56,6 +57,11 @@ namespace Tests
             // The packed data's probe bundle isn't there: the SDK is asked for the permissions.
             Assert.Contains(Servers.DeviceSdk.instance.requests, r => r.Contains("\"mainId\":1,\"subId\":1,"));
             Assert.DoesNotContain("Win_SDKLogin", TextScreen.Render());
+            // The config's failure is tracked once, not again each frame the start waits.
+            Func<string, bool> failTracked = t => t.StartsWith((int)EWCGMechanistPHPEventIndex.PHPConfig_Download_Fail + "|");
+            Assert.True(_runUntil(() => Servers.DeviceSdk.instance.trackedEvents.Any(failTracked), 10f), "the failure tracked");
+            Engine.Tick(0.1f);
+            Assert.Single(Servers.DeviceSdk.instance.trackedEvents, t => failTracked(t));
 
             StandIns.php.Start();
             Assert.True(TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NOTICE/Win_Mes_OneBtn/btnConfirm"));
