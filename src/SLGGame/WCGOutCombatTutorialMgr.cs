@@ -397,7 +397,10 @@ namespace SLGGame
 			}
 			if (_m_trCurTutorial != null)
 			{
-				_doTutorial(_m_trCurTutorial);
+				if (!_doTutorial(_m_trCurTutorial))
+				{
+					SLGBasicUIWnd<GUIWndBlankMask, GUIMonoBlankMask>.instance.CloseWindow(false);
+				}
 				return;
 			}
 
