@@ -185,8 +185,10 @@ namespace SLGGame
                 guildName = _msg.getGuildName();
                 
                 level = _msg.getCityLevel();
-                // refDataLevel is not looked up again for the new level here, so this uses the Hp
-                // of the level loaded earlier.
+                // refDataLevel is looked up again for the new level, so this uses the new level's Hp.
+                refDataLevel = GrandMapCityLevelInfoTable.GrandMapCityLevelInfosByKey(
+                    TransitionUtil.GetGrandMapCityLevelInfoID(
+                        refData.CityType, level));
                 wallRemainDurable = refDataLevel.Hp;
 
                 // 我原本占领了城市，现在变成没
