@@ -418,9 +418,9 @@ namespace SLGGame
                         }else if (oldStageType == (int) MarchingStatus.WolrdCityAttack)//从世界城池撤出
                          {
                              GroundMapObjectRef refObj =  GetGroundMapObjectRef(new UnityEngine.Vector2(m_info.targetX,m_info.targetY));
-                             // Leaving a world city grid lowers that grid's team count. refObj is
-                             // used without a null check, so the target tile must be loaded.
-                             if (refObj.mapObjectElement == MapObjectElement.WorldCity)
+                             // Leaving a world city grid lowers that grid's team count. If the
+                             // target tile is not loaded, only the return path is built.
+                             if (null != refObj && refObj.mapObjectElement == MapObjectElement.WorldCity)
                              {
                                  WorldCityInfo worldCityInfo= Singleton<WorldMapCityMgr>.instance.WorldCityDic[refObj.relateId];
                                  // Grid IDs start at 1 while the list starts at 0, so grid 1 is
