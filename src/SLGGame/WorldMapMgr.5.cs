@@ -144,8 +144,7 @@ namespace SLGGame
         public void TaskCheckMonster(int _taskId, System.Action<long> _callBack)
         {
             // In the guide map task no request is sent: the simulated monster is used and the
-            // callback passed here is never stored, so only a callback left from an earlier call
-            // fires.
+            // callback passed here receives its ID at once.
             if (TaskNewMgr.instance.enterTaskId == GeneralTable.Instance.GuideGrandMapTaskId(0))
             {
                 CharacterMgr.instance.isFirstMonster = true;
@@ -155,6 +154,7 @@ namespace SLGGame
                     WorldMapMgr.instance.SendLoadWorldCity(-1, null, true);
                 }
                 WorldMapMgr.instance.GoToCoordinate(WorldMapResource.instance.simulateMonsterVec, true, false, true, (int)MonsterType.FAKESELECT);
+                _m_TaskMonsterCallBack = _callBack;
                 if (_m_TaskMonsterCallBack != null)
                 {
                     _m_TaskMonsterCallBack((long)WorldMapResource.instance.simulateMonster.RefId);
