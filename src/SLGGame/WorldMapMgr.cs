@@ -251,7 +251,7 @@ public partial class WorldMapMgr : Singleton<WorldMapMgr>
 
     private void RefreshMobPointInfo(bool _setScale)
     {
-        foreach (KeyValuePair<Vector2, GUIWndMobPointInfo> pair in mobPointInfoDic)
+        foreach (KeyValuePair<Vector2, GUIWndMobPointInfo> pair in new Dictionary<Vector2, GUIWndMobPointInfo>(mobPointInfoDic))
         {
             RefreshMobPoint(pair.Key, _setScale);
         }
@@ -268,8 +268,8 @@ public partial class WorldMapMgr : Singleton<WorldMapMgr>
         // back to the cache and leaves the dictionary.
         if (!Singleton<WorldMapResource>.instance.MonsterDic.ContainsKey(_coordinate) && (Singleton<WorldMapResource>.instance.showSimulateMonster() && (_coordinate != Singleton<WorldMapResource>.instance.simulateMonsterVec)))
         {
-            // This removes from mobPointInfoDic while RefreshMobPointInfo enumerates it, so any
-            // removal during that loop ends the enumeration with an exception.
+            // RefreshMobPointInfo enumerates a copy of mobPointInfoDic, so removing from it here
+            // during that loop does not disturb the enumeration.
             Singleton<PointInfoCacheMgr>.instance.pushGUIWndPointInfo(mobPointInfoDic[_coordinate]);
             mobPointInfoDic.Remove(_coordinate);
         }
@@ -317,7 +317,7 @@ public partial class WorldMapMgr : Singleton<WorldMapMgr>
 
     private void RefreshResourcePointInfo(bool _setScale)
     {
-        using (Dictionary<Vector2, GUIWndResourcePointInfo>.Enumerator enumerator = resPointInfoDic.GetEnumerator())
+        using (Dictionary<Vector2, GUIWndResourcePointInfo>.Enumerator enumerator = new Dictionary<Vector2, GUIWndResourcePointInfo>(resPointInfoDic).GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
@@ -374,7 +374,7 @@ public partial class WorldMapMgr : Singleton<WorldMapMgr>
     }
     private void RefreshPlayerCityPointInfo(bool _setScale)
     {
-        using (Dictionary<Vector2, GUIWndPlayerCityPointInfo>.Enumerator enumerator = playerCityPointInfoDic.GetEnumerator())
+        using (Dictionary<Vector2, GUIWndPlayerCityPointInfo>.Enumerator enumerator = new Dictionary<Vector2, GUIWndPlayerCityPointInfo>(playerCityPointInfoDic).GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
@@ -390,8 +390,8 @@ public partial class WorldMapMgr : Singleton<WorldMapMgr>
         {
             return;
         }
-        // The player-city tag is recycled as soon as the city is gone from UserDic. Removing it
-        // during RefreshPlayerCityPointInfo's enumeration would break that enumeration.
+        // The player-city tag is recycled as soon as the city is gone from UserDic.
+        // RefreshPlayerCityPointInfo enumerates a copy, so removing it here is safe.
         if (!Singleton<WorldMapResource>.instance.UserDic.ContainsKey(_coordinate))
         {
             Singleton<PointInfoCacheMgr>.instance.pushGUIWndPointInfo(playerCityPointInfoDic[_coordinate]);
