@@ -184,9 +184,12 @@ namespace SLGGame {
 
 
         private void _OnBtnClick(GameObject _go) {
-            // The handler is removed on the first click so that a repeated tap cannot queue a
-            // second advance for the same button; the click is still ignored until the step's
-            // delayClickResponseTime has passed.
+            // A click before the step's delayClickResponseTime has passed is ignored and keeps the
+            // handler; the first accepted click removes it so that a repeated tap cannot queue a
+            // second advance for the same button.
+            if ( Time.realtimeSinceStartup < _m_fNextClickCanResponseTime ) {
+                return;
+            }
             ALUGUICommon.removeBtnClick(_go,_OnBtnClick);
             _dealBtnClick(_m_fNextClickCanResponseTime);
         }
@@ -418,12 +421,11 @@ namespace SLGGame {
             }
             
             //处理拖拽
-            if ( _m_oCurStepObj.dragInfo == null ) {
-                return;
+            if ( _m_oCurStepObj.dragInfo != null ) {
+                ALUGUICommon.combineBeginDrag( _m_oCurStepObj.dragInfo.dragGo,OnBeginDarg );
+                ALUGUICommon.combineDrag( _m_oCurStepObj.dragInfo.dragGo,OnDarg );
+                ALUGUICommon.combineEndDrag( _m_oCurStepObj.dragInfo.dragGo,OnEndDarg );
             }
-            ALUGUICommon.combineBeginDrag( _m_oCurStepObj.dragInfo.dragGo,OnBeginDarg );
-            ALUGUICommon.combineDrag( _m_oCurStepObj.dragInfo.dragGo,OnDarg );
-            ALUGUICommon.combineEndDrag( _m_oCurStepObj.dragInfo.dragGo,OnEndDarg );
             //处理一些关于该步特殊事件
 
             afterEnterNewStep();
