@@ -58,7 +58,7 @@ public partial class WCGPGUIWndSDKLoginGridItem : _ATALBasicUISubWnd<WCGPGUIMono
         if(null != wnd.imgLoginIcon)
         {
             // The icon wrapper exists only when the prefab has an image. Without one, refreshItem
-            // returns early, so the name and login type are never set.
+            // still sets the name and login type.
             _m_wLoginIcon = new WCGPGuiWndSprite(wnd.imgLoginIcon);
         }
 
@@ -77,8 +77,8 @@ public partial class WCGPGUIWndSDKLoginGridItem : _ATALBasicUISubWnd<WCGPGUIMono
     /************************************************************************/
 	public void refreshItem(WCGSDKLoginPlatformInfo _loginInfo)
     {
-        // Any missing part leaves the item showing its previous name, icon and login type.
-        if(null == wnd || null == _m_wLoginIcon || null == _loginInfo)
+        // A missing window or platform info leaves the item showing its previous name, icon and login type.
+        if(null == wnd || null == _loginInfo)
         {
             return;
         }
