@@ -72,8 +72,8 @@ public class WCGPHPGoodsConfigMgr : WCGSingleton<WCGPHPGoodsConfigMgr>
 	private Dictionary<string, string> __m_dTempSDKShowPriceDic;
 
 	/// <summary>
-	/// Position of the next product awaiting an SDK price. Nothing here resets it, not even
-	/// clearAll, so a later catalogue load resumes from the old index.
+	/// Position of the next product awaiting an SDK price. _analysis resets it to 0 when it reads
+	/// a new catalogue, so each price walk starts from the first product.
 	/// </summary>
 	private int __m_iGetPriceIdx;
 
@@ -223,8 +223,16 @@ public class WCGPHPGoodsConfigMgr : WCGSingleton<WCGPHPGoodsConfigMgr>
 		}
 		else
 		{
-			string text = webRequest.downloadHandler.text;
-			WCGSingleton<WCGPHPGoodsConfigMgr>.instance.onDownloadSucCallBack(text);
+			try
+			{
+				string text = webRequest.downloadHandler.text;
+				WCGSingleton<WCGPHPGoodsConfigMgr>.instance.onDownloadSucCallBack(text);
+			}
+			catch (Exception ex)
+			{
+				Debug.LogError("解析后台商品配置异常 ex：" + ex.ToString());
+				this.onDownloadFailCallBack();
+			}
 		}
 		// Disposing also releases the download handler because disposeDownloadHandlerOnDispose was
 		// set.
