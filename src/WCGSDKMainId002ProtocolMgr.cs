@@ -103,8 +103,8 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
     }
 
     /// <summary>
-    /// Shared failure path for both auto and manual login. When online it retries at once with no
-    /// limit or delay, so repeated server rejections keep looping between reqLogin and retLogin.
+    /// Shared failure path for both auto and manual login. When online it waits for the player to
+    /// press retry before calling reqLogin again.
     /// When offline it waits for the player to press retry.
     /// </summary>
     private void _enterSDKLoginForSDKLoginFailCallBack(PHPLoginCallBackData _loginData)
@@ -119,6 +119,8 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
 
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
+            WCGPMesMgr.instance.showOneBtnMes(SLGLanguageSqlite.instance.getLanguage("#loginfail"), SLGLanguageSqlite.instance.getLanguage("#Retry"), delegate ()
+            {
             if (_loginData != null)
             {
                 // Retries with the type from the failed result, not with the type first requested.
@@ -134,6 +136,8 @@ public class WCGSDKMainId002ProtocolMgr : WCGSingleton<WCGSDKMainId002ProtocolMg
 
                 UnityEngine.Debug.LogErrorFormat("Nimbo----sdk-php登录验证失败回调, 重新登录{0}", EWCGAppLoginPlatformType.GUEST);
             }
+            }
+            );
         }
         else
         {
