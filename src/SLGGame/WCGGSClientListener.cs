@@ -233,7 +233,7 @@ namespace SLGGame
         }
 
         /// <summary>
-        /// Back to the login server, which hands out a new check code (WCGGSClientListener.2.cs).
+        /// Back to the login server, which hands out a new check code (WCGGSClientListener.RestartLogin.cs).
         /// </summary>
         static partial void _restartLogin();
     }

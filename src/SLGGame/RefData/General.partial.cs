@@ -1,4 +1,4 @@
-// Written by hand: the members of the table struct General that General.cs, General.2.cs, General.3.cs and General_generated.cs do not hold, in the FlatBuffers generator's form.
+// Written by hand: the members of the table struct General that General.cs, General.BuilderBlackListToMapRegionX.cs, General.BuilderMapRegionYToBarracks.cs and General_generated.cs do not hold, in the FlatBuffers generator's form.
 
 namespace SLGGame.RefData
 {
