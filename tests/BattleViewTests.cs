@@ -10,7 +10,7 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Job 14: the rules of a battle stage's view (a mail's replay played to its end: MarchMailTests): the life bar
+    /// The rules of a battle stage's view (a mail's replay played to its end: MarchMailTests): the life bar
     /// and the pause.
     /// </summary>
     [Collection("Engine")]

@@ -6,7 +6,7 @@ namespace Tests
 {
     public class CryptoUtilsTests
     {
-        // Job 27 (RSA): a public key in X.509 form, as KeyUtils holds it, is read by DecodeX509PublicKey and encrypts
+        // A public key in X.509 form, as KeyUtils holds it, is read by DecodeX509PublicKey and encrypts
         // what only the key pair's private half opens (the MD5 sign is checked by the PHP stand-in in LoginTests).
         [Fact]
         public void X509PublicKeyIsReadAndEncryptsForItsPrivateKey()

@@ -9,8 +9,8 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// The main HUD fed by the game server's notices and its buttons (job 15), and the other windows' rules (job
-    /// 25): a first name's checks, resource bundles used in a batch, speed-up items, push switches, VIP levels.
+    /// The main HUD fed by the game server's notices and its buttons, and the other windows' rules: a
+    /// first name's checks, resource bundles used in a batch, speed-up items, push switches, VIP levels.
     /// </summary>
     [Collection("Engine")]
     public class HudTests : IDisposable
@@ -46,7 +46,7 @@ namespace Tests
             MainStage.see(_text, _shown);
         }
 
-        // Job 15: the game server's notices fill the HUD (a new player's resources, level, power, VIP and
+        // The game server's notices fill the HUD (a new player's resources, level, power, VIP and
         // prosperity, his first task, the mail red dot); each of its buttons opens its window, and the window's
         // close button (or the return of a window opened over the HUD) brings the HUD back.
         [Fact]
@@ -131,7 +131,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 15 (heroes): the heroes and teams the server sends at login (100_008, 100_009) are listed; a hero's
+        // The heroes and teams the server sends at login (100_008, 100_009) are listed; a hero's
         // details show its attributes (the actor row's base and the level row's gain for each level above 1); the
         // first team holds the heroes with their soldiers.
         [Fact]
@@ -154,7 +154,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 25 (rename): a player who never named himself is sent from the map button to the name input; a
+        // A player who never named himself is sent from the map button to the name input; a
         // badly formed name is refused there, a good one is checked by the server and, on sure, taken.
         [Fact]
         public void AFirstNameIsCheckedThenSentFromTheMapButton()
@@ -186,7 +186,7 @@ namespace Tests
             Assert.True(_runUntil(() => TextScreen.Render().Contains("monoMainChat/txtChatList: " + string.Format(Servers.GameServer.data.renameBroadcast, "Lord72002", "Arthur King"))));
         }
 
-        // Job 25 (prosperity): the HUD and the prosperity window show the server's prosperity (100_020) against one
+        // The HUD and the prosperity window show the server's prosperity (100_020) against one
         // maximum; buying it back (013_001) costs the missing points' diamonds and fills both.
         [Fact]
         public void ProsperityIsBoughtBackToItsMaximum()
@@ -210,7 +210,7 @@ namespace Tests
             _click("Win_Prosperity/closeBtn");
         }
 
-        // Job 25 (resource bundles): bundles from the server's item notice are listed under their resource;
+        // Bundles from the server's item notice are listed under their resource;
         // the batch window counts the bundles and their total, and use sends the count to the server, whose
         // answer takes them out of the bag.
         [Fact]
@@ -262,7 +262,7 @@ namespace Tests
             public void onClickMultipleBtn(int _itemId, int _num) { usedId = _itemId; usedNum = _num; }
         }
 
-        // Job 25 (speed-up): the items proposed are the time past the free time over the item's time, one more
+        // The items proposed are the time past the free time over the item's time, one more
         // allowed, all capped by the items held; none used is refused.
         [Fact]
         public void SpeedUpItemsCoverTheTimePastTheFreeTime()
@@ -300,7 +300,7 @@ namespace Tests
             Assert.False(wnd.isShow);
         }
 
-        // Job 25 (push settings) and the VIP window: a push switch the server turns off (100_048) reads off, the
+        // Push settings and the VIP window: a push switch the server turns off (100_048) reads off, the
         // others on; the VIP window's arrows walk the table's levels and their experience.
         [Fact]
         public void PushSwitchesFollowTheServerAndVipLevelsTheTable()
@@ -326,7 +326,7 @@ namespace Tests
             _click("Win_Vip/BtnClosed");
         }
 
-        // Job 17 (recruit): the army buildings' window lists the troops of the city's barracks (the server's create
+        // The army buildings' window lists the troops of the city's barracks (the server's create
         // notice, 100_007); a line opens that troop's recruit window; closing both gives the HUD back.
         [Fact]
         public void ArmyBuildingsListTheBarracksTroopsAndOpenTheirRecruitWindow()
@@ -345,7 +345,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 25 (territory lock challenge): a ground waiting for its boss has a monster in the city, tagged PatrolMonster;
+        // A ground waiting for its boss has a monster in the city, tagged PatrolMonster;
         // a tap on it (as the city's input hands it on) opens that ground's challenge.
         [Fact]
         public void CityPatrolMonsterOpensItsGroundsChallenge()

@@ -12,8 +12,8 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Token and account login (job 3), guest login over the web and the SDK test panel (jobs 4, 6), account
-    /// binding and switching (job 5), on the stand-ins, from the state the program's start leads to.
+    /// Token and account login, guest login over the web and the SDK test panel, account
+    /// binding and switching, on the stand-ins, from the state the program's start leads to.
     /// </summary>
     [Collection("Engine")]
     public class LoginTests : IDisposable
@@ -70,7 +70,7 @@ namespace Tests
             Assert.True(_runUntil(() => ALGameStageCore.instance.curGameStage is WCGPStageLogin));
         }
 
-        // Job 3: the start's login went through the SDK and saved the login server's game token; on the next start
+        // The start's login went through the SDK and saved the login server's game token; on the next start
         // (the login server restarted too) that token logs in without asking the SDK, and into the game.
         [Fact]
         public void SavedTokenLogsInOnTheNextStartWithoutTheSdk()
@@ -106,7 +106,7 @@ namespace Tests
             Assert.True(_runUntil(_inGame), "the SDK guest login " + _state());
         }
 
-        // Job 3: on a PC (no SDK) the accounts used on the device are listed; choosing one logs in with its
+        // On a PC (no SDK) the accounts used on the device are listed; choosing one logs in with its
         // password (the login server makes the account) and into the game; it becomes the current user.
         [Fact]
         public void AccountChosenFromTheLocalListLogsIn()
@@ -124,7 +124,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 3: a known account typed in (the account list's other account: name, then password) with another
+        // A known account typed in (the account list's other account: name, then password) with another
         // password is refused: the popup says so and the saved token goes; its button logs in again (on a PC: the
         // account list again).
         [Fact]
@@ -152,7 +152,7 @@ namespace Tests
             Assert.True(_runUntil(() => !TextScreen.Render().Contains("Wrong username") && TextScreen.Render().Contains("Win_AccountGrid/btnAccountOp")), TextScreen.Render());
         }
 
-        // Job 3: an account typed in with no name is refused before any request; the message's confirm gives the
+        // An account typed in with no name is refused before any request; the message's confirm gives the
         // account list back, and a second try with a name logs in.
         [Fact]
         public void EmptyAccountNameIsRefusedAndTheAccountListComesBack()
@@ -177,7 +177,7 @@ namespace Tests
             Assert.True(_runUntil(_inGame), "the account login " + _state());
         }
 
-        // Job 3: the local account list keeps one entry a user (a new password replaces the old), drops a deleted
+        // The local account list keeps one entry a user (a new password replaces the old), drops a deleted
         // user, and lists no account without a password.
         [Fact]
         public void AccountListKeepsOneEntryAUser()
@@ -195,7 +195,7 @@ namespace Tests
             Assert.DoesNotContain("queen", PlayerPrefs.GetString("RecordAccount"));
         }
 
-        // Jobs 4, 6 and 27: the SDK test panel as the host builds its scene (--sdk-test): its guest button posts the signed
+        // The SDK test panel as the host builds its scene (--sdk-test): its guest button posts the signed
         // guest login to the PHP server; the reply fills the panel's account and uid; its state button asks the bind
         // state; SDKLogger lines show.
         [Fact]
@@ -219,7 +219,7 @@ namespace Tests
             Assert.DoesNotContain("after the panel", panel.outputContent.text);
         }
 
-        // Job 4: a guest login whose sign the PHP server does not accept fails to the callback (the panel logs it).
+        // A guest login whose sign the PHP server does not accept fails to the callback (the panel logs it).
         [Fact]
         public void GuestLoginWithABadSignFails()
         {
@@ -242,7 +242,7 @@ namespace Tests
             }
         }
 
-        // Job 4: while the PHP server can't be reached the guest login tries five times, then its fixed fallback
+        // While the PHP server can't be reached the guest login tries five times, then its fixed fallback
         // address (reaching the PHP stand-in here), which logs in once the server is back.
         [Fact]
         public void GuestLoginFallsBackToItsFixedAddress()
@@ -284,7 +284,7 @@ namespace Tests
             Assert.True(_runUntil(() => ALGameStageCore.instance.curGameStage is WCGPStageLogin), "back to the login stage");
         }
 
-        // Jobs 2 and 5: a player past the forced tutorial (the game server keeps his guide info) who logs in again
+        // A player past the forced tutorial (the game server keeps his guide info) who logs in again
         // with the device account from the settings enters the main stage from the login stage, the loading bar to
         // its end; the windows of the stage left are gone.
         [Fact]
@@ -304,7 +304,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 5: a switch to a new Google account from the settings, while the guest's tutorial runs: the windows of the
+        // A switch to a new Google account from the settings, while the guest's tutorial runs: the windows of the
         // stage left close, and the new player's tutorial shows.
         [Fact]
         public void SwitchToANewAccountClosesTheWindowsAndShowsItsTutorial()
@@ -321,7 +321,7 @@ namespace Tests
             Assert.DoesNotContain("Win_SetUp", TextScreen.Render());
         }
 
-        // Job 5: in the game, the settings window's account page shows a guest unbound; its bind button binds the
+        // In the game, the settings window's account page shows a guest unbound; its bind button binds the
         // guest to Google (the game server hears the first bind); switching account to Google (confirmed) logs in
         // again to the same player, now shown bound to the Google account.
         [Fact]
@@ -347,7 +347,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 5: a Facebook account that belongs to another player is not bound (the tip says so) until the bind
+        // A Facebook account that belongs to another player is not bound (the tip says so) until the bind
         // is forced; the bind state query then lists it for this player.
         [Fact]
         public void BindToAnotherPlayersAccountIsRefusedUntilForced()

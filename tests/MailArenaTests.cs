@@ -10,7 +10,7 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Mail (job 19): the rules a war report opened from the HUD's mail button rests on (its replay from the mail:
+    /// Mail: the rules a war report opened from the HUD's mail button rests on (its replay from the mail:
     /// MarchMailTests).
     /// </summary>
     [Collection("Engine")]

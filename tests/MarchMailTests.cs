@@ -9,9 +9,9 @@ using UnityEngine;
 namespace Tests
 {
     /// <summary>
-    /// Marching (job 17): a team sent on a march to a monster the server placed, its request, the server's answer
-    /// and the march line; the fight's report mail (job 19) replayed from the HUD (jobs 14 and 12); and the rules
-    /// these rest on; a recruit sped up with an item (jobs 17 and 25).
+    /// Marching: a team sent on a march to a monster the server placed, its request, the server's answer
+    /// and the march line; the fight's report mail replayed from the HUD; and the rules
+    /// these rest on; a recruit sped up with an item.
     /// </summary>
     [Collection("Engine")]
     public class MarchMailTests : IDisposable
@@ -40,7 +40,7 @@ namespace Tests
             return MainStage.runUntil(_cond, _seconds);
         }
 
-        // Job 17: on the world map the server's monster (005_001) stands on drawn ground; a tap opens its info, attack
+        // On the world map the server's monster (005_001) stands on drawn ground; a tap opens its info, attack
         // opens the expedition window, its march button (005_011 for team 1) sets the team marching and draws the
         // march line.
         [Fact]
@@ -130,7 +130,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Jobs 17 and 25: while a recruit runs, recruiting again offers the speed-up window; its item (006_001) brings the
+        // While a recruit runs, recruiting again offers the speed-up window; its item (006_001) brings the
         // recruit's end nearer by the item's time, so the barracks is done long before the recruit's own time.
         [Fact]
         public void RecruitSpeedUpItemEndsTheRecruitSooner()

@@ -30,7 +30,7 @@ namespace Tests
             return MainStage.runUntil(_cond, _seconds, 2);
         }
 
-        // Job 10: the login token survives a reload of its save; a half pair is never kept.
+        // The login token survives a reload of its save; a half pair is never kept.
         [Fact]
         public void LoginTokenIsSavedAndReadBack()
         {
@@ -44,7 +44,7 @@ namespace Tests
             Assert.False(new WCGLoginTokenSetting("loginTokenSetting").HasLoginToken());
         }
 
-        // Job 10: the SDK's registration info (escaped player_info) is kept and read back.
+        // The SDK's registration info (escaped player_info) is kept and read back.
         [Fact]
         public void SdkRegistrationInfoIsSavedAndReadBack()
         {
@@ -58,7 +58,7 @@ namespace Tests
             Assert.Equal("guest", new Ixdalor2SDKUserRegistLocalSave().Orgfrom);
         }
 
-        // Job 10: a PVE chapter red dot set, then read by a new info after the prefs are reloaded from disk.
+        // A PVE chapter red dot set, then read by a new info after the prefs are reloaded from disk.
         [Fact]
         public void RemarkRedDotSurvivesReload()
         {
@@ -81,7 +81,7 @@ namespace Tests
             Assert.False(again.HasNew);
         }
 
-        // Job 24: the Lua environment is made from the scripts' bundle, and a Lua window runs its script on show.
+        // The Lua environment is made from the scripts' bundle, and a Lua window runs its script on show.
         [Fact]
         public void LuaWindowRunsItsScript()
         {

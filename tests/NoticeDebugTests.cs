@@ -11,8 +11,8 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// The pre-login notice the operator's file gives the PHP stand-in (job 23), and the debug overlay the build's
-    /// debug setting turns on (job 26), both from the program's start.
+    /// The pre-login notice the operator's file gives the PHP stand-in, and the debug overlay the build's
+    /// debug setting turns on, both from the program's start.
     /// </summary>
     [Collection("Engine")]
     public class NoticeDebugTests : IDisposable
@@ -62,7 +62,7 @@ namespace Tests
             FirstScene.build(typeof(WCGMainCameraMono).Assembly);
         }
 
-        // Job 23: the start downloads the notices the operator's file holds; the window shows the text parts and
+        // The start downloads the notices the operator's file holds; the window shows the text parts and
         // holds the login back until it is closed.
         [Fact]
         public void OperatorsNoticeShowsBeforeTheLoginAndClosingItLetsTheLoginGoOn()
@@ -83,7 +83,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 26: with the build's debug setting on, the start makes the scene's overlay; its button opens the menu,
+        // With the build's debug setting on, the start makes the scene's overlay; its button opens the menu,
         // whose relogin button logs in again; hide closes it.
         [Fact]
         public void DebugSettingShowsTheOverlayAndItsReloginButtonLogsInAgain()

@@ -11,8 +11,8 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// The PHP configs (job 7: function switches, goods with the store's prices), payment from the recharge gift
-    /// window through SDK protocol 003 (job 8: unpaid is refused) and the tracking points (job 9).
+    /// The PHP configs (function switches, goods with the store's prices), payment from the recharge gift
+    /// window through SDK protocol 003 (unpaid is refused) and the tracking points.
     /// </summary>
     [Collection("Engine")]
     public class SdkTests : IDisposable
@@ -89,7 +89,7 @@ namespace Tests
         const string GIFT = "Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_RechargeGift/";
         const string DETAILS = "Main Camera/uiRootRectTrans/UIRoot/NORMAL/Win_RechargeGiftBagDetails/";
 
-        // Job 8: the gift window lists the server's gift bags with the store's prices (as the operator set them);
+        // The gift window lists the server's gift bags with the store's prices (as the operator set them);
         // buying one from its details gets an order from the SDK, whose payment is refused while unpaid, then
         // the payment check: nothing is bought and the window stays. Once the store says paid, the order, the
         // payment and its check go through and it closes.
@@ -126,7 +126,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
     
-        // Job 7: the switches come with the PHP config; only "st" 1 enables, an absent id or "st" stays on;
+        // The switches come with the PHP config; only "st" 1 enables, an absent id or "st" stays on;
         // an unreadable answer is not taken, and what it cleared reads as on.
         [Fact]
         public void FunctionSwitchesComeWithThePhpConfig()
@@ -147,7 +147,7 @@ namespace Tests
             Assert.True(cfg.isEnable((EWCGPHPGameFunctionId)1));
         }
 
-        // Job 7: the catalogue takes the store's price where the store has one, the PHP price elsewhere; a
+        // The catalogue takes the store's price where the store has one, the PHP price elsewhere; a
         // product it can't read fails the catalogue, which keeps what it read before it.
         [Fact]
         public void GoodsTakeTheStorePricesAndABadEntryFailsTheCatalogue()
@@ -170,7 +170,7 @@ namespace Tests
             Assert.Null(goods.getGoodsInfo(2L));
         }
 
-        // Job 9: the start's points go before the PHP config arrives; then a login point reaches the SDK only
+        // The start's points go before the PHP config arrives; then a login point reaches the SDK only
         // while the config's switch is on (AppsFlyer gets it anyway); main points need either log flag, detail points the detail flag; the SDK's own event
         // (6/1) is tracked too; the tutorial is sent once, and the next launch sends no steps but purchases.
         [Fact]

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Job 1: the host's first scene started as `dotnet run --project host` does: the start's loading bar to
+    /// The host's first scene started as `dotnet run --project host` does: the start's loading bar to
     /// 100%, the SDK login window with its platforms; with the PHP stand-in down, the retry popup.
     /// </summary>
     [Collection("Start")]
@@ -72,7 +72,7 @@ namespace Tests
             Assert.Contains("txtName: Google", login);
             Assert.Contains("txtName: Facebook", login);
 
-            // Job 2: the start's guest login goes on through the login server to the game server; a new
+            // The start's guest login goes on through the login server to the game server; a new
             // player's first stage (the tutorial) ends the login's loading bar.
             Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.TUTORIAL, 30f), "the tutorial stage is entered");
             Assert.True(_runUntil(() => !WCGPUIAddSceneLoading.instance.isEntered, 10f), "the loading bar goes");

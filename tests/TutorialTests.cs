@@ -7,7 +7,7 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Job 22: a new player (no guide info on the game server) is sent to the tutorial stage by the 001_011 reply;
+    /// A new player (no guide info on the game server) is sent to the tutorial stage by the 001_011 reply;
     /// the forced tutorials there are clicked through as the screen shows them (the step, the novice guide dialogue,
     /// the step that leads to the tutorial battle and back, the last step), and the tutorial's end enters the main
     /// stage, where the main city's tutorials follow. The start runs once a process (StartTests), so this logs in to

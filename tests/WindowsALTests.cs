@@ -8,7 +8,7 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Windows A-L and the state they show: the guild from the server's 010 messages (job 18), the confirm and
+    /// Windows A-L and the state they show: the guild from the server's 010 messages, the confirm and
     /// donate windows, and the rules of GuildMgr, ItemMgr and CurrencyMgr they rest on.
     /// </summary>
     [Collection("Engine")]
@@ -121,7 +121,7 @@ namespace Tests
             MainStage.see(_text);
         }
 
-        // Job 18 through the stand-in: from the HUD a new player creates a guild (010_001) and enters it, every player
+        // Through the stand-in: from the HUD a new player creates a guild (010_001) and enters it, every player
         // hears of it in the chat (100_047); the members page (010_010), a donation (010_054: gold, prosperity, the day's
         // count) and the daily goals with their reward (010_061/062) follow the server's guild.
         [Fact]
@@ -181,7 +181,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 18: the guild's info and its prosperity come from the server through the 010 dealers into GuildMgr,
+        // The guild's info and its prosperity come from the server through the 010 dealers into GuildMgr,
         // and the guild window's guild page shows them, following a later change.
         [Fact]
         public void GuildMessagesFillGuildMgrAndTheGuildWindowShowsThem()

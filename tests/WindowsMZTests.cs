@@ -54,7 +54,7 @@ namespace Tests
             new WCGSGMainDealer_028_ActivityOp().dealProtocol(null, _sub, new ALProtocolBuffer(_buf.toArray(), 0, _buf.toArray().Length));
         }
 
-        // Job 20: the summary list from the server fills ActivityMgr; the activity window lists it and
+        // The summary list from the server fills ActivityMgr; the activity window lists it and
         // follows an added activity.
         [Fact]
         public void ActivityMessagesFillActivityMgrAndItsWindow()
@@ -87,7 +87,7 @@ namespace Tests
             Assert.Contains("The Hunt", TextScreen.Render());
         }
 
-        // Job 20: a click notice marks the activity viewed; a delete removes it from the list and the map.
+        // A click notice marks the activity viewed; a delete removes it from the list and the map.
         [Fact]
         public void ActivityClickAndDeleteChangeTheManagersState()
         {
@@ -137,7 +137,7 @@ namespace Tests
             _deal(new GSSubDealer_100_028_TimerInfoNoticeRes(), buf);
         }
 
-        // Job 15 (queues): a building from the create notice joins the upgrade queue on its timer (100_028) and
+        // A building from the create notice joins the upgrade queue on its timer (100_028) and
         // leaves it, one level up, on the upgrade notice; the warehouse's level row is the one the
         // main window divides the resources by.
         [Fact]
@@ -172,7 +172,7 @@ namespace Tests
             }
         }
 
-        // Job 15 (queues): a barracks counts as a busy troop building while its recruit timer runs,
+        // A barracks counts as a busy troop building while its recruit timer runs,
         // and is free again on the recruit notice; a timer for an unknown building changes nothing.
         [Fact]
         public void RecruitTimerAndNoticeChangeTheBusyTroopBuildings()

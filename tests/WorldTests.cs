@@ -10,7 +10,7 @@ using UnityEngine;
 namespace Tests
 {
     /// <summary>
-    /// The world map entered and tapped (job 16), the task list fed by the server's 024 message (job 21), and rules
+    /// The world map entered and tapped, the task list fed by the server's 024 message, and rules
     /// these rest on.
     /// </summary>
     [Collection("Engine")]
@@ -63,7 +63,7 @@ namespace Tests
             return monsters.ContainsKey(_tile) && monsters.Keys.All(m => Vector2.Distance(city, m) >= Vector2.Distance(city, _tile));
         }
 
-        // Job 16: the map button enters the world map (its input and camera around the player's city); a tap
+        // The map button enters the world map (its input and camera around the player's city); a tap
         // on a tile opens the tile menu there (not on screen before).
         [Fact]
         public void WorldMapIsEnteredAndATapOpensTheTileMenu()
@@ -92,7 +92,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 16 (coordinates): the main window's fields follow the map's centre, the coordinate window opens on them,
+        // The main window's fields follow the map's centre, the coordinate window opens on them,
         // refuses a place off the map and goes to one on it.
         [Fact]
         public void CoordinateWindowRefusesAPlaceOffTheMap()
@@ -114,7 +114,7 @@ namespace Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // Job 16: the world around the view comes from the server (005_001): the monsters the stand-in placed
+        // The world around the view comes from the server (005_001): the monsters the stand-in placed
         // around a new player's city; a tap on one opens the monster's info instead of the tile menu.
         [Fact]
         public void LoadedMonsterIsTappedForItsInfo()
@@ -131,7 +131,7 @@ namespace Tests
             Assert.Contains(SLGLanguageSqlite.instance.GetLanguage(Singleton<WorldMapResource>.instance.MonsterDic[tile].MonsterRef.NameKey), UnityEngine.UI.TextScreen.Render());
         }
 
-        // Job 16: the HUD's radar lists the monsters around the city (the world around it, 005_001), nearest first;
+        // The HUD's radar lists the monsters around the city (the world around it, 005_001), nearest first;
         // the mini map opens.
         [Fact]
         public void RadarListsTheMonstersAroundTheCityAndTheMiniMapOpens()
@@ -158,7 +158,7 @@ namespace Tests
             _buf.putInt((int)_state);
         }
 
-        // Job 21: the task list from the server (024_001) fills TaskNewMgr; the task window lists it and
+        // The task list from the server (024_001) fills TaskNewMgr; the task window lists it and
         // follows an update (100_030); a task's go button jumps to where it is done.
         [Fact]
         public void TaskMessagesFillTaskNewMgrAndTheTaskList()
@@ -202,7 +202,7 @@ namespace Tests
             GUIWndTaskListNew.instance.hideWnd(null);
         }
 
-        // Job 21: a kill-monsters task jumps to the world map; once the world around the city has come (the monsters
+        // A kill-monsters task jumps to the world map; once the world around the city has come (the monsters
         // the server placed there), the jump goes on the nearest of them.
         [Fact]
         public void MonsterTaskJumpsToTheWorldMap()
