@@ -10,8 +10,8 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// The rules of a battle stage's view (a mail's replay played to its end: MarchMailTests): the life bar
-    /// and the pause.
+    /// The rules of a battle stage's view (a mail's replay played to its end: MarchMailTests): the life bar,
+    /// the soldiers a hero's hp band takes and the pause.
     /// </summary>
     [Collection("Engine")]
     public class BattleViewTests : IDisposable
@@ -133,6 +133,22 @@ namespace Tests
             Assert.NotNull(bar);
             Assert.Equal(1f, bar.sldShield.value, 3);
             Assert.Equal(0.3f, bar.sldOverflow.value, 3);
+        }
+
+        // A hero's hp band takes its share of the hero's soldiers: at 0.7 of full hp (the band losing 0.25)
+        // 6 soldiers lose 1 and 5 stay.
+        [Fact]
+        public void AHerosHpBandTakesItsShareOfItsSoldiers()
+        {
+            new ReplayBattleStage(_record()).enterStage();
+            Assert.True(_runUntil(() => doing && !logic.prepareState.IsPrepare, 30f));
+            LogicEntity hero = logic.GetEntitiesWithActorType(EnumActorType.HERO).First(e => !e.isActorDead && e.hasSubordinate && 6 == e.subordinate.ArmySidList.Count);
+            hero.ReplaceActorHp(hero.actorInstance.Properties.Hp * 0.7f);
+            foreach (IActorHpListener listener in logic.battleEntity.actorHpListener.value.ToList())
+            {
+                listener.OnActorHp(hero, hero.actorHp.Hp);
+            }
+            Assert.Equal(5, hero.subordinate.ArmySidList.Count);
         }
 
         // Pause stops the battle's time and the engine's; back resumes at the chosen speed (2x here).
