@@ -196,6 +196,11 @@ namespace SLGBattle.View
 		/// </summary>
 		public void EndSkill()
 		{
+			// The end task can fire after the battle is over; a torn-down view has nothing to undo.
+			if (_m_TearDown)
+			{
+				return;
+			}
 			LogicContext logic = _m_Contexts.logic;
 			_m_Contexts.meta.service.I.gameViewService.ActorHierarchyChg(logic.heroSkillState.HeroInstanceID, LANRARIAResCommon.LANRARIA_C_LAYER_UNIT, 1f);
 			SkillMask(false);
