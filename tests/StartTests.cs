@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using GarvaFen;
 using Host;
 using SLGGame;
@@ -9,7 +10,7 @@ using UnityEngine.UI;
 namespace Tests
 {
     /// <summary>
-    /// Job 1: the host's first scene started as `dotnet run --project host` does: the start's loading bar to
+    /// The host's first scene started as `dotnet run --project host` does: the start's loading bar to
     /// 100%, the SDK login window with its platforms; with the PHP stand-in down, the retry popup.
     /// </summary>
     [Collection("Start")]
@@ -56,6 +57,11 @@ namespace Tests
             // The packed data's probe bundle isn't there: the SDK is asked for the permissions.
             Assert.Contains(Servers.DeviceSdk.instance.requests, r => r.Contains("\"mainId\":1,\"subId\":1,"));
             Assert.DoesNotContain("Win_SDKLogin", TextScreen.Render());
+            // The config's failure is tracked once, not again each frame the start waits.
+            Func<string, bool> failTracked = t => t.StartsWith((int)EWCGMechanistPHPEventIndex.PHPConfig_Download_Fail + "|");
+            Assert.True(_runUntil(() => Servers.DeviceSdk.instance.trackedEvents.Any(failTracked), 10f), "the failure tracked");
+            Engine.Tick(0.1f);
+            Assert.Single(Servers.DeviceSdk.instance.trackedEvents, t => failTracked(t));
 
             StandIns.php.Start();
             Assert.True(TextScreen.Click("Main Camera/uiRootRectTrans/UIRoot/NOTICE/Win_Mes_OneBtn/btnConfirm"));
@@ -66,7 +72,7 @@ namespace Tests
             Assert.Contains("txtName: Google", login);
             Assert.Contains("txtName: Facebook", login);
 
-            // Job 2: the start's guest login goes on through the login server to the game server; a new
+            // The start's guest login goes on through the login server to the game server; a new
             // player's first stage (the tutorial) ends the login's loading bar.
             Assert.True(_runUntil(() => _NORRADORBasicGameStage.curWCGGameStageType == SLGStageType.TUTORIAL, 30f), "the tutorial stage is entered");
             Assert.True(_runUntil(() => !WCGPUIAddSceneLoading.instance.isEntered, 10f), "the loading bar goes");
