@@ -103,13 +103,13 @@ namespace SLGGame
 			{
 				LocalSave.SetBool("SLGTutorialBattleToggle", true);
 			}
-			if (!LocalSave.HasKey("SLGTutorialServerToggle"))
+			if (!LocalSave.HasKey(tutorialServerKey))
 			{
-				LocalSave.SetBool("SLGTutorialServerToggle", true);
+				LocalSave.SetBool(tutorialServerKey, true);
 			}
 			this.tutorialBattleToggle = LocalSave.GetBool("SLGTutorialBattleToggle");
 			this.tutorialToggle = LocalSave.GetBool("SLGTutorialToggle");
-			this.tutorialSeverToggle = LocalSave.GetBool("SLGTutorialServerToggle");
+			this.tutorialSeverToggle = LocalSave.GetBool(tutorialServerKey);
 			this.Reg(SLGUIViewType.MAINCITY, typeof(GUIWndMain).Name);
 			this.Reg(SLGUIViewType.HERO, typeof(GUIWndHeroListNew).Name);
 			this.Reg(SLGUIViewType.HERO_INFO, typeof(GUIWndHeroInfoNEW).Name);

@@ -361,15 +361,15 @@ namespace SLGGame
             if (WCGSingleton<WCGSDKDataMgr>.instance.isSDKLogin())
             {
                 // With SDK login, this waits every frame until the config succeeds. A failure is
-                // reported once a failure; the wait goes on through the player's retry.
-                bool _isFailReported = false;
+                // reported once, when it happens; the wait goes on through the player's retry.
+                bool _wasFailed = false;
                 while (!WCGSingleton<WCGPHPConfigMgr>.instance.isDownloadSuc)
                 {
-                    if (WCGSingleton<WCGPHPConfigMgr>.instance.isDonwloadFail && !_isFailReported)
+                    if (WCGSingleton<WCGPHPConfigMgr>.instance.isDonwloadFail && !_wasFailed)
                     {
                         WCGSingleton<WCGSDKMainId004ProtocolMgr>.instance.processAD(String.Empty, EWCGMechanistPHPEventIndex.PHPConfig_Download_Fail, String.Empty);
                     }
-                    _isFailReported = WCGSingleton<WCGPHPConfigMgr>.instance.isDonwloadFail;
+                    _wasFailed = WCGSingleton<WCGPHPConfigMgr>.instance.isDonwloadFail;
                     yield return null;
                 }
                 // One more frame passes after success before the version check starts.
