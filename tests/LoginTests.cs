@@ -219,7 +219,8 @@ namespace Tests
             Assert.DoesNotContain("after the panel", panel.outputContent.text);
         }
 
-        // A guest login whose sign the PHP server does not accept fails to the callback (the panel logs it).
+        // A guest login whose sign the PHP server does not accept fails to the callback (the panel logs it); so does
+        // an auto login that the device refuses.
         [Fact]
         public void GuestLoginWithABadSignFails()
         {
@@ -234,6 +235,13 @@ namespace Tests
                 Assert.True(_runUntil(() => panel.outputContent.text.Contains("-----sdk-登录验证失败")), panel.outputContent.text);
                 Assert.Contains("sign error", panel.outputContent.text);
                 Assert.Equal(string.Empty, panel.accountInfo.text);
+
+                // An auto login that the device refuses (no Google account on it) answers no login result: the
+                // panel's user name is cleared all the same.
+                DeviceSdk.instance.googleAccount = string.Empty;
+                panel.UserName = "stale";
+                panel.BtnGoogleAutoLogin();
+                Assert.True(_runUntil(() => string.IsNullOrEmpty(panel.UserName)), panel.outputContent.text);
                 UnityEngine.Object.Destroy(go);
             }
             finally

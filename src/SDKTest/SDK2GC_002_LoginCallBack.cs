@@ -31,10 +31,9 @@ namespace SDKTest
             SDKLogger.LogErrorFormat("-----sdk-登录验证失败:{0}", _res);
 
             WCGSDKReturn_AutoLogin retobj = JsonMapper.ToObject<WCGSDKReturn_AutoLogin>(_res);
-            if (retobj != null)
+            // A reply without a login result is logged as unreadable; the account is cleared below either way.
+            if (retobj != null && !string.IsNullOrEmpty(retobj.loginResult))
             {
-                // Assumes loginResult is present and parses; a null _loginData throws here before
-                // the account is cleared below.
                 PHPLoginCallBackData _loginData = JsonMapper.ToObject<PHPLoginCallBackData>(retobj.loginResult);
                 SDKLogger.Log(_loginData.ToString());
             }
