@@ -157,12 +157,12 @@ namespace SLGGame
 		private void DilogueData(int _dialogueID)
 		{
 			var doc = RefData.DialogueDocTable.DialogueDocsByKey(_dialogueID);
+			// 清空对话填充数据
+			this.talkList.Clear();
 			if (doc.DialogueListLength == 0)
 			{
 				return;
 			}
-			// 清空对话填充数据
-			this.talkList.Clear();
 			for (int i = 0, cur = doc.DialogueListLength; i < cur; i++)
 			{
 				// A row that throws while being read is logged and dropped, and the rest still
