@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GarvaFen;
 using SLGGame;
 using SLGGame.RefData;
@@ -151,6 +152,18 @@ namespace Tests
             BattleTeamInfo team = Singleton<BattleTeamMgr>.instance.GetBattleTeamInfo(0);
             Assert.Equal(new[] { 1001, 1004, 1002, 0, 0 }, team.HeroList.ConvertAll(h => h.HeroID));
             Assert.Equal(240, team.TotalTroops);
+
+            // The team's allocation: the auto button tops the heroes up from the soldiers at home, and the
+            // weight shown is the weight the team carries once the allocation is sent.
+            _click("Win_HeroListNew/btnClose");
+            _click(Main + "btnBattleTeam");
+            _click("Win_TeamEdit/btnAllocate");
+            _see("Win_TeamAllocate/txtWeight: " + team.TotalWeight);
+            _click("Win_TeamAllocate/btnAutoAddSoldier");
+            string weight = TextScreen.Render().Split('\n').First(l => l.Contains("Win_TeamAllocate/txtWeight: "));
+            _click("Win_TeamAllocate/btnAddSoldier");
+            Assert.True(team.TotalTroops > 240);
+            Assert.EndsWith("Win_TeamAllocate/txtWeight: " + team.TotalWeight, weight);
             Assert.Empty(Engine.Exceptions);
         }
 

@@ -283,8 +283,8 @@ namespace SLGGame
         /// <param name="_go"></param>
         private void BtnAutoAddSoldierOnClick(GameObject _go)
         {
-            // The weight is reset to zero and is then rebuilt only through slider messages. Values
-            // set by SetSoliderVale send no weight message.
+            // The weight is reset to zero and rebuilt at the end from the soldiers each hero then
+            // carries, as values set by SetSoliderVale send no weight message.
             _m_AllWeight = 0;
             InitArmy();
             // First pass: each hero with any soldiers of its type available gets 1, so heroes
@@ -328,6 +328,14 @@ namespace SLGGame
             }
             //分配完毕后清空备用数量
             CleanBackupsCanUseArm();
+            for (int _idx = 0; _idx < _m_TeamInfo.HeroList.Count; _idx++)
+            {
+                if (_m_TeamInfo.HeroList[_idx].HeroID != 0)
+                {
+                    _m_AllWeight += _m_TeamAllocateItemList[_idx].GetTroop() * BattleTeamMgr.instance.GetSingleArmyWeight(_m_TeamAllocateItemList[_idx].GetSoldierID());
+                }
+            }
+            ALUGUICommon.setLabelTxt(wnd.txtWeight, Mathf.FloorToInt(_m_AllWeight));
         }
 
         private void BtnClosedOnClick(GameObject _go)
