@@ -59,9 +59,9 @@ public partial class WCGPGUIWndSDKLogin : SLGBasicUIWnd<WCGPGUIWndSDKLogin, WCGP
         if(null != _m_wSDKLoginGrid)
         {
             _m_wSDKLoginGrid.showWnd();
+            // The platform list is rebuilt from the SDK data manager every time the window is shown.
+            _m_wSDKLoginGrid.refreshSDKLoginGrid();
         }
-        // The platform list is rebuilt from the SDK data manager every time the window is shown.
-        _m_wSDKLoginGrid.refreshSDKLoginGrid();
     }
 
     protected override void _onWndInitDone()
