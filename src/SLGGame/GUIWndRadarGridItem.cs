@@ -65,6 +65,8 @@ namespace SLGGame
         
         protected override void _onReset()
         {
+            // A reused item registers its reply handler again only when its new entry needs it.
+            SlgMsgSend.UnregisterMsg(SlgMsgType.GET_OTHERPLAYER_INFO, OnRecvGetOtherBaseInfo);
             if (_m_wIconSubWnd != null)
             {
                 // On reset only the texture is released so the controller can be reused;
@@ -75,6 +77,7 @@ namespace SLGGame
         
         protected override void _onDiscard()
         {
+            SlgMsgSend.UnregisterMsg(SlgMsgType.GET_OTHERPLAYER_INFO, OnRecvGetOtherBaseInfo);
             if (_m_wIconSubWnd != null)
             {
                 _m_wIconSubWnd.discard();
@@ -212,7 +215,9 @@ namespace SLGGame
             else
             {
                 // Points held by others need the owner's guild, which arrives asynchronously; the
-                // name label stays as it was until the reply comes.
+                // name label stays as it was until the reply comes. The handler is registered once
+                // however often the item is filled.
+                SlgMsgSend.UnregisterMsg(SlgMsgType.GET_OTHERPLAYER_INFO, OnRecvGetOtherBaseInfo);
                 SlgMsgSend.RegisterMsg(SlgMsgType.GET_OTHERPLAYER_INFO, OnRecvGetOtherBaseInfo);
                 _m_vPlayerUid = info.uid;
                 WCGGSClientListener.instance.sendMesByLog(GSWriter_001_PlayerOp.make_006_GetOtherBaseInfo(info.uid));
