@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using GarvaFen;
 using SLGBattle;
+using SLGBattle.View;
 using SLGGame;
 using SLGGame.RefData;
 using UnityEngine;
@@ -149,6 +150,31 @@ namespace Tests
                 listener.OnActorHp(hero, hero.actorHp.Hp);
             }
             Assert.Equal(5, hero.subordinate.ArmySidList.Count);
+        }
+
+        // A second hero's skill cast while the first's is still shown: the first's end (1.7 s after its cast) leaves
+        // the second shown, its mask up, until the second's own end.
+        [Fact]
+        public void AHeroSkillCastOverAnotherIsShownToItsOwnEnd()
+        {
+            new ReplayBattleStage(_record()).enterStage();
+            Assert.True(_runUntil(() => doing && !logic.prepareState.IsPrepare, 30f));
+            Contexts contexts = BattleControllerMono.Instance.CurrentBattle.Contexts;
+            var views = (System.Collections.Generic.Dictionary<uint, ActorViewObj>)typeof(UnityGameView).GetField("actorViewDic", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(contexts.meta.service.I.gameViewService);
+            LogicEntity[] heroes = logic.GetEntitiesWithActorType(EnumActorType.HERO).Where(e => !e.isActorDead && e.hasActorSp && views.ContainsKey(e.actorInstance.InstanceId)).Take(2).ToArray();
+            Assert.Equal(2, heroes.Length);
+            GameObject mask = BattleControllerMono.Instance.maskPlane;
+            float start = Time.realtimeSinceStartup;
+            logic.ReplaceSkillReleaseSwitch(true);
+            foreach (LogicEntity hero in heroes)
+            {
+                hero.ReplaceActorSp(GeneralTable.Instance.HeroAngerMaxValue);
+                contexts.meta.service.I.inputService.OnCastHeroSkill(hero.actorInstance.InstanceId);
+                Assert.True(_runUntil(() => hero.actorInstance.InstanceId == logic.heroSkillState.HeroInstanceID && mask.activeSelf && Time.timeScale > 0f, 2f));
+            }
+            _runUntil(() => Time.realtimeSinceStartup - start > 1.8f, 2f);
+            Assert.True(mask.activeSelf);
+            Assert.True(_runUntil(() => !mask.activeSelf, 2f));
         }
 
         // Pause stops the battle's time and the engine's; back resumes at the chosen speed (2x here).

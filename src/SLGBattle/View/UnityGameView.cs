@@ -143,22 +143,31 @@ namespace SLGBattle.View
 				return;
 			}
 			LogicEntity entityWithActorInstanceInstanceId = _m_Contexts.logic.GetEntityWithActorInstanceInstanceId(_m_Contexts.logic.heroSkillState.HeroInstanceID);
-			if (entityWithActorInstanceInstanceId == null || entityWithActorInstanceInstanceId.isActorDead)
+			// A hero whose view is not loaded yet has nothing to show the skill on.
+			if (entityWithActorInstanceInstanceId == null || entityWithActorInstanceInstanceId.isActorDead || !actorViewDic.ContainsKey(_m_Contexts.logic.heroSkillState.HeroInstanceID))
 			{
 				return;
 			}
+			// A skill still shown (its end task not run yet) gives way: its hero goes back to the unit layer and
+			// its flash back to the pool.
+			if (_m_SkillHeroId != 0)
+			{
+				_m_Contexts.meta.service.I.gameViewService.ActorHierarchyChg(_m_SkillHeroId, LANRARIAResCommon.LANRARIA_C_LAYER_UNIT, 1f);
+				if (_m_SfxMono != null)
+				{
+					SingletonMonoBehaviour<BattleControllerMono>.Instance.PreLoadMgr.PushBackCacheSfxItem(_m_SfxData, _m_SfxMono);
+				}
+			}
+			_m_SkillHeroId = _m_Contexts.logic.heroSkillState.HeroInstanceID;
 			_m_Contexts.meta.service.I.gameViewService.ActorHierarchyChg(_m_Contexts.logic.heroSkillState.HeroInstanceID, LANRARIAResCommon.C_CAST_SKILL_LAYER, 1.5f);
 			SkillMask(true);
 			SLGBasicUIWnd<GUIWndBattle, GUIMonoBattleNew>.instance.SetBattleBtnShow(false);
 			_m_SfxData = SfxTable.SfxsByKey(GeneralTable.Instance.HeroSkilllFlashSfx);
-			// The pooled effect is kept in fields so EndSkill can push the same instance back. A
-			// second hero skill before EndSkill would overwrite them.
+			// The pooled effect is kept in fields so EndSkill can push the same instance back.
 			_m_SfxMono = SingletonMonoBehaviour<BattleControllerMono>.Instance.PreLoadMgr.popCacheGo(_m_SfxData);
 			if (_m_SfxMono != null)
 			{
 				_m_SfxMono.setEnable();
-				// This indexer throws if the hero has no view yet. The exception is caught in
-				// OnHeroSkillState.
 				ActorViewObj actorViewObj = actorViewDic[_m_Contexts.logic.heroSkillState.HeroInstanceID];
 				_m_SfxMono.transform.SetParent(actorViewObj.ModelGo.transform);
 				_m_SfxMono.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -181,6 +190,7 @@ namespace SLGBattle.View
 			// always fires after the freeze has been lifted. Both delays are counted while
 			// Time.timeScale is still 0, so the task manager must tick in unscaled time or neither
 			// task would ever run.
+			_m_SkillEndsDue++;
 			ALMonoTaskMgr.instance.addLaterMonoTask(_m_EndSkillTask, entityWithActorInstanceInstanceId.actorInstance.ActorRef.SilhouetteTime + blackScreenFreezeTime);
 		}
 
@@ -201,6 +211,12 @@ namespace SLGBattle.View
 			{
 				return;
 			}
+			// Of skills shown one over another, the last one's end task ends the show.
+			if (--_m_SkillEndsDue > 0)
+			{
+				return;
+			}
+			_m_SkillHeroId = 0;
 			LogicContext logic = _m_Contexts.logic;
 			_m_Contexts.meta.service.I.gameViewService.ActorHierarchyChg(logic.heroSkillState.HeroInstanceID, LANRARIAResCommon.LANRARIA_C_LAYER_UNIT, 1f);
 			SkillMask(false);

@@ -22,5 +22,8 @@ namespace SLGBattle.View
 		private List<LANRARIAActorModel> actorModel2DList;
 		private LANRARIASfxMono _m_SfxMono;
 		private LANRARIASfxMono _m_SkillGo;
+		// The hero whose skill is shown, and the end tasks of shown skills not run yet.
+		private uint _m_SkillHeroId;
+		private int _m_SkillEndsDue;
 	}
 }
