@@ -27,8 +27,9 @@ public class WCGRemarkSysLocalSave : LocalStorageStruct {
 		string val;
 		if(trySelectString ("" + _dataType, out val)) {
 			Debug.Log (val);
-			// Decoded with Encoding.Default, the same encoding SetData uses to store the bytes.
-			return System.Text.Encoding.Default.GetBytes(val);
+			// Decoded with Latin-1, the encoding SetData uses to store the bytes: each byte is one
+			// character, so any bytes read back as they were saved.
+			return System.Text.Encoding.Latin1.GetBytes(val);
 		}
 		else {
 			// 异常情况
@@ -37,6 +38,6 @@ public class WCGRemarkSysLocalSave : LocalStorageStruct {
 	}
 
 	public void SetData(int _dataType, byte[] _data){
-		insertReplaceString ("" + _dataType, System.Text.Encoding.Default.GetString(_data));
+		insertReplaceString ("" + _dataType, System.Text.Encoding.Latin1.GetString(_data));
 	}
 }

@@ -58,7 +58,8 @@ namespace Tests
             Assert.Equal("guest", new Ixdalor2SDKUserRegistLocalSave().Orgfrom);
         }
 
-        // A PVE chapter red dot set, then read by a new info after the prefs are reloaded from disk.
+        // A PVE chapter red dot set, then read by a new info after the prefs are reloaded from disk; any saved bytes
+        // come back as they were.
         [Fact]
         public void RemarkRedDotSurvivesReload()
         {
@@ -79,6 +80,12 @@ namespace Tests
             PVELockClickRemarkInfo again = new PVELockClickRemarkInfo();
             again.sendRequest();
             Assert.False(again.HasNew);
+
+            // The remark save gives back any bytes it kept, also bytes that are no text.
+            byte[] data = { 1, 0x80, 0xFF, 0 };
+            new WCGRemarkSysLocalSave().SetData(99, data);
+            Engine.PersistentPath = _m_dir;
+            Assert.Equal(data, new WCGRemarkSysLocalSave().getDataByDataType(99));
         }
 
         // The Lua environment is made from the scripts' bundle, and a Lua window runs its script on show.
