@@ -170,6 +170,30 @@ namespace Tests
             battle.DestroyBattle();
         }
 
+        // A Compare buff (1003) added again is refreshed only by a duration at least the time it has left: 9 s left
+        // of 10 s, a 5 s one leaves it, a 9 s one restarts it.
+        [Fact]
+        public void CompareBuffIsRefreshedOnlyByOneLastingAsLongAsItsTimeLeft()
+        {
+            var battle = tutorialBattle(5);
+            startFight(battle);
+            var ctx = battle.Contexts;
+            var caster = ctx.logic.GetEntityWithActorInstanceInstanceId(1);
+            var target = ctx.logic.GetEntityWithActorInstanceInstanceId(4);
+            var buffs = ctx.logic.GetEntityWithBuffManage(4).buffManage.BuffDic;
+            var add = typeof(SkillUtils).GetMethod("DoDefiniteEffect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            FP now = ctx.logic.time.Time;
+            buffs[1003] = new BuffInfo { StartTime = now - 1, DurationTime = 10 };
+            foreach (int seconds in new[] { 5, 9 })
+            {
+                WCGEffectAddBuff effect = new WCGEffectAddBuff { BuffID = 1003, BuffTime = seconds };
+                add.Invoke(battle.Services.SkillUtils, new object[] { ctx, 11011, effect, caster, target, target, default(Effect), EWCGSpecialHurtTipType.Skill, true });
+                Assert.Equal(seconds == 5 ? now - 1 : now, buffs[1003].StartTime);
+                Assert.Equal((FP)(seconds == 5 ? 10 : 9), buffs[1003].DurationTime);
+            }
+            battle.DestroyBattle();
+        }
+
         [Fact]
         public void InputCastsHeroSkillSetsSpeedAutoPauseAndSkip()
         {

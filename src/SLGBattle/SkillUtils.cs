@@ -1233,10 +1233,10 @@ namespace SLGBattle
                                     if (le.buffManage.BuffDic.ContainsKey(buffEffect.BuffID))
                                     {
                                         // With Compare, the buff is refreshed only when the new
-                                        // duration is at least the time already elapsed. For
-                                        // example, a buff applied 4s ago is refreshed by a 5s one
-                                        // but not by a 3s one.
-                                        FP delTime = time - le.buffManage.BuffDic[buffEffect.BuffID].StartTime;
+                                        // duration is at least the time the buff has left. For
+                                        // example, a 10s buff applied 4s ago is refreshed by a 6s
+                                        // one but not by a 5s one.
+                                        FP delTime = le.buffManage.BuffDic[buffEffect.BuffID].StartTime + le.buffManage.BuffDic[buffEffect.BuffID].DurationTime - time;
                                         if (buffEffect.BuffTime >= delTime)
                                         {
                                             buffInfo.DurationTime = buffEffect.BuffTime;
