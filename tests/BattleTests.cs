@@ -184,13 +184,13 @@ namespace Tests
             var add = typeof(SkillUtils).GetMethod("DoDefiniteEffect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             FP now = ctx.logic.time.Time;
             buffs[1003] = new BuffInfo { StartTime = now - 1, DurationTime = 10 };
-            foreach (int seconds in new[] { 5, 9 })
-            {
-                WCGEffectAddBuff effect = new WCGEffectAddBuff { BuffID = 1003, BuffTime = seconds };
-                add.Invoke(battle.Services.SkillUtils, new object[] { ctx, 11011, effect, caster, target, target, default(Effect), EWCGSpecialHurtTipType.Skill, true });
-                Assert.Equal(seconds == 5 ? now - 1 : now, buffs[1003].StartTime);
-                Assert.Equal((FP)(seconds == 5 ? 10 : 9), buffs[1003].DurationTime);
-            }
+            System.Action<int> addFor = _seconds => add.Invoke(battle.Services.SkillUtils, new object[] { ctx, 11011, new WCGEffectAddBuff { BuffID = 1003, BuffTime = _seconds }, caster, target, target, default(Effect), EWCGSpecialHurtTipType.Skill, true });
+            addFor(5);
+            Assert.Equal(now - 1, buffs[1003].StartTime);
+            Assert.Equal((FP)10, buffs[1003].DurationTime);
+            addFor(9);
+            Assert.Equal(now, buffs[1003].StartTime);
+            Assert.Equal((FP)9, buffs[1003].DurationTime);
             battle.DestroyBattle();
         }
 
